@@ -1,0 +1,878 @@
+using System.Collections.Generic;
+using PlayerIOClient.Internal;
+
+namespace PlayerIOClient.Internal {
+  public abstract partial class identifier105 {
+    /// <summary>
+    /// Sign-in request. Every field is optional: a null string or a null or empty list writes
+    /// nothing. Repeated fields 6 and 8 write one tag per element.
+    /// </summary>
+    public class identifier107 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string gameId;
+      private string connectionId;
+      private string userId;
+      private string auth;
+      private string partnerId;
+      private System.Collections.Generic.List<string> playerInsightSegments;
+      private string clientApi;
+      private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+      public string identifier108 {
+        get { return gameId; }
+        set { gameId = value; }
+      }
+      public string identifier109 {
+        get { return connectionId; }
+        set { connectionId = value; }
+      }
+      public string identifier110 {
+        get { return userId; }
+        set { userId = value; }
+      }
+      public string identifier111 {
+        get { return auth; }
+        set { auth = value; }
+      }
+      public string identifier112 {
+        get { return partnerId; }
+        set { partnerId = value; }
+      }
+      public System.Collections.Generic.List<string> identifier113 {
+        get { return playerInsightSegments; }
+        set { playerInsightSegments = value; }
+      }
+      public string identifier114 {
+        get { return clientApi; }
+        set { clientApi = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier115 {
+        get { return clientInfo; }
+        set { clientInfo = value; }
+      }
+      /// <summary>
+      /// Fields are written in ascending tag order, with the same null and empty tests
+      /// CalculateSize uses. If you change a test here, change it there too, or the cached size
+      /// will no longer match the bytes written.
+      /// </summary>
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier108 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier108);
+        }
+        if (identifier109 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier109);
+        }
+        if (identifier110 != null) {
+          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier110);
+        }
+        if (identifier111 != null) {
+          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier111);
+        }
+        if (identifier112 != null) {
+          writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier112);
+        }
+        // A null element is skipped rather than written. So a list of three strings with one null
+        // encodes as two field-6 entries, and decodes back as a list of two.
+        if (identifier113 != null && identifier113.Count > 0) {
+          foreach (string element in identifier113) {
+            if (element != null) {
+              writer.WriteTag(6, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteString(element);
+            }
+          }
+        }
+        if (identifier114 != null) {
+          writer.WriteTag(7, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier114);
+        }
+        // Each nested entry gets the same sizeCacheId, so its own cached size is reused when the
+        // writer asks for its length.
+        if (identifier115 != null && identifier115.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier115) {
+            if (element != null) {
+              writer.WriteTag(8, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      /// <summary>
+      /// Reads until ReadHeader returns false. A field that appears twice keeps its last value for
+      /// scalars and appends for lists. Fields that are never seen keep whatever value the object
+      /// already held.
+      /// </summary>
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              // A known field number with an unexpected wire type throws instead of being skipped.
+              // The exception carries the field number and name, so a schema mismatch fails loudly
+              // rather than leaving a silent default.
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier108 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "GameId");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier109 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "ConnectionId");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier110 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "UserId");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier111 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "Auth");
+              }
+              break;
+            }
+            case 5: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier112 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(5, "PartnerId");
+              }
+              break;
+            }
+            case 6: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                // The list is created only when the first element arrives. If no field 6 is
+                // present, the property stays null rather than empty. Callers must handle both.
+                if (identifier113 == null) identifier113 = new System.Collections.Generic.List<string>();
+                identifier113.Add(reader.ReadString());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(6, "PlayerInsightSegments");
+              }
+              break;
+            }
+            case 7: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier114 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(7, "ClientAPI");
+              }
+              break;
+            }
+            case 8: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                // Appends to any list already assigned before Deserialize, so reusing an instance
+                // merges old and new entries.
+                if (identifier115 == null) identifier115 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier115.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(8, "ClientInfo");
+              }
+              break;
+            }
+            // Unknown field numbers are skipped, so newer senders can add fields without breaking
+            // this reader.
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      /// <summary>
+      /// The cache is keyed on reference identity of sizeCacheId, not on content. After changing
+      /// any property, pass a new id object, or the old size is returned unchanged.
+      /// </summary>
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier108 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier108);
+        }
+        if (identifier109 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier109);
+        }
+        if (identifier110 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier110);
+        }
+        if (identifier111 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier111);
+        }
+        if (identifier112 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier112);
+        }
+        if (identifier113 != null && identifier113.Count > 0) {
+          foreach (string element in identifier113) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(6);
+              size += PlayerIOClient.Internal.identifier1008.GetStringSize(element);
+            }
+          }
+        }
+        if (identifier114 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(7);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier114);
+        }
+        if (identifier115 != null && identifier115.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier115) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(8);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        // Stored only after the full sum is computed. An exception part-way through leaves the
+        // previous cache in place.
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// Key-value pair used for client info and segments. Either side may be null and is then
+    /// omitted. For example, with both null the size is 0 and nothing is written.
+    /// </summary>
+    public class identifier116 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string keyText;
+      private string valueText;
+      public string identifier117 {
+        get { return keyText; }
+        set { keyText = value; }
+      }
+      public string identifier118 {
+        get { return valueText; }
+        set { valueText = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier117 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier117);
+        }
+        if (identifier118 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier118);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier117 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Key");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier118 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Value");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier117 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier117);
+        }
+        if (identifier118 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier118);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// Sign-in reply. Field 6 nests the state message, which is encoded length-delimited like the
+    /// strings.
+    /// </summary>
+    public class identifier119 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string token;
+      private string userId;
+      private bool showBranding;
+      private string gameFsRedirectMap;
+      private string partnerId;
+      private identifier105.identifier126 playerInsightState;
+      public string identifier120 {
+        get { return token; }
+        set { token = value; }
+      }
+      public string identifier121 {
+        get { return userId; }
+        set { userId = value; }
+      }
+      public bool identifier122 {
+        get { return showBranding; }
+        set { showBranding = value; }
+      }
+      public string identifier123 {
+        get { return gameFsRedirectMap; }
+        set { gameFsRedirectMap = value; }
+      }
+      public string identifier124 {
+        get { return partnerId; }
+        set { partnerId = value; }
+      }
+      public identifier105.identifier126 identifier125 {
+        get { return playerInsightState; }
+        set { playerInsightState = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier120 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier120);
+        }
+        if (identifier121 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier121);
+        }
+        // Only true is written. False and absent cannot be told apart on the wire: a decoded reply
+        // without field 3 reads as false. A reply whose only content is ShowBranding false has
+        // size 0.
+        if (identifier122 != false) {
+          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteBool(identifier122);
+        }
+        if (identifier123 != null) {
+          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier123);
+        }
+        if (identifier124 != null) {
+          writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier124);
+        }
+        // A null nested message is omitted entirely. An empty but non-null one still writes its
+        // tag with a zero-length body.
+        if (identifier125 != null) {
+          writer.WriteTag(6, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier125, sizeCacheId);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier120 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Token");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier121 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "UserId");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.Varint)
+              {
+                identifier122 = reader.ReadBool();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "ShowBranding");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier123 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "GameFSRedirectMap");
+              }
+              break;
+            }
+            case 5: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier124 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(5, "PartnerId");
+              }
+              break;
+            }
+            case 6: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                // Unlike the repeated fields, a second field 6 replaces the earlier nested message
+                // instead of merging into it.
+                identifier125 = reader.ReadMessage<identifier105.identifier126>(new identifier105.identifier126());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(6, "PlayerInsightState");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier120 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier120);
+        }
+        if (identifier121 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier121);
+        }
+        if (identifier122 != false) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier122);
+        }
+        if (identifier123 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier123);
+        }
+        if (identifier124 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier124);
+        }
+        if (identifier125 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(6);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier125, sizeCacheId);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// State message nested in the sign-in reply: a player count and repeated key-value segments.
+    /// </summary>
+    public class identifier126 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private int playersOnline;
+      private System.Collections.Generic.List<identifier105.identifier116> segments;
+      public int identifier127 {
+        get { return playersOnline; }
+        set { playersOnline = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier128 {
+        get { return segments; }
+        set { segments = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        // Zero is the default and is not written. A decoded count of 0 may mean either "sent as 0"
+        // or "not sent".
+        if (identifier127 != 0) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt32(identifier127);
+        }
+        if (identifier128 != null && identifier128.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier128) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.Varint)
+              {
+                identifier127 = reader.ReadInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "PlayersOnline");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier128 == null) identifier128 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier128.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Segments");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier127 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier127);
+        }
+        if (identifier128 != null && identifier128.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier128) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// Server error reply, decoded by GetError when the expected error type is PlayerIOError.
+    /// </summary>
+    public class identifier129 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private int errorCode;
+      private string message;
+      public int identifier130 {
+        get { return errorCode; }
+        set { errorCode = value; }
+      }
+      public string identifier131 {
+        get { return message; }
+        set { message = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        // An error code of 0 is omitted, so decoding an empty stream gives code 0 and a null
+        // message.
+        if (identifier130 != 0) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt32(identifier130);
+        }
+        if (identifier131 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier131);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.Varint)
+              {
+                identifier130 = reader.ReadInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "ErrorCode");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier131 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Message");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier130 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier130);
+        }
+        if (identifier131 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier131);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// Blocking form. methodId picks the remote method. A is sent, O is decoded from the reply, and
+    /// E names the error type the channel builds from a failed reply.
+    /// </summary>
+    public abstract O Call<A, O, E>(int methodId, A args) where A:identifier983, new() where O:identifier983, new() where E:System.Exception;
+    /// <summary>
+    /// Callback form of the same call. Either callback may be null, and the wrappers below pass
+    /// null through rather than wrapping it.
+    /// </summary>
+    public abstract void Call<A, O, E>(int methodId, A args, Callback<O> success, Callback<E> error) where A:identifier983, new() where O:identifier983, new() where E:System.Exception;
+    /// <summary>
+    /// The blocking and callback overloads of each stub must use the same method id and message
+    /// types. Only the return or callback shape differs.
+    /// </summary>
+    public PlayerIOClient.Internal.identifier105.identifier724 DevServerLogin(string username, string password) {
+      PlayerIOClient.Internal.identifier105.identifier724 result = this.Call<PlayerIOClient.Internal.identifier105.identifier721, PlayerIOClient.Internal.identifier105.identifier724, PlayerIOError>(524, new PlayerIOClient.Internal.identifier105.identifier721 { identifier722 = username, identifier723 = password });
+      return result;
+    }
+    public void DevServerLogin(string username, string password, Callback<PlayerIOClient.Internal.identifier105.identifier724> onSuccess, Callback<PlayerIOError> onError) {
+      this.Call<PlayerIOClient.Internal.identifier105.identifier721, PlayerIOClient.Internal.identifier105.identifier724, PlayerIOError>(524, new PlayerIOClient.Internal.identifier105.identifier721 { identifier722 = username, identifier723 = password }, onSuccess, onError);
+    }
+    public string WebserviceOnlineTest() {
+      PlayerIOClient.Internal.identifier105.identifier729 result = this.Call<PlayerIOClient.Internal.identifier105.identifier728, PlayerIOClient.Internal.identifier105.identifier729, PlayerIOError>(533, new PlayerIOClient.Internal.identifier105.identifier728 {  });
+      return result.identifier730;
+    }
+    public void WebserviceOnlineTest(Callback<string> onSuccess, Callback<PlayerIOError> onError) {
+      // The reply message is unwrapped to its single field before the caller sees it. A null
+      // onSuccess stays null, so no wrapper lambda is built and the result is dropped.
+      this.Call<PlayerIOClient.Internal.identifier105.identifier728, PlayerIOClient.Internal.identifier105.identifier729, PlayerIOError>(533, new PlayerIOClient.Internal.identifier105.identifier728 {  }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.identifier105.identifier729>(result => onSuccess(result.identifier730)), onError);
+    }
+    public System.Collections.Generic.List<System.Int32> GetServerInfo(string machineId) {
+      PlayerIOClient.Internal.identifier105.identifier734 result = this.Call<PlayerIOClient.Internal.identifier105.identifier732, PlayerIOClient.Internal.identifier105.identifier734, PlayerIOError>(540, new PlayerIOClient.Internal.identifier105.identifier732 { identifier733 = machineId });
+      return result.identifier735;
+    }
+    public void GetServerInfo(string machineId, Callback<System.Collections.Generic.List<System.Int32>> onSuccess, Callback<PlayerIOError> onError) {
+      this.Call<PlayerIOClient.Internal.identifier105.identifier732, PlayerIOClient.Internal.identifier105.identifier734, PlayerIOError>(540, new PlayerIOClient.Internal.identifier105.identifier732 { identifier733 = machineId }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.identifier105.identifier734>(result => onSuccess(result.identifier735)), onError);
+    }
+    public PlayerIOClient.Internal.identifier105.identifier738 SocialRefresh() {
+      PlayerIOClient.Internal.identifier105.identifier738 result = this.Call<PlayerIOClient.Internal.identifier105.identifier737, PlayerIOClient.Internal.identifier105.identifier738, PlayerIOError>(601, new PlayerIOClient.Internal.identifier105.identifier737 {  });
+      return result;
+    }
+    public void SocialRefresh(Callback<PlayerIOClient.Internal.identifier105.identifier738> onSuccess, Callback<PlayerIOError> onError) {
+      this.Call<PlayerIOClient.Internal.identifier105.identifier737, PlayerIOClient.Internal.identifier105.identifier738, PlayerIOError>(601, new PlayerIOClient.Internal.identifier105.identifier737 {  }, onSuccess, onError);
+    }
+    public System.Collections.Generic.List<PlayerIOClient.Internal.identifier105.identifier742> SocialLoadProfiles(System.Collections.Generic.List<System.String> userIds) {
+      PlayerIOClient.Internal.identifier105.identifier751 result = this.Call<PlayerIOClient.Internal.identifier105.identifier749, PlayerIOClient.Internal.identifier105.identifier751, PlayerIOError>(604, new PlayerIOClient.Internal.identifier105.identifier749 { identifier750 = userIds });
+      return result.identifier752;
+    }
+    public void SocialLoadProfiles(System.Collections.Generic.List<System.String> userIds, Callback<System.Collections.Generic.List<PlayerIOClient.Internal.identifier105.identifier742>> onSuccess, Callback<PlayerIOError> onError) {
+      this.Call<PlayerIOClient.Internal.identifier105.identifier749, PlayerIOClient.Internal.identifier105.identifier751, PlayerIOError>(604, new PlayerIOClient.Internal.identifier105.identifier749 { identifier750 = userIds }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.identifier105.identifier751>(result => onSuccess(result.identifier752)), onError);
+    }
+    /// <summary>
+    /// Chooses the error decoder from E alone. The stream is read only for the two known error
+    /// types.
+    /// </summary>
+    public static E GetError<E>(System.IO.Stream errorStream)
+    where E:System.Exception {
+      if (typeof(E) == typeof(PlayerIOError))
+      {
+        PlayerIOClient.Internal.identifier105.identifier129 pb = PlayerIOClient.Internal.identifier1010.Deserialize<PlayerIOClient.Internal.identifier105.identifier129>(errorStream);
+        // The int code is cast straight to ErrorCode. A value with no named member still converts
+        // and is kept as that number.
+        return new PlayerIOError((ErrorCode)pb.identifier130, pb.identifier131) as E;
+      }
+      if (typeof(E) == typeof(PlayerIORegistrationError))
+      {
+        PlayerIOClient.Internal.identifier105.identifier569 pb1 = PlayerIOClient.Internal.identifier1010.Deserialize<PlayerIOClient.Internal.identifier105.identifier569>(errorStream);
+        return new PlayerIORegistrationError((ErrorCode)pb1.identifier570, pb1.identifier571, pb1.identifier572, pb1.identifier573, pb1.identifier574, pb1.identifier575) as E;
+      }
+      else {
+        // The error stream is not read here. The "as E" cast yields this exception only when E is
+        // System.Exception itself; for any other E it yields null.
+        return new System.Exception("Unexpected error type: " + typeof(E)) as E;
+      }
+    }
+    /// <summary>
+    /// Builds and sends the sign-in request (method 10) from public fields. A subclass supplies
+    /// Convert to turn the reply into T. Set Channel before calling; it is used without a null
+    /// check.
+    /// </summary>
+    public abstract class identifier132<T> {
+      public PlayerIOClient.Internal.identifier105 Channel;
+      /// <summary>
+      /// Set on the first CallAsync and never cleared, so each instance can start at most one
+      /// asynchronous call. A second attempt throws, even after the first has finished.
+      /// </summary>
+      bool inUse;
+      Callback<T> onSuccess;
+      public string GameId;
+      public string ConnectionId;
+      public string UserId;
+      public string Auth;
+      public string PartnerId;
+      public System.Collections.Generic.List<System.String> PlayerInsightSegments;
+      public string ClientAPI;
+      public System.Collections.Generic.Dictionary<string,string> ClientInfo;
+      public abstract T Convert(PlayerIOClient.Internal.identifier105.identifier119 output);
+      /// <summary>
+      /// Does not check or set inUse, so the blocking form can be called repeatedly and alongside a
+      /// pending CallAsync.
+      /// </summary>
+      public T Call() {
+        return Convert(
+          Channel.Call<PlayerIOClient.Internal.identifier105.identifier107, PlayerIOClient.Internal.identifier105.identifier119, PlayerIOError>(10, new PlayerIOClient.Internal.identifier105.identifier107 { identifier108 = GameId, identifier109 = ConnectionId, identifier110 = UserId, identifier111 = Auth, identifier112 = PartnerId, identifier113 = PlayerInsightSegments, identifier114 = ClientAPI, identifier115 = identifier29.Convert(ClientInfo) })
+        );
+      }
+      public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
+        // The flag is set before the request is sent. If Channel.Call throws synchronously, the
+        // instance stays marked as in use.
+        if (!inUse) {
+          inUse = true;
+          this.onSuccess = onSuccess;
+          // Passes the private success method instead of the caller's callback, so the reply is
+          // converted to T before the caller sees it. onError goes straight through unchanged.
+          Channel.Call<PlayerIOClient.Internal.identifier105.identifier107, PlayerIOClient.Internal.identifier105.identifier119, PlayerIOError>(10, new PlayerIOClient.Internal.identifier105.identifier107 { identifier108 = GameId, identifier109 = ConnectionId, identifier110 = UserId, identifier111 = Auth, identifier112 = PartnerId, identifier113 = PlayerInsightSegments, identifier114 = ClientAPI, identifier115 = identifier29.Convert(ClientInfo) }, success, onError);
+        }
+        else
+        {
+          throw new System.Exception("Caller already in use");
+        }
+      }
+      /// <summary>
+      /// Convert always runs on a successful reply, even when no success callback was given. Any
+      /// exception it throws surfaces from here instead of reaching onError.
+      /// </summary>
+      void success(PlayerIOClient.Internal.identifier105.identifier119 output) {
+        T result = Convert(output);
+        // Uses the callback stored at the time of the call. Because inUse blocks a second
+        // CallAsync, this field is never overwritten while a call is pending.
+        if (onSuccess != null) onSuccess(result);
+      }
+    }
+    public partial class identifier133 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string du;
+      private string dv;
+      private System.Collections.Generic.List<identifier105.identifier116> dw;
+      private System.Collections.Generic.List<string> dx;
+      private string dy;
+      private System.Collections.Generic.List<identifier105.identifier116> dz;
+      private System.Collections.Generic.List<string> ea;
+      public string identifier134 {
+        get { return du; }
+        set { du = value; }
+      }
+      public string identifier135 {
+        get { return dv; }
+        set { dv = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier136 {
+        get { return dw; }
+        set { dw = value; }
+      }
+      public System.Collections.Generic.List<string> identifier137 {
+        get { return dx; }
+        set { dx = value; }
+      }
+      public string identifier138 {
+        get { return dy; }
+        set { dy = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier139 {
+        get { return dz; }
+        set { dz = value; }
+      }
+      public System.Collections.Generic.List<string> identifier140 {
+        get { return ea; }
+        set { ea = value; }
+      }
+    }
+  }
+}

@@ -1,0 +1,1517 @@
+namespace PlayerIOClient.Internal
+{
+    using System;
+    using System.Collections.Generic;
+
+    public abstract partial class identifier105
+    {
+        public partial class identifier230 : identifier983
+        {
+            public byte[] identifier239
+            {
+                get
+                {
+                    return this.gs;
+                }
+
+                set
+                {
+                    this.gs = value;
+                }
+            }
+
+            public long identifier240
+            {
+                get
+                {
+                    return this.gt;
+                }
+
+                set
+                {
+                    this.gt = value;
+                }
+            }
+
+            public List<identifier105.identifier243> identifier241
+            {
+                get
+                {
+                    return this.gu;
+                }
+
+                set
+                {
+                    this.gu = value;
+                }
+            }
+
+            public List<identifier105.identifier227> identifier242
+            {
+                get
+                {
+                    return this.gv;
+                }
+
+                set
+                {
+                    this.gv = value;
+                }
+            }
+
+            /// <summary>
+            /// Fields are written in ascending field number, and each is written only when it
+            /// differs from its default: zero, false, null, or an empty or null list. A value with
+            /// every field at its default encodes as zero bytes. Each condition here has a twin in
+            /// CalculateSize; change both together, or the computed size will not match the bytes
+            /// written.
+            /// </summary>
+            public void Serialize(identifier1009 writer, object sizeCacheId)
+            {
+                // The enum travels as its int value in a varint; its zero member is never written.
+                if (identifier231 != default(identifier105.identifier253))
+                {
+                    writer.WriteTag(1, identifier987.Varint);
+                    writer.WriteInt32((int)identifier231);
+                }
+
+                // Only null is skipped. An empty string is still written as a tag plus a zero
+                // length and reads back as empty, not null.
+                if (identifier232 != null)
+                {
+                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteString(identifier232);
+                }
+
+                if (identifier233 != 0)
+                {
+                    writer.WriteTag(3, identifier987.Varint);
+                    writer.WriteInt32(identifier233);
+                }
+
+                if (identifier234 != 0)
+                {
+                    writer.WriteTag(4, identifier987.Varint);
+                    writer.WriteUInt32(identifier234);
+                }
+
+                if (identifier235 != 0)
+                {
+                    writer.WriteTag(5, identifier987.Varint);
+                    writer.WriteInt64(identifier235);
+                }
+
+                // Only true is written. A missing field 6 reads back as false on a fresh instance.
+                if (identifier236)
+                {
+                    writer.WriteTag(6, identifier987.Varint);
+                    writer.WriteBool(identifier236);
+                }
+
+                // -0.0f compares equal to 0, so negative zero is not written and reads back as
+                // positive zero. NaN compares unequal to 0 and is written. Fixed32 always takes
+                // four bytes.
+                if (identifier237 != (float)0)
+                {
+                    writer.WriteTag(7, identifier987.Fixed32);
+                    writer.WriteFloat(identifier237);
+                }
+
+                // Same rule as the float field, with eight bytes on the wire.
+                if (identifier238 != 0)
+                {
+                    writer.WriteTag(8, identifier987.Fixed64);
+                    writer.WriteDouble(identifier238);
+                }
+
+                // An empty array is written as a tag plus a zero length and reads back as an empty
+                // array. Only null is omitted.
+                if (identifier239 != null)
+                {
+                    writer.WriteTag(9, identifier987.LengthDelimited);
+                    writer.WriteBytes(identifier239);
+                }
+
+                // 0 is omitted in the same way as field 5, so 0 round-trips only into a fresh
+                // instance.
+                if (identifier240 != 0L)
+                {
+                    writer.WriteTag(10, identifier987.Varint);
+                    writer.WriteInt64(identifier240);
+                }
+
+                // Each element is written as its own field 11 entry with its own tag, one after
+                // another. Null elements are dropped in both Serialize and CalculateSize, so [a,
+                // null, b] reads back as [a, b] and positions after the null shift down by one.
+                if (identifier241 != null && identifier241.Count > 0)
+                {
+                    foreach (identifier105.identifier243 element in identifier241)
+                    {
+                        if (element != null)
+                        {
+                            writer.WriteTag(11, identifier987.LengthDelimited);
+                            // Passing the same sizeCacheId down lets each nested message reuse the
+                            // size it cached during CalculateSize for this pass.
+                            writer.WriteMessage(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                if (identifier242 != null && identifier242.Count > 0)
+                {
+                    foreach (identifier105.identifier227 element in identifier242)
+                    {
+                        if (element != null)
+                        {
+                            writer.WriteTag(12, identifier987.LengthDelimited);
+                            writer.WriteMessage(element, sizeCacheId);
+                        }
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Reads until the reader reports no more headers. Fields are not reset first, so a
+            /// field absent from the input keeps whatever the instance already held; decode into a
+            /// fresh instance. A known field number with the wrong wire type throws identifier1003
+            /// with the field number and name. An unknown field number is skipped, so a sender may
+            /// add fields this reader does not know.
+            /// </summary>
+            public void Deserialize(identifier1007 reader)
+            {
+                int fieldNumber;
+                identifier987 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            if (wireType == identifier987.Varint)
+                            {
+                                // The cast does no range check, so an int outside the enum's
+                                // declared members still becomes an enum value.
+                                identifier231 = (identifier105.identifier253)reader.ReadInt32();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(1, "ValueType");
+                            }
+
+                            break;
+                        case 2:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                // For a scalar field seen more than once, the last occurrence
+                                // wins.
+                                identifier232 = reader.ReadString();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(2, "String");
+                            }
+
+                            break;
+                        case 3:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier233 = reader.ReadInt32();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(3, "Int");
+                            }
+
+                            break;
+                        case 4:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier234 = reader.ReadUInt32();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(4, "UInt");
+                            }
+
+                            break;
+                        case 5:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier235 = reader.ReadInt64();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(5, "Long");
+                            }
+
+                            break;
+                        case 6:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier236 = reader.ReadBool();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(6, "Bool");
+                            }
+
+                            break;
+                        case 7:
+                            if (wireType == identifier987.Fixed32)
+                            {
+                                identifier237 = reader.ReadFloat();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(7, "Float");
+                            }
+
+                            break;
+                        case 8:
+                            if (wireType == identifier987.Fixed64)
+                            {
+                                identifier238 = reader.ReadDouble();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(8, "Double");
+                            }
+
+                            break;
+                        case 9:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                identifier239 = reader.ReadBytes();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(9, "ByteArray");
+                            }
+
+                            break;
+                        case 10:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier240 = reader.ReadInt64();
+                            }
+                            else
+                            {
+                                // Although the label says DateTime, the value is carried and
+                                // stored as a plain Int64, and no conversion happens here.
+                                throw new identifier1002.identifier1003(10, "DateTime");
+                            }
+
+                            break;
+                        case 11:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                // The list is created on the first element and appended to after
+                                // that. Decoding into an instance that already holds a list adds
+                                // to it rather than replacing it.
+                                if (identifier241 == null)
+                                {
+                                    identifier241 = new List<identifier105.identifier243>();
+                                }
+
+                                identifier241.Add(reader.ReadMessage(new identifier105.identifier243()));
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(11, "ArrayProperties");
+                            }
+
+                            break;
+                        case 12:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                if (identifier242 == null)
+                                {
+                                    identifier242 = new List<identifier105.identifier227>();
+                                }
+
+                                identifier242.Add(reader.ReadMessage(new identifier105.identifier227()));
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(12, "ObjectProperties");
+                            }
+
+                            break;
+                        default:
+                            // Skip consumes the unknown field by its wire type, so the fields
+                            // after it are still read.
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+
+            /// <summary>
+            /// Returns only the bytes of this message's own fields. The parent adds the tag for the
+            /// field that holds this message, as the field 11 and 12 loops below do for children.
+            /// </summary>
+            public int CalculateSize(object sizeCacheId)
+            {
+                // The cache is keyed on the identity of sizeCacheId, not on the field values. A
+                // second call with the same token returns the stored size even if a field changed
+                // in between, so use a new token for each write pass.
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier231 != default(identifier105.identifier253))
+                {
+                    size += identifier1008.GetTagSize(1) + identifier1008.GetInt32Size((int)identifier231);
+                }
+
+                if (identifier232 != null)
+                {
+                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier232);
+                }
+
+                if (identifier233 != 0)
+                {
+                    size += identifier1008.GetTagSize(3) + identifier1008.GetInt32Size(identifier233);
+                }
+
+                if (identifier234 != 0)
+                {
+                    size += identifier1008.GetTagSize(4) + identifier1008.GetUInt32Size(identifier234);
+                }
+
+                if (identifier235 != 0L)
+                {
+                    size += identifier1008.GetTagSize(5) + identifier1008.GetInt64Size(identifier235);
+                }
+
+                if (identifier236)
+                {
+                    size += identifier1008.GetTagSize(6) + identifier1008.GetBoolSize(identifier236);
+                }
+
+                if (identifier237 != (float)0)
+                {
+                    size += identifier1008.GetTagSize(7) + identifier1008.GetFloatSize(identifier237);
+                }
+
+                if (identifier238 != 0)
+                {
+                    size += identifier1008.GetTagSize(8) + identifier1008.GetDoubleSize(identifier238);
+                }
+
+                if (identifier239 != null)
+                {
+                    size += identifier1008.GetTagSize(9) + identifier1008.GetBytesSize(identifier239);
+                }
+
+                if (identifier240 != 0L)
+                {
+                    size += identifier1008.GetTagSize(10) + identifier1008.GetInt64Size(identifier240);
+                }
+
+                if (identifier241 != null && identifier241.Count > 0)
+                {
+                    foreach (identifier105.identifier243 element in identifier241)
+                    {
+                        if (element != null)
+                        {
+                            size += identifier1008.GetTagSize(11) + identifier1008.GetMessageSize(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                if (identifier242 != null && identifier242.Count > 0)
+                {
+                    foreach (identifier105.identifier227 element in identifier242)
+                    {
+                        if (element != null)
+                        {
+                            size += identifier1008.GetTagSize(12) + identifier1008.GetMessageSize(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                // The cache is updated only after the full sum, so an exception part way through
+                // leaves the previous cached pair untouched.
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        /// <summary>
+        /// One array entry, made of an int position and a nested identifier230 value. The value can
+        /// itself carry identifier241 entries, so arrays nest to any depth the input holds.
+        /// </summary>
+        public class identifier243 : identifier983
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+
+            private int index;
+
+            public int identifier244
+            {
+                get
+                {
+                    return this.index;
+                }
+
+                set
+                {
+                    this.index = value;
+                }
+            }
+
+            private identifier105.identifier230 value;
+
+            public identifier105.identifier230 identifier245
+            {
+                get
+                {
+                    return this.value;
+                }
+
+                set
+                {
+                    this.value = value;
+                }
+            }
+
+            public void Serialize(identifier1009 writer, object sizeCacheId)
+            {
+                // Index 0 is not written. A missing field 1 reads back as 0 on a fresh instance,
+                // so index 0 still round-trips.
+                if (identifier244 != 0)
+                {
+                    writer.WriteTag(1, identifier987.Varint);
+                    writer.WriteInt32(identifier244);
+                }
+
+                if (identifier245 != null)
+                {
+                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteMessage(identifier245, sizeCacheId);
+                }
+            }
+
+            public void Deserialize(identifier1007 reader)
+            {
+                int fieldNumber;
+                identifier987 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier244 = reader.ReadInt32();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(1, "Index");
+                            }
+
+                            break;
+                        case 2:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                // A repeated field 2 replaces the earlier value instead of merging
+                                // into it.
+                                identifier245 = reader.ReadMessage(new identifier105.identifier230());
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(2, "Value");
+                            }
+
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                // cachedSizeId starts null, so callers must pass a non-null token. On a fresh
+                // instance a null token would match at once and return the unset size of 0.
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                // Under the standard encoding, an entry with index 5 and no value takes 2 bytes: 1
+                // for the field 1 tag and 1 for the varint 5. A negative index takes 11, since a
+                // negative int32 varint is sign-extended to 10 bytes.
+                if (identifier244 != 0)
+                {
+                    size += identifier1008.GetTagSize(1) + identifier1008.GetInt32Size(identifier244);
+                }
+
+                if (identifier245 != null)
+                {
+                    size += identifier1008.GetTagSize(2) + identifier1008.GetMessageSize(identifier245, sizeCacheId);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        /// <summary>
+        /// Reply of the method 82 call: the stored objects as identifier248 entries, each under
+        /// field 1. Null entries are not written.
+        /// </summary>
+        public class identifier246 : identifier983
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+
+            private List<identifier105.identifier248> objects;
+
+            public List<identifier105.identifier248> identifier247
+            {
+                get
+                {
+                    return this.objects;
+                }
+
+                set
+                {
+                    this.objects = value;
+                }
+            }
+
+            public void Serialize(identifier1009 writer, object sizeCacheId)
+            {
+                if (identifier247 != null && identifier247.Count > 0)
+                {
+                    foreach (identifier105.identifier248 element in identifier247)
+                    {
+                        if (element != null)
+                        {
+                            writer.WriteTag(1, identifier987.LengthDelimited);
+                            writer.WriteMessage(element, sizeCacheId);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier1007 reader)
+            {
+                int fieldNumber;
+                identifier987 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                if (identifier247 == null)
+                                {
+                                    identifier247 = new List<identifier105.identifier248>();
+                                }
+
+                                identifier247.Add(reader.ReadMessage(new identifier105.identifier248()));
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(1, "Objects");
+                            }
+
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier247 != null && identifier247.Count > 0)
+                {
+                    foreach (identifier105.identifier248 element in identifier247)
+                    {
+                        if (element != null)
+                        {
+                            size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        /// <summary>
+        /// One stored object, holding a key, a version string, its properties as identifier227
+        /// entries, and a creator number. Empty key or version strings are still written; creator 0
+        /// is not.
+        /// </summary>
+        public class identifier248 : identifier983
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+
+            private string key;
+
+            public string identifier249
+            {
+                get
+                {
+                    return this.key;
+                }
+
+                set
+                {
+                    this.key = value;
+                }
+            }
+
+            private string version;
+
+            public string identifier250
+            {
+                get
+                {
+                    return this.version;
+                }
+
+                set
+                {
+                    this.version = value;
+                }
+            }
+
+            private List<identifier105.identifier227> properties;
+
+            public List<identifier105.identifier227> identifier251
+            {
+                get
+                {
+                    return this.properties;
+                }
+
+                set
+                {
+                    this.properties = value;
+                }
+            }
+
+            private uint creator;
+
+            public uint identifier252
+            {
+                get
+                {
+                    return this.creator;
+                }
+
+                set
+                {
+                    this.creator = value;
+                }
+            }
+
+            public void Serialize(identifier1009 writer, object sizeCacheId)
+            {
+                if (identifier249 != null)
+                {
+                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteString(identifier249);
+                }
+
+                if (identifier250 != null)
+                {
+                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteString(identifier250);
+                }
+
+                if (identifier251 != null && identifier251.Count > 0)
+                {
+                    foreach (identifier105.identifier227 element in identifier251)
+                    {
+                        if (element != null)
+                        {
+                            writer.WriteTag(3, identifier987.LengthDelimited);
+                            writer.WriteMessage(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                // Creator 0 is omitted and a missing field 4 reads back as 0 on a fresh instance,
+                // so 0 round-trips.
+                if (identifier252 != 0)
+                {
+                    writer.WriteTag(4, identifier987.Varint);
+                    writer.WriteUInt32(identifier252);
+                }
+            }
+
+            public void Deserialize(identifier1007 reader)
+            {
+                int fieldNumber;
+                identifier987 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                identifier249 = reader.ReadString();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(1, "Key");
+                            }
+
+                            break;
+                        case 2:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                identifier250 = reader.ReadString();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(2, "Version");
+                            }
+
+                            break;
+                        case 3:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                if (identifier251 == null)
+                                {
+                                    identifier251 = new List<identifier105.identifier227>();
+                                }
+
+                                identifier251.Add(reader.ReadMessage(new identifier105.identifier227()));
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(3, "Properties");
+                            }
+
+                            break;
+                        case 4:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier252 = reader.ReadUInt32();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(4, "Creator");
+                            }
+
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier249 != null)
+                {
+                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier249);
+                }
+
+                if (identifier250 != null)
+                {
+                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier250);
+                }
+
+                if (identifier251 != null && identifier251.Count > 0)
+                {
+                    foreach (identifier105.identifier227 element in identifier251)
+                    {
+                        if (element != null)
+                        {
+                            size += identifier1008.GetTagSize(3) + identifier1008.GetMessageSize(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                if (identifier252 != 0)
+                {
+                    size += identifier1008.GetTagSize(4) + identifier1008.GetUInt32Size(identifier252);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        /// <summary>
+        /// Base for the method 82 call. It sends Objects and LoadExisting in an identifier220 and
+        /// hands the identifier246 reply to the subclass's Convert, which shapes the result type T.
+        /// </summary>
+        public abstract class identifier254<T>
+        {
+            public identifier105 Channel;
+            private bool inUse = false;
+            private PlayerIOClient.Callback<T> onSuccess;
+
+            public List<identifier105.identifier223> Objects;
+
+            public bool LoadExisting;
+
+            public abstract T Convert(identifier105.identifier246 output);
+
+            /// <summary>
+            /// The blocking form neither checks nor sets inUse. It can be called any number of
+            /// times, even while an async call from this instance is pending.
+            /// </summary>
+            public T Call()
+            {
+                return Convert(Channel.Call<identifier105.identifier220, identifier105.identifier246, PlayerIOError>(
+                82,
+                new identifier105.identifier220
+                {identifier221 = Objects, identifier222 = LoadExisting}));
+            }
+
+            public void CallAsync(PlayerIOClient.Callback<T> onSuccess, PlayerIOClient.Callback<PlayerIOError> onError)
+            {
+                // inUse is set here and never cleared in this class, so each instance can start
+                // only one async call. A second CallAsync throws even after the first has
+                // finished, so create a new caller per request.
+                if (!inUse)
+                {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    // The request is built here, so reassigning Objects or LoadExisting after this
+                    // call does not change it. The request holds the same list reference as
+                    // Objects.
+                    Channel.Call(
+                        82,
+                        new identifier105.identifier220
+                        {identifier221 = Objects, identifier222 = LoadExisting},
+                        new PlayerIOClient.Callback<identifier105.identifier246>(success),
+                        onError);
+                }
+                else
+                {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+
+            /// <summary>
+            /// Convert runs even when no success callback was given. If Convert throws, onSuccess
+            /// is not called.
+            /// </summary>
+            private void success(identifier105.identifier246 output)
+            {
+                T result = Convert(output);
+                if (onSuccess != null)
+                {
+                    onSuccess(result);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Request for the method 85 call, with one identifier257 per table to look up. Null
+        /// entries are dropped.
+        /// </summary>
+        public class identifier255 : identifier983
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+
+            private List<identifier105.identifier257> objectIds;
+
+            public List<identifier105.identifier257> identifier256
+            {
+                get
+                {
+                    return this.objectIds;
+                }
+
+                set
+                {
+                    this.objectIds = value;
+                }
+            }
+
+            public void Serialize(identifier1009 writer, object sizeCacheId)
+            {
+                if (identifier256 != null && identifier256.Count > 0)
+                {
+                    foreach (identifier105.identifier257 element in identifier256)
+                    {
+                        if (element != null)
+                        {
+                            writer.WriteTag(1, identifier987.LengthDelimited);
+                            writer.WriteMessage(element, sizeCacheId);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier1007 reader)
+            {
+                int fieldNumber;
+                identifier987 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                if (identifier256 == null)
+                                {
+                                    identifier256 = new List<identifier105.identifier257>();
+                                }
+
+                                identifier256.Add(reader.ReadMessage(new identifier105.identifier257()));
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(1, "ObjectIds");
+                            }
+
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier256 != null && identifier256.Count > 0)
+                {
+                    foreach (identifier105.identifier257 element in identifier256)
+                    {
+                        if (element != null)
+                        {
+                            size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        /// <summary>
+        /// A table name with the keys to fetch from it. Null keys are dropped and empty keys are
+        /// written. Worked size under the standard encoding: table "ab" with keys ["x", null] gives
+        /// (1 tag + 1 length + 2) + (1 tag + 1 length + 1) = 7 bytes.
+        /// </summary>
+        public class identifier257 : identifier983
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+
+            private string table;
+
+            public string identifier258
+            {
+                get
+                {
+                    return this.table;
+                }
+
+                set
+                {
+                    this.table = value;
+                }
+            }
+
+            private List<string> keys;
+
+            public List<string> identifier259
+            {
+                get
+                {
+                    return this.keys;
+                }
+
+                set
+                {
+                    this.keys = value;
+                }
+            }
+
+            public void Serialize(identifier1009 writer, object sizeCacheId)
+            {
+                if (identifier258 != null)
+                {
+                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteString(identifier258);
+                }
+
+                if (identifier259 != null && identifier259.Count > 0)
+                {
+                    // Each key gets its own field 2 tag and is sent in list order. Duplicate keys
+                    // are sent as given.
+                    foreach (string element in identifier259)
+                    {
+                        if (element != null)
+                        {
+                            writer.WriteTag(2, identifier987.LengthDelimited);
+                            writer.WriteString(element);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier1007 reader)
+            {
+                int fieldNumber;
+                identifier987 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                identifier258 = reader.ReadString();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(1, "Table");
+                            }
+
+                            break;
+                        case 2:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                if (identifier259 == null)
+                                {
+                                    identifier259 = new List<string>();
+                                }
+
+                                // Keys from repeated field 2 entries are appended in the order
+                                // they arrive.
+                                identifier259.Add(reader.ReadString());
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(2, "Keys");
+                            }
+
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier258 != null)
+                {
+                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier258);
+                }
+
+                if (identifier259 != null && identifier259.Count > 0)
+                {
+                    foreach (string element in identifier259)
+                    {
+                        if (element != null)
+                        {
+                            size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(element);
+                        }
+                    }
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        /// <summary>
+        /// Reply of the method 85 call: the found objects as identifier248 entries under field 1,
+        /// with the same null and append rules as identifier246.
+        /// </summary>
+        public class identifier260 : identifier983
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+
+            private List<identifier105.identifier248> objects;
+
+            public List<identifier105.identifier248> identifier261
+            {
+                get
+                {
+                    return this.objects;
+                }
+
+                set
+                {
+                    this.objects = value;
+                }
+            }
+
+            public void Serialize(identifier1009 writer, object sizeCacheId)
+            {
+                if (identifier261 != null && identifier261.Count > 0)
+                {
+                    foreach (identifier105.identifier248 element in identifier261)
+                    {
+                        if (element != null)
+                        {
+                            writer.WriteTag(1, identifier987.LengthDelimited);
+                            writer.WriteMessage(element, sizeCacheId);
+                        }
+                    }
+                }
+            }
+
+            public void Deserialize(identifier1007 reader)
+            {
+                int fieldNumber;
+                identifier987 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                if (identifier261 == null)
+                                {
+                                    identifier261 = new List<identifier105.identifier248>();
+                                }
+
+                                identifier261.Add(reader.ReadMessage(new identifier105.identifier248()));
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(1, "Objects");
+                            }
+
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier261 != null && identifier261.Count > 0)
+                {
+                    foreach (identifier105.identifier248 element in identifier261)
+                    {
+                        if (element != null)
+                        {
+                            size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        /// <summary>
+        /// Base for the method 85 call. It sends ObjectIds in an identifier255 and passes the
+        /// identifier260 reply to Convert. CallAsync has the same single-use rule as identifier254,
+        /// and Call does not check it.
+        /// </summary>
+        public abstract class identifier262<T>
+        {
+            public identifier105 Channel;
+            private bool inUse = false;
+            private PlayerIOClient.Callback<T> onSuccess;
+
+            public List<identifier105.identifier257> ObjectIds;
+
+            public abstract T Convert(identifier105.identifier260 output);
+
+            public T Call()
+            {
+                return Convert(
+                Channel.Call<identifier105.identifier255, identifier105.identifier260, PlayerIOError>(
+                85,
+                new identifier105.identifier255 {identifier256 = ObjectIds}));
+            }
+
+            public void CallAsync(PlayerIOClient.Callback<T> onSuccess, PlayerIOClient.Callback<PlayerIOError> onError)
+            {
+                if (!inUse)
+                {
+                    inUse = true;
+                    this.onSuccess = onSuccess;
+                    Channel.Call(
+                        85,
+                        new identifier105.identifier255 {identifier256 = ObjectIds},
+                        new PlayerIOClient.Callback<identifier105.identifier260>(success),
+                        onError);
+                }
+                else
+                {
+                    throw new System.Exception("Caller already in use");
+                }
+            }
+
+            private void success(identifier105.identifier260 output)
+            {
+                T result = Convert(output);
+                if (onSuccess != null)
+                {
+                    onSuccess(result);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A change request made of a lock kind, a list of identifier267 change sets, and a flag.
+        /// Each field is written only when it differs from its default.
+        /// </summary>
+        public class identifier263 : identifier983
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+
+            private identifier105.identifier275 lockType;
+
+            public identifier105.identifier275 identifier264
+            {
+                get
+                {
+                    return this.lockType;
+                }
+
+                set
+                {
+                    this.lockType = value;
+                }
+            }
+
+            private List<identifier105.identifier267> changesets;
+
+            public List<identifier105.identifier267> identifier265
+            {
+                get
+                {
+                    return this.changesets;
+                }
+
+                set
+                {
+                    this.changesets = value;
+                }
+            }
+
+            private bool createIfMissing;
+
+            public bool identifier266
+            {
+                get
+                {
+                    return this.createIfMissing;
+                }
+
+                set
+                {
+                    this.createIfMissing = value;
+                }
+            }
+
+            public void Serialize(identifier1009 writer, object sizeCacheId)
+            {
+                // Field 1 is omitted when it equals identifier276, not when it equals the enum's
+                // zero value. A reader that sees no field 1 keeps what it held, so on a fresh
+                // instance the value round-trips only if identifier276 is the zero member.
+                if (identifier264 != identifier105.identifier275.identifier276)
+                {
+                    writer.WriteTag(1, identifier987.Varint);
+                    writer.WriteInt32((int)identifier264);
+                }
+
+                if (identifier265 != null && identifier265.Count > 0)
+                {
+                    foreach (identifier105.identifier267 element in identifier265)
+                    {
+                        if (element != null)
+                        {
+                            writer.WriteTag(2, identifier987.LengthDelimited);
+                            writer.WriteMessage(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                // false is not written, and a missing field 3 reads as false on a fresh instance.
+                if (identifier266)
+                {
+                    writer.WriteTag(3, identifier987.Varint);
+                    writer.WriteBool(identifier266);
+                }
+            }
+
+            public void Deserialize(identifier1007 reader)
+            {
+                int fieldNumber;
+                identifier987 wireType;
+                while (reader.ReadHeader(out fieldNumber, out wireType))
+                {
+                    switch (fieldNumber)
+                    {
+                        case 1:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier264 = (identifier105.identifier275)reader.ReadInt32();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(1, "LockType");
+                            }
+
+                            break;
+                        case 2:
+                            if (wireType == identifier987.LengthDelimited)
+                            {
+                                if (identifier265 == null)
+                                {
+                                    identifier265 = new List<identifier105.identifier267>();
+                                }
+
+                                // Change sets are appended in arrival order, and an existing list
+                                // is extended, not replaced.
+                                identifier265.Add(reader.ReadMessage(new identifier105.identifier267()));
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(2, "Changesets");
+                            }
+
+                            break;
+                        case 3:
+                            if (wireType == identifier987.Varint)
+                            {
+                                identifier266 = reader.ReadBool();
+                            }
+                            else
+                            {
+                                throw new identifier1002.identifier1003(3, "CreateIfMissing");
+                            }
+
+                            break;
+                        default:
+                            reader.Skip(fieldNumber, wireType);
+                            break;
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                {
+                    return cachedSize;
+                }
+
+                int size = 0;
+                if (identifier264 != identifier105.identifier275.identifier276)
+                {
+                    size += identifier1008.GetTagSize(1) + identifier1008.GetInt32Size((int)identifier264);
+                }
+
+                if (identifier265 != null && identifier265.Count > 0)
+                {
+                    foreach (identifier105.identifier267 element in identifier265)
+                    {
+                        if (element != null)
+                        {
+                            size += identifier1008.GetTagSize(2) + identifier1008.GetMessageSize(element, sizeCacheId);
+                        }
+                    }
+                }
+
+                if (identifier266)
+                {
+                    size += identifier1008.GetTagSize(3) + identifier1008.GetBoolSize(identifier266);
+                }
+
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+
+        public partial class identifier267 : identifier983
+        {
+            private object cachedSizeId;
+            private int cachedSize;
+
+            private string hk;
+
+            public string identifier268
+            {
+                get
+                {
+                    return this.hk;
+                }
+
+                set
+                {
+                    this.hk = value;
+                }
+            }
+
+            private string hl;
+            private string hm;
+            private List<identifier105.identifier227> hn;
+            private bool ho;
+        }
+    }
+}

@@ -1,0 +1,1323 @@
+namespace PlayerIOClient.Internal
+{
+	public abstract partial class identifier105
+	{
+		public partial class identifier535 : identifier983
+		{
+			/// <summary>
+			/// Request for the login call. It carries game id, username or email, password, insight
+			/// segments, client API and client info as fields 1 to 6.
+			/// </summary>
+			public System.Collections.Generic.List<string> identifier539
+			{
+				get
+				{
+					return this.nj;
+				}
+				set
+				{
+					this.nj = value;
+				}
+			}
+
+			public string identifier540
+			{
+				get
+				{
+					return this.nk;
+				}
+				set
+				{
+					this.nk = value;
+				}
+			}
+
+			public System.Collections.Generic.List<identifier105.identifier116> identifier541
+			{
+				get
+				{
+					return this.nl;
+				}
+				set
+				{
+					this.nl = value;
+				}
+			}
+
+			/// <summary>
+			/// Writes only the fields that are set, in field-number order. It must skip exactly the
+			/// values CalculateSize skips. An enclosing WriteMessage uses that size as the length
+			/// prefix, so any mismatch throws off every byte after it.
+			/// </summary>
+			public void Serialize(identifier1009 writer, object sizeCacheId)
+			{
+				// A null string is left off the wire, and the reader leaves that field null. An
+				// empty string is still written, as a tag and a zero length.
+				bool flag = this.identifier536 != null;
+				if (flag)
+				{
+					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier536);
+				}
+				bool flag2 = this.identifier537 != null;
+				if (flag2)
+				{
+					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier537);
+				}
+				bool flag3 = this.identifier538 != null;
+				if (flag3)
+				{
+					writer.WriteTag(3, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier538);
+				}
+				// Repeated field: each element gets its own tag 4 entry rather than one packed
+				// block. A null list and an empty list both write nothing, so the reader cannot
+				// tell them apart and leaves the list null.
+				bool flag4 = this.identifier539 != null && this.identifier539.Count > 0;
+				if (flag4)
+				{
+					foreach (string current in this.identifier539)
+					{
+						// Null elements are dropped without notice. A list of three with one null
+						// arrives as two.
+						bool flag5 = current != null;
+						if (flag5)
+						{
+							writer.WriteTag(4, identifier987.LengthDelimited);
+							writer.WriteString(current);
+						}
+					}
+				}
+				bool flag6 = this.identifier540 != null;
+				if (flag6)
+				{
+					writer.WriteTag(5, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier540);
+				}
+				bool flag7 = this.identifier541 != null && this.identifier541.Count > 0;
+				if (flag7)
+				{
+					foreach (identifier105.identifier116 current2 in this.identifier541)
+					{
+						bool flag8 = current2 != null;
+						if (flag8)
+						{
+							writer.WriteTag(6, identifier987.LengthDelimited);
+							// The same sizeCacheId is passed down so the nested message reuses the
+							// size it worked out in this pass.
+							writer.WriteMessage(current2, sizeCacheId);
+						}
+					}
+				}
+			}
+
+			/// <summary>
+			/// Reads until ReadHeader reports the end. Fields may arrive in any order. For a
+			/// single-value field that appears twice, the last value read wins.
+			/// </summary>
+			public void Deserialize(identifier1007 reader)
+			{
+				identifier987 wireType;
+				int fieldNumber;
+				while (reader.ReadHeader(out fieldNumber, out wireType))
+				{
+					switch (fieldNumber)
+					{
+					case 1:
+						// A known field number with the wrong wire type throws instead of being
+						// skipped. Reading it as a string anyway would misparse the rest of the
+						// stream.
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(1, "GameId");
+						}
+						this.identifier536 = reader.ReadString();
+						break;
+					case 2:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(2, "UsernameOrEmail");
+						}
+						this.identifier537 = reader.ReadString();
+						break;
+					case 3:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(3, "Password");
+						}
+						this.identifier538 = reader.ReadString();
+						break;
+					case 4:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(4, "PlayerInsightSegments");
+						}
+						// The list is created on the first element and then appended to.
+						// Deserializing into an instance that already holds a list therefore adds
+						// to it rather than replacing it.
+						if (this.identifier539 == null)
+						{
+							this.identifier539 = new System.Collections.Generic.List<string>();
+						}
+						this.identifier539.Add(reader.ReadString());
+						break;
+					case 5:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(5, "ClientAPI");
+						}
+						this.identifier540 = reader.ReadString();
+						break;
+					case 6:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(6, "ClientInfo");
+						}
+						if (this.identifier541 == null)
+						{
+							this.identifier541 = new System.Collections.Generic.List<identifier105.identifier116>();
+						}
+						this.identifier541.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+						break;
+					// Unknown field numbers are skipped, so a sender with extra fields still
+					// decodes.
+					default:
+						reader.Skip(fieldNumber, wireType);
+						break;
+					}
+				}
+			}
+
+			/// <summary>
+			/// The result is cached by reference identity of sizeCacheId, not by field contents.
+			/// Setters do not clear the cache. Change fields only before starting a size pass with
+			/// a new id object, or the stale size is returned.
+			/// </summary>
+			public int CalculateSize(object sizeCacheId)
+			{
+				bool flag = this.cachedSizeId == sizeCacheId;
+				int result;
+				if (flag)
+				{
+					result = this.cachedSize;
+				}
+				else
+				{
+					int num = 0;
+					bool flag2 = this.identifier536 != null;
+					if (flag2)
+					{
+						// Example: GameId "abc" adds one tag byte, one length byte and three data
+						// bytes, 5 in all. Any field number from 1 to 15 needs only one tag byte.
+						num += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier536);
+					}
+					bool flag3 = this.identifier537 != null;
+					if (flag3)
+					{
+						num += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier537);
+					}
+					bool flag4 = this.identifier538 != null;
+					if (flag4)
+					{
+						num += identifier1008.GetTagSize(3) + identifier1008.GetStringSize(this.identifier538);
+					}
+					bool flag5 = this.identifier539 != null && this.identifier539.Count > 0;
+					if (flag5)
+					{
+						foreach (string current in this.identifier539)
+						{
+							bool flag6 = current != null;
+							if (flag6)
+							{
+								// Example: segments "a" and "bc" add (1+1+1) + (1+1+2) = 7 bytes,
+								// since each element repeats the tag.
+								num += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(current);
+							}
+						}
+					}
+					bool flag7 = this.identifier540 != null;
+					if (flag7)
+					{
+						num += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(this.identifier540);
+					}
+					bool flag8 = this.identifier541 != null && this.identifier541.Count > 0;
+					if (flag8)
+					{
+						foreach (identifier105.identifier116 current2 in this.identifier541)
+						{
+							bool flag9 = current2 != null;
+							if (flag9)
+							{
+								num += identifier1008.GetTagSize(6) + identifier1008.GetMessageSize(current2, sizeCacheId);
+							}
+						}
+					}
+					// The cache is stored only after the full sum. If a nested size throws
+					// partway, no partial total is kept.
+					this.cachedSizeId = sizeCacheId;
+					this.cachedSize = num;
+					result = num;
+				}
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// Reply to the login call: token, user id, branding flag, redirect map, partner id and
+		/// insight state. It uses the same field numbers and wire types as identifier562.
+		/// </summary>
+		public class identifier542 : identifier983
+		{
+			private object cachedSizeId;
+			private int cachedSize;
+			private string token;
+			private string userId;
+			private bool showBranding;
+			private string gameFSRedirectMap;
+			private string partnerId;
+			private identifier105.identifier126 playerInsightState;
+
+			public string identifier543
+			{
+				get
+				{
+					return this.token;
+				}
+				set
+				{
+					this.token = value;
+				}
+			}
+
+			public string identifier544
+			{
+				get
+				{
+					return this.userId;
+				}
+				set
+				{
+					this.userId = value;
+				}
+			}
+
+			public bool identifier545
+			{
+				get
+				{
+					return this.showBranding;
+				}
+				set
+				{
+					this.showBranding = value;
+				}
+			}
+
+			public string identifier546
+			{
+				get
+				{
+					return this.gameFSRedirectMap;
+				}
+				set
+				{
+					this.gameFSRedirectMap = value;
+				}
+			}
+
+			public string identifier547
+			{
+				get
+				{
+					return this.partnerId;
+				}
+				set
+				{
+					this.partnerId = value;
+				}
+			}
+
+			public identifier105.identifier126 identifier548
+			{
+				get
+				{
+					return this.playerInsightState;
+				}
+				set
+				{
+					this.playerInsightState = value;
+				}
+			}
+
+			public void Serialize(identifier1009 writer, object sizeCacheId)
+			{
+				bool flag = this.identifier543 != null;
+				if (flag)
+				{
+					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier543);
+				}
+				bool flag2 = this.identifier544 != null;
+				if (flag2)
+				{
+					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier544);
+				}
+				// The flag is written only when true. False is the default and stays off the wire,
+				// and an absent field reads back as false. When set, it costs 2 bytes: one tag and
+				// one varint.
+				bool flag3 = this.identifier545;
+				if (flag3)
+				{
+					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteBool(this.identifier545);
+				}
+				bool flag4 = this.identifier546 != null;
+				if (flag4)
+				{
+					writer.WriteTag(4, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier546);
+				}
+				bool flag5 = this.identifier547 != null;
+				if (flag5)
+				{
+					writer.WriteTag(5, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier547);
+				}
+				bool flag6 = this.identifier548 != null;
+				if (flag6)
+				{
+					writer.WriteTag(6, identifier987.LengthDelimited);
+					writer.WriteMessage(this.identifier548, sizeCacheId);
+				}
+			}
+
+			public void Deserialize(identifier1007 reader)
+			{
+				identifier987 wireType;
+				int fieldNumber;
+				while (reader.ReadHeader(out fieldNumber, out wireType))
+				{
+					switch (fieldNumber)
+					{
+					case 1:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(1, "Token");
+						}
+						this.identifier543 = reader.ReadString();
+						break;
+					case 2:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(2, "UserId");
+						}
+						this.identifier544 = reader.ReadString();
+						break;
+					case 3:
+						// Field 3 is the only varint here, so its wire type check differs from the
+						// others.
+						if (wireType != identifier987.Varint)
+						{
+							throw new identifier1002.identifier1003(3, "ShowBranding");
+						}
+						this.identifier545 = reader.ReadBool();
+						break;
+					case 4:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(4, "GameFSRedirectMap");
+						}
+						this.identifier546 = reader.ReadString();
+						break;
+					case 5:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(5, "PartnerId");
+						}
+						this.identifier547 = reader.ReadString();
+						break;
+					case 6:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(6, "PlayerInsightState");
+						}
+						// A second field 6 replaces the earlier insight state. It is not merged
+						// into it.
+						this.identifier548 = reader.ReadMessage<identifier105.identifier126>(new identifier105.identifier126());
+						break;
+					default:
+						reader.Skip(fieldNumber, wireType);
+						break;
+					}
+				}
+			}
+
+			public int CalculateSize(object sizeCacheId)
+			{
+				bool flag = this.cachedSizeId == sizeCacheId;
+				int result;
+				if (flag)
+				{
+					result = this.cachedSize;
+				}
+				else
+				{
+					int num = 0;
+					bool flag2 = this.identifier543 != null;
+					if (flag2)
+					{
+						num += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier543);
+					}
+					bool flag3 = this.identifier544 != null;
+					if (flag3)
+					{
+						num += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier544);
+					}
+					bool flag4 = this.identifier545;
+					if (flag4)
+					{
+						num += identifier1008.GetTagSize(3) + identifier1008.GetBoolSize(this.identifier545);
+					}
+					bool flag5 = this.identifier546 != null;
+					if (flag5)
+					{
+						num += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(this.identifier546);
+					}
+					bool flag6 = this.identifier547 != null;
+					if (flag6)
+					{
+						num += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(this.identifier547);
+					}
+					bool flag7 = this.identifier548 != null;
+					if (flag7)
+					{
+						num += identifier1008.GetTagSize(6) + identifier1008.GetMessageSize(this.identifier548, sizeCacheId);
+					}
+					this.cachedSizeId = sizeCacheId;
+					this.cachedSize = num;
+					result = num;
+				}
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// Wraps the login call for callers who want a typed result T; subclasses supply Convert.
+		/// The public fields are read when a call is made, so changes made later affect only later
+		/// calls. PlayerInsightSegments is handed over as the same list object, not a new one.
+		/// </summary>
+		public abstract class identifier549<T>
+		{
+			public identifier105 Channel;
+			private bool inUse;
+			private Callback<T> onSuccess;
+			public string GameId;
+			public string UsernameOrEmail;
+			public string Password;
+			public System.Collections.Generic.List<string> PlayerInsightSegments;
+			public string ClientAPI;
+			public System.Collections.Generic.Dictionary<string, string> ClientInfo;
+
+			/// <summary>
+			/// Blocking form. It neither checks nor sets inUse, so it can run while a CallAsync is
+			/// pending. Both forms send with code 400 and the same request and reply types.
+			/// </summary>
+			public T Call()
+			{
+				return this.Convert(this.Channel.Call<identifier105.identifier535, identifier105.identifier542, PlayerIOError>(400, new identifier105.identifier535
+				{
+					identifier536 = this.GameId,
+					identifier537 = this.UsernameOrEmail,
+					identifier538 = this.Password,
+					identifier539 = this.PlayerInsightSegments,
+					identifier540 = this.ClientAPI,
+					identifier541 = identifier29.Convert(this.ClientInfo)
+				}));
+			}
+
+			/// <summary>
+			/// inUse is private and only ever set to true, so each instance accepts a single
+			/// CallAsync and any second one throws. Use a new caller for each asynchronous call.
+			/// </summary>
+			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
+			{
+				bool flag = !this.inUse;
+				if (!flag)
+				{
+					throw new System.Exception("Caller already in use");
+				}
+				this.inUse = true;
+				// onSuccess must be stored before the call, because success reads it. The error
+				// callback goes straight to the channel and is never stored here.
+				this.onSuccess = onSuccess;
+				this.Channel.Call<identifier105.identifier535, identifier105.identifier542, PlayerIOError>(400, new identifier105.identifier535
+				{
+					identifier536 = this.GameId,
+					identifier537 = this.UsernameOrEmail,
+					identifier538 = this.Password,
+					identifier539 = this.PlayerInsightSegments,
+					identifier540 = this.ClientAPI,
+					identifier541 = identifier29.Convert(this.ClientInfo)
+				}, new Callback<identifier105.identifier542>(this.success), onError);
+			}
+
+			public abstract T Convert(identifier105.identifier542 output);
+
+			/// <summary>
+			/// Convert runs even when no success callback was given. Its side effects and
+			/// exceptions happen either way.
+			/// </summary>
+			private void success(identifier105.identifier542 output)
+			{
+				T t = this.Convert(output);
+				bool flag = this.onSuccess != null;
+				if (flag)
+				{
+					this.onSuccess(t);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Request for the registration call. Field numbers do not follow declaration order:
+		/// captcha key and value are 6 and 7, extra data is 5, and the later fields run 8 to 11.
+		/// </summary>
+		public class identifier550 : identifier983
+		{
+			private object cachedSizeId;
+			private int cachedSize;
+			private string gameId;
+			private string username;
+			private string password;
+			private string email;
+			private string captchaKey;
+			private string captchaValue;
+			private System.Collections.Generic.List<identifier105.identifier116> extraData;
+			private string partnerId;
+			private System.Collections.Generic.List<string> playerInsightSegments;
+			private string clientAPI;
+			private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+
+			public string identifier551
+			{
+				get
+				{
+					return this.gameId;
+				}
+				set
+				{
+					this.gameId = value;
+				}
+			}
+
+			public string identifier552
+			{
+				get
+				{
+					return this.username;
+				}
+				set
+				{
+					this.username = value;
+				}
+			}
+
+			public string identifier553
+			{
+				get
+				{
+					return this.password;
+				}
+				set
+				{
+					this.password = value;
+				}
+			}
+
+			public string identifier554
+			{
+				get
+				{
+					return this.email;
+				}
+				set
+				{
+					this.email = value;
+				}
+			}
+
+			public string identifier555
+			{
+				get
+				{
+					return this.captchaKey;
+				}
+				set
+				{
+					this.captchaKey = value;
+				}
+			}
+
+			public string identifier556
+			{
+				get
+				{
+					return this.captchaValue;
+				}
+				set
+				{
+					this.captchaValue = value;
+				}
+			}
+
+			public System.Collections.Generic.List<identifier105.identifier116> identifier557
+			{
+				get
+				{
+					return this.extraData;
+				}
+				set
+				{
+					this.extraData = value;
+				}
+			}
+
+			public string identifier558
+			{
+				get
+				{
+					return this.partnerId;
+				}
+				set
+				{
+					this.partnerId = value;
+				}
+			}
+
+			public System.Collections.Generic.List<string> identifier559
+			{
+				get
+				{
+					return this.playerInsightSegments;
+				}
+				set
+				{
+					this.playerInsightSegments = value;
+				}
+			}
+
+			public string identifier560
+			{
+				get
+				{
+					return this.clientAPI;
+				}
+				set
+				{
+					this.clientAPI = value;
+				}
+			}
+
+			public System.Collections.Generic.List<identifier105.identifier116> identifier561
+			{
+				get
+				{
+					return this.clientInfo;
+				}
+				set
+				{
+					this.clientInfo = value;
+				}
+			}
+
+			public void Serialize(identifier1009 writer, object sizeCacheId)
+			{
+				bool flag = this.identifier551 != null;
+				if (flag)
+				{
+					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier551);
+				}
+				bool flag2 = this.identifier552 != null;
+				if (flag2)
+				{
+					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier552);
+				}
+				bool flag3 = this.identifier553 != null;
+				if (flag3)
+				{
+					writer.WriteTag(3, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier553);
+				}
+				bool flag4 = this.identifier554 != null;
+				if (flag4)
+				{
+					writer.WriteTag(4, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier554);
+				}
+				// Fields 6 and 7 are written before 5. Readers match by field number, so wire
+				// order does not affect decoding. CalculateSize only adds, so its order need not
+				// match this one.
+				bool flag5 = this.identifier555 != null;
+				if (flag5)
+				{
+					writer.WriteTag(6, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier555);
+				}
+				bool flag6 = this.identifier556 != null;
+				if (flag6)
+				{
+					writer.WriteTag(7, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier556);
+				}
+				bool flag7 = this.identifier557 != null && this.identifier557.Count > 0;
+				if (flag7)
+				{
+					foreach (identifier105.identifier116 current in this.identifier557)
+					{
+						bool flag8 = current != null;
+						if (flag8)
+						{
+							writer.WriteTag(5, identifier987.LengthDelimited);
+							writer.WriteMessage(current, sizeCacheId);
+						}
+					}
+				}
+				bool flag9 = this.identifier558 != null;
+				if (flag9)
+				{
+					writer.WriteTag(8, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier558);
+				}
+				bool flag10 = this.identifier559 != null && this.identifier559.Count > 0;
+				if (flag10)
+				{
+					foreach (string current2 in this.identifier559)
+					{
+						bool flag11 = current2 != null;
+						if (flag11)
+						{
+							writer.WriteTag(9, identifier987.LengthDelimited);
+							writer.WriteString(current2);
+						}
+					}
+				}
+				bool flag12 = this.identifier560 != null;
+				if (flag12)
+				{
+					writer.WriteTag(10, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier560);
+				}
+				bool flag13 = this.identifier561 != null && this.identifier561.Count > 0;
+				if (flag13)
+				{
+					foreach (identifier105.identifier116 current3 in this.identifier561)
+					{
+						bool flag14 = current3 != null;
+						if (flag14)
+						{
+							writer.WriteTag(11, identifier987.LengthDelimited);
+							writer.WriteMessage(current3, sizeCacheId);
+						}
+					}
+				}
+			}
+
+			public void Deserialize(identifier1007 reader)
+			{
+				identifier987 wireType;
+				int fieldNumber;
+				while (reader.ReadHeader(out fieldNumber, out wireType))
+				{
+					switch (fieldNumber)
+					{
+					case 1:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(1, "GameId");
+						}
+						this.identifier551 = reader.ReadString();
+						break;
+					case 2:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(2, "Username");
+						}
+						this.identifier552 = reader.ReadString();
+						break;
+					case 3:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(3, "Password");
+						}
+						this.identifier553 = reader.ReadString();
+						break;
+					case 4:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(4, "Email");
+						}
+						this.identifier554 = reader.ReadString();
+						break;
+					case 6:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(6, "CaptchaKey");
+						}
+						this.identifier555 = reader.ReadString();
+						break;
+					case 7:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(7, "CaptchaValue");
+						}
+						this.identifier556 = reader.ReadString();
+						break;
+					// The order of cases in the switch does not matter; only the field number
+					// selects the branch.
+					case 5:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(5, "ExtraData");
+						}
+						if (this.identifier557 == null)
+						{
+							this.identifier557 = new System.Collections.Generic.List<identifier105.identifier116>();
+						}
+						this.identifier557.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+						break;
+					case 8:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(8, "PartnerId");
+						}
+						this.identifier558 = reader.ReadString();
+						break;
+					case 9:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(9, "PlayerInsightSegments");
+						}
+						if (this.identifier559 == null)
+						{
+							this.identifier559 = new System.Collections.Generic.List<string>();
+						}
+						this.identifier559.Add(reader.ReadString());
+						break;
+					case 10:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(10, "ClientAPI");
+						}
+						this.identifier560 = reader.ReadString();
+						break;
+					case 11:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(11, "ClientInfo");
+						}
+						if (this.identifier561 == null)
+						{
+							this.identifier561 = new System.Collections.Generic.List<identifier105.identifier116>();
+						}
+						this.identifier561.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+						break;
+					default:
+						reader.Skip(fieldNumber, wireType);
+						break;
+					}
+				}
+			}
+
+			public int CalculateSize(object sizeCacheId)
+			{
+				bool flag = this.cachedSizeId == sizeCacheId;
+				int result;
+				if (flag)
+				{
+					result = this.cachedSize;
+				}
+				else
+				{
+					int num = 0;
+					bool flag2 = this.identifier551 != null;
+					if (flag2)
+					{
+						num += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier551);
+					}
+					bool flag3 = this.identifier552 != null;
+					if (flag3)
+					{
+						num += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier552);
+					}
+					bool flag4 = this.identifier553 != null;
+					if (flag4)
+					{
+						num += identifier1008.GetTagSize(3) + identifier1008.GetStringSize(this.identifier553);
+					}
+					bool flag5 = this.identifier554 != null;
+					if (flag5)
+					{
+						num += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(this.identifier554);
+					}
+					bool flag6 = this.identifier555 != null;
+					if (flag6)
+					{
+						num += identifier1008.GetTagSize(6) + identifier1008.GetStringSize(this.identifier555);
+					}
+					bool flag7 = this.identifier556 != null;
+					if (flag7)
+					{
+						num += identifier1008.GetTagSize(7) + identifier1008.GetStringSize(this.identifier556);
+					}
+					bool flag8 = this.identifier557 != null && this.identifier557.Count > 0;
+					if (flag8)
+					{
+						foreach (identifier105.identifier116 current in this.identifier557)
+						{
+							bool flag9 = current != null;
+							if (flag9)
+							{
+								num += identifier1008.GetTagSize(5) + identifier1008.GetMessageSize(current, sizeCacheId);
+							}
+						}
+					}
+					bool flag10 = this.identifier558 != null;
+					if (flag10)
+					{
+						num += identifier1008.GetTagSize(8) + identifier1008.GetStringSize(this.identifier558);
+					}
+					bool flag11 = this.identifier559 != null && this.identifier559.Count > 0;
+					if (flag11)
+					{
+						foreach (string current2 in this.identifier559)
+						{
+							bool flag12 = current2 != null;
+							if (flag12)
+							{
+								num += identifier1008.GetTagSize(9) + identifier1008.GetStringSize(current2);
+							}
+						}
+					}
+					bool flag13 = this.identifier560 != null;
+					if (flag13)
+					{
+						num += identifier1008.GetTagSize(10) + identifier1008.GetStringSize(this.identifier560);
+					}
+					bool flag14 = this.identifier561 != null && this.identifier561.Count > 0;
+					if (flag14)
+					{
+						foreach (identifier105.identifier116 current3 in this.identifier561)
+						{
+							bool flag15 = current3 != null;
+							if (flag15)
+							{
+								num += identifier1008.GetTagSize(11) + identifier1008.GetMessageSize(current3, sizeCacheId);
+							}
+						}
+					}
+					this.cachedSizeId = sizeCacheId;
+					this.cachedSize = num;
+					result = num;
+				}
+				return result;
+			}
+		}
+
+		/// <summary>
+		/// Reply message with the same field numbers and wire types as identifier542. It is a
+		/// separate type, so a change to one does not carry over to the other.
+		/// </summary>
+		public class identifier562 : identifier983
+		{
+			private object cachedSizeId;
+			private int cachedSize;
+			private string token;
+			private string userId;
+			private bool showBranding;
+			private string gameFSRedirectMap;
+			private string partnerId;
+			private identifier105.identifier126 playerInsightState;
+
+			public string identifier563
+			{
+				get
+				{
+					return this.token;
+				}
+				set
+				{
+					this.token = value;
+				}
+			}
+
+			public string identifier564
+			{
+				get
+				{
+					return this.userId;
+				}
+				set
+				{
+					this.userId = value;
+				}
+			}
+
+			public bool identifier565
+			{
+				get
+				{
+					return this.showBranding;
+				}
+				set
+				{
+					this.showBranding = value;
+				}
+			}
+
+			public string identifier566
+			{
+				get
+				{
+					return this.gameFSRedirectMap;
+				}
+				set
+				{
+					this.gameFSRedirectMap = value;
+				}
+			}
+
+			public string identifier567
+			{
+				get
+				{
+					return this.partnerId;
+				}
+				set
+				{
+					this.partnerId = value;
+				}
+			}
+
+			public identifier105.identifier126 identifier568
+			{
+				get
+				{
+					return this.playerInsightState;
+				}
+				set
+				{
+					this.playerInsightState = value;
+				}
+			}
+
+			public void Serialize(identifier1009 writer, object sizeCacheId)
+			{
+				bool flag = this.identifier563 != null;
+				if (flag)
+				{
+					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier563);
+				}
+				bool flag2 = this.identifier564 != null;
+				if (flag2)
+				{
+					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier564);
+				}
+				bool flag3 = this.identifier565;
+				if (flag3)
+				{
+					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteBool(this.identifier565);
+				}
+				bool flag4 = this.identifier566 != null;
+				if (flag4)
+				{
+					writer.WriteTag(4, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier566);
+				}
+				bool flag5 = this.identifier567 != null;
+				if (flag5)
+				{
+					writer.WriteTag(5, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier567);
+				}
+				bool flag6 = this.identifier568 != null;
+				if (flag6)
+				{
+					writer.WriteTag(6, identifier987.LengthDelimited);
+					writer.WriteMessage(this.identifier568, sizeCacheId);
+				}
+			}
+
+			public void Deserialize(identifier1007 reader)
+			{
+				identifier987 wireType;
+				int fieldNumber;
+				while (reader.ReadHeader(out fieldNumber, out wireType))
+				{
+					switch (fieldNumber)
+					{
+					case 1:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(1, "Token");
+						}
+						this.identifier563 = reader.ReadString();
+						break;
+					case 2:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(2, "UserId");
+						}
+						this.identifier564 = reader.ReadString();
+						break;
+					case 3:
+						if (wireType != identifier987.Varint)
+						{
+							throw new identifier1002.identifier1003(3, "ShowBranding");
+						}
+						this.identifier565 = reader.ReadBool();
+						break;
+					case 4:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(4, "GameFSRedirectMap");
+						}
+						this.identifier566 = reader.ReadString();
+						break;
+					case 5:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(5, "PartnerId");
+						}
+						this.identifier567 = reader.ReadString();
+						break;
+					case 6:
+						if (wireType != identifier987.LengthDelimited)
+						{
+							throw new identifier1002.identifier1003(6, "PlayerInsightState");
+						}
+						this.identifier568 = reader.ReadMessage<identifier105.identifier126>(new identifier105.identifier126());
+						break;
+					default:
+						reader.Skip(fieldNumber, wireType);
+						break;
+					}
+				}
+			}
+
+			public int CalculateSize(object sizeCacheId)
+			{
+				bool flag = this.cachedSizeId == sizeCacheId;
+				int result;
+				if (flag)
+				{
+					result = this.cachedSize;
+				}
+				else
+				{
+					int num = 0;
+					bool flag2 = this.identifier563 != null;
+					if (flag2)
+					{
+						num += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier563);
+					}
+					bool flag3 = this.identifier564 != null;
+					if (flag3)
+					{
+						num += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier564);
+					}
+					bool flag4 = this.identifier565;
+					if (flag4)
+					{
+						num += identifier1008.GetTagSize(3) + identifier1008.GetBoolSize(this.identifier565);
+					}
+					bool flag5 = this.identifier566 != null;
+					if (flag5)
+					{
+						num += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(this.identifier566);
+					}
+					bool flag6 = this.identifier567 != null;
+					if (flag6)
+					{
+						num += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(this.identifier567);
+					}
+					bool flag7 = this.identifier568 != null;
+					if (flag7)
+					{
+						num += identifier1008.GetTagSize(6) + identifier1008.GetMessageSize(this.identifier568, sizeCacheId);
+					}
+					this.cachedSizeId = sizeCacheId;
+					this.cachedSize = num;
+					result = num;
+				}
+				return result;
+			}
+		}
+
+		public partial class identifier569 : identifier983
+		{
+			private object cachedSizeId;
+			private int cachedSize;
+			private int oj;
+			private string ok;
+			private string ol;
+			private string om;
+			private string oo;
+			private string op;
+
+			public int identifier570
+			{
+				get
+				{
+					return this.oj;
+				}
+				set
+				{
+					this.oj = value;
+				}
+			}
+
+			public string identifier571
+			{
+				get
+				{
+					return this.ok;
+				}
+				set
+				{
+					this.ok = value;
+				}
+			}
+
+			public string identifier572
+			{
+				get
+				{
+					return this.ol;
+				}
+				set
+				{
+					this.ol = value;
+				}
+			}
+
+			public string identifier573
+			{
+				get
+				{
+					return this.om;
+				}
+				set
+				{
+					this.om = value;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,1130 @@
+namespace PlayerIOClient.Internal {
+	public abstract partial class identifier105 {
+		
+		public partial class identifier669 : identifier983 {
+			
+			/// <summary>
+			/// This is the server report message. Every scalar field is written only when it is
+			/// non-null or non-zero, so a field set to zero and an absent field both read back as
+			/// the default. Field numbers 1 and 10 are never written here, and on read they are
+			/// skipped like any unknown tag.
+			/// </summary>
+			public identifier669() {
+			}
+			
+			public System.Int32 identifier677 {
+				get {
+					return this.rv;
+				}
+				set {
+					this.rv = value;
+				}
+			}
+			
+			/// <summary>
+			/// A null list and an empty list both write nothing, and both read back as null, not as
+			/// an empty list.
+			/// </summary>
+			public System.Collections.Generic.List<identifier687> identifier678 {
+				get {
+					return this.rw;
+				}
+				set {
+					this.rw = value;
+				}
+			}
+
+			public System.Collections.Generic.List<identifier693> identifier679 {
+				get {
+					return this.rx;
+				}
+				set {
+					this.rx = value;
+				}
+			}
+			
+			public System.UInt32 identifier680 {
+				get {
+					return this.ry;
+				}
+				set {
+					this.ry = value;
+				}
+			}
+			
+			public System.UInt32 identifier681 {
+				get {
+					return this.rz;
+				}
+				set {
+					this.rz = value;
+				}
+			}
+
+			public System.UInt32 identifier682 {
+				get {
+					return this.sa;
+				}
+				set {
+					this.sa = value;
+				}
+			}
+
+			public System.UInt32 identifier683 {
+				get {
+					return this.sc;
+				}
+				set {
+					this.sc = value;
+				}
+			}
+
+			public System.UInt32 identifier684 {
+				get {
+					return this.sd;
+				}
+				set {
+					this.sd = value;
+				}
+			}
+
+			public System.UInt32 identifier685 {
+				get {
+					return this.se;
+				}
+				set {
+					this.se = value;
+				}
+			}
+			
+			public System.Int64 identifier686 {
+				get {
+					return this.sf;
+				}
+				set {
+					this.sf = value;
+				}
+			}
+			
+			/// <summary>
+			/// Serialize the instance into the given Writer.
+			/// </summary>
+			public void Serialize(identifier1009 writer, object sizeCacheId) {
+				// Only null is left out; any non-null string is written with its length prefix.
+				if ((this.identifier670 != null)) {
+					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier670);
+				}
+				if ((this.identifier671 != 0)) {
+					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteInt32(this.identifier671);
+				}
+				if ((this.identifier672 != 0)) {
+					writer.WriteTag(4, identifier987.Varint);
+					writer.WriteInt32(this.identifier672);
+				}
+				if ((this.identifier673 != 0)) {
+					writer.WriteTag(5, identifier987.Varint);
+					writer.WriteInt32(this.identifier673);
+				}
+				if ((this.identifier674 != 0)) {
+					writer.WriteTag(6, identifier987.Varint);
+					writer.WriteInt32(this.identifier674);
+				}
+				if ((this.identifier675 != 0)) {
+					writer.WriteTag(7, identifier987.Varint);
+					writer.WriteInt32(this.identifier675);
+				}
+				if ((this.identifier676 != 0)) {
+					writer.WriteTag(8, identifier987.Varint);
+					writer.WriteInt32(this.identifier676);
+				}
+				if ((this.identifier677 != 0)) {
+					writer.WriteTag(9, identifier987.Varint);
+					writer.WriteInt32(this.identifier677);
+				}
+				// Each element is written as its own tag-11 record and null entries are dropped. A
+				// list of three with one null reads back as two elements.
+				if (((this.identifier678 != null) 
+							&& (0 < this.identifier678.Count))) {
+					foreach (identifier105.identifier687 i in this.identifier678) {
+						if ((i != null)) {
+							writer.WriteTag(11, identifier987.LengthDelimited);
+							writer.WriteMessage(i, sizeCacheId);
+						}
+					}
+				}
+				// Same rule as tag 11: each non-null element gets its own tag-12 record, and a
+				// null or empty list writes nothing.
+				if (((this.identifier679 != null) 
+							&& (0 < this.identifier679.Count))) {
+					foreach (identifier105.identifier693 o in this.identifier679) {
+						if ((o != null)) {
+							writer.WriteTag(12, identifier987.LengthDelimited);
+							writer.WriteMessage(o, sizeCacheId);
+						}
+					}
+				}
+				if ((this.identifier680 != 0)) {
+					writer.WriteTag(13, identifier987.Varint);
+					writer.WriteUInt32(this.identifier680);
+				}
+				if ((this.identifier681 != 0)) {
+					writer.WriteTag(14, identifier987.Varint);
+					writer.WriteUInt32(this.identifier681);
+				}
+				if ((this.identifier682 != 0)) {
+					writer.WriteTag(15, identifier987.Varint);
+					writer.WriteUInt32(this.identifier682);
+				}
+				// From tag 16 on, the field key takes two bytes under the protocol buffers
+				// encoding. (16 << 3) | 0 = 128, which is one past the 127 that a single varint
+				// byte holds. Tag 15 gives 120, which still fits in one byte.
+				if ((this.identifier683 != 0)) {
+					writer.WriteTag(16, identifier987.Varint);
+					writer.WriteUInt32(this.identifier683);
+				}
+				if ((this.identifier684 != 0)) {
+					writer.WriteTag(17, identifier987.Varint);
+					writer.WriteUInt32(this.identifier684);
+				}
+				if ((this.identifier685 != 0)) {
+					writer.WriteTag(18, identifier987.Varint);
+					writer.WriteUInt32(this.identifier685);
+				}
+				// Tag 19 is a two-byte key: (19 << 3) | 0 = 152.
+				if ((this.identifier686 != 0)) {
+					writer.WriteTag(19, identifier987.Varint);
+					writer.WriteInt64(this.identifier686);
+				}
+			}
+			
+			/// <summary>
+			/// Fill the instance with deserialized data from the given Reader.
+			/// </summary>
+			public void Deserialize(identifier1007 reader) {
+				int fieldTag;
+				identifier987 fieldWire;
+				// The loop reads until ReadHeader reports no further field. Fields may arrive in
+				// any order, and a repeated scalar tag overwrites the earlier value, so the last
+				// one wins. Nothing is reset first, so a field absent from the stream keeps the
+				// value the instance already held.
+				while (reader.ReadHeader(out fieldTag, out fieldWire)) {
+					switch (fieldTag) {
+						case 2: {
+							// A known tag with the wrong wire type is a hard error. The exception
+							// carries the field number and a name, and nothing after it in the
+							// stream is read.
+							if ((fieldWire == identifier987.LengthDelimited)) {
+								this.identifier670 = reader.ReadString();
+								break;
+							}
+							throw new identifier1002.identifier1003(2, "ServerId");
+						}
+						case 3: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier671 = reader.ReadInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(3, "AppDomains");
+						}
+						case 4: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier672 = reader.ReadInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(4, "ServerTypes");
+						}
+						case 5: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier673 = reader.ReadInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(5, "MachineCPU");
+						}
+						case 6: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier674 = reader.ReadInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(6, "ProcessCPU");
+						}
+						case 7: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier675 = reader.ReadInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(7, "MemoryUsage");
+						}
+						case 8: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier676 = reader.ReadInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(8, "AvaliableMemory");
+						}
+						case 9: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier677 = reader.ReadInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(9, "FreeMemory");
+						}
+						case 11: {
+							if ((fieldWire == identifier987.LengthDelimited)) {
+								// The list is created only when the first element arrives, and
+								// later elements are appended to it. Deserializing into an
+								// instance that already holds a list adds to that list instead of
+								// replacing it.
+								if ((this.identifier678 == null)) {
+									this.identifier678 = new System.Collections.Generic.List<identifier687>();
+								}
+								// Each element is read into a fresh instance, so list elements
+								// never share state with one another.
+								this.identifier678.Add(reader.ReadMessage<identifier687>(new identifier687()));
+								break;
+							}
+							throw new identifier1002.identifier1003(11, "RunningRooms");
+						}
+						case 12: {
+							if ((fieldWire == identifier987.LengthDelimited)) {
+								if ((this.identifier679 == null)) {
+									this.identifier679 = new System.Collections.Generic.List<identifier693>();
+								}
+								this.identifier679.Add(reader.ReadMessage<identifier693>(new identifier693()));
+								break;
+							}
+							throw new identifier1002.identifier1003(12, "UsedResources");
+						}
+						case 13: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier680 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(13, "APIRequests");
+						}
+						case 14: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier681 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(14, "APIRequestsError");
+						}
+						case 15: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier682 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(15, "APIRequestsFailed");
+						}
+						case 16: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier683 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(16, "APIRequestsExecuting");
+						}
+						case 17: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier684 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(17, "APIRequestsQueued");
+						}
+						case 18: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier685 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(18, "APIRequestsTime");
+						}
+						case 19: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier686 = reader.ReadInt64();
+								break;
+							}
+							throw new identifier1002.identifier1003(19, "ServerUnixTimeUtc");
+						}
+						default: {
+							// Unknown tags are skipped according to their wire type, so a field
+							// this class does not know does not stop the read.
+							reader.Skip(fieldTag, fieldWire);
+							break;
+						}
+					}
+				}
+			}
+			
+			/// <summary>
+			/// Get the size of the instance's serialized form.
+			/// </summary>
+			public int CalculateSize(object sizeCacheId) {
+				// A cache hit needs the very same sizeCacheId object (object == compares
+				// references) and a positive stored size. A message whose real size is 0 therefore
+				// never hits the cache and is recounted on every call.
+				if (((this.cachedSizeId == sizeCacheId) 
+							&& (this.cachedSize > 0))) {
+					return this.cachedSize;
+				}
+				int size = 0;
+				// A null string adds nothing; any other string adds its tag and its
+				// length-prefixed bytes.
+				if ((this.identifier670 != null)) {
+					size += (identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier670));
+				}
+				if ((this.identifier671 != 0)) {
+					size += (identifier1008.GetTagSize(3) + identifier1008.GetInt32Size(this.identifier671));
+				}
+				if ((this.identifier672 != 0)) {
+					size += (identifier1008.GetTagSize(4) + identifier1008.GetInt32Size(this.identifier672));
+				}
+				if ((this.identifier673 != 0)) {
+					size += (identifier1008.GetTagSize(5) + identifier1008.GetInt32Size(this.identifier673));
+				}
+				if ((this.identifier674 != 0)) {
+					size += (identifier1008.GetTagSize(6) + identifier1008.GetInt32Size(this.identifier674));
+				}
+				if ((this.identifier675 != 0)) {
+					size += (identifier1008.GetTagSize(7) + identifier1008.GetInt32Size(this.identifier675));
+				}
+				if ((this.identifier676 != 0)) {
+					size += (identifier1008.GetTagSize(8) + identifier1008.GetInt32Size(this.identifier676));
+				}
+				if ((this.identifier677 != 0)) {
+					size += (identifier1008.GetTagSize(9) + identifier1008.GetInt32Size(this.identifier677));
+				}
+				// This must mirror Serialize exactly, with the same null, empty and zero tests and
+				// the same tags. A field that is counted but not written, or written but not
+				// counted, makes this total differ from the bytes Serialize emits.
+				if (((this.identifier678 != null) 
+							&& (0 < this.identifier678.Count))) {
+					foreach (identifier105.identifier687 i in this.identifier678) {
+						if ((i != null)) {
+							// Each nested message is sized under the same sizeCacheId, so a later
+							// Serialize with that id can reuse the nested totals.
+							size += (identifier1008.GetTagSize(11) + identifier1008.GetMessageSize(i, sizeCacheId));
+						}
+					}
+				}
+				if (((this.identifier679 != null) 
+							&& (0 < this.identifier679.Count))) {
+					foreach (identifier105.identifier693 o in this.identifier679) {
+						if ((o != null)) {
+							size += (identifier1008.GetTagSize(12) + identifier1008.GetMessageSize(o, sizeCacheId));
+						}
+					}
+				}
+				if ((this.identifier680 != 0)) {
+					size += (identifier1008.GetTagSize(13) + identifier1008.GetUInt32Size(this.identifier680));
+				}
+				if ((this.identifier681 != 0)) {
+					size += (identifier1008.GetTagSize(14) + identifier1008.GetUInt32Size(this.identifier681));
+				}
+				if ((this.identifier682 != 0)) {
+					size += (identifier1008.GetTagSize(15) + identifier1008.GetUInt32Size(this.identifier682));
+				}
+				if ((this.identifier683 != 0)) {
+					size += (identifier1008.GetTagSize(16) + identifier1008.GetUInt32Size(this.identifier683));
+				}
+				if ((this.identifier684 != 0)) {
+					size += (identifier1008.GetTagSize(17) + identifier1008.GetUInt32Size(this.identifier684));
+				}
+				if ((this.identifier685 != 0)) {
+					size += (identifier1008.GetTagSize(18) + identifier1008.GetUInt32Size(this.identifier685));
+				}
+				if ((this.identifier686 != 0)) {
+					size += (identifier1008.GetTagSize(19) + identifier1008.GetInt64Size(this.identifier686));
+				}
+				// Setters do not reset this cache. After any field changes, the size must be asked
+				// for with a new sizeCacheId, or the old total comes back. The same id is passed
+				// down to nested messages, so their sizes are cached under it too.
+				this.cachedSize = size;
+				this.cachedSizeId = sizeCacheId;
+				return size;
+			}
+		}
+		
+		/// <summary>
+		/// This message describes one running room: a string id, a count, nested room data, a list
+		/// of unsigned ids and a list of strings. Scalars are omitted when null or zero. Lists are
+		/// written as one tagged record per entry.
+		/// </summary>
+		public class identifier687 : identifier983 {
+			
+			public identifier687() {
+			}
+
+			private System.Object cachedSizeId;
+
+			private System.Int32 cachedSize;
+
+			/// <summary>
+			/// Holds state for field: identifier688.
+			/// </summary>
+			private string extendedRoomId;
+			
+			public string identifier688 {
+				get {
+					return this.extendedRoomId;
+				}
+				set {
+					this.extendedRoomId = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier689.
+			/// </summary>
+			private System.Int32 onlineCount;
+			
+			public System.Int32 identifier689 {
+				get {
+					return this.onlineCount;
+				}
+				set {
+					this.onlineCount = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier690.
+			/// </summary>
+			private System.Collections.Generic.List<identifier116> roomData;
+			
+			/// <summary>
+			/// This list is written as one tag-3 record per non-null element. A null or empty list
+			/// writes nothing and reads back as null.
+			/// </summary>
+			public System.Collections.Generic.List<identifier116> identifier690 {
+				get {
+					return this.roomData;
+				}
+				set {
+					this.roomData = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier691.
+			/// </summary>
+			private System.Collections.Generic.List<System.UInt32> onlineUserIds;
+			
+			public System.Collections.Generic.List<System.UInt32> identifier691 {
+				get {
+					return this.onlineUserIds;
+				}
+				set {
+					this.onlineUserIds = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier692.
+			/// </summary>
+			private System.Collections.Generic.List<System.String> onlinePlayerTokens;
+			
+			public System.Collections.Generic.List<System.String> identifier692 {
+				get {
+					return this.onlinePlayerTokens;
+				}
+				set {
+					this.onlinePlayerTokens = value;
+				}
+			}
+			
+			/// <summary>
+			/// Serialize the instance into the given Writer.
+			/// </summary>
+			public void Serialize(identifier1009 writer, object sizeCacheId) {
+				if ((this.identifier688 != null)) {
+					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteString(this.identifier688);
+				}
+				if ((this.identifier689 != 0)) {
+					writer.WriteTag(2, identifier987.Varint);
+					writer.WriteInt32(this.identifier689);
+				}
+				if (((this.identifier690 != null) 
+							&& (0 < this.identifier690.Count))) {
+					foreach (identifier105.identifier116 i in this.identifier690) {
+						if ((i != null)) {
+							writer.WriteTag(3, identifier987.LengthDelimited);
+							writer.WriteMessage(i, sizeCacheId);
+						}
+					}
+				}
+				// Unlike the scalar fields, zero values in this list are written. For example, ids
+				// 0 and 7 give two tag-4 records. Each value goes out unpacked with its own tag.
+				if (((this.identifier691 != null) 
+							&& (0 < this.identifier691.Count))) {
+					foreach (System.UInt32 i in this.identifier691) {
+						writer.WriteTag(4, identifier987.Varint);
+						writer.WriteUInt32(i);
+					}
+				}
+				if (((this.identifier692 != null) 
+							&& (0 < this.identifier692.Count))) {
+					// Null strings are dropped, so the count read back can be smaller than the
+					// count held.
+					foreach (string i in this.identifier692) {
+						if ((i != null)) {
+							writer.WriteTag(5, identifier987.LengthDelimited);
+							writer.WriteString(i);
+						}
+					}
+				}
+			}
+			
+			/// <summary>
+			/// Fill the instance with deserialized data from the given Reader.
+			/// </summary>
+			public void Deserialize(identifier1007 reader) {
+				int fieldTag;
+				identifier987 fieldWire;
+				// As in the message above, fields may come in any order, the last scalar wins, and
+				// absent fields keep their prior values.
+				while (reader.ReadHeader(out fieldTag, out fieldWire)) {
+					switch (fieldTag) {
+						case 1: {
+							if ((fieldWire == identifier987.LengthDelimited)) {
+								this.identifier688 = reader.ReadString();
+								break;
+							}
+							throw new identifier1002.identifier1003(1, "ExtendedRoomId");
+						}
+						case 2: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier689 = reader.ReadInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(2, "OnlineCount");
+						}
+						case 3: {
+							if ((fieldWire == identifier987.LengthDelimited)) {
+								if ((this.identifier690 == null)) {
+									this.identifier690 = new System.Collections.Generic.List<identifier116>();
+								}
+								this.identifier690.Add(reader.ReadMessage<identifier116>(new identifier116()));
+								break;
+							}
+							throw new identifier1002.identifier1003(3, "RoomData");
+						}
+						case 4: {
+							// Only the unpacked Varint form is accepted for tag 4. A packed,
+							// length-delimited run of ids throws here.
+							if ((fieldWire == identifier987.Varint)) {
+								if ((this.identifier691 == null)) {
+									this.identifier691 = new System.Collections.Generic.List<System.UInt32>();
+								}
+								this.identifier691.Add(reader.ReadUInt32());
+								break;
+							}
+							throw new identifier1002.identifier1003(4, "OnlineUserIds");
+						}
+						case 5: {
+							if ((fieldWire == identifier987.LengthDelimited)) {
+								// The list is created on the first element and appended to after
+								// that, so an existing list grows rather than being replaced.
+								if ((this.identifier692 == null)) {
+									this.identifier692 = new System.Collections.Generic.List<System.String>();
+								}
+								this.identifier692.Add(reader.ReadString());
+								break;
+							}
+							throw new identifier1002.identifier1003(5, "OnlinePlayerTokens");
+						}
+						default: {
+							reader.Skip(fieldTag, fieldWire);
+							break;
+						}
+					}
+				}
+			}
+			
+			/// <summary>
+			/// Get the size of the instance's serialized form.
+			/// </summary>
+			public int CalculateSize(object sizeCacheId) {
+				// A new instance holds null and 0 (see the fields above), so a null sizeCacheId
+				// matches on the first call. Without the > 0 test, that call would return the
+				// unset 0 instead of counting the fields.
+				if (((this.cachedSizeId == sizeCacheId) 
+							&& (this.cachedSize > 0))) {
+					return this.cachedSize;
+				}
+				int size = 0;
+				if ((this.identifier688 != null)) {
+					size += (identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier688));
+				}
+				if ((this.identifier689 != 0)) {
+					// Tag 2 is counted only when non-zero, which matches Serialize.
+					size += (identifier1008.GetTagSize(2) + identifier1008.GetInt32Size(this.identifier689));
+				}
+				if (((this.identifier690 != null) 
+							&& (0 < this.identifier690.Count))) {
+					foreach (identifier105.identifier116 i in this.identifier690) {
+						if ((i != null)) {
+							size += (identifier1008.GetTagSize(3) + identifier1008.GetMessageSize(i, sizeCacheId));
+						}
+					}
+				}
+				if (((this.identifier691 != null) 
+							&& (0 < this.identifier691.Count))) {
+					// Zero ids are counted here too, which matches Serialize writing them.
+					foreach (System.UInt32 i in this.identifier691) {
+						size += (identifier1008.GetTagSize(4) + identifier1008.GetUInt32Size(i));
+					}
+				}
+				if (((this.identifier692 != null) 
+							&& (0 < this.identifier692.Count))) {
+					foreach (string i in this.identifier692) {
+						if ((i != null)) {
+							size += (identifier1008.GetTagSize(5) + identifier1008.GetStringSize(i));
+						}
+					}
+				}
+				this.cachedSize = size;
+				this.cachedSizeId = sizeCacheId;
+				return size;
+			}
+		}
+		
+		public partial class identifier693 : identifier983 {
+
+			/// <summary>
+			/// This is the per-game usage message, made of an unsigned id, an Int64 and unsigned
+			/// counters. Every field is omitted when zero, so zero and absent read back alike.
+			/// </summary>
+			public identifier693() {
+			}
+
+			private System.Object cachedSizeId;
+
+			private System.Int32 cachedSize;
+
+			/// <summary>
+			/// Holds state for field: identifier694.
+			/// </summary>
+			private System.UInt32 gameId;
+			
+			public System.UInt32 identifier694 {
+				get {
+					return this.gameId;
+				}
+				set {
+					this.gameId = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier695.
+			/// </summary>
+			private System.Int64 codeTicks;
+			
+			public System.Int64 identifier695 {
+				get {
+					return this.codeTicks;
+				}
+				set {
+					this.codeTicks = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier696.
+			/// </summary>
+			private System.UInt32 serverToClientBytesSent;
+			
+			public System.UInt32 identifier696 {
+				get {
+					return this.serverToClientBytesSent;
+				}
+				set {
+					this.serverToClientBytesSent = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier697.
+			/// </summary>
+			private System.UInt32 serverToClientBytesReceived;
+			/// <summary>
+			/// Holds state for field: identifier698.
+			/// </summary>
+			private System.UInt32 serverToClientMessagesSent;
+			
+			public System.UInt32 identifier697 {
+				get {
+					return this.serverToClientBytesReceived;
+				}
+				set {
+					this.serverToClientBytesReceived = value;
+				}
+			}
+
+			public System.UInt32 identifier698 {
+				get {
+					return this.serverToClientMessagesSent;
+				}
+				set {
+					this.serverToClientMessagesSent = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier699.
+			/// </summary>
+			private System.UInt32 serverToClientMessagesReceived;
+			
+			public System.UInt32 identifier699 {
+				get {
+					return this.serverToClientMessagesReceived;
+				}
+				set {
+					this.serverToClientMessagesReceived = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier700.
+			/// </summary>
+			private System.UInt32 serverToWebserviceBytesSent;
+			
+			public System.UInt32 identifier700 {
+				get {
+					return this.serverToWebserviceBytesSent;
+				}
+				set {
+					this.serverToWebserviceBytesSent = value;
+				}
+			}
+
+			/// <summary>
+			/// Holds state for field: identifier701.
+			/// </summary>
+			private System.UInt32 serverToWebserviceBytesReceived;
+			/// <summary>
+			/// Holds state for field: identifier702.
+			/// </summary>
+			private System.UInt32 serverToWebserviceRequests;
+			/// <summary>
+			/// Holds state for field: identifier703.
+			/// </summary>
+			private System.UInt32 serverToWebserviceRequestsError;
+			/// <summary>
+			/// Holds state for field: identifier704.
+			/// </summary>
+			private System.UInt32 serverToWebserviceRequestsFailed;
+			/// <summary>
+			/// Holds state for field: identifier705.
+			/// </summary>
+			private System.UInt32 serverToWebserviceRequestsTime;
+			/// <summary>
+			/// Holds state for field: identifier706.
+			/// </summary>
+			private System.UInt32 serverToExternalSiteBytesSent;
+			/// <summary>
+			/// Holds state for field: identifier707.
+			/// </summary>
+			private System.UInt32 serverToExternalSiteBytesReceived;
+			/// <summary>
+			/// Holds state for field: identifier708.
+			/// </summary>
+			private System.UInt32 serverToExternalSiteRequests;
+			/// <summary>
+			/// Holds state for field: identifier709.
+			/// </summary>
+			private System.UInt32 serverCPUAborts;
+			
+			public System.UInt32 identifier701 {
+				get {
+					return this.serverToWebserviceBytesReceived;
+				}
+				set {
+					this.serverToWebserviceBytesReceived = value;
+				}
+			}
+
+			public System.UInt32 identifier702 {
+				get {
+					return this.serverToWebserviceRequests;
+				}
+				set {
+					this.serverToWebserviceRequests = value;
+				}
+			}
+
+			public System.UInt32 identifier703 {
+				get {
+					return this.serverToWebserviceRequestsError;
+				}
+				set {
+					this.serverToWebserviceRequestsError = value;
+				}
+			}
+
+			public System.UInt32 identifier704 {
+				get {
+					return this.serverToWebserviceRequestsFailed;
+				}
+				set {
+					this.serverToWebserviceRequestsFailed = value;
+				}
+			}
+
+			public System.UInt32 identifier705 {
+				get {
+					return this.serverToWebserviceRequestsTime;
+				}
+				set {
+					this.serverToWebserviceRequestsTime = value;
+				}
+			}
+
+			public System.UInt32 identifier706 {
+				get {
+					return this.serverToExternalSiteBytesSent;
+				}
+				set {
+					this.serverToExternalSiteBytesSent = value;
+				}
+			}
+
+			public System.UInt32 identifier707 {
+				get {
+					return this.serverToExternalSiteBytesReceived;
+				}
+				set {
+					this.serverToExternalSiteBytesReceived = value;
+				}
+			}
+
+			public System.UInt32 identifier708 {
+				get {
+					return this.serverToExternalSiteRequests;
+				}
+				set {
+					this.serverToExternalSiteRequests = value;
+				}
+			}
+
+			public System.UInt32 identifier709 {
+				get {
+					return this.serverCPUAborts;
+				}
+				set {
+					this.serverCPUAborts = value;
+				}
+			}
+			
+			/// <summary>
+			/// Serialize the instance into the given Writer.
+			/// </summary>
+			public void Serialize(identifier1009 writer, object sizeCacheId) {
+				// Tag 1 is omitted when zero.
+				if ((this.identifier694 != 0)) {
+					writer.WriteTag(1, identifier987.Varint);
+					writer.WriteUInt32(this.identifier694);
+				}
+				// The Int64 is written as a Varint, and the reader accepts only that wire type for
+				// tag 2.
+				if ((this.identifier695 != 0)) {
+					writer.WriteTag(2, identifier987.Varint);
+					writer.WriteInt64(this.identifier695);
+				}
+				if ((this.identifier696 != 0)) {
+					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteUInt32(this.identifier696);
+				}
+				if ((this.identifier697 != 0)) {
+					writer.WriteTag(4, identifier987.Varint);
+					writer.WriteUInt32(this.identifier697);
+				}
+				// Tags are not ascending here. After 4 come 10 and 11, then 5 and 6, then 14 to
+				// 17, then 7, 8, 12 and 9, following the property order. The reader finds each
+				// field by its tag, so this order is free, but the tag numbers themselves must
+				// stay as they are.
+				if ((this.identifier698 != 0)) {
+					writer.WriteTag(10, identifier987.Varint);
+					writer.WriteUInt32(this.identifier698);
+				}
+				if ((this.identifier699 != 0)) {
+					writer.WriteTag(11, identifier987.Varint);
+					writer.WriteUInt32(this.identifier699);
+				}
+				if ((this.identifier700 != 0)) {
+					writer.WriteTag(5, identifier987.Varint);
+					writer.WriteUInt32(this.identifier700);
+				}
+				if ((this.identifier701 != 0)) {
+					writer.WriteTag(6, identifier987.Varint);
+					writer.WriteUInt32(this.identifier701);
+				}
+				if ((this.identifier702 != 0)) {
+					writer.WriteTag(14, identifier987.Varint);
+					writer.WriteUInt32(this.identifier702);
+				}
+				if ((this.identifier703 != 0)) {
+					writer.WriteTag(15, identifier987.Varint);
+					writer.WriteUInt32(this.identifier703);
+				}
+				if ((this.identifier704 != 0)) {
+					writer.WriteTag(16, identifier987.Varint);
+					writer.WriteUInt32(this.identifier704);
+				}
+				if ((this.identifier705 != 0)) {
+					writer.WriteTag(17, identifier987.Varint);
+					writer.WriteUInt32(this.identifier705);
+				}
+				if ((this.identifier706 != 0)) {
+					writer.WriteTag(7, identifier987.Varint);
+					writer.WriteUInt32(this.identifier706);
+				}
+				if ((this.identifier707 != 0)) {
+					writer.WriteTag(8, identifier987.Varint);
+					writer.WriteUInt32(this.identifier707);
+				}
+				if ((this.identifier708 != 0)) {
+					writer.WriteTag(12, identifier987.Varint);
+					writer.WriteUInt32(this.identifier708);
+				}
+				if ((this.identifier709 != 0)) {
+					writer.WriteTag(9, identifier987.Varint);
+					writer.WriteUInt32(this.identifier709);
+				}
+			}
+			
+			/// <summary>
+			/// Fill the instance with deserialized data from the given Reader.
+			/// </summary>
+			public void Deserialize(identifier1007 reader) {
+				int fieldTag;
+				identifier987 fieldWire;
+				// The case order follows the write order rather than the tag order. The switch
+				// matches by value, so the order of the cases has no effect.
+				while (reader.ReadHeader(out fieldTag, out fieldWire)) {
+					switch (fieldTag) {
+						case 1: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier694 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(1, "GameId");
+						}
+						case 2: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier695 = reader.ReadInt64();
+								break;
+							}
+							throw new identifier1002.identifier1003(2, "CodeTicks");
+						}
+						case 3: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier696 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(3, "ServerToClientBytesSent");
+						}
+						case 4: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier697 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(4, "ServerToClientBytesReceived");
+						}
+						case 10: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier698 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(10, "ServerToClientMessagesSent");
+						}
+						case 11: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier699 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(11, "ServerToClientMessagesReceived");
+						}
+						case 5: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier700 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(5, "ServerToWebserviceBytesSent");
+						}
+						case 6: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier701 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(6, "ServerToWebserviceBytesReceived");
+						}
+						case 14: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier702 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(14, "ServerToWebserviceRequests");
+						}
+						case 15: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier703 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(15, "ServerToWebserviceRequestsError");
+						}
+						case 16: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier704 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(16, "ServerToWebserviceRequestsFailed");
+						}
+						case 17: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier705 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(17, "ServerToWebserviceRequestsTime");
+						}
+						case 7: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier706 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(7, "ServerToExternalSiteBytesSent");
+						}
+						case 8: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier707 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(8, "ServerToExternalSiteBytesReceived");
+						}
+						case 12: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier708 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(12, "ServerToExternalSiteRequests");
+						}
+						case 9: {
+							if ((fieldWire == identifier987.Varint)) {
+								this.identifier709 = reader.ReadUInt32();
+								break;
+							}
+							throw new identifier1002.identifier1003(9, "ServerCPUAborts");
+						}
+						default: {
+							// Tag 13 has no case in this message and is skipped along with the
+							// other unknown tags.
+							reader.Skip(fieldTag, fieldWire);
+							break;
+						}
+					}
+				}
+			}
+		}
+	}
+}

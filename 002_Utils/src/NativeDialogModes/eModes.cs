@@ -1,0 +1,13 @@
+using UnityEngine;
+
+namespace NativeDialogModes
+{
+	public enum eModes
+	{
+		/// <summary>
+		/// Explicit values keep each mode's number fixed if members are reordered.
+		/// </summary>
+		WEBVIEW_DIALOG_MODE = 0, 
+		FAST_APP_SWITCH_SHARE_DIALOG = 1
+	};
+}
