@@ -11,7 +11,13 @@ namespace PlayerIOClient.Internal {
 		public string GetStart(string @namespace) {
 			var output = new StringBuilder();
 			output.AppendLine("using System;");
-			output.AppendLine("using MicroProtobuf;");
+			output.AppendLine("using IProtobufMessage = PlayerIOClient.Internal.identifier983;");
+			output.AppendLine("using ProtobufWriter = PlayerIOClient.Internal.identifier1009;");
+			output.AppendLine("using ProtobufReader = PlayerIOClient.Internal.identifier1007;");
+			output.AppendLine("using WireType = PlayerIOClient.Internal.identifier987;");
+			output.AppendLine("using ProtobufSizeCalculator = PlayerIOClient.Internal.identifier1008;");
+			output.AppendLine("using ProtobufException = PlayerIOClient.Internal.identifier1002;");
+			output.AppendLine("using InvalidProtobufStream = PlayerIOClient.Internal.identifier1002.identifier1003;");
 			output.AppendLine("using System.Collections.Generic;");
 			output.AppendLine("");
 			output.AppendLine("namespace "+@namespace+"{");
@@ -72,7 +78,7 @@ namespace PlayerIOClient.Internal {
 						break;
 					case Option.Required:
 						if(field.CSharpTypeCanBeNull) {
-							output.AppendLine(i+"\t\tif( "+field.Name+" != null ){ "+getWriteValue(field,field.Name)+" }else{new ProtobufException.RequiredField(\"Required protobuf field was null: "+field.Name+"\"); }");
+							output.AppendLine(i+"\t\tif( "+field.Name+" != null ){ "+getWriteValue(field,field.Name)+" }else{new ProtobufException(\"Required protobuf field was null: "+field.Name+"\"); }");
 						}else{
 							output.AppendLine(i+"\t\t"+getWriteValue(field,field.Name));
 						}
@@ -103,7 +109,7 @@ namespace PlayerIOClient.Internal {
 				string createList = (field.Option==Option.Repeated) ? " if("+field.Name+"==null){"+field.Name+"=new List<"+field.CSharpType+">();}; " : "";
 				// A field number whose wire type differs from the definition throws. Packed
 				// repeated data arrives as LengthDelimited, so it is rejected for scalar fields.
-				output.AppendLine(i+"\t\t\t\tcase "+field.FieldNumber+": if(wireType==WireType."+field.WireType+"){ "+createList+getReadValue(field)+" }else{throw new ProtobufException.InvalidProtobufStream("+field.FieldNumber+",\""+field.Name+"\");};break;");
+				output.AppendLine(i+"\t\t\t\tcase "+field.FieldNumber+": if(wireType==WireType."+field.WireType+"){ "+createList+getReadValue(field)+" }else{throw new InvalidProtobufStream("+field.FieldNumber+",\""+field.Name+"\");};break;");
 			}
 			output.AppendLine(i+"\t\t\t\tdefault:");
 			// Unknown field numbers are skipped rather than rejected.
@@ -131,7 +137,7 @@ namespace PlayerIOClient.Internal {
 						break;
 					case Option.Required:
 						if(field.CSharpTypeCanBeNull) {
-							output.AppendLine(i+"\t\tif( "+field.Name+" != null ){ size += "+getCalculateSize(field,field.Name)+"; }else{throw new ProtobufException.RequiredField(\"Required protobuf field was null: "+field.Name+"\"); }");
+							output.AppendLine(i+"\t\tif( "+field.Name+" != null ){ size += "+getCalculateSize(field,field.Name)+"; }else{throw new ProtobufException(\"Required protobuf field was null: "+field.Name+"\"); }");
 						}else{
 							output.AppendLine(i+"\t\tsize += "+getCalculateSize(field,field.Name)+";");
 						}

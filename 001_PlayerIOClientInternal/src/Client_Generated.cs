@@ -1,27 +1,33 @@
+using IExtensible = PlayerIOClient.Internal.identifier983;
+using ProtoWriter = PlayerIOClient.Internal.identifier1009;
+using ProtoReader = PlayerIOClient.Internal.identifier1007;
+using WireType = PlayerIOClient.Internal.identifier987;
+using ProtoSize = PlayerIOClient.Internal.identifier1008;
+using WireTypeException = PlayerIOClient.Internal.identifier1002.identifier1003;
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
-	public partial class AwardAchievementOutput : global::ProtoBuf.IExtensible {
+	public partial class AwardAchievementOutput : IExtensible {
 		/// <summary>
 		/// Fields are written in ascending field-number order. A field holding its default (null or
 		/// false) is left out, and CalculateSize must skip exactly the same fields or the length
 		/// prefix is wrong.
 		/// </summary>
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			if(achievement!=null) {
-				writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteMessage(achievement, sizeCacheId);
 			}
 			// A false value is never sent. The reader leaves completedNow at false when field 2 is
 			// absent, so both cases decode the same way.
 			if(completedNow!=false) {
-				writer.WriteTag(2, global::ProtoBuf.WireType.Varint);
+				writer.WriteTag(2, WireType.Varint);
 				writer.WriteBool(completedNow);
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			// Reads until ReadHeader reports no more fields. A singular field that appears twice
 			// is assigned again, so the last occurrence wins.
 			while(reader.ReadHeader(out field, out wiretype))
@@ -29,16 +35,16 @@ public abstract partial class PlayerIOMessages{
 					case 1:
 						// A known field number that arrives with an unexpected wire type is
 						// treated as malformed input and throws rather than being skipped.
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							achievement=reader.ReadMessage<PlayerIOMessages.Achievement>(new PlayerIOMessages.Achievement());
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"Achievement");
+							throw new WireTypeException(1,"Achievement");
 						break;
 					case 2:
-						if(wiretype == global::ProtoBuf.WireType.Varint)
+						if(wiretype == WireType.Varint)
 							completedNow=reader.ReadBool();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(2,"CompletedNow");
+							throw new WireTypeException(2,"CompletedNow");
 						break;
 					// Unknown field numbers are skipped, so a sender with extra fields can still
 					// be decoded here.
@@ -61,10 +67,10 @@ public abstract partial class PlayerIOMessages{
 				return cachedSize;
 			var size=0;
 			if(achievement!=null) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetMessageSize(achievement, sizeCacheId);
+				size+=ProtoSize.GetTagSize(1)+ProtoSize.GetMessageSize(achievement, sizeCacheId);
 			}
 			if(completedNow!=false) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(2)+global::ProtoBuf.ProtoSize.GetBoolSize(completedNow);
+				size+=ProtoSize.GetTagSize(2)+ProtoSize.GetBoolSize(completedNow);
 			}
 			cachedSizeId=sizeCacheId;
 			cachedSize=size;
@@ -80,7 +86,7 @@ public abstract partial class PlayerIOMessages{
 	/// or CallAsync.
 	/// </summary>
 	public abstract class AwardAchievementCaller<T> {
-		public PlayerIOMessages Channel;
+		public identifier105 Channel;
 		private bool _internal_inUse;
 		private Callback<T> _internal_onSuccess;
 		public string AchievementId;
@@ -133,7 +139,7 @@ public abstract partial class PlayerIOMessages{
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
 	public abstract class CompleteAchievementCaller<T> {
-		public PlayerIOMessages Channel;
+		public identifier105 Channel;
 		private bool _internal_inUse;
 		private Callback<T> _internal_onSuccess;
 		public string AchievementId;
@@ -166,7 +172,7 @@ public abstract partial class PlayerIOMessages{
 	/// <summary>
 	/// Input for completing an achievement. It carries only the achievement id as field 1.
 	/// </summary>
-	public class CompleteAchievementInput : global::ProtoBuf.IExtensible {
+	public class CompleteAchievementInput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -176,25 +182,25 @@ public abstract partial class PlayerIOMessages{
 			set { _achievementId=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			// Only null is skipped. Any non-null string is written, including one with no
 			// characters.
 			if(achievementId!=default(string)) {
-				writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteString(achievementId);
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							achievementId=reader.ReadString();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"AchievementId");
+							throw new WireTypeException(1,"AchievementId");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -211,14 +217,14 @@ public abstract partial class PlayerIOMessages{
 				return cachedSize;
 			var size=0;
 			if(achievementId!=default(string)) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetStringSize(achievementId);
+				size+=ProtoSize.GetTagSize(1)+ProtoSize.GetStringSize(achievementId);
 			}
 			cachedSizeId=sizeCacheId;
 			cachedSize=size;
 			return size;
 		}
 	}
-	public class CompleteAchievementOutput : global::ProtoBuf.IExtensible {
+	public class CompleteAchievementOutput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -234,33 +240,33 @@ public abstract partial class PlayerIOMessages{
 			set { _completedNow=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			if(achievement!=null) {
-				writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteMessage(achievement, sizeCacheId);
 			}
 			if(completedNow!=false) {
-				writer.WriteTag(2, global::ProtoBuf.WireType.Varint);
+				writer.WriteTag(2, WireType.Varint);
 				writer.WriteBool(completedNow);
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							achievement=reader.ReadMessage<PlayerIOMessages.Achievement>(new PlayerIOMessages.Achievement());
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"Achievement");
+							throw new WireTypeException(1,"Achievement");
 						break;
 					case 2:
-						if(wiretype == global::ProtoBuf.WireType.Varint)
+						if(wiretype == WireType.Varint)
 							completedNow=reader.ReadBool();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(2,"CompletedNow");
+							throw new WireTypeException(2,"CompletedNow");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -273,10 +279,10 @@ public abstract partial class PlayerIOMessages{
 				return cachedSize;
 			var size=0;
 			if(achievement!=null) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetMessageSize(achievement, sizeCacheId);
+				size+=ProtoSize.GetTagSize(1)+ProtoSize.GetMessageSize(achievement, sizeCacheId);
 			}
 			if(completedNow!=false) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(2)+global::ProtoBuf.ProtoSize.GetBoolSize(completedNow);
+				size+=ProtoSize.GetTagSize(2)+ProtoSize.GetBoolSize(completedNow);
 			}
 			cachedSizeId=sizeCacheId;
 			cachedSize=size;
@@ -287,19 +293,19 @@ public abstract partial class PlayerIOMessages{
 }
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
-	public class CreateTableInput : global::ProtoBuf.IExtensible {
+	public class CreateTableInput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
 		/// <summary>
 		/// This message has no fields, so it writes nothing and its size is always 0.
 		/// </summary>
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					default:
@@ -317,7 +323,7 @@ public abstract partial class PlayerIOMessages{
 			return size;
 		}
 	}
-	public class CreateTableOutput : global::ProtoBuf.IExtensible {
+	public class CreateTableOutput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -327,23 +333,23 @@ public abstract partial class PlayerIOMessages{
 			set { _Table=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			if(Table!=null) {
-				writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteMessage(Table, sizeCacheId);
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							Table=reader.ReadMessage<PlayerIOMessages.Table>(new PlayerIOMessages.Table());
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"State");
+							throw new WireTypeException(1,"State");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -356,7 +362,7 @@ public abstract partial class PlayerIOMessages{
 				return cachedSize;
 			var size=0;
 			if(Table!=null) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetMessageSize(Table, sizeCacheId);
+				size+=ProtoSize.GetTagSize(1)+ProtoSize.GetMessageSize(Table, sizeCacheId);
 			}
 			cachedSizeId=sizeCacheId;
 			cachedSize=size;
@@ -372,7 +378,7 @@ public abstract partial class PlayerIOMessages{
 	/// null if the reply has no field 1.
 	/// </summary>
 	public abstract class CreateTableCaller<T> {
-		public PlayerIOMessages Channel;
+		public identifier105 Channel;
 		private bool _internal_inUse;
 		private Callback<T> _internal_onSuccess;
 		
@@ -405,7 +411,7 @@ public abstract partial class PlayerIOMessages{
 	/// Input for creating a table from the editor. Each segment is sent as a separate occurrence of
 	/// field 1.
 	/// </summary>
-	public class EditorCreateTableInput : global::ProtoBuf.IExtensible {
+	public class EditorCreateTableInput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -415,7 +421,7 @@ public abstract partial class PlayerIOMessages{
 			set { _segments=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			// A null list and an empty list both produce no bytes. After decoding, segments is
 			// then null, not empty.
 			if(segments!=null&&segments.Count>0)
@@ -423,19 +429,19 @@ public abstract partial class PlayerIOMessages{
 				// Null entries are dropped, so the decoded list can be shorter than the list that
 				// was sent, and indexes can shift.
 				if(i!=null) {
-					writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(i);
 				}
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited) {
+						if(wiretype == WireType.LengthDelimited) {
 							// The list is created on first use and entries are appended. Decoding
 							// into an instance that already holds a list adds to it rather than
 							// replacing it.
@@ -443,7 +449,7 @@ public abstract partial class PlayerIOMessages{
 								segments=new System.Collections.Generic.List<string>();
 							segments.Add(reader.ReadString());
 						} else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"Segments");
+							throw new WireTypeException(1,"Segments");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -460,7 +466,7 @@ public abstract partial class PlayerIOMessages{
 			if(segments!=null&&segments.Count>0)
 			foreach(var i in segments) {
 				if(i!=null) {
-					size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetStringSize(i);
+					size+=ProtoSize.GetTagSize(1)+ProtoSize.GetStringSize(i);
 				}
 			}
 			cachedSizeId=sizeCacheId;
@@ -468,7 +474,7 @@ public abstract partial class PlayerIOMessages{
 			return size;
 		}
 	}
-	public class EditorCreateTableOutput : global::ProtoBuf.IExtensible {
+	public class EditorCreateTableOutput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -478,23 +484,23 @@ public abstract partial class PlayerIOMessages{
 			set { _Table=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			if(Table!=null) {
-				writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteMessage(Table, sizeCacheId);
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							Table=reader.ReadMessage<PlayerIOMessages.Table>(new PlayerIOMessages.Table());
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"State");
+							throw new WireTypeException(1,"State");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -507,7 +513,7 @@ public abstract partial class PlayerIOMessages{
 				return cachedSize;
 			var size=0;
 			if(Table!=null) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetMessageSize(Table, sizeCacheId);
+				size+=ProtoSize.GetTagSize(1)+ProtoSize.GetMessageSize(Table, sizeCacheId);
 			}
 			cachedSizeId=sizeCacheId;
 			cachedSize=size;
@@ -519,7 +525,7 @@ public abstract partial class PlayerIOMessages{
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
 	public abstract class EditorCreateTableCaller<T> {
-		public PlayerIOMessages Channel;
+		public identifier105 Channel;
 		private bool _internal_inUse;
 		private Callback<T> _internal_onSuccess;
 		/// <summary>
@@ -557,7 +563,7 @@ public abstract partial class PlayerIOMessages{
 	/// Request for showing the invitation dialog. Either string may be null, and a null one is not
 	/// sent.
 	/// </summary>
-	public class ShowInvitationDialogMessage : global::ProtoBuf.IExtensible {
+	public class ShowInvitationDialogMessage : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -573,33 +579,33 @@ public abstract partial class PlayerIOMessages{
 			set { _invitationChannel=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			if(invitingUserId!=default(string)) {
-				writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteString(invitingUserId);
 			}
 			if(invitationChannel!=default(string)) {
-				writer.WriteTag(2, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(2, WireType.LengthDelimited);
 				writer.WriteString(invitationChannel);
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							invitingUserId=reader.ReadString();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"InvitingUserId");
+							throw new WireTypeException(1,"InvitingUserId");
 						break;
 					case 2:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							invitationChannel=reader.ReadString();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(2,"InvitationChannel");
+							throw new WireTypeException(2,"InvitationChannel");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -612,26 +618,26 @@ public abstract partial class PlayerIOMessages{
 				return cachedSize;
 			var size=0;
 			if(invitingUserId!=default(string)) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetStringSize(invitingUserId);
+				size+=ProtoSize.GetTagSize(1)+ProtoSize.GetStringSize(invitingUserId);
 			}
 			if(invitationChannel!=default(string)) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(2)+global::ProtoBuf.ProtoSize.GetStringSize(invitationChannel);
+				size+=ProtoSize.GetTagSize(2)+ProtoSize.GetStringSize(invitationChannel);
 			}
 			cachedSizeId=sizeCacheId;
 			cachedSize=size;
 			return size;
 		}
 	}
-	public class ShowInvitationDialogOutput : global::ProtoBuf.IExtensible {
+	public class ShowInvitationDialogOutput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					default:
@@ -658,7 +664,7 @@ public abstract partial class PlayerIOMessages{
 	/// signalled only by invoking the callback.
 	/// </summary>
 	public class ShowInvitationDialogCaller {
-		public PlayerIOMessages Channel;
+		public identifier105 Channel;
 		private bool _internal_inUse;
 		private Callback _internal_onSuccess;
 		public string InvitingUserId;
@@ -692,7 +698,7 @@ public abstract partial class PlayerIOMessages{
 				_internal_onSuccess();
 		}
 	}
-	public class WatchForEventsMessage : global::ProtoBuf.IExtensible {
+	public class WatchForEventsMessage : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -702,32 +708,32 @@ public abstract partial class PlayerIOMessages{
 			set { _Events=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			// Same repeated-field rules as segments: null events are not sent, and an empty list
 			// arrives as null.
 			if(Events!=null&&Events.Count>0)
 			foreach(var i in Events) {
 				if(i!=null) {
-					writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteMessage(i, sizeCacheId);
 				}
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited) {
+						if(wiretype == WireType.LengthDelimited) {
 							// Events accumulate across decodes into the same instance because the
 							// list is only created when it is still null.
 							if(Events==null)
 								Events=new System.Collections.Generic.List<PlayerIOMessages.Event>();
 							Events.Add(reader.ReadMessage<PlayerIOMessages.Event>(new PlayerIOMessages.Event()));
 						} else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"Events");
+							throw new WireTypeException(1,"Events");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -742,7 +748,7 @@ public abstract partial class PlayerIOMessages{
 			if(Events!=null&&Events.Count>0)
 			foreach(var i in Events) {
 				if(i!=null) {
-					size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetMessageSize(i, sizeCacheId);
+					size+=ProtoSize.GetTagSize(1)+ProtoSize.GetMessageSize(i, sizeCacheId);
 				}
 			}
 			cachedSizeId=sizeCacheId;
@@ -753,7 +759,7 @@ public abstract partial class PlayerIOMessages{
 	/// <summary>
 	/// One play event: a type name plus an integer value. Both are optional on the wire.
 	/// </summary>
-	public class Event : global::ProtoBuf.IExtensible {
+	public class Event : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -769,35 +775,35 @@ public abstract partial class PlayerIOMessages{
 			set { _Value=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			if(EventType!=default(string)) {
-				writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteString(EventType);
 			}
 			// A zero Value is not sent. The receiver reads 0 for an absent field, so zero and
 			// missing cannot be told apart.
 			if(Value!=0) {
-				writer.WriteTag(2, global::ProtoBuf.WireType.Varint);
+				writer.WriteTag(2, WireType.Varint);
 				writer.WriteInt32(Value);
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							EventType=reader.ReadString();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"EventType");
+							throw new WireTypeException(1,"EventType");
 						break;
 					case 2:
-						if(wiretype == global::ProtoBuf.WireType.Varint)
+						if(wiretype == WireType.Varint)
 							Value=reader.ReadInt32();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(2,"Value");
+							throw new WireTypeException(2,"Value");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -813,26 +819,26 @@ public abstract partial class PlayerIOMessages{
 				return cachedSize;
 			var size=0;
 			if(EventType!=default(string)) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetStringSize(EventType);
+				size+=ProtoSize.GetTagSize(1)+ProtoSize.GetStringSize(EventType);
 			}
 			if(Value!=0) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(2)+global::ProtoBuf.ProtoSize.GetInt32Size(Value);
+				size+=ProtoSize.GetTagSize(2)+ProtoSize.GetInt32Size(Value);
 			}
 			cachedSizeId=sizeCacheId;
 			cachedSize=size;
 			return size;
 		}
 	}
-	public class WatchForEventsOutput : global::ProtoBuf.IExtensible {
+	public class WatchForEventsOutput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					default:
@@ -855,7 +861,7 @@ public abstract partial class PlayerIOMessages{
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
 	public class WatchForEventsCaller {
-		public PlayerIOMessages Channel;
+		public identifier105 Channel;
 		private bool _internal_inUse;
 		private Callback _internal_onSuccess;
 		/// <summary>
@@ -887,7 +893,7 @@ public abstract partial class PlayerIOMessages{
 	/// <summary>
 	/// Request to withdraw an amount of a named currency.
 	/// </summary>
-	public class WithdrawCurrencyMessage : global::ProtoBuf.IExtensible {
+	public class WithdrawCurrencyMessage : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
@@ -903,35 +909,35 @@ public abstract partial class PlayerIOMessages{
 			set { _amount=value; }
 		}
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 			if(currency!=default(string)) {
-				writer.WriteTag(1, global::ProtoBuf.WireType.LengthDelimited);
+				writer.WriteTag(1, WireType.LengthDelimited);
 				writer.WriteString(currency);
 			}
 			// An amount of 0 is left out entirely. Any other value, including a negative one, is
 			// sent as given.
 			if(amount!=0) {
-				writer.WriteTag(2, global::ProtoBuf.WireType.Varint);
+				writer.WriteTag(2, WireType.Varint);
 				writer.WriteInt32(amount);
 			}
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					case 1:
-						if(wiretype == global::ProtoBuf.WireType.LengthDelimited)
+						if(wiretype == WireType.LengthDelimited)
 							currency=reader.ReadString();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(1,"Currency");
+							throw new WireTypeException(1,"Currency");
 						break;
 					case 2:
-						if(wiretype == global::ProtoBuf.WireType.Varint)
+						if(wiretype == WireType.Varint)
 							amount=reader.ReadInt32();
 						else
-							throw new global::ProtoBuf.ProtoErrors.WireTypeException(2,"Amount");
+							throw new WireTypeException(2,"Amount");
 						break;
 					default:
 						reader.Skip(field, wiretype);
@@ -944,26 +950,26 @@ public abstract partial class PlayerIOMessages{
 				return cachedSize;
 			var size=0;
 			if(currency!=default(string)) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(1)+global::ProtoBuf.ProtoSize.GetStringSize(currency);
+				size+=ProtoSize.GetTagSize(1)+ProtoSize.GetStringSize(currency);
 			}
 			if(amount!=0) {
-				size+=global::ProtoBuf.ProtoSize.GetTagSize(2)+global::ProtoBuf.ProtoSize.GetInt32Size(amount);
+				size+=ProtoSize.GetTagSize(2)+ProtoSize.GetInt32Size(amount);
 			}
 			cachedSizeId=sizeCacheId;
 			cachedSize=size;
 			return size;
 		}
 	}
-	public class WithdrawCurrencyOutput : global::ProtoBuf.IExtensible {
+	public class WithdrawCurrencyOutput : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		
-		public void Serialize(global::ProtoBuf.ProtoWriter writer, object sizeCacheId) {
+		public void Serialize(ProtoWriter writer, object sizeCacheId) {
 		}
 		
-		public void Deserialize(global::ProtoBuf.ProtoReader reader) {
+		public void Deserialize(ProtoReader reader) {
 			int field;
-			global::ProtoBuf.WireType wiretype;
+			WireType wiretype;
 			while(reader.ReadHeader(out field, out wiretype))
 				switch(field) {
 					default:
@@ -989,7 +995,7 @@ public abstract partial class PlayerIOMessages{
 	/// Single-use for CallAsync in the same way as the other callers. The reply carries no fields.
 	/// </summary>
 	public class WithdrawCurrencyCaller {
-		public PlayerIOMessages Channel;
+		public identifier105 Channel;
 		private bool _internal_inUse;
 		private Callback _internal_onSuccess;
 		public string Currency;
@@ -1017,7 +1023,7 @@ public abstract partial class PlayerIOMessages{
 				_internal_onSuccess();
 		}
 	}
-	public partial class AchievementJson : global::ProtoBuf.IExtensible {
+	public partial class AchievementJson : IExtensible {
 		private object cachedSizeId;
 		private int cachedSize;
 		

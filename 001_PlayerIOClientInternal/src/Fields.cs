@@ -1,3 +1,4 @@
+using WireType = PlayerIOClient.Internal.identifier987;
 using System;
 using System.Collections.Generic;
 
@@ -62,21 +63,21 @@ namespace PlayerIOClient.Internal {
 		}
 		public static WireType getWireType(ProtoBufType type) {
 			switch(type) {
-				case ProtoBufType.Double: return PlayerIOClient.Internal.WireType.Fixed64;
-				case ProtoBufType.Float: return PlayerIOClient.Internal.WireType.Fixed32;
-				case ProtoBufType.Int32: return PlayerIOClient.Internal.WireType.Varint;
-				case ProtoBufType.Int64: return PlayerIOClient.Internal.WireType.Varint;
-				case ProtoBufType.UInt32: return PlayerIOClient.Internal.WireType.Varint;
-				case ProtoBufType.UInt64: return PlayerIOClient.Internal.WireType.Varint;
-				case ProtoBufType.SInt32: return PlayerIOClient.Internal.WireType.Varint;
-				case ProtoBufType.SInt64: return PlayerIOClient.Internal.WireType.Varint;
-				case ProtoBufType.Fixed32: return PlayerIOClient.Internal.WireType.Fixed32;
-				case ProtoBufType.Fixed64: return PlayerIOClient.Internal.WireType.Fixed64;
-				case ProtoBufType.SFixed32: return PlayerIOClient.Internal.WireType.Fixed32;
-				case ProtoBufType.SFixed64: return PlayerIOClient.Internal.WireType.Fixed64;
-				case ProtoBufType.Bool: return PlayerIOClient.Internal.WireType.Varint;
-				case ProtoBufType.String: return PlayerIOClient.Internal.WireType.LengthDelimited;
-				case ProtoBufType.Bytes: return PlayerIOClient.Internal.WireType.LengthDelimited;
+				case ProtoBufType.Double: return WireType.Fixed64;
+				case ProtoBufType.Float: return WireType.Fixed32;
+				case ProtoBufType.Int32: return WireType.Varint;
+				case ProtoBufType.Int64: return WireType.Varint;
+				case ProtoBufType.UInt32: return WireType.Varint;
+				case ProtoBufType.UInt64: return WireType.Varint;
+				case ProtoBufType.SInt32: return WireType.Varint;
+				case ProtoBufType.SInt64: return WireType.Varint;
+				case ProtoBufType.Fixed32: return WireType.Fixed32;
+				case ProtoBufType.Fixed64: return WireType.Fixed64;
+				case ProtoBufType.SFixed32: return WireType.Fixed32;
+				case ProtoBufType.SFixed64: return WireType.Fixed64;
+				case ProtoBufType.Bool: return WireType.Varint;
+				case ProtoBufType.String: return WireType.LengthDelimited;
+				case ProtoBufType.Bytes: return WireType.LengthDelimited;
 				default: throw new ApplicationException("unknown type:"+type);
 			}
 		}
@@ -116,4 +117,8 @@ namespace PlayerIOClient.Internal {
 			return this;
 		}
 	}
+}
+namespace PlayerIOClient.Internal {
+	internal enum Option { Optional, Required, Repeated }
+	internal enum ProtoBufType { Double, Float, Int32, Int64, UInt32, UInt64, SInt32, SInt64, Fixed32, Fixed64, SFixed32, SFixed64, Bool, String, Bytes }
 }

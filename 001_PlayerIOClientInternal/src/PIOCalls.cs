@@ -1,8 +1,14 @@
+using MessageBase = PlayerIOClient.Internal.identifier983;
+using CodedOutputStream = PlayerIOClient.Internal.identifier1009;
+using CodedInputStream = PlayerIOClient.Internal.identifier1007;
+using WireType = PlayerIOClient.Internal.identifier987;
+using SizeCalculator = PlayerIOClient.Internal.identifier1008;
+using ValidationException = PlayerIOClient.Internal.identifier1002.identifier1003;
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class PIOCalls
+    public abstract partial class identifier105
     {
-        public partial class InsertTableKeyChanges : PIO.MessageBase
+        public partial class identifier267 : MessageBase
         {
             /// <summary>
             /// One changeset of the insert call. Table is field 1, Key field 2, OnlyIfVersion field
@@ -21,7 +27,7 @@ namespace PlayerIOClient.Internal
                 set { hm = value; }
             }
 
-            public System.Collections.Generic.List<PIOCalls.Appends> Changes
+            public System.Collections.Generic.List<identifier105.identifier227> Changes
             {
                 get { return hn; }
                 set { hn = value; }
@@ -39,35 +45,35 @@ namespace PlayerIOClient.Internal
             /// strings, null or empty lists, null list elements and a false FullOverwrite are all
             /// left out.
             /// </summary>
-            public void Serialize(PIO.CodedOutputStream writer, object sizeCacheId)
+            public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (Table != null)
+                if (identifier268 != null)
                 {
-                    writer.WriteTag(1, PIO.WireFormat.WireType.LengthDelimited);
-                    writer.WriteString(Table);
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(identifier268);
                 }
 
                 if (Key != null)
                 {
-                    writer.WriteTag(2, PIO.WireFormat.WireType.LengthDelimited);
+                    writer.WriteTag(2, WireType.LengthDelimited);
                     writer.WriteString(Key);
                 }
 
                 if (OnlyIfVersion != null)
                 {
-                    writer.WriteTag(3, PIO.WireFormat.WireType.LengthDelimited);
+                    writer.WriteTag(3, WireType.LengthDelimited);
                     writer.WriteString(OnlyIfVersion);
                 }
 
                 if (Changes != null && Changes.Count > 0)
                 {
-                    foreach (PIOCalls.Appends element in Changes)
+                    foreach (identifier105.identifier227 element in Changes)
                     {
                         // Null entries are dropped without notice, so the receiver can get fewer
                         // changes than Changes.Count.
                         if (element != null)
                         {
-                            writer.WriteTag(4, PIO.WireFormat.WireType.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
@@ -77,15 +83,15 @@ namespace PlayerIOClient.Internal
                 // apart from absent.
                 if (FullOverwrite != false)
                 {
-                    writer.WriteTag(5, PIO.WireFormat.WireType.Varint);
+                    writer.WriteTag(5, WireType.Varint);
                     writer.WriteBool(FullOverwrite);
                 }
             }
 
-            public void Deserialize(PIO.CodedInputStream reader)
+            public void Deserialize(CodedInputStream reader)
             {
                 int tag;
-                PIO.WireFormat.WireType pbtype;
+                WireType pbtype;
 
                 // Runs until ReadHeader reports no further field. Fields may arrive in any order
                 // and each is handled as it comes.
@@ -95,18 +101,18 @@ namespace PlayerIOClient.Internal
                     {
                         case 1:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
                                     // If field 1 appears more than once, the last value wins. The
                                     // same holds for every single-valued field in these messages.
-                                    Table = reader.ReadString();
+                                    identifier268 = reader.ReadString();
                                 }
 
                                 else
                                 {
                                     // A known field number with the wrong wire type stops the
                                     // whole read instead of being skipped.
-                                    throw new PIO.IOException.ValidationException(1, "Table");
+                                    throw new ValidationException(1, "Table");
                                 }
 
                                 break;
@@ -114,14 +120,14 @@ namespace PlayerIOClient.Internal
 
                         case 2:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
                                     Key = reader.ReadString();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(2, "Key");
+                                    throw new ValidationException(2, "Key");
                                 }
 
                                 break;
@@ -129,14 +135,14 @@ namespace PlayerIOClient.Internal
 
                         case 3:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
                                     OnlyIfVersion = reader.ReadString();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(3, "OnlyIfVersion");
+                                    throw new ValidationException(3, "OnlyIfVersion");
                                 }
 
                                 break;
@@ -144,19 +150,19 @@ namespace PlayerIOClient.Internal
 
                         case 4:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
                                     // The list is created only when the first element arrives, so
                                     // a message with no field 4 leaves Changes null rather than
                                     // empty. Elements are appended to any list already there, so
                                     // reading into a reused instance adds to the old entries.
-                                    if (Changes == null) Changes = new System.Collections.Generic.List<PIOCalls.Appends>();
-                                    Changes.Add(reader.ReadMessage<PIOCalls.Appends>(new PIOCalls.Appends()));
+                                    if (Changes == null) Changes = new System.Collections.Generic.List<identifier105.identifier227>();
+                                    Changes.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(4, "Changes");
+                                    throw new ValidationException(4, "Changes");
                                 }
 
                                 break;
@@ -164,14 +170,14 @@ namespace PlayerIOClient.Internal
 
                         case 5:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.Varint)
+                                if (pbtype == WireType.Varint)
                                 {
                                     FullOverwrite = reader.ReadBool();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(5, "FullOverwrite");
+                                    throw new ValidationException(5, "FullOverwrite");
                                 }
 
                                 break;
@@ -197,33 +203,33 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (Table != null)
+                if (identifier268 != null)
                 {
                     // On the wire a Table of "users" costs 7 bytes. That is one tag byte (field
                     // numbers up to 15 fit in one), one length byte and five UTF-8 bytes.
-                    size += PIO.SizeCalculator.GetTagSize(1) + PIO.SizeCalculator.GetStringSize(Table);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier268);
                 }
 
                 if (Key != null)
                 {
-                    size += PIO.SizeCalculator.GetTagSize(2) + PIO.SizeCalculator.GetStringSize(Key);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(Key);
                 }
 
                 if (OnlyIfVersion != null)
                 {
-                    size += PIO.SizeCalculator.GetTagSize(3) + PIO.SizeCalculator.GetStringSize(OnlyIfVersion);
+                    size += SizeCalculator.GetTagSize(3) + SizeCalculator.GetStringSize(OnlyIfVersion);
                 }
 
                 if (Changes != null && Changes.Count > 0)
                 {
-                    foreach (PIOCalls.Appends element in Changes)
+                    foreach (identifier105.identifier227 element in Changes)
                     {
                         if (element != null)
                         {
                             // Each non-null element adds its tag byte plus what GetMessageSize
                             // reports. The same sizeCacheId is passed down so that nested sizes
                             // are cached for this pass.
-                            size += PIO.SizeCalculator.GetTagSize(4) + PIO.SizeCalculator.GetMessageSize(element, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(4) + SizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -232,7 +238,7 @@ namespace PlayerIOClient.Internal
                 // and one for the bool.
                 if (FullOverwrite != false)
                 {
-                    size += PIO.SizeCalculator.GetTagSize(5) + PIO.SizeCalculator.GetBoolSize(FullOverwrite);
+                    size += SizeCalculator.GetTagSize(5) + SizeCalculator.GetBoolSize(FullOverwrite);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -241,43 +247,46 @@ namespace PlayerIOClient.Internal
                 return size;
             }
         }
+    }
+    public abstract partial class PIOCalls
+    {
 
         /// <summary>
         /// Response type of method 88, carrying Versions as repeated string field 1.
         /// </summary>
-        public class InsertTableKeyChangesInput : PIO.MessageBase
+        public class InsertTableKeyChangesInput : MessageBase
         {
             private object cachedSizeId;
             private int cachedSize;
             private System.Collections.Generic.List<string> _Versions_ = default;
 
-            public System.Collections.Generic.List<string> Versions
+            public System.Collections.Generic.List<string> identifier274
             {
                 get { return _Versions_; }
                 set { _Versions_ = value; }
             }
 
-            public void Serialize(PIO.CodedOutputStream writer, object sizeCacheId)
+            public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (Versions != null && Versions.Count > 0)
+                if (identifier274 != null && identifier274.Count > 0)
                 {
-                    foreach (string element in Versions)
+                    foreach (string element in identifier274)
                     {
                         // Null strings are skipped, so the receiver's list can be shorter than the
                         // sender's and its positions can shift.
                         if (element != null)
                         {
-                            writer.WriteTag(1, PIO.WireFormat.WireType.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteString(element);
                         }
                     }
                 }
             }
 
-            public void Deserialize(PIO.CodedInputStream reader)
+            public void Deserialize(CodedInputStream reader)
             {
                 int tag;
-                PIO.WireFormat.WireType pbtype;
+                WireType pbtype;
 
                 while (reader.ReadHeader(out tag, out pbtype))
                 {
@@ -285,17 +294,17 @@ namespace PlayerIOClient.Internal
                     {
                         case 1:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
                                     // Created on the first element and appended to after that. A
                                     // response with no field 1 leaves Versions null.
-                                    if (Versions == null) Versions = new System.Collections.Generic.List<string>();
-                                    Versions.Add(reader.ReadString());
+                                    if (identifier274 == null) identifier274 = new System.Collections.Generic.List<string>();
+                                    identifier274.Add(reader.ReadString());
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(1, "Versions");
+                                    throw new ValidationException(1, "Versions");
                                 }
 
                                 break;
@@ -315,13 +324,13 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (Versions != null && Versions.Count > 0)
+                if (identifier274 != null && identifier274.Count > 0)
                 {
-                    foreach (string element in Versions)
+                    foreach (string element in identifier274)
                     {
                         if (element != null)
                         {
-                            size += PIO.SizeCalculator.GetTagSize(1) + PIO.SizeCalculator.GetStringSize(element);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(element);
                         }
                     }
                 }
@@ -338,11 +347,11 @@ namespace PlayerIOClient.Internal
             /// <summary>
             /// Must be set before Call or CallAsync, because it is used without a null check.
             /// </summary>
-            public PIOCalls Channel;
+            public identifier105 Channel;
             private bool inUse;
             private Callback<T> onSuccess;
-            public PIOCalls.LockType LockType;
-            public System.Collections.Generic.List<PIOCalls.InsertTableKeyChanges> Changesets;
+            public identifier105.identifier275 LockType;
+            public System.Collections.Generic.List<identifier105.identifier267> Changesets;
             public bool CreateIfMissing;
 
             /// <summary>
@@ -356,7 +365,7 @@ namespace PlayerIOClient.Internal
                 // Blocking call to method 88, whose number must match the server's handler for
                 // this request. The raw response goes through the subclass's Convert before it is
                 // returned.
-                return Convert(Channel.Call<PIOCalls.InsertTableKeyChangesRequest, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new PIOCalls.InsertTableKeyChangesRequest() { LockType = LockType, Changesets = Changesets, CreateIfMissing = CreateIfMissing }));
+                return Convert(Channel.Call<identifier105.identifier263, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new identifier105.identifier263() { identifier264 = LockType, identifier265 = Changesets, identifier266 = CreateIfMissing }));
             }
 
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -367,7 +376,7 @@ namespace PlayerIOClient.Internal
                 if (inUse) throw new System.Exception("Caller already in use");
                 inUse = true;
                 this.onSuccess = onSuccess;
-                Channel.Call<PIOCalls.InsertTableKeyChangesRequest, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new PIOCalls.InsertTableKeyChangesRequest() { LockType = LockType, Changesets = Changesets, CreateIfMissing = CreateIfMissing }, success, onError);
+                Channel.Call<identifier105.identifier263, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new identifier105.identifier263() { identifier264 = LockType, identifier265 = Changesets, identifier266 = CreateIfMissing }, success, onError);
             }
 
             private void success(PIOCalls.InsertTableKeyChangesInput output)
@@ -383,37 +392,37 @@ namespace PlayerIOClient.Internal
         /// Request for method 91, made of tableObjVer messages in repeated field 1. A null or empty
         /// list sends a message of zero length.
         /// </summary>
-        public class PlayerInsightDeleteTables : PIO.MessageBase
+        public class PlayerInsightDeleteTables : MessageBase
         {
             private object cachedSizeId;
             private int cachedSize;
-            private System.Collections.Generic.List<PIOCalls.tableObjVer> _ObjectIds_ = default;
+            private System.Collections.Generic.List<identifier105.identifier257> _ObjectIds_ = default;
 
-            public System.Collections.Generic.List<PIOCalls.tableObjVer> ObjectIds
+            public System.Collections.Generic.List<identifier105.identifier257> identifier278
             {
                 get { return _ObjectIds_; }
                 set { _ObjectIds_ = value; }
             }
 
-            public void Serialize(PIO.CodedOutputStream writer, object sizeCacheId)
+            public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (ObjectIds != null && ObjectIds.Count > 0)
+                if (identifier278 != null && identifier278.Count > 0)
                 {
-                    foreach (PIOCalls.tableObjVer element in ObjectIds)
+                    foreach (identifier105.identifier257 element in identifier278)
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(1, PIO.WireFormat.WireType.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(PIO.CodedInputStream reader)
+            public void Deserialize(CodedInputStream reader)
             {
                 int tag;
-                PIO.WireFormat.WireType pbtype;
+                WireType pbtype;
 
                 while (reader.ReadHeader(out tag, out pbtype))
                 {
@@ -421,15 +430,15 @@ namespace PlayerIOClient.Internal
                     {
                         case 1:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (ObjectIds == null) ObjectIds = new System.Collections.Generic.List<PIOCalls.tableObjVer>();
-                                    ObjectIds.Add(reader.ReadMessage<PIOCalls.tableObjVer>(new PIOCalls.tableObjVer()));
+                                    if (identifier278 == null) identifier278 = new System.Collections.Generic.List<identifier105.identifier257>();
+                                    identifier278.Add(reader.ReadMessage<identifier105.identifier257>(new identifier105.identifier257()));
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(1, "ObjectIds");
+                                    throw new ValidationException(1, "ObjectIds");
                                 }
 
                                 break;
@@ -449,13 +458,13 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (ObjectIds != null && ObjectIds.Count > 0)
+                if (identifier278 != null && identifier278.Count > 0)
                 {
-                    foreach (PIOCalls.tableObjVer element in ObjectIds)
+                    foreach (identifier105.identifier257 element in identifier278)
                     {
                         if (element != null)
                         {
-                            size += PIO.SizeCalculator.GetTagSize(1) + PIO.SizeCalculator.GetMessageSize(element, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -471,19 +480,19 @@ namespace PlayerIOClient.Internal
         /// Empty response. Serialize writes nothing, CalculateSize is always 0, and Deserialize
         /// skips every field it meets, so any content the server sends is ignored.
         /// </summary>
-        public class PlayerInsightDeleteTablesOutput : PIO.MessageBase
+        public class PlayerInsightDeleteTablesOutput : MessageBase
         {
             private object cachedSizeId;
             private int cachedSize;
 
-            public void Serialize(PIO.CodedOutputStream writer, object sizeCacheId)
+            public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
             }
 
-            public void Deserialize(PIO.CodedInputStream reader)
+            public void Deserialize(CodedInputStream reader)
             {
                 int tag;
-                PIO.WireFormat.WireType pbtype;
+                WireType pbtype;
 
                 while (reader.ReadHeader(out tag, out pbtype))
                 {
@@ -517,17 +526,17 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public class PlayerInsightDeleteTablesCaller
         {
-            public PIOCalls Channel;
+            public identifier105 Channel;
             private bool inUse;
             private Callback onSuccess;
-            public System.Collections.Generic.List<PIOCalls.tableObjVer> ObjectIds;
+            public System.Collections.Generic.List<identifier105.identifier257> ObjectIds;
 
             /// <summary>
             /// The response has no fields, so nothing is returned.
             /// </summary>
             public void Call()
             {
-                Channel.Call<PIOCalls.PlayerInsightDeleteTables, PIOCalls.PlayerInsightDeleteTablesOutput, PlayerIOError>(91, new PIOCalls.PlayerInsightDeleteTables() { ObjectIds = ObjectIds });
+                Channel.Call<PIOCalls.PlayerInsightDeleteTables, PIOCalls.PlayerInsightDeleteTablesOutput, PlayerIOError>(91, new PIOCalls.PlayerInsightDeleteTables() { identifier278 = ObjectIds });
             }
 
             public void CallAsync(Callback onSuccess, Callback<PlayerIOError> onError)
@@ -535,7 +544,7 @@ namespace PlayerIOClient.Internal
                 if (inUse) throw new System.Exception("Caller already in use");
                 inUse = true;
                 this.onSuccess = onSuccess;
-                Channel.Call<PIOCalls.PlayerInsightDeleteTables, PIOCalls.PlayerInsightDeleteTablesOutput, PlayerIOError>(91, new PIOCalls.PlayerInsightDeleteTables() { ObjectIds = ObjectIds }, success, onError);
+                Channel.Call<PIOCalls.PlayerInsightDeleteTables, PIOCalls.PlayerInsightDeleteTablesOutput, PlayerIOError>(91, new PIOCalls.PlayerInsightDeleteTables() { identifier278 = ObjectIds }, success, onError);
             }
 
             /// <summary>
@@ -551,77 +560,77 @@ namespace PlayerIOClient.Internal
         /// Request for method 94. IndexValue is repeated field 3, written in list order with null
         /// entries dropped.
         /// </summary>
-        public class LoadFromTableIndexAndIndexValue : PIO.MessageBase
+        public class LoadFromTableIndexAndIndexValue : MessageBase
         {
             private object cachedSizeId;
             private int cachedSize;
             private string _Table_ = default;
             private string _Index_ = default;
-            private System.Collections.Generic.List<PIOCalls.ValueObject> _IndexValue_ = default;
+            private System.Collections.Generic.List<identifier105.identifier230> _IndexValue_ = default;
             private int _Limit_ = default(int);
 
-            public string Table
+            public string identifier282
             {
                 get { return _Table_; }
                 set { _Table_ = value; }
             }
 
-            public string Index
+            public string identifier283
             {
                 get { return _Index_; }
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<PIOCalls.ValueObject> IndexValue
+            public System.Collections.Generic.List<identifier105.identifier230> identifier284
             {
                 get { return _IndexValue_; }
                 set { _IndexValue_ = value; }
             }
 
-            public int Limit
+            public int identifier285
             {
                 get { return _Limit_; }
                 set { _Limit_ = value; }
             }
 
-            public void Serialize(PIO.CodedOutputStream writer, object sizeCacheId)
+            public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (Table != null)
+                if (identifier282 != null)
                 {
-                    writer.WriteTag(1, PIO.WireFormat.WireType.LengthDelimited);
-                    writer.WriteString(Table);
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(identifier282);
                 }
 
-                if (Index != null)
+                if (identifier283 != null)
                 {
-                    writer.WriteTag(2, PIO.WireFormat.WireType.LengthDelimited);
-                    writer.WriteString(Index);
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(identifier283);
                 }
 
-                if (IndexValue != null && IndexValue.Count > 0)
+                if (identifier284 != null && identifier284.Count > 0)
                 {
-                    foreach (PIOCalls.ValueObject element in IndexValue)
+                    foreach (identifier105.identifier230 element in identifier284)
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(3, PIO.WireFormat.WireType.LengthDelimited);
+                            writer.WriteTag(3, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
 
                 // Zero is not written, so a Limit of 0 and an unset Limit send the same bytes.
-                if (Limit != 0)
+                if (identifier285 != 0)
                 {
-                    writer.WriteTag(4, PIO.WireFormat.WireType.Varint);
-                    writer.WriteInt32(Limit);
+                    writer.WriteTag(4, WireType.Varint);
+                    writer.WriteInt32(identifier285);
                 }
             }
 
-            public void Deserialize(PIO.CodedInputStream reader)
+            public void Deserialize(CodedInputStream reader)
             {
                 int tag;
-                PIO.WireFormat.WireType pbtype;
+                WireType pbtype;
 
                 while (reader.ReadHeader(out tag, out pbtype))
                 {
@@ -629,14 +638,14 @@ namespace PlayerIOClient.Internal
                     {
                         case 1:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    Table = reader.ReadString();
+                                    identifier282 = reader.ReadString();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(1, "Table");
+                                    throw new ValidationException(1, "Table");
                                 }
 
                                 break;
@@ -644,14 +653,14 @@ namespace PlayerIOClient.Internal
 
                         case 2:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    Index = reader.ReadString();
+                                    identifier283 = reader.ReadString();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(2, "Index");
+                                    throw new ValidationException(2, "Index");
                                 }
 
                                 break;
@@ -659,15 +668,15 @@ namespace PlayerIOClient.Internal
 
                         case 3:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (IndexValue == null) IndexValue = new System.Collections.Generic.List<PIOCalls.ValueObject>();
-                                    IndexValue.Add(reader.ReadMessage<PIOCalls.ValueObject>(new PIOCalls.ValueObject()));
+                                    if (identifier284 == null) identifier284 = new System.Collections.Generic.List<identifier105.identifier230>();
+                                    identifier284.Add(reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230()));
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(3, "IndexValue");
+                                    throw new ValidationException(3, "IndexValue");
                                 }
 
                                 break;
@@ -675,14 +684,14 @@ namespace PlayerIOClient.Internal
 
                         case 4:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.Varint)
+                                if (pbtype == WireType.Varint)
                                 {
-                                    Limit = reader.ReadInt32();
+                                    identifier285 = reader.ReadInt32();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(4, "Limit");
+                                    throw new ValidationException(4, "Limit");
                                 }
 
                                 break;
@@ -702,32 +711,32 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (Table != null)
+                if (identifier282 != null)
                 {
-                    size += PIO.SizeCalculator.GetTagSize(1) + PIO.SizeCalculator.GetStringSize(Table);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier282);
                 }
 
-                if (Index != null)
+                if (identifier283 != null)
                 {
-                    size += PIO.SizeCalculator.GetTagSize(2) + PIO.SizeCalculator.GetStringSize(Index);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier283);
                 }
 
-                if (IndexValue != null && IndexValue.Count > 0)
+                if (identifier284 != null && identifier284.Count > 0)
                 {
-                    foreach (PIOCalls.ValueObject element in IndexValue)
+                    foreach (identifier105.identifier230 element in identifier284)
                     {
                         if (element != null)
                         {
-                            size += PIO.SizeCalculator.GetTagSize(3) + PIO.SizeCalculator.GetMessageSize(element, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(3) + SizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
 
-                if (Limit != 0)
+                if (identifier285 != 0)
                 {
                     // Mirrors the zero check in Serialize. A Limit of 100 costs 2 bytes: one tag
                     // byte and one varint byte, since 100 is below 128.
-                    size += PIO.SizeCalculator.GetTagSize(4) + PIO.SizeCalculator.GetInt32Size(Limit);
+                    size += SizeCalculator.GetTagSize(4) + SizeCalculator.GetInt32Size(identifier285);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -737,37 +746,37 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public class LoadFromTableIndexAndIndexValueOutput : PIO.MessageBase
+        public class LoadFromTableIndexAndIndexValueOutput : MessageBase
         {
             private object cachedSizeId;
             private int cachedSize;
-            private System.Collections.Generic.List<PIOCalls.objVer> _Objects_ = default;
+            private System.Collections.Generic.List<identifier105.identifier248> _Objects_ = default;
 
-            public System.Collections.Generic.List<PIOCalls.objVer> Objects
+            public System.Collections.Generic.List<identifier105.identifier248> identifier287
             {
                 get { return _Objects_; }
                 set { _Objects_ = value; }
             }
 
-            public void Serialize(PIO.CodedOutputStream writer, object sizeCacheId)
+            public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (Objects != null && Objects.Count > 0)
+                if (identifier287 != null && identifier287.Count > 0)
                 {
-                    foreach (PIOCalls.objVer element in Objects)
+                    foreach (identifier105.identifier248 element in identifier287)
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(1, PIO.WireFormat.WireType.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(PIO.CodedInputStream reader)
+            public void Deserialize(CodedInputStream reader)
             {
                 int tag;
-                PIO.WireFormat.WireType pbtype;
+                WireType pbtype;
 
                 while (reader.ReadHeader(out tag, out pbtype))
                 {
@@ -775,15 +784,15 @@ namespace PlayerIOClient.Internal
                     {
                         case 1:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (Objects == null) Objects = new System.Collections.Generic.List<PIOCalls.objVer>();
-                                    Objects.Add(reader.ReadMessage<PIOCalls.objVer>(new PIOCalls.objVer()));
+                                    if (identifier287 == null) identifier287 = new System.Collections.Generic.List<identifier105.identifier248>();
+                                    identifier287.Add(reader.ReadMessage<identifier105.identifier248>(new identifier105.identifier248()));
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(1, "Objects");
+                                    throw new ValidationException(1, "Objects");
                                 }
 
                                 break;
@@ -803,13 +812,13 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (Objects != null && Objects.Count > 0)
+                if (identifier287 != null && identifier287.Count > 0)
                 {
-                    foreach (PIOCalls.objVer element in Objects)
+                    foreach (identifier105.identifier248 element in identifier287)
                     {
                         if (element != null)
                         {
-                            size += PIO.SizeCalculator.GetTagSize(1) + PIO.SizeCalculator.GetMessageSize(element, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -827,19 +836,19 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class LoadFromTableIndexAndIndexValueCaller<T>
         {
-            public PIOCalls Channel;
+            public identifier105 Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string Table;
             public string Index;
-            public System.Collections.Generic.List<PIOCalls.ValueObject> IndexValue;
+            public System.Collections.Generic.List<identifier105.identifier230> IndexValue;
             public int Limit;
 
             public abstract T Convert(PIOCalls.LoadFromTableIndexAndIndexValueOutput output);
 
             public T Call()
             {
-                return Convert(Channel.Call<PIOCalls.LoadFromTableIndexAndIndexValue, PIOCalls.LoadFromTableIndexAndIndexValueOutput, PlayerIOError>(94, new PIOCalls.LoadFromTableIndexAndIndexValue() { Table = Table, Index = Index, IndexValue = IndexValue, Limit = Limit }));
+                return Convert(Channel.Call<PIOCalls.LoadFromTableIndexAndIndexValue, PIOCalls.LoadFromTableIndexAndIndexValueOutput, PlayerIOError>(94, new PIOCalls.LoadFromTableIndexAndIndexValue() { identifier282 = Table, identifier283 = Index, identifier284 = IndexValue, identifier285 = Limit }));
             }
 
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -849,7 +858,7 @@ namespace PlayerIOClient.Internal
                 this.onSuccess = onSuccess;
                 // The IndexValue setter stores the caller's list as it is. Changes made to that
                 // list before the request is written are therefore sent.
-                Channel.Call<PIOCalls.LoadFromTableIndexAndIndexValue, PIOCalls.LoadFromTableIndexAndIndexValueOutput, PlayerIOError>(94, new PIOCalls.LoadFromTableIndexAndIndexValue() { Table = Table, Index = Index, IndexValue = IndexValue, Limit = Limit }, success, onError);
+                Channel.Call<PIOCalls.LoadFromTableIndexAndIndexValue, PIOCalls.LoadFromTableIndexAndIndexValueOutput, PlayerIOError>(94, new PIOCalls.LoadFromTableIndexAndIndexValue() { identifier282 = Table, identifier283 = Index, identifier284 = IndexValue, identifier285 = Limit }, success, onError);
             }
 
             private void success(PIOCalls.LoadFromTableIndexAndIndexValueOutput output)
@@ -864,67 +873,67 @@ namespace PlayerIOClient.Internal
         /// so their elements never mix however they are interleaved on the wire. Limit is field 5
         /// here, not 4 as in the single-value request.
         /// </summary>
-        public class LoadFromTableIndexBetweenIndexValue : PIO.MessageBase
+        public class LoadFromTableIndexBetweenIndexValue : MessageBase
         {
             private object cachedSizeId;
             private int cachedSize;
             private string _Table_ = default;
             private string _Index_ = default;
-            private System.Collections.Generic.List<PIOCalls.ValueObject> _StartIndexValue_ = default;
-            private System.Collections.Generic.List<PIOCalls.ValueObject> _StopIndexValue_ = default;
+            private System.Collections.Generic.List<identifier105.identifier230> _StartIndexValue_ = default;
+            private System.Collections.Generic.List<identifier105.identifier230> _StopIndexValue_ = default;
             private int _Limit_ = default(int);
 
-            public string Table
+            public string identifier290
             {
                 get { return _Table_; }
                 set { _Table_ = value; }
             }
 
-            public string Index
+            public string identifier291
             {
                 get { return _Index_; }
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<PIOCalls.ValueObject> StartIndexValue
+            public System.Collections.Generic.List<identifier105.identifier230> identifier292
             {
                 get { return _StartIndexValue_; }
                 set { _StartIndexValue_ = value; }
             }
 
-            public System.Collections.Generic.List<PIOCalls.ValueObject> StopIndexValue
+            public System.Collections.Generic.List<identifier105.identifier230> identifier293
             {
                 get { return _StopIndexValue_; }
                 set { _StopIndexValue_ = value; }
             }
 
-            public int Limit
+            public int identifier294
             {
                 get { return _Limit_; }
                 set { _Limit_ = value; }
             }
 
-            public void Serialize(PIO.CodedOutputStream writer, object sizeCacheId)
+            public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (Table != null)
+                if (identifier290 != null)
                 {
-                    writer.WriteTag(1, PIO.WireFormat.WireType.LengthDelimited);
-                    writer.WriteString(Table);
+                    writer.WriteTag(1, WireType.LengthDelimited);
+                    writer.WriteString(identifier290);
                 }
 
-                if (Index != null)
+                if (identifier291 != null)
                 {
-                    writer.WriteTag(2, PIO.WireFormat.WireType.LengthDelimited);
-                    writer.WriteString(Index);
+                    writer.WriteTag(2, WireType.LengthDelimited);
+                    writer.WriteString(identifier291);
                 }
 
-                if (StartIndexValue != null && StartIndexValue.Count > 0)
+                if (identifier292 != null && identifier292.Count > 0)
                 {
-                    foreach (PIOCalls.ValueObject element in StartIndexValue)
+                    foreach (identifier105.identifier230 element in identifier292)
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(3, PIO.WireFormat.WireType.LengthDelimited);
+                            writer.WriteTag(3, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
@@ -932,29 +941,29 @@ namespace PlayerIOClient.Internal
 
                 // Written after all start values. A reader tells the two lists apart by field
                 // number, not by position.
-                if (StopIndexValue != null && StopIndexValue.Count > 0)
+                if (identifier293 != null && identifier293.Count > 0)
                 {
-                    foreach (PIOCalls.ValueObject element in StopIndexValue)
+                    foreach (identifier105.identifier230 element in identifier293)
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(4, PIO.WireFormat.WireType.LengthDelimited);
+                            writer.WriteTag(4, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
 
-                if (Limit != 0)
+                if (identifier294 != 0)
                 {
-                    writer.WriteTag(5, PIO.WireFormat.WireType.Varint);
-                    writer.WriteInt32(Limit);
+                    writer.WriteTag(5, WireType.Varint);
+                    writer.WriteInt32(identifier294);
                 }
             }
 
-            public void Deserialize(PIO.CodedInputStream reader)
+            public void Deserialize(CodedInputStream reader)
             {
                 int tag;
-                PIO.WireFormat.WireType pbtype;
+                WireType pbtype;
 
                 while (reader.ReadHeader(out tag, out pbtype))
                 {
@@ -962,14 +971,14 @@ namespace PlayerIOClient.Internal
                     {
                         case 1:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    Table = reader.ReadString();
+                                    identifier290 = reader.ReadString();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(1, "Table");
+                                    throw new ValidationException(1, "Table");
                                 }
 
                                 break;
@@ -977,14 +986,14 @@ namespace PlayerIOClient.Internal
 
                         case 2:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    Index = reader.ReadString();
+                                    identifier291 = reader.ReadString();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(2, "Index");
+                                    throw new ValidationException(2, "Index");
                                 }
 
                                 break;
@@ -992,17 +1001,17 @@ namespace PlayerIOClient.Internal
 
                         case 3:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
                                     // Each bound list is created on its own first element. A
                                     // message carrying only one bound leaves the other null.
-                                    if (StartIndexValue == null) StartIndexValue = new System.Collections.Generic.List<PIOCalls.ValueObject>();
-                                    StartIndexValue.Add(reader.ReadMessage<PIOCalls.ValueObject>(new PIOCalls.ValueObject()));
+                                    if (identifier292 == null) identifier292 = new System.Collections.Generic.List<identifier105.identifier230>();
+                                    identifier292.Add(reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230()));
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(3, "StartIndexValue");
+                                    throw new ValidationException(3, "StartIndexValue");
                                 }
 
                                 break;
@@ -1010,15 +1019,15 @@ namespace PlayerIOClient.Internal
 
                         case 4:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (StopIndexValue == null) StopIndexValue = new System.Collections.Generic.List<PIOCalls.ValueObject>();
-                                    StopIndexValue.Add(reader.ReadMessage<PIOCalls.ValueObject>(new PIOCalls.ValueObject()));
+                                    if (identifier293 == null) identifier293 = new System.Collections.Generic.List<identifier105.identifier230>();
+                                    identifier293.Add(reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230()));
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(4, "StopIndexValue");
+                                    throw new ValidationException(4, "StopIndexValue");
                                 }
 
                                 break;
@@ -1026,14 +1035,14 @@ namespace PlayerIOClient.Internal
 
                         case 5:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.Varint)
+                                if (pbtype == WireType.Varint)
                                 {
-                                    Limit = reader.ReadInt32();
+                                    identifier294 = reader.ReadInt32();
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(5, "Limit");
+                                    throw new ValidationException(5, "Limit");
                                 }
 
                                 break;
@@ -1053,43 +1062,43 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (Table != null)
+                if (identifier290 != null)
                 {
-                    size += PIO.SizeCalculator.GetTagSize(1) + PIO.SizeCalculator.GetStringSize(Table);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier290);
                 }
 
-                if (Index != null)
+                if (identifier291 != null)
                 {
-                    size += PIO.SizeCalculator.GetTagSize(2) + PIO.SizeCalculator.GetStringSize(Index);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier291);
                 }
 
-                if (StartIndexValue != null && StartIndexValue.Count > 0)
+                if (identifier292 != null && identifier292.Count > 0)
                 {
-                    foreach (PIOCalls.ValueObject element in StartIndexValue)
+                    foreach (identifier105.identifier230 element in identifier292)
                     {
                         if (element != null)
                         {
-                            size += PIO.SizeCalculator.GetTagSize(3) + PIO.SizeCalculator.GetMessageSize(element, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(3) + SizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
 
-                if (StopIndexValue != null && StopIndexValue.Count > 0)
+                if (identifier293 != null && identifier293.Count > 0)
                 {
-                    foreach (PIOCalls.ValueObject element in StopIndexValue)
+                    foreach (identifier105.identifier230 element in identifier293)
                     {
                         if (element != null)
                         {
-                            size += PIO.SizeCalculator.GetTagSize(4) + PIO.SizeCalculator.GetMessageSize(element, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(4) + SizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
 
-                if (Limit != 0)
+                if (identifier294 != 0)
                 {
                     // A Limit of 200 costs 3 bytes: one tag byte plus two varint bytes, since 200
                     // is 128 or more.
-                    size += PIO.SizeCalculator.GetTagSize(5) + PIO.SizeCalculator.GetInt32Size(Limit);
+                    size += SizeCalculator.GetTagSize(5) + SizeCalculator.GetInt32Size(identifier294);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -1103,37 +1112,37 @@ namespace PlayerIOClient.Internal
         /// Response of method 97, with objVer messages in repeated field 1 as in the single-value
         /// response.
         /// </summary>
-        public class LoadFromTableIndexBetweenIndexValueOutput : PIO.MessageBase
+        public class LoadFromTableIndexBetweenIndexValueOutput : MessageBase
         {
             private object cachedSizeId;
             private int cachedSize;
-            private System.Collections.Generic.List<PIOCalls.objVer> _Objects_ = default;
+            private System.Collections.Generic.List<identifier105.identifier248> _Objects_ = default;
 
-            public System.Collections.Generic.List<PIOCalls.objVer> Objects
+            public System.Collections.Generic.List<identifier105.identifier248> identifier296
             {
                 get { return _Objects_; }
                 set { _Objects_ = value; }
             }
 
-            public void Serialize(PIO.CodedOutputStream writer, object sizeCacheId)
+            public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (Objects != null && Objects.Count > 0)
+                if (identifier296 != null && identifier296.Count > 0)
                 {
-                    foreach (PIOCalls.objVer element in Objects)
+                    foreach (identifier105.identifier248 element in identifier296)
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(1, PIO.WireFormat.WireType.LengthDelimited);
+                            writer.WriteTag(1, WireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(PIO.CodedInputStream reader)
+            public void Deserialize(CodedInputStream reader)
             {
                 int tag;
-                PIO.WireFormat.WireType pbtype;
+                WireType pbtype;
 
                 while (reader.ReadHeader(out tag, out pbtype))
                 {
@@ -1141,15 +1150,15 @@ namespace PlayerIOClient.Internal
                     {
                         case 1:
                             {
-                                if (pbtype == PIO.WireFormat.WireType.LengthDelimited)
+                                if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (Objects == null) Objects = new System.Collections.Generic.List<PIOCalls.objVer>();
-                                    Objects.Add(reader.ReadMessage<PIOCalls.objVer>(new PIOCalls.objVer()));
+                                    if (identifier296 == null) identifier296 = new System.Collections.Generic.List<identifier105.identifier248>();
+                                    identifier296.Add(reader.ReadMessage<identifier105.identifier248>(new identifier105.identifier248()));
                                 }
 
                                 else
                                 {
-                                    throw new PIO.IOException.ValidationException(1, "Objects");
+                                    throw new ValidationException(1, "Objects");
                                 }
 
                                 break;
@@ -1169,13 +1178,13 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (Objects != null && Objects.Count > 0)
+                if (identifier296 != null && identifier296.Count > 0)
                 {
-                    foreach (PIOCalls.objVer element in Objects)
+                    foreach (identifier105.identifier248 element in identifier296)
                     {
                         if (element != null)
                         {
-                            size += PIO.SizeCalculator.GetTagSize(1) + PIO.SizeCalculator.GetMessageSize(element, sizeCacheId);
+                            size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -1192,20 +1201,20 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class LoadFromTableIndexBetweenIndexValueCaller<T>
         {
-            public PIOCalls Channel;
+            public identifier105 Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string Table;
             public string Index;
-            public System.Collections.Generic.List<PIOCalls.ValueObject> StartIndexValue;
-            public System.Collections.Generic.List<PIOCalls.ValueObject> StopIndexValue;
+            public System.Collections.Generic.List<identifier105.identifier230> StartIndexValue;
+            public System.Collections.Generic.List<identifier105.identifier230> StopIndexValue;
             public int Limit;
 
             public abstract T Convert(PIOCalls.LoadFromTableIndexBetweenIndexValueOutput output);
 
             public T Call()
             {
-                return Convert(Channel.Call<PIOCalls.LoadFromTableIndexBetweenIndexValue, PIOCalls.LoadFromTableIndexBetweenIndexValueOutput, PlayerIOError>(97, new PIOCalls.LoadFromTableIndexBetweenIndexValue() { Table = Table, Index = Index, StartIndexValue = StartIndexValue, StopIndexValue = StopIndexValue, Limit = Limit }));
+                return Convert(Channel.Call<PIOCalls.LoadFromTableIndexBetweenIndexValue, PIOCalls.LoadFromTableIndexBetweenIndexValueOutput, PlayerIOError>(97, new PIOCalls.LoadFromTableIndexBetweenIndexValue() { identifier290 = Table, identifier291 = Index, identifier292 = StartIndexValue, identifier293 = StopIndexValue, identifier294 = Limit }));
             }
 
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -1213,7 +1222,7 @@ namespace PlayerIOClient.Internal
                 if (inUse) throw new System.Exception("Caller already in use");
                 inUse = true;
                 this.onSuccess = onSuccess;
-                Channel.Call<PIOCalls.LoadFromTableIndexBetweenIndexValue, PIOCalls.LoadFromTableIndexBetweenIndexValueOutput, PlayerIOError>(97, new PIOCalls.LoadFromTableIndexBetweenIndexValue() { Table = Table, Index = Index, StartIndexValue = StartIndexValue, StopIndexValue = StopIndexValue, Limit = Limit }, success, onError);
+                Channel.Call<PIOCalls.LoadFromTableIndexBetweenIndexValue, PIOCalls.LoadFromTableIndexBetweenIndexValueOutput, PlayerIOError>(97, new PIOCalls.LoadFromTableIndexBetweenIndexValue() { identifier290 = Table, identifier291 = Index, identifier292 = StartIndexValue, identifier293 = StopIndexValue, identifier294 = Limit }, success, onError);
             }
 
             private void success(PIOCalls.LoadFromTableIndexBetweenIndexValueOutput output)
@@ -1222,8 +1231,11 @@ namespace PlayerIOClient.Internal
                 if (onSuccess != null) onSuccess(res);
             }
         }
+    }
+    public abstract partial class identifier105
+    {
 
-        public partial class DeleteFromTableIndexBetweenIndexValue : PIO.MessageBase
+        public partial class identifier298 : MessageBase
         {
             /// <summary>
             /// Holds the Table, Index and two bound lists of the load-between request, with no
@@ -1233,28 +1245,28 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private string _Table_ = default;
             private string _Index_ = default;
-            private System.Collections.Generic.List<PIOCalls.ValueObject> _StartIndexValue_ = default;
-            private System.Collections.Generic.List<PIOCalls.ValueObject> _StopIndexValue_ = default;
+            private System.Collections.Generic.List<identifier105.identifier230> _StartIndexValue_ = default;
+            private System.Collections.Generic.List<identifier105.identifier230> _StopIndexValue_ = default;
 
-            public string Table
+            public string identifier299
             {
                 get { return _Table_; }
                 set { _Table_ = value; }
             }
 
-            public string Index
+            public string identifier300
             {
                 get { return _Index_; }
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<PIOCalls.ValueObject> StartIndexValue
+            public System.Collections.Generic.List<identifier105.identifier230> identifier301
             {
                 get { return _StartIndexValue_; }
                 set { _StartIndexValue_ = value; }
             }
 
-            public System.Collections.Generic.List<PIOCalls.ValueObject> StopIndexValue
+            public System.Collections.Generic.List<identifier105.identifier230> identifier302
             {
                 get { return _StopIndexValue_; }
                 set { _StopIndexValue_ = value; }

@@ -1,60 +1,65 @@
+using Writer = PlayerIOClient.Internal.identifier1009;
+using Reader = PlayerIOClient.Internal.identifier1007;
+using WireType = PlayerIOClient.Internal.identifier987;
+using CodedOutputStream = PlayerIOClient.Internal.identifier1008;
+using InvalidProtocolBufferException = PlayerIOClient.Internal.identifier1002.identifier1003;
 using System;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
-	public abstract partial class PlayerIO {
-		public partial class __PlayerIOAuthMessage : Message {
+	public abstract partial class identifier105 {
+		public partial class identifier133 : identifier983 {
 			/// <summary>
 			/// Must emit exactly the fields CalculateSize counts, under the same null, empty and
 			/// default checks. If the two disagree, the length prefix written for this message no
 			/// longer matches its bytes.
 			/// </summary>
 			public void Serialize(Writer writer, object sizeCacheId) {
-				if (GameId != null) {
-					writer.WriteTag(1, WireFormat.WireType.LengthDelimited);
-					writer.WriteString(GameId);
+				if (identifier134 != null) {
+					writer.WriteTag(1, WireType.LengthDelimited);
+					writer.WriteString(identifier134);
 				}
-				if (ConnectionId != null) {
-					writer.WriteTag(2, WireFormat.WireType.LengthDelimited);
-					writer.WriteString(ConnectionId);
+				if (identifier135 != null) {
+					writer.WriteTag(2, WireType.LengthDelimited);
+					writer.WriteString(identifier135);
 				}
 				// A null or empty list writes nothing, and null elements inside a list are
 				// skipped. The number of field 3 entries sent can therefore be smaller than the
 				// list's Count.
-				if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in AuthenticationArguments) {
+				if (identifier136 != null && identifier136.Count > 0) {
+					foreach (identifier105.identifier116 element in identifier136) {
 						if (element != null) {
-							writer.WriteTag(3, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(3, WireType.LengthDelimited);
 							// Passing the same sizeCacheId lets the nested message reuse the size
 							// computed for it during CalculateSize instead of recomputing it.
 							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
-				if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
-					foreach (string element in PlayerInsightSegments) {
+				if (identifier137 != null && identifier137.Count > 0) {
+					foreach (string element in identifier137) {
 						if (element != null) {
-							writer.WriteTag(4, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteString(element);
 						}
 					}
 				}
-				if (ClientAPI != null) {
-					writer.WriteTag(5, WireFormat.WireType.LengthDelimited);
-					writer.WriteString(ClientAPI);
+				if (identifier138 != null) {
+					writer.WriteTag(5, WireType.LengthDelimited);
+					writer.WriteString(identifier138);
 				}
-				if (ClientInfo != null && ClientInfo.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in ClientInfo) {
+				if (identifier139 != null && identifier139.Count > 0) {
+					foreach (identifier105.identifier116 element in identifier139) {
 						if (element != null) {
-							writer.WriteTag(6, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(6, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
-				if (PlayCodes != null && PlayCodes.Count > 0) {
-					foreach (string element in PlayCodes) {
+				if (identifier140 != null && identifier140.Count > 0) {
+					foreach (string element in identifier140) {
 						if (element != null) {
-							writer.WriteTag(7, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(7, WireType.LengthDelimited);
 							writer.WriteString(element);
 						}
 					}
@@ -62,14 +67,14 @@ namespace PlayerIOClient.Internal {
 			}
 			public void Deserialize(Reader reader) {
 				int fieldNumber;
-				WireFormat.WireType wireType;
+				WireType wireType;
 				// Reads until ReadHeader reports no more input. Fields may arrive in any order,
 				// and a field may repeat.
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
-								GameId = reader.ReadString();
+							if (wireType == WireType.LengthDelimited) {
+								identifier134 = reader.ReadString();
 							} else {
 								// A known field number arriving with the wrong wire type is
 								// treated as corrupt input and aborts the whole read.
@@ -78,63 +83,63 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 2: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
-								ConnectionId = reader.ReadString();
+							if (wireType == WireType.LengthDelimited) {
+								identifier135 = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(2, "ConnectionId");
 							}
 							break;
 						}
 						case 3: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
-								if (AuthenticationArguments == null) {
-									AuthenticationArguments = new List<PlayerIO.__GenericArgument>();
+							if (wireType == WireType.LengthDelimited) {
+								if (identifier136 == null) {
+									identifier136 = new List<identifier105.identifier116>();
 								}
 								// Repeated fields append to any list already present.
 								// Deserializing twice into the same instance accumulates entries
 								// rather than replacing them.
-								AuthenticationArguments.Add(reader.ReadMessage(new PlayerIO.__GenericArgument()));
+								identifier136.Add(reader.ReadMessage(new identifier105.identifier116()));
 							} else {
 								throw new InvalidProtocolBufferException(3, "AuthenticationArguments");
 							}
 							break;
 						}
 						case 4: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
-								if (PlayerInsightSegments == null) {
-									PlayerInsightSegments = new List<string>();
+							if (wireType == WireType.LengthDelimited) {
+								if (identifier137 == null) {
+									identifier137 = new List<string>();
 								}
-								PlayerInsightSegments.Add(reader.ReadString());
+								identifier137.Add(reader.ReadString());
 							} else {
 								throw new InvalidProtocolBufferException(4, "PlayerInsightSegments");
 							}
 							break;
 						}
 						case 5: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
-								ClientAPI = reader.ReadString();
+							if (wireType == WireType.LengthDelimited) {
+								identifier138 = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(5, "ClientAPI");
 							}
 							break;
 						}
 						case 6: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
-								if (ClientInfo == null) {
-									ClientInfo = new List<PlayerIO.__GenericArgument>();
+							if (wireType == WireType.LengthDelimited) {
+								if (identifier139 == null) {
+									identifier139 = new List<identifier105.identifier116>();
 								}
-								ClientInfo.Add(reader.ReadMessage(new PlayerIO.__GenericArgument()));
+								identifier139.Add(reader.ReadMessage(new identifier105.identifier116()));
 							} else {
 								throw new InvalidProtocolBufferException(6, "ClientInfo");
 							}
 							break;
 						}
 						case 7: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
-								if (PlayCodes == null) {
-									PlayCodes = new List<string>();
+							if (wireType == WireType.LengthDelimited) {
+								if (identifier140 == null) {
+									identifier140 = new List<string>();
 								}
-								PlayCodes.Add(reader.ReadString());
+								identifier140.Add(reader.ReadString());
 							} else {
 								throw new InvalidProtocolBufferException(7, "PlayCodes");
 							}
@@ -156,40 +161,40 @@ namespace PlayerIOClient.Internal {
 					return cachedSize;
 				}
 				int size = 0;
-				if (GameId != null) {
+				if (identifier134 != null) {
 					// For example, a GameId of "abc" adds 1 tag byte (field numbers 1 to 15 fit in
 					// one byte) plus 1 length byte plus 3 UTF-8 bytes, giving 5 bytes.
-					size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(GameId);
+					size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(identifier134);
 				}
-				if (ConnectionId != null) {
-					size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(ConnectionId);
+				if (identifier135 != null) {
+					size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(identifier135);
 				}
-				if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in AuthenticationArguments) {	
+				if (identifier136 != null && identifier136.Count > 0) {
+					foreach (identifier105.identifier116 element in identifier136) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
 					}
 				}
-				if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
-					foreach (string element in PlayerInsightSegments) {	
+				if (identifier137 != null && identifier137.Count > 0) {
+					foreach (string element in identifier137) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(4) + CodedOutputStream.GetStringSize(element);
 						}
 					}
 				}
-				if (ClientAPI != null) {
-					size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetStringSize(ClientAPI);
+				if (identifier138 != null) {
+					size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetStringSize(identifier138);
 				}
-				if (ClientInfo != null && ClientInfo.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in ClientInfo) {	
+				if (identifier139 != null && identifier139.Count > 0) {
+					foreach (identifier105.identifier116 element in identifier139) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(6) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
 					}
 				}
-				if (PlayCodes != null && PlayCodes.Count > 0) {
-					foreach (string element in PlayCodes) {	
+				if (identifier140 != null && identifier140.Count > 0) {
+					foreach (string element in identifier140) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(7) + CodedOutputStream.GetStringSize(element);
 						}
@@ -202,11 +207,13 @@ namespace PlayerIOClient.Internal {
 				return size;
 			}
 		}
+	}
+	public abstract partial class PlayerIO {
 		/// <summary>
 		/// The reply to the authentication request. Its field numbers 1 to 8 are the wire contract,
 		/// and renumbering them breaks reading replies.
 		/// </summary>
-		public class __PlayerIOAuthOutput : Message {
+		public class __PlayerIOAuthOutput : identifier983 {
 			/// <summary>
 			/// Starts out null, so a call with a null sizeCacheId matches it and returns the unset
 			/// cachedSize of 0 without computing. Callers must pass a non-null id.
@@ -217,7 +224,7 @@ namespace PlayerIOClient.Internal {
 			private string _UserId;
 			private bool _ShowBranding;
 			private string _GameFSRedirectMap;
-			private PlayerIO.__PlayerInsightState _PlayerInsightState;
+			private identifier105.identifier126 _PlayerInsightState;
 			private List<PlayerIO.__DialogRequest> _StartDialogs;
 			private bool _IsSocialNetworkUser;
 			private List<string> _NewPlayCodes;
@@ -237,7 +244,7 @@ namespace PlayerIOClient.Internal {
 				get { return _GameFSRedirectMap; }
 				set { _GameFSRedirectMap = value; }
 			}
-			public PlayerIO.__PlayerInsightState PlayerInsightState {
+			public identifier105.identifier126 PlayerInsightState {
 				get { return _PlayerInsightState; }
 				set { _PlayerInsightState = value; }
 			}
@@ -255,43 +262,43 @@ namespace PlayerIOClient.Internal {
 			}
 			public void Serialize(Writer writer, object sizeCacheId) {
 				if (_Token != null) {
-					writer.WriteTag(1, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(_Token);
 				}
 				if (_UserId != null) {
-					writer.WriteTag(2, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(_UserId);
 				}
 				// False is the default and is not written at all. A reader that never sees field 3
 				// leaves the flag false, so both cases decode the same.
 				if (_ShowBranding != default(bool)) {
-					writer.WriteTag(3, WireFormat.WireType.Varint);
+					writer.WriteTag(3, WireType.Varint);
 					writer.WriteBool(_ShowBranding);
 				}
 				if (_GameFSRedirectMap != null) {
-					writer.WriteTag(4, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(4, WireType.LengthDelimited);
 					writer.WriteString(_GameFSRedirectMap);
 				}
 				if (_PlayerInsightState != null) {
-					writer.WriteTag(5, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(5, WireType.LengthDelimited);
 					writer.WriteMessage(_PlayerInsightState, sizeCacheId);
 				}
 				if (_StartDialogs != null && _StartDialogs.Count > 0) {
 					foreach (PlayerIO.__DialogRequest element in _StartDialogs) {
 						if (element != null) {
-							writer.WriteTag(6, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(6, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
 				if (_IsSocialNetworkUser != default(bool)) {
-					writer.WriteTag(7, WireFormat.WireType.Varint);
+					writer.WriteTag(7, WireType.Varint);
 					writer.WriteBool(_IsSocialNetworkUser);
 				}
 				if (_NewPlayCodes != null && _NewPlayCodes.Count > 0) {
 					foreach (string element in _NewPlayCodes) {
 						if (element != null) {
-							writer.WriteTag(8, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(8, WireType.LengthDelimited);
 							writer.WriteString(element);
 						}
 					}
@@ -303,11 +310,11 @@ namespace PlayerIOClient.Internal {
 			/// </summary>
 			public void Deserialize(Reader reader) {
 				int fieldNumber;
-				WireFormat.WireType wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								_Token = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(1, "Token");
@@ -315,7 +322,7 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 2: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								_UserId = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(2, "UserId");
@@ -325,7 +332,7 @@ namespace PlayerIOClient.Internal {
 						case 3: {
 							// Booleans travel as varints. Any other wire type on field 3 is
 							// rejected.
-							if (wireType == WireFormat.WireType.Varint) {
+							if (wireType == WireType.Varint) {
 								_ShowBranding = reader.ReadBool();
 							} else {
 								throw new InvalidProtocolBufferException(3, "ShowBranding");
@@ -333,7 +340,7 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 4: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								_GameFSRedirectMap = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(4, "GameFSRedirectMap");
@@ -341,17 +348,17 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 5: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								// Each occurrence of field 5 builds a new state object, so the
 								// last occurrence wins and earlier ones are dropped, not merged.
-								_PlayerInsightState = reader.ReadMessage(new PlayerIO.__PlayerInsightState());
+								_PlayerInsightState = reader.ReadMessage(new identifier105.identifier126());
 							} else {
 								throw new InvalidProtocolBufferException(5, "PlayerInsightState");
 							}
 							break;
 						}
 						case 6: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								if (_StartDialogs == null) {
 									_StartDialogs = new List<PlayerIO.__DialogRequest>();
 								}
@@ -364,7 +371,7 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 7: {
-							if (wireType == WireFormat.WireType.Varint) {
+							if (wireType == WireType.Varint) {
 								_IsSocialNetworkUser = reader.ReadBool();
 							} else {
 								throw new InvalidProtocolBufferException(7, "IsSocialNetworkUser");
@@ -372,7 +379,7 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 8: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								if (_NewPlayCodes == null) {
 									_NewPlayCodes = new List<string>();
 								}
@@ -436,28 +443,28 @@ namespace PlayerIOClient.Internal {
 		/// A named request with a list of generic arguments, received inside the authentication
 		/// reply.
 		/// </summary>
-		public class __DialogRequest : Message {
+		public class __DialogRequest : identifier983 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _Name;
-			private List<PlayerIO.__GenericArgument> _Arguments;
+			private List<identifier105.identifier116> _Arguments;
 			public string Name {
 				get { return _Name; }
 				set { _Name = value; }
 			}
-			public List<PlayerIO.__GenericArgument> Arguments {
+			public List<identifier105.identifier116> Arguments {
 				get { return _Arguments; }
 				set { _Arguments = value; }
 			}
 			public void Serialize(Writer writer, object sizeCacheId) {
 				if (_Name != null) {
-					writer.WriteTag(1, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(_Name);
 				}
 				if (_Arguments != null && _Arguments.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in _Arguments) {
+					foreach (identifier105.identifier116 element in _Arguments) {
 						if (element != null) {
-							writer.WriteTag(2, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(2, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
@@ -465,11 +472,11 @@ namespace PlayerIOClient.Internal {
 			}
 			public void Deserialize(Reader reader) {
 				int fieldNumber;
-				WireFormat.WireType wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								_Name = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(1, "Name");
@@ -477,13 +484,13 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 2: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								if (_Arguments == null) {
-									_Arguments = new List<PlayerIO.__GenericArgument>();
+									_Arguments = new List<identifier105.identifier116>();
 								}
 								// Arguments append in wire order, so their order on the wire is
 								// their order in the list.
-								_Arguments.Add(reader.ReadMessage(new PlayerIO.__GenericArgument()));
+								_Arguments.Add(reader.ReadMessage(new identifier105.identifier116()));
 							} else {
 								throw new InvalidProtocolBufferException(2, "Arguments");
 							}
@@ -504,7 +511,7 @@ namespace PlayerIOClient.Internal {
 					size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(_Name);
 				}
 				if (_Arguments != null && _Arguments.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in _Arguments) {	
+					foreach (identifier105.identifier116 element in _Arguments) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
@@ -520,7 +527,7 @@ namespace PlayerIOClient.Internal {
 		/// the wire message on each call, and subclasses turn the reply into T.
 		/// </summary>
 		public abstract class __PlayerIOAuthCaller<T> {
-			public PlayerIO Channel;
+			public identifier105 Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			public string GameId;
@@ -534,7 +541,7 @@ namespace PlayerIOClient.Internal {
 			public T Call() {
 				// Call does not check or set inUse, so it can be repeated and can run alongside a
 				// pending CallAsync. The 13 passed here must stay equal to the one in CallAsync.
-				return Convert(Channel.Call<PlayerIO.__PlayerIOAuthMessage, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new PlayerIO.__PlayerIOAuthMessage{GameId = GameId, ConnectionId = ConnectionId, AuthenticationArguments = Converter.Convert(AuthenticationArguments), PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = Converter.Convert(ClientInfo), PlayCodes = PlayCodes}));
+				return Convert(Channel.Call<identifier105.identifier133, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new identifier105.identifier133{identifier134 = GameId, identifier135 = ConnectionId, identifier136 = identifier29.Convert(AuthenticationArguments), identifier137 = PlayerInsightSegments, identifier138 = ClientAPI, identifier139 = identifier29.Convert(ClientInfo), identifier140 = PlayCodes}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
 				// Nothing shown clears inUse, so an instance accepts only one CallAsync. A second
@@ -542,7 +549,7 @@ namespace PlayerIOClient.Internal {
 				if (inUse) { throw new Exception("Caller already in use"); } inUse = true; this.onSuccess = onSuccess;
 				// PlayerInsightSegments and PlayCodes are handed over by reference. Edits to those
 				// lists before the message is written change what is sent.
-				Channel.Call<PlayerIO.__PlayerIOAuthMessage, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new PlayerIO.__PlayerIOAuthMessage{GameId = GameId, ConnectionId = ConnectionId, AuthenticationArguments = Converter.Convert(AuthenticationArguments), PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = Converter.Convert(ClientInfo), PlayCodes = PlayCodes}, success, onError);
+				Channel.Call<identifier105.identifier133, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new identifier105.identifier133{identifier134 = GameId, identifier135 = ConnectionId, identifier136 = identifier29.Convert(AuthenticationArguments), identifier137 = PlayerInsightSegments, identifier138 = ClientAPI, identifier139 = identifier29.Convert(ClientInfo), identifier140 = PlayCodes}, success, onError);
 			}
 			/// <summary>
 			/// Convert runs even when onSuccess is null, so any exception it throws still surfaces
@@ -559,71 +566,71 @@ namespace PlayerIOClient.Internal {
 		/// The request to create a room. Visible and IsDevRoom are sent only when true, and a null
 		/// RoomId or RoomType is omitted.
 		/// </summary>
-		public class __CreateRoomMessage : Message {
+		public class __CreateRoomMessage : identifier983 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _RoomId;
 			private string _RoomType;
 			private bool _Visible;
-			private List<PlayerIO.__GenericArgument> _RoomData;
+			private List<identifier105.identifier116> _RoomData;
 			private bool _IsDevRoom;
-			public string RoomId {
+			public string identifier155 {
 				get { return _RoomId; }
 				set { _RoomId = value; }
 			}
-			public string RoomType {
+			public string identifier156 {
 				get { return _RoomType; }
 				set { _RoomType = value; }
 			}
-			public bool Visible {
+			public bool identifier157 {
 				get { return _Visible; }
 				set { _Visible = value; }
 			}
-			public List<PlayerIO.__GenericArgument> RoomData {
+			public List<identifier105.identifier116> identifier158 {
 				get { return _RoomData; }
 				set { _RoomData = value; }
 			}
-			public bool IsDevRoom {
+			public bool identifier159 {
 				get { return _IsDevRoom; }
 				set { _IsDevRoom = value; }
 			}
 			public void Serialize(Writer writer, object sizeCacheId) {
 				if (_RoomId != null) {
-					writer.WriteTag(1, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(_RoomId);
 				}
 				if (_RoomType != null) {
-					writer.WriteTag(2, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(2, WireType.LengthDelimited);
 					writer.WriteString(_RoomType);
 				}
 				// Visible false sends no field, so the receiver sees the same bytes as for a
 				// message that never set it.
 				if (_Visible != default(bool)) {
-					writer.WriteTag(3, WireFormat.WireType.Varint);
+					writer.WriteTag(3, WireType.Varint);
 					writer.WriteBool(_Visible);
 				}
 				// RoomData entries keep list order on the wire. Null entries are dropped, as in
 				// every repeated field here.
 				if (_RoomData != null && _RoomData.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in _RoomData) {
+					foreach (identifier105.identifier116 element in _RoomData) {
 						if (element != null) {
-							writer.WriteTag(4, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
 				if (_IsDevRoom != default(bool)) {
-					writer.WriteTag(5, WireFormat.WireType.Varint);
+					writer.WriteTag(5, WireType.Varint);
 					writer.WriteBool(_IsDevRoom);
 				}
 			}
 			public void Deserialize(Reader reader) {
 				int fieldNumber;
-				WireFormat.WireType wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								_RoomId = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(1, "RoomId");
@@ -631,7 +638,7 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 2: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								_RoomType = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(2, "RoomType");
@@ -639,7 +646,7 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 3: {
-							if (wireType == WireFormat.WireType.Varint) {
+							if (wireType == WireType.Varint) {
 								_Visible = reader.ReadBool();
 							} else {
 								throw new InvalidProtocolBufferException(3, "Visible");
@@ -647,18 +654,18 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 4: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								if (_RoomData == null) {
-									_RoomData = new List<PlayerIO.__GenericArgument>();
+									_RoomData = new List<identifier105.identifier116>();
 								}
-								_RoomData.Add(reader.ReadMessage(new PlayerIO.__GenericArgument()));
+								_RoomData.Add(reader.ReadMessage(new identifier105.identifier116()));
 							} else {
 								throw new InvalidProtocolBufferException(4, "RoomData");
 							}
 							break;
 						}
 						case 5: {
-							if (wireType == WireFormat.WireType.Varint) {
+							if (wireType == WireType.Varint) {
 								_IsDevRoom = reader.ReadBool();
 							} else {
 								throw new InvalidProtocolBufferException(5, "IsDevRoom");
@@ -686,7 +693,7 @@ namespace PlayerIOClient.Internal {
 					size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetBoolSize(_Visible);
 				}
 				if (_RoomData != null && _RoomData.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in _RoomData) {	
+					foreach (identifier105.identifier116 element in _RoomData) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(4) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
@@ -704,27 +711,27 @@ namespace PlayerIOClient.Internal {
 		/// The create-room reply, which carries only the room id. An empty reply leaves RoomId
 		/// null.
 		/// </summary>
-		public class __CreateRoomOutput : Message {
+		public class __CreateRoomOutput : identifier983 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _RoomId;
-			public string RoomId {
+			public string identifier161 {
 				get { return _RoomId; }
 				set { _RoomId = value; }
 			}
 			public void Serialize(Writer writer, object sizeCacheId) {
 				if (_RoomId != null) {
-					writer.WriteTag(1, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(_RoomId);
 				}
 			}
 			public void Deserialize(Reader reader) {
 				int fieldNumber;
-				WireFormat.WireType wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								_RoomId = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(1, "RoomId");
@@ -755,7 +762,7 @@ namespace PlayerIOClient.Internal {
 		/// every call, so later dictionary edits affect only later calls.
 		/// </summary>
 		public abstract class __CreateRoomCaller<T> {
-			public PlayerIO Channel;
+			public identifier105 Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			public string RoomId;
@@ -767,13 +774,13 @@ namespace PlayerIOClient.Internal {
 			public T Call() {
 				// The 21 passed here must stay equal to the one in CallAsync, since both send the
 				// same message and output types.
-				return Convert(Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{RoomId = RoomId, RoomType = RoomType, Visible = Visible, RoomData = Converter.Convert(RoomData), IsDevRoom = IsDevRoom}));
+				return Convert(Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{identifier155 = RoomId, identifier156 = RoomType, identifier157 = Visible, identifier158 = identifier29.Convert(RoomData), identifier159 = IsDevRoom}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
 				// As in the authentication caller, one CallAsync per instance. Synchronous Call is
 				// not guarded.
 				if (inUse) { throw new Exception("Caller already in use"); } inUse = true; this.onSuccess = onSuccess;
-				Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{RoomId = RoomId, RoomType = RoomType, Visible = Visible, RoomData = Converter.Convert(RoomData), IsDevRoom = IsDevRoom}, success, onError);
+				Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{identifier155 = RoomId, identifier156 = RoomType, identifier157 = Visible, identifier158 = identifier29.Convert(RoomData), identifier159 = IsDevRoom}, success, onError);
 			}
 			/// <summary>
 			/// Convert runs before the callback check, so conversion happens even without an
@@ -790,51 +797,51 @@ namespace PlayerIOClient.Internal {
 		/// The request to join an existing room. Its field 3 is IsDevRoom, while in the create-room
 		/// message IsDevRoom is field 5, so the numbers cannot be copied between the two.
 		/// </summary>
-		public class __JoinRoomMessage : Message {
+		public class __JoinRoomMessage : identifier983 {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _RoomId;
-			private List<PlayerIO.__GenericArgument> _JoinData;
+			private List<identifier105.identifier116> _JoinData;
 			private bool _IsDevRoom;
-			public string RoomId {
+			public string identifier164 {
 				get { return _RoomId; }
 				set { _RoomId = value; }
 			}
-			public List<PlayerIO.__GenericArgument> JoinData {
+			public List<identifier105.identifier116> identifier165 {
 				get { return _JoinData; }
 				set { _JoinData = value; }
 			}
-			public bool IsDevRoom {
+			public bool identifier166 {
 				get { return _IsDevRoom; }
 				set { _IsDevRoom = value; }
 			}
 			public void Serialize(Writer writer, object sizeCacheId) {
 				if (_RoomId != null) {
-					writer.WriteTag(1, WireFormat.WireType.LengthDelimited);
+					writer.WriteTag(1, WireType.LengthDelimited);
 					writer.WriteString(_RoomId);
 				}
 				// JoinData null or empty writes nothing, and null entries are skipped.
 				if (_JoinData != null && _JoinData.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in _JoinData) {
+					foreach (identifier105.identifier116 element in _JoinData) {
 						if (element != null) {
-							writer.WriteTag(2, WireFormat.WireType.LengthDelimited);
+							writer.WriteTag(2, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
 				// IsDevRoom false is not written. An absent field decodes as false.
 				if (_IsDevRoom != default(bool)) {
-					writer.WriteTag(3, WireFormat.WireType.Varint);
+					writer.WriteTag(3, WireType.Varint);
 					writer.WriteBool(_IsDevRoom);
 				}
 			}
 			public void Deserialize(Reader reader) {
 				int fieldNumber;
-				WireFormat.WireType wireType;
+				WireType wireType;
 				while (reader.ReadHeader(out fieldNumber, out wireType)) {
 					switch (fieldNumber) {
 						case 1: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								_RoomId = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(1, "RoomId");
@@ -842,20 +849,20 @@ namespace PlayerIOClient.Internal {
 							break;
 						}
 						case 2: {
-							if (wireType == WireFormat.WireType.LengthDelimited) {
+							if (wireType == WireType.LengthDelimited) {
 								if (_JoinData == null) {
-									_JoinData = new List<PlayerIO.__GenericArgument>();
+									_JoinData = new List<identifier105.identifier116>();
 								}
 								// JoinData entries append, so reading into a reused instance keeps
 								// earlier entries.
-								_JoinData.Add(reader.ReadMessage(new PlayerIO.__GenericArgument()));
+								_JoinData.Add(reader.ReadMessage(new identifier105.identifier116()));
 							} else {
 								throw new InvalidProtocolBufferException(2, "JoinData");
 							}
 							break;
 						}
 						case 3: {
-							if (wireType == WireFormat.WireType.Varint) {
+							if (wireType == WireType.Varint) {
 								_IsDevRoom = reader.ReadBool();
 							} else {
 								throw new InvalidProtocolBufferException(3, "IsDevRoom");
@@ -879,7 +886,7 @@ namespace PlayerIOClient.Internal {
 				// Must count the same entries Serialize writes, including skipping null elements,
 				// or the enclosing length prefix will be wrong.
 				if (_JoinData != null && _JoinData.Count > 0) {
-					foreach (PlayerIO.__GenericArgument element in _JoinData) {	
+					foreach (identifier105.identifier116 element in _JoinData) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
@@ -893,15 +900,7 @@ namespace PlayerIOClient.Internal {
 				return size;
 			}
 		}
-		public partial class __JoinRoomOutput : Message {
-			/// <summary>
-			/// Size cache for this reply, with the same identity rule as the other messages: one
-			/// stored size per sizeCacheId.
-			/// </summary>
-			private object cachedSizeId;
-			private int cachedSize;
-			private string _JoinKey;
-			private List<PlayerIO.ServerEndpoint> _Endpoints;
+		public partial class __JoinRoomOutput : identifier983 {
 		}
 	}
 }

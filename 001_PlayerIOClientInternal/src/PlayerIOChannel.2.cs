@@ -1,11 +1,17 @@
+using IMessageLite = PlayerIOClient.Internal.identifier983;
+using ICodedOutputStream = PlayerIOClient.Internal.identifier1009;
+using ICodedInputStream = PlayerIOClient.Internal.identifier1007;
+using WireType = PlayerIOClient.Internal.identifier987;
+using CodedOutputStream = PlayerIOClient.Internal.identifier1008;
+using InvalidMessageException = PlayerIOClient.Internal.identifier1002.identifier1003;
 using System;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class PlayerIOChannel
+    public abstract partial class identifier105
     {
-        public partial class ResourceUsage : IMessageLite
+        public partial class identifier693 : IMessageLite
         {
             /// <summary>
             /// The field numbers here are not in numeric order: 10 and 11 follow 4, and 9 comes
@@ -26,72 +32,72 @@ namespace PlayerIOClient.Internal
                 // reader sees those fields as absent. Each field that is present costs its tag
                 // plus a varint. For example, ServerId 300 takes 1 tag byte and 2 value bytes, 3
                 // in all.
-                if (ServerId != 0)
+                if (identifier694 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetUInt32Size(ServerId);
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetUInt32Size(identifier694);
                 }
-                if (AppDomains != 0)
+                if (identifier695 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetInt64Size(AppDomains);
+                    size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetInt64Size(identifier695);
                 }
-                if (ServerTypes != 0)
+                if (identifier696 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetUInt32Size(ServerTypes);
+                    size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetUInt32Size(identifier696);
                 }
-                if (MachineCPU != 0)
+                if (identifier697 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(4) + CodedOutputStream.GetUInt32Size(MachineCPU);
+                    size += CodedOutputStream.GetTagSize(4) + CodedOutputStream.GetUInt32Size(identifier697);
                 }
-                if (ProcessCPU != 0)
+                if (identifier698 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(10) + CodedOutputStream.GetUInt32Size(ProcessCPU);
+                    size += CodedOutputStream.GetTagSize(10) + CodedOutputStream.GetUInt32Size(identifier698);
                 }
-                if (MemoryUsage != 0)
+                if (identifier699 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(11) + CodedOutputStream.GetUInt32Size(MemoryUsage);
+                    size += CodedOutputStream.GetTagSize(11) + CodedOutputStream.GetUInt32Size(identifier699);
                 }
-                if (AvaliableMemory != 0)
+                if (identifier700 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetUInt32Size(AvaliableMemory);
+                    size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetUInt32Size(identifier700);
                 }
-                if (FreeMemory != 0)
+                if (identifier701 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(6) + CodedOutputStream.GetUInt32Size(FreeMemory);
+                    size += CodedOutputStream.GetTagSize(6) + CodedOutputStream.GetUInt32Size(identifier701);
                 }
-                if (APIRequests != 0)
+                if (identifier702 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(14) + CodedOutputStream.GetUInt32Size(APIRequests);
+                    size += CodedOutputStream.GetTagSize(14) + CodedOutputStream.GetUInt32Size(identifier702);
                 }
-                if (APIRequestsError != 0)
+                if (identifier703 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(15) + CodedOutputStream.GetUInt32Size(APIRequestsError);
+                    size += CodedOutputStream.GetTagSize(15) + CodedOutputStream.GetUInt32Size(identifier703);
                 }
                 // Field numbers 16 and up need a 2-byte tag, so fields 16 and 17 cost one byte
                 // more than the fields below them. A value of 5 adds 3 bytes as field 16 but only
                 // 2 as field 15.
-                if (APIRequestsFailed != 0)
+                if (identifier704 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(16) + CodedOutputStream.GetUInt32Size(APIRequestsFailed);
+                    size += CodedOutputStream.GetTagSize(16) + CodedOutputStream.GetUInt32Size(identifier704);
                 }
-                if (APIRequestsExecuting != 0)
+                if (identifier705 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(17) + CodedOutputStream.GetUInt32Size(APIRequestsExecuting);
+                    size += CodedOutputStream.GetTagSize(17) + CodedOutputStream.GetUInt32Size(identifier705);
                 }
-                if (APIRequestsQueued != 0)
+                if (identifier706 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(7) + CodedOutputStream.GetUInt32Size(APIRequestsQueued);
+                    size += CodedOutputStream.GetTagSize(7) + CodedOutputStream.GetUInt32Size(identifier706);
                 }
-                if (APIRequestsTime != 0)
+                if (identifier707 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(8) + CodedOutputStream.GetUInt32Size(APIRequestsTime);
+                    size += CodedOutputStream.GetTagSize(8) + CodedOutputStream.GetUInt32Size(identifier707);
                 }
-                if (ServerUnixTimeUtc != 0)
+                if (identifier708 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(12) + CodedOutputStream.GetUInt32Size(ServerUnixTimeUtc);
+                    size += CodedOutputStream.GetTagSize(12) + CodedOutputStream.GetUInt32Size(identifier708);
                 }
-                if (ServerStartUnixTimeUtc != 0)
+                if (identifier709 != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(9) + CodedOutputStream.GetUInt32Size(ServerStartUnixTimeUtc);
+                    size += CodedOutputStream.GetTagSize(9) + CodedOutputStream.GetUInt32Size(identifier709);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -99,6 +105,9 @@ namespace PlayerIOClient.Internal
                 return size;
             }
         }
+    }
+    public abstract partial class PlayerIOChannel
+    {
 
         /// <summary>
         /// Output for the Membership function "Heartbeat".
@@ -176,7 +185,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.InvalidMessageException(1, "State");
+                                throw new InvalidMessageException(1, "State");
                             }
                             break;
                         }
@@ -196,7 +205,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new ProtocolBufferException.InvalidMessageException(2, "APIEndpoints");
+                                throw new InvalidMessageException(2, "APIEndpoints");
                             }
                             break;
                         }
@@ -249,7 +258,7 @@ namespace PlayerIOClient.Internal
             /// Each public field is copied into a new HeartbeatArgs on every call. Set them before
             /// calling Call or CallAsync.
             /// </summary>
-            public PlayerIOChannel Channel;
+            public identifier105 Channel;
             bool inUse;
             Callback<T> onSuccess;
 
@@ -261,8 +270,8 @@ namespace PlayerIOClient.Internal
             public int MemoryUsage;
             public int AvaliableMemory;
             public int FreeMemory;
-            public List<RunningRoomSummary> RunningRooms;
-            public List<ResourceUsage> UsedResources;
+            public List<identifier105.identifier687> RunningRooms;
+            public List<identifier105.identifier693> UsedResources;
             public uint APIRequests;
             public uint APIRequestsError;
             public uint APIRequestsFailed;
@@ -283,25 +292,25 @@ namespace PlayerIOClient.Internal
                 // handed straight to Convert. Int and long values are copied into the request, but
                 // RunningRooms and UsedResources are passed as the same list references, not
                 // copies.
-                return Convert(Channel.Call<HeartbeatArgs, MembershipOutput, PlayerIOError>(510, new HeartbeatArgs
+                return Convert(Channel.Call<identifier105.identifier669, MembershipOutput, PlayerIOError>(510, new identifier105.identifier669
                 {
-                    ServerId = ServerId,
-                    AppDomains = AppDomains,
-                    ServerTypes = ServerTypes,
-                    MachineCPU = MachineCPU,
-                    ProcessCPU = ProcessCPU,
-                    MemoryUsage = MemoryUsage,
-                    AvaliableMemory = AvaliableMemory,
-                    FreeMemory = FreeMemory,
-                    RunningRooms = RunningRooms,
-                    UsedResources = UsedResources,
-                    APIRequests = APIRequests,
-                    APIRequestsError = APIRequestsError,
-                    APIRequestsFailed = APIRequestsFailed,
-                    APIRequestsExecuting = APIRequestsExecuting,
-                    APIRequestsQueued = APIRequestsQueued,
-                    APIRequestsTime = APIRequestsTime,
-                    ServerUnixTimeUtc = ServerUnixTimeUtc
+                    identifier670 = ServerId,
+                    identifier671 = AppDomains,
+                    identifier672 = ServerTypes,
+                    identifier673 = MachineCPU,
+                    identifier674 = ProcessCPU,
+                    identifier675 = MemoryUsage,
+                    identifier676 = AvaliableMemory,
+                    identifier677 = FreeMemory,
+                    identifier678 = RunningRooms,
+                    identifier679 = UsedResources,
+                    identifier680 = APIRequests,
+                    identifier681 = APIRequestsError,
+                    identifier682 = APIRequestsFailed,
+                    identifier683 = APIRequestsExecuting,
+                    identifier684 = APIRequestsQueued,
+                    identifier685 = APIRequestsTime,
+                    identifier686 = ServerUnixTimeUtc
                 }));
             }
 
@@ -319,25 +328,25 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     // The request is built from the field values at the moment of this call.
                     // success runs on a reply, and onError is passed to the channel unchanged.
-                    Channel.Call<HeartbeatArgs, MembershipOutput, PlayerIOError>(510, new HeartbeatArgs
+                    Channel.Call<identifier105.identifier669, MembershipOutput, PlayerIOError>(510, new identifier105.identifier669
                     {
-                        ServerId = ServerId,
-                        AppDomains = AppDomains,
-                        ServerTypes = ServerTypes,
-                        MachineCPU = MachineCPU,
-                        ProcessCPU = ProcessCPU,
-                        MemoryUsage = MemoryUsage,
-                        AvaliableMemory = AvaliableMemory,
-                        FreeMemory = FreeMemory,
-                        RunningRooms = RunningRooms,
-                        UsedResources = UsedResources,
-                        APIRequests = APIRequests,
-                        APIRequestsError = APIRequestsError,
-                        APIRequestsFailed = APIRequestsFailed,
-                        APIRequestsExecuting = APIRequestsExecuting,
-                        APIRequestsQueued = APIRequestsQueued,
-                        APIRequestsTime = APIRequestsTime,
-                        ServerUnixTimeUtc = ServerUnixTimeUtc
+                        identifier670 = ServerId,
+                        identifier671 = AppDomains,
+                        identifier672 = ServerTypes,
+                        identifier673 = MachineCPU,
+                        identifier674 = ProcessCPU,
+                        identifier675 = MemoryUsage,
+                        identifier676 = AvaliableMemory,
+                        identifier677 = FreeMemory,
+                        identifier678 = RunningRooms,
+                        identifier679 = UsedResources,
+                        identifier680 = APIRequests,
+                        identifier681 = APIRequestsError,
+                        identifier682 = APIRequestsFailed,
+                        identifier683 = APIRequestsExecuting,
+                        identifier684 = APIRequestsQueued,
+                        identifier685 = APIRequestsTime,
+                        identifier686 = ServerUnixTimeUtc
                     }, success, onError);
                     return;
                 }
@@ -436,7 +445,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(1, "ClusterAccessKey");
+                                    throw new InvalidMessageException(1, "ClusterAccessKey");
                                 }
                                 break;
                             }
@@ -448,7 +457,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(2, "GameCodeId");
+                                    throw new InvalidMessageException(2, "GameCodeId");
                                 }
                                 break;
                             }
@@ -460,7 +469,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(3, "MachineId");
+                                    throw new InvalidMessageException(3, "MachineId");
                                 }
                                 break;
                             }
@@ -555,7 +564,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(1, "FileUrls");
+                                    throw new InvalidMessageException(1, "FileUrls");
                                 }
                                 break;
                             }
@@ -595,7 +604,7 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class ListDownloadServersCaller<T>
         {
-            public PlayerIOChannel Channel;
+            public identifier105 Channel;
             bool inUse;
             Callback<T> onSuccess;
             public string ClusterAccessKey;
@@ -651,7 +660,7 @@ namespace PlayerIOClient.Internal
             /// Gets or sets the username.
             /// </summary>
             /// <value>The username.</value>
-            public string Username
+            public string identifier722
             {
                 get { return username_; }
                 set
@@ -664,7 +673,7 @@ namespace PlayerIOClient.Internal
             /// Gets or sets the password.
             /// </summary>
             /// <value>The password.</value>
-            public string Password
+            public string identifier723
             {
                 get { return password_; }
                 set
@@ -677,15 +686,15 @@ namespace PlayerIOClient.Internal
             {
                 // Username and Password are each written only when non-null. An empty string is
                 // still sent.
-                if (Username != null)
+                if (identifier722 != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(Username);
+                    writer.WriteString(identifier722);
                 }
-                if (Password != null)
+                if (identifier723 != null)
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(Password);
+                    writer.WriteString(identifier723);
                 }
 
             }
@@ -703,11 +712,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (wireType == WireType.LengthDelimited)
                                 {
-                                    Username = reader.ReadString();
+                                    identifier722 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(1, "Username");
+                                    throw new InvalidMessageException(1, "Username");
                                 }
                                 break;
                             }
@@ -715,11 +724,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (wireType == WireType.LengthDelimited)
                                 {
-                                    Password = reader.ReadString();
+                                    identifier723 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(2, "Password");
+                                    throw new InvalidMessageException(2, "Password");
                                 }
                                 break;
                             }
@@ -739,13 +748,13 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 // This must leave out the same null fields as Serialize, or the size will not
                 // match.
-                if (Username != null)
+                if (identifier722 != null)
                 {
-                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(Username);
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(identifier722);
                 }
-                if (Password != null)
+                if (identifier723 != null)
                 {
-                    size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(Password);
+                    size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(identifier723);
                 }
              
                 cachedSizeId = sizeCacheId;
@@ -818,7 +827,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(1, "ClusterAccessKey");
+                                    throw new InvalidMessageException(1, "ClusterAccessKey");
                                 }
                                 break;
                             }
@@ -830,7 +839,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(2, "Username");
+                                    throw new InvalidMessageException(2, "Username");
                                 }
                                 break;
                             }
@@ -868,7 +877,7 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class AuthenticateDownloadCaller<T>
         {
-            public PlayerIOChannel Channel;
+            public identifier105 Channel;
             bool inUse;
             Callback<T> onSuccess;
             public string Username;
@@ -881,8 +890,8 @@ namespace PlayerIOClient.Internal
                 // new request each call.
                 return Convert(Channel.Call<AuthenticateDownloadInput, AuthenticateDownloadOutput, PlayerIOError>(524, new AuthenticateDownloadInput
                 {
-                    Username = Username,
-                    Password = Password
+                    identifier722 = Username,
+                    identifier723 = Password
                 }));
             }
             /// <summary>
@@ -896,8 +905,8 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     Channel.Call<AuthenticateDownloadInput, AuthenticateDownloadOutput, PlayerIOError>(524, new AuthenticateDownloadInput
                     {
-                        Username = Username,
-                        Password = Password
+                        identifier722 = Username,
+                        identifier723 = Password
                     }, success, onError);
                     return;
                 }
@@ -962,7 +971,7 @@ namespace PlayerIOClient.Internal
             /// Gets or sets the message.
             /// </summary>
             /// <value>The message.</value>
-            public string Message
+            public string identifier730
             {
                 get { return message_; }
                 set
@@ -977,10 +986,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(ICodedOutputStream writer, object sizeCacheId)
             {
-                if (Message != null)
+                if (identifier730 != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(Message);
+                    writer.WriteString(identifier730);
                 }
             }
 
@@ -997,11 +1006,11 @@ namespace PlayerIOClient.Internal
                             {
                                 if (wireType == WireType.LengthDelimited)
                                 {
-                                    Message = reader.ReadString();
+                                    identifier730 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(1, "Message");
+                                    throw new InvalidMessageException(1, "Message");
                                 }
                                 break;
                             }
@@ -1019,9 +1028,9 @@ namespace PlayerIOClient.Internal
                 if (cachedSizeId == sizeCacheId)
                     return cachedSize;
                 int size = 0;
-                if (Message != null)
+                if (identifier730 != null)
                 {
-                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(Message);
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(identifier730);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -1035,7 +1044,7 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class ListServersCaller<T>
         {
-            public PlayerIOChannel Channel;
+            public identifier105 Channel;
             bool inUse;
             Callback<T> onSuccess;
 
@@ -1081,7 +1090,7 @@ namespace PlayerIOClient.Internal
             /// Gets or sets the machine id.
             /// </summary>
             /// <value>The machine id.</value>
-            public string MachineId
+            public string identifier733
             {
                 get { return machineId_; }
                 set { machineId_ = value; }
@@ -1092,10 +1101,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(ICodedOutputStream writer, object sizeCacheId)
             {
-                if (MachineId != null)
+                if (identifier733 != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(MachineId);
+                    writer.WriteString(identifier733);
                 }
             }
 
@@ -1113,11 +1122,11 @@ namespace PlayerIOClient.Internal
                                 if (wireType == WireType.LengthDelimited)
                                 {
                                     // If field 1 repeats, the last MachineId read wins.
-                                    MachineId = reader.ReadString();
+                                    identifier733 = reader.ReadString();
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(1, "MachineId");
+                                    throw new InvalidMessageException(1, "MachineId");
                                 }
                                 break;
                             }
@@ -1135,9 +1144,9 @@ namespace PlayerIOClient.Internal
                 if (cachedSizeId == sizeCacheId)
                     return cachedSize;
                 int size = 0;
-                if (MachineId != null)
+                if (identifier733 != null)
                 {
-                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(MachineId);
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(identifier733);
                 }
                
                 cachedSizeId = sizeCacheId;
@@ -1156,7 +1165,7 @@ namespace PlayerIOClient.Internal
             /// Gets the listen ports.
             /// </summary>
             /// <value>The listen ports.</value>
-            public System.Collections.Generic.List<int> ListenPorts
+            public System.Collections.Generic.List<int> identifier735
             {
                 get { return listenPorts_; }
                 set
@@ -1206,7 +1215,7 @@ namespace PlayerIOClient.Internal
                                 }
                                 else
                                 {
-                                    throw new ProtocolBufferException.InvalidMessageException(1, "ListenPorts");
+                                    throw new InvalidMessageException(1, "ListenPorts");
                                 }
                                 break;
                             }
@@ -1245,7 +1254,7 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class ListPortsForMachineCaller<T>
         {
-            public PlayerIOChannel Channel;
+            public identifier105 Channel;
             bool inUse;
             Callback<T> onSuccess;
             public string MachineId;
@@ -1257,7 +1266,7 @@ namespace PlayerIOClient.Internal
                 // each call.
                 return Convert(Channel.Call<ListPortsForMachineInput, ListPortsForMachineOutput, PlayerIOError>(540, new ListPortsForMachineInput
                 {
-                    MachineId = MachineId
+                    identifier733 = MachineId
                 }));
             }
             /// <summary>
@@ -1272,7 +1281,7 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     Channel.Call<ListPortsForMachineInput, ListPortsForMachineOutput, PlayerIOError>(540, new ListPortsForMachineInput
                     {
-                        MachineId = MachineId
+                        identifier733 = MachineId
                     }, success, onError);
                     return;
                 }
@@ -1332,12 +1341,12 @@ namespace PlayerIOClient.Internal
             /// Destination is a single nested message in field 1. AdditionalChoices (field 2) and
             /// RelocatedRoomIds (field 3) are repeated.
             /// </summary>
-            private HostEndpoint destination_;
+            private identifier105.identifier170 destination_;
 
-            private System.Collections.Generic.List<HostEndpoint> additionalChoices_;
+            private System.Collections.Generic.List<identifier105.identifier170> additionalChoices_;
             private System.Collections.Generic.List<string> relocatedRoomIds_;
 
-            public HostEndpoint Destination
+            public identifier105.identifier170 Destination
             {
                 get { return destination_; }
                 set
@@ -1350,7 +1359,7 @@ namespace PlayerIOClient.Internal
             /// Gets the additional choices.
             /// </summary>
             /// <value>The additional choices.</value>
-            public System.Collections.Generic.List<HostEndpoint> AdditionalChoices
+            public System.Collections.Generic.List<identifier105.identifier170> AdditionalChoices
             {
                 get { return additionalChoices_; }
                 set
@@ -1384,7 +1393,7 @@ namespace PlayerIOClient.Internal
                 // each.
                 if (additionalChoices_ != null && additionalChoices_.Count > 0)
                 {
-                    foreach (HostEndpoint element in additionalChoices_)
+                    foreach (identifier105.identifier170 element in additionalChoices_)
                     {
                         if (element != null)
                         {

@@ -1,10 +1,16 @@
+using IMessage = PlayerIOClient.Internal.identifier983;
+using ICodedOutputStream = PlayerIOClient.Internal.identifier1009;
+using ICodedInputStream = PlayerIOClient.Internal.identifier1007;
+using WireType = PlayerIOClient.Internal.identifier987;
+using SizeCalculator = PlayerIOClient.Internal.identifier1008;
+using InvalidWireTypeException = PlayerIOClient.Internal.identifier1002.identifier1003;
 #pragma warning disable 0612, 1591
 
 namespace PlayerIOClient.Internal {
-  public abstract partial class PlayerIOChannel
+  public abstract partial class identifier105
   {
     #region Messages
-    public partial class FacebookOAuthConnectArgs : IMessage
+    public partial class identifier604 : IMessage
     {
       public string AccessToken
       {
@@ -38,7 +44,7 @@ namespace PlayerIOClient.Internal {
           po = value;
         }
       }
-      public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.PlayerIOChannel.Pair> ClientInfo
+      public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116> ClientInfo
       {
         get { return pp; }
         set
@@ -54,9 +60,9 @@ namespace PlayerIOClient.Internal {
       /// </summary>
       public void Serialize(ICodedOutputStream output, object sizeCacheId)
       {
-        if (GameId != null) {
+        if (identifier605 != null) {
           output.WriteTag(1, WireType.LengthDelimited);
-          output.WriteString(GameId);
+          output.WriteString(identifier605);
         }
         if (AccessToken != null) {
           output.WriteTag(2, WireType.LengthDelimited);
@@ -82,7 +88,7 @@ namespace PlayerIOClient.Internal {
           output.WriteString(ClientAPI);
         }
         if (ClientInfo != null && ClientInfo.Count > 0) {
-          foreach (global::PlayerIOClient.Internal.PlayerIOChannel.Pair element in ClientInfo) {
+          foreach (global::PlayerIOClient.Internal.identifier105.identifier116 element in ClientInfo) {
             if (element != null) {
               output.WriteTag(6, WireType.LengthDelimited);
               output.WriteMessage(element, sizeCacheId);
@@ -104,9 +110,9 @@ namespace PlayerIOClient.Internal {
           switch (fieldNumber) {
             case 1: {
               if (wiretype == WireType.LengthDelimited) {
-                GameId = input.ReadString();
+                identifier605 = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(1, "GameId");
+                throw new InvalidWireTypeException(1, "GameId");
               }
               break;
             }
@@ -114,7 +120,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 AccessToken = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(2, "AccessToken");
+                throw new InvalidWireTypeException(2, "AccessToken");
               }
               break;
             }
@@ -122,7 +128,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 PartnerId = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(3, "PartnerId");
+                throw new InvalidWireTypeException(3, "PartnerId");
               }
               break;
             }
@@ -135,7 +141,7 @@ namespace PlayerIOClient.Internal {
                 }
                 PlayerInsightSegments.Add(input.ReadString());
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(4, "PlayerInsightSegments");
+                throw new InvalidWireTypeException(4, "PlayerInsightSegments");
               }
               break;
             }
@@ -143,20 +149,20 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 ClientAPI = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(5, "ClientAPI");
+                throw new InvalidWireTypeException(5, "ClientAPI");
               }
               break;
             }
             case 6: {
               if (wiretype == WireType.LengthDelimited) {
                 if (ClientInfo == null) {
-                  ClientInfo = new global::System.Collections.Generic.List<global::PlayerIOClient.Internal.PlayerIOChannel.Pair>();
+                  ClientInfo = new global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116>();
                 }
                 // Each tag 6 holds one whole Pair message, and a fresh Pair is filled for every
                 // occurrence.
-                ClientInfo.Add(input.ReadMessage(new global::PlayerIOClient.Internal.PlayerIOChannel.Pair()));
+                ClientInfo.Add(input.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier116()));
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(6, "ClientInfo");
+                throw new InvalidWireTypeException(6, "ClientInfo");
               }
               break;
             }
@@ -184,8 +190,8 @@ namespace PlayerIOClient.Internal {
         }
         
         int size = 0;
-        if (GameId != null) {
-          size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(GameId);
+        if (identifier605 != null) {
+          size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier605);
         }
         if (AccessToken != null) {
           size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(AccessToken);
@@ -206,7 +212,7 @@ namespace PlayerIOClient.Internal {
         // Each Pair is sized with the same sizeCacheId, so its own cache lines up with the id used
         // when Serialize writes it.
         if (ClientInfo != null && ClientInfo.Count > 0) {
-          foreach (global::PlayerIOClient.Internal.PlayerIOChannel.Pair element in ClientInfo) {
+          foreach (global::PlayerIOClient.Internal.identifier105.identifier116 element in ClientInfo) {
             if (element != null) {
               size += SizeCalculator.GetTagSize(6) + SizeCalculator.GetMessageSize(element, sizeCacheId);
             }
@@ -220,6 +226,9 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
+  }
+  public abstract partial class PlayerIOChannel
+  {
 
     /// <summary>
     /// Reply to the Facebook sign-in call, carrying the session Token, UserId and related details
@@ -235,7 +244,7 @@ namespace PlayerIOClient.Internal {
       private string gameFSRedirectMap_;
       private string facebookUserId_;
       private string partnerId_;
-      private global::PlayerIOClient.Internal.PlayerIOChannel.PlayerInsightState playerInsightState_;
+      private global::PlayerIOClient.Internal.identifier105.identifier126 playerInsightState_;
       public string Token
       {
         get { return token_; }
@@ -284,7 +293,7 @@ namespace PlayerIOClient.Internal {
           partnerId_ = value;
         }
       }
-      public global::PlayerIOClient.Internal.PlayerIOChannel.PlayerInsightState PlayerInsightState
+      public global::PlayerIOClient.Internal.identifier105.identifier126 PlayerInsightState
       {
         get { return playerInsightState_; }
         set
@@ -338,7 +347,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 Token = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(1, "Token");
+                throw new InvalidWireTypeException(1, "Token");
               }
               break;
             }
@@ -346,7 +355,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 UserId = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(2, "UserId");
+                throw new InvalidWireTypeException(2, "UserId");
               }
               break;
             }
@@ -354,7 +363,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.Varint) {
                 ShowBranding = input.ReadBool();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(3, "ShowBranding");
+                throw new InvalidWireTypeException(3, "ShowBranding");
               }
               break;
             }
@@ -362,7 +371,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 GameFSRedirectMap = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(4, "GameFSRedirectMap");
+                throw new InvalidWireTypeException(4, "GameFSRedirectMap");
               }
               break;
             }
@@ -370,7 +379,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 FacebookUserId = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(5, "FacebookUserId");
+                throw new InvalidWireTypeException(5, "FacebookUserId");
               }
               break;
             }
@@ -378,7 +387,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 PartnerId = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(6, "PartnerId");
+                throw new InvalidWireTypeException(6, "PartnerId");
               }
               break;
             }
@@ -386,9 +395,9 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 // A second tag 7 replaces the earlier state with a new instance; the two are not
                 // merged.
-                PlayerInsightState = input.ReadMessage(new global::PlayerIOClient.Internal.PlayerIOChannel.PlayerInsightState());
+                PlayerInsightState = input.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier126());
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(7, "PlayerInsightState");
+                throw new InvalidWireTypeException(7, "PlayerInsightState");
               }
               break;
             }
@@ -441,7 +450,7 @@ namespace PlayerIOClient.Internal {
     /// </summary>
     public abstract class FacebookOAuthConnectCall<T> {
 
-      public global::PlayerIOClient.Internal.PlayerIOChannel Channel;
+      public global::PlayerIOClient.Internal.identifier105 Channel;
       bool callActive;
       Callback<T> onSuccess;
       public string GameId;
@@ -459,13 +468,13 @@ namespace PlayerIOClient.Internal {
       public T Call () {
         // The 418 passed here must stay equal to the one in CallAsync. The ClientInfo dictionary
         // is turned into the Pair list that the args message carries.
-        return Convert(Channel.Call<FacebookOAuthConnectArgs, FacebookOAuthConnectOutput, PlayerIOError>(418, new FacebookOAuthConnectArgs {
-          GameId = GameId,
+        return Convert(Channel.Call<identifier105.identifier604, FacebookOAuthConnectOutput, PlayerIOError>(418, new identifier105.identifier604 {
+          identifier605 = GameId,
           AccessToken = AccessToken,
           PartnerId = PartnerId,
           PlayerInsightSegments = PlayerInsightSegments,
           ClientAPI = ClientAPI,
-          ClientInfo = PairConverter.Convert(ClientInfo),
+          ClientInfo = identifier29.Convert(ClientInfo),
         }));
       }
 
@@ -476,13 +485,13 @@ namespace PlayerIOClient.Internal {
         callActive = true;
         // Stored on the instance because Success reads it when the reply arrives.
         this.onSuccess = onSuccess;
-        Channel.Call<FacebookOAuthConnectArgs, FacebookOAuthConnectOutput, PlayerIOError>(418, new FacebookOAuthConnectArgs {
-          GameId = GameId,
+        Channel.Call<identifier105.identifier604, FacebookOAuthConnectOutput, PlayerIOError>(418, new identifier105.identifier604 {
+          identifier605 = GameId,
           AccessToken = AccessToken,
           PartnerId = PartnerId,
           PlayerInsightSegments = PlayerInsightSegments,
           ClientAPI = ClientAPI,
-          ClientInfo = PairConverter.Convert(ClientInfo),
+          ClientInfo = identifier29.Convert(ClientInfo),
         }, new Callback<FacebookOAuthConnectOutput>(Success), onError);
       }
 
@@ -509,7 +518,7 @@ namespace PlayerIOClient.Internal {
       private string steamsessionticket_;
       private global::System.Collections.Generic.List<string> playerInsightSegments_;
       private string clientAPI_;
-      private global::System.Collections.Generic.List<global::PlayerIOClient.Internal.PlayerIOChannel.Pair> clientInfo_;
+      private global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116> clientInfo_;
       public string GameId
       {
         get { return gameId_; }
@@ -550,7 +559,7 @@ namespace PlayerIOClient.Internal {
           clientAPI_ = value;
         }
       }
-      public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.PlayerIOChannel.Pair> ClientInfo
+      public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116> ClientInfo
       {
         get { return clientInfo_; }
         set
@@ -585,7 +594,7 @@ namespace PlayerIOClient.Internal {
           output.WriteString(ClientAPI);
         }
         if (clientInfo_ != null && clientInfo_.Count > 0) {
-          foreach (global::PlayerIOClient.Internal.PlayerIOChannel.Pair element in clientInfo_) {
+          foreach (global::PlayerIOClient.Internal.identifier105.identifier116 element in clientInfo_) {
             if (element != null) {
               output.WriteTag(6, WireType.LengthDelimited);
               output.WriteMessage(element, sizeCacheId);
@@ -604,7 +613,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 GameId = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(1, "GameId");
+                throw new InvalidWireTypeException(1, "GameId");
               }
               break;
             }
@@ -612,7 +621,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 SteamAppId = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(2, "SteamAppId");
+                throw new InvalidWireTypeException(2, "SteamAppId");
               }
               break;
             }
@@ -620,7 +629,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 SteamSessionTicket = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(3, "SteamSessionTicket");
+                throw new InvalidWireTypeException(3, "SteamSessionTicket");
               }
               break;
             }
@@ -631,7 +640,7 @@ namespace PlayerIOClient.Internal {
                 }
                 playerInsightSegments_.Add(input.ReadString());
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(4, "PlayerInsightSegments");
+                throw new InvalidWireTypeException(4, "PlayerInsightSegments");
               }
               break;
             }
@@ -639,18 +648,18 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 ClientAPI = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(5, "ClientAPI");
+                throw new InvalidWireTypeException(5, "ClientAPI");
               }
               break;
             }
             case 6: {
               if (wiretype == WireType.LengthDelimited) {
                 if (clientInfo_ == null) {
-                  clientInfo_ = new global::System.Collections.Generic.List<global::PlayerIOClient.Internal.PlayerIOChannel.Pair>();
+                  clientInfo_ = new global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116>();
                 }
-                clientInfo_.Add(input.ReadMessage(new global::PlayerIOClient.Internal.PlayerIOChannel.Pair()));
+                clientInfo_.Add(input.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier116()));
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(6, "ClientInfo");
+                throw new InvalidWireTypeException(6, "ClientInfo");
               }
               break;
             }
@@ -688,7 +697,7 @@ namespace PlayerIOClient.Internal {
           size += SizeCalculator.GetTagSize(5) + SizeCalculator.GetStringSize(ClientAPI);
         }
         if (clientInfo_ != null && clientInfo_.Count > 0) {
-          foreach (global::PlayerIOClient.Internal.PlayerIOChannel.Pair element in clientInfo_) {
+          foreach (global::PlayerIOClient.Internal.identifier105.identifier116 element in clientInfo_) {
             if (element != null) {
               size += SizeCalculator.GetTagSize(6) + SizeCalculator.GetMessageSize(element, sizeCacheId);
             }
@@ -715,7 +724,7 @@ namespace PlayerIOClient.Internal {
       private bool showBranding_;
       private string gameFSRedirectMap_;
       private string partnerId_;
-      private global::PlayerIOClient.Internal.PlayerIOChannel.PlayerInsightState playerInsightState_;
+      private global::PlayerIOClient.Internal.identifier105.identifier126 playerInsightState_;
       public string Token
       {
         get { return token_; }
@@ -756,7 +765,7 @@ namespace PlayerIOClient.Internal {
           partnerId_ = value;
         }
       }
-      public global::PlayerIOClient.Internal.PlayerIOChannel.PlayerInsightState PlayerInsightState
+      public global::PlayerIOClient.Internal.identifier105.identifier126 PlayerInsightState
       {
         get { return playerInsightState_; }
         set
@@ -802,7 +811,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 Token = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(1, "Token");
+                throw new InvalidWireTypeException(1, "Token");
               }
               break;
             }
@@ -810,7 +819,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 UserId = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(2, "UserId");
+                throw new InvalidWireTypeException(2, "UserId");
               }
               break;
             }
@@ -818,7 +827,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.Varint) {
                 ShowBranding = input.ReadBool();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(3, "ShowBranding");
+                throw new InvalidWireTypeException(3, "ShowBranding");
               }
               break;
             }
@@ -826,7 +835,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 GameFSRedirectMap = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(4, "GameFSRedirectMap");
+                throw new InvalidWireTypeException(4, "GameFSRedirectMap");
               }
               break;
             }
@@ -834,15 +843,15 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 PartnerId = input.ReadString();
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(5, "PartnerId");
+                throw new InvalidWireTypeException(5, "PartnerId");
               }
               break;
             }
             case 6: {
               if (wiretype == WireType.LengthDelimited) {
-                PlayerInsightState = input.ReadMessage(new global::PlayerIOClient.Internal.PlayerIOChannel.PlayerInsightState());
+                PlayerInsightState = input.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier126());
               } else {
-                throw new ProtocolErrors.InvalidWireTypeException(6, "PlayerInsightState");
+                throw new InvalidWireTypeException(6, "PlayerInsightState");
               }
               break;
             }
@@ -891,7 +900,7 @@ namespace PlayerIOClient.Internal {
     /// </summary>
     public abstract class SteamConnectCall<T> {
 
-      public global::PlayerIOClient.Internal.PlayerIOChannel Channel;
+      public global::PlayerIOClient.Internal.identifier105 Channel;
       bool callActive;
       Callback<T> onSuccess;
       public string GameId;
@@ -911,7 +920,7 @@ namespace PlayerIOClient.Internal {
           SteamSessionTicket = SteamSessionTicket,
           PlayerInsightSegments = PlayerInsightSegments,
           ClientAPI = ClientAPI,
-          ClientInfo = PairConverter.Convert(ClientInfo),
+          ClientInfo = identifier29.Convert(ClientInfo),
         }));
       }
 
@@ -926,7 +935,7 @@ namespace PlayerIOClient.Internal {
           SteamSessionTicket = SteamSessionTicket,
           PlayerInsightSegments = PlayerInsightSegments,
           ClientAPI = ClientAPI,
-          ClientInfo = PairConverter.Convert(ClientInfo),
+          ClientInfo = identifier29.Convert(ClientInfo),
         }, new Callback<SteamConnectOutput>(Success), onError);
       }
 
@@ -937,7 +946,10 @@ namespace PlayerIOClient.Internal {
       }
     }
 
-    public partial class ReportData : IMessage
+  }
+  public abstract partial class SolroTia
+  {
+    public partial class GetPayVaultBalanceRequest : IMessage
     {
       private object cachedSizeId;
       private int cachedSize;
@@ -948,14 +960,14 @@ namespace PlayerIOClient.Internal {
       private string description_;
       private string source_;
       private string target_;
-      private string extra_;
-      private uint count1_;
-      private uint count2_;
-      private uint count3_;
-      private uint count4_;
-      private uint count5_;
-      private uint count6_;
-      public string Id
+      private string qq;
+      private uint qr;
+      private uint qs;
+      private uint qt;
+      private uint qu;
+      private uint qv;
+      private uint qw;
+      public string ClusterAccessKey
       {
         get { return id_; }
         set
@@ -963,7 +975,7 @@ namespace PlayerIOClient.Internal {
           id_ = value;
         }
       }
-      public bool Active
+      public bool IsDevelopmentServer
       {
         get { return active_; }
         set
@@ -971,7 +983,7 @@ namespace PlayerIOClient.Internal {
           active_ = value;
         }
       }
-      public global::System.Collections.Generic.List<int> Codes
+      public global::System.Collections.Generic.List<int> Ports
       {
         get { return codes_; }
         set
@@ -979,7 +991,7 @@ namespace PlayerIOClient.Internal {
           codes_ = value;
         }
       }
-      public string Label
+      public string MachineName
       {
         get { return label_; }
         set
@@ -987,7 +999,7 @@ namespace PlayerIOClient.Internal {
           label_ = value;
         }
       }
-      public string Description
+      public string Version
       {
         get { return description_; }
         set
@@ -995,7 +1007,7 @@ namespace PlayerIOClient.Internal {
           description_ = value;
         }
       }
-      public string Source
+      public string MachineId
       {
         get { return source_; }
         set
@@ -1003,7 +1015,7 @@ namespace PlayerIOClient.Internal {
           source_ = value;
         }
       }
-      public string Target
+      public string os
       {
         get { return target_; }
         set

@@ -14,7 +14,7 @@ namespace PlayerIOClient.Internal {
 	/// Base for one client connection. Subclasses get ReceivedBytes and Disconnected. Sends go
 	/// through sendQueue, and isSendPaused keeps at most one write in flight.
 	/// </summary>
-	internal abstract class identifier923
+	public abstract class identifier923
 		: MarshalByRefObject {
 		private const int receiveBufferSize = 1024 * 64;
 		byte[] receiveBuffer = new byte[receiveBufferSize];
@@ -489,14 +489,14 @@ namespace PlayerIOClient.Internal {
 	/// <summary>
 	/// Receives byte counts for every send and receive on a connection, and a call when it closes.
 	/// </summary>
-	abstract class identifier929
+	public abstract class identifier929
 	{
 		public abstract void Sent(int bytes, int messages);
 		public abstract void Received(int bytes, int messages);
 		public abstract void Closed();
 	}
 
-	class identifier930 : identifier929
+	public class identifier930 : identifier929
 	{
 		[System.Serializable]
 		public class identifier931

@@ -1,3 +1,9 @@
+using IMessage = PlayerIOClient.Internal.identifier983;
+using IWriter = PlayerIOClient.Internal.identifier1009;
+using IReader = PlayerIOClient.Internal.identifier1007;
+using WireType = PlayerIOClient.Internal.identifier987;
+using CodedWriter = PlayerIOClient.Internal.identifier1008;
+using UnexpectedWireType = PlayerIOClient.Internal.identifier1002.identifier1003;
 namespace PlayerIOClient.Internal {
     public abstract partial class SolroTia
     {
@@ -157,7 +163,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(1, "ClusterAccessKey");
+                                throw new UnexpectedWireType(1, "ClusterAccessKey");
                             }
                             break;
                         case 2:
@@ -167,7 +173,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(2, "IsDevelopmentServer");
+                                throw new UnexpectedWireType(2, "IsDevelopmentServer");
                             }
                             break;
                         case 3:
@@ -189,7 +195,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(3, "Ports");
+                                throw new UnexpectedWireType(3, "Ports");
                             }
                             break;
                         case 4:
@@ -199,7 +205,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(4, "MachineName");
+                                throw new UnexpectedWireType(4, "MachineName");
                             }
                             break;
                         case 5:
@@ -209,7 +215,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(5, "Version");
+                                throw new UnexpectedWireType(5, "Version");
                             }
                             break;
                         case 10:
@@ -219,7 +225,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(10, "MachineId");
+                                throw new UnexpectedWireType(10, "MachineId");
                             }
                             break;
                         case 11:
@@ -229,7 +235,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(11, "os");
+                                throw new UnexpectedWireType(11, "os");
                             }
                             break;
                         case 12:
@@ -239,7 +245,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(12, "cpu");
+                                throw new UnexpectedWireType(12, "cpu");
                             }
                             break;
                         case 13:
@@ -249,7 +255,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(13, "cpuCores");
+                                throw new UnexpectedWireType(13, "cpuCores");
                             }
                             break;
                         case 14:
@@ -259,7 +265,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(14, "cpuLogicalCores");
+                                throw new UnexpectedWireType(14, "cpuLogicalCores");
                             }
                             break;
                         case 15:
@@ -269,7 +275,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(15, "cpuAddressWidth");
+                                throw new UnexpectedWireType(15, "cpuAddressWidth");
                             }
                             break;
                         case 16:
@@ -279,7 +285,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(16, "cpuMaxClockSpeed");
+                                throw new UnexpectedWireType(16, "cpuMaxClockSpeed");
                             }
                             break;
                         case 17:
@@ -289,7 +295,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(17, "ramMegabytes");
+                                throw new UnexpectedWireType(17, "ramMegabytes");
                             }
                             break;
                         case 18:
@@ -299,7 +305,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(18, "ramSpeed");
+                                throw new UnexpectedWireType(18, "ramSpeed");
                             }
                             break;
                         // Unknown field numbers are skipped, so fields this message does not
@@ -444,8 +450,8 @@ namespace PlayerIOClient.Internal {
                 get { return this.EncryptionKey_; }
                 set { this.EncryptionKey_ = value; }
             }
-            private System.Collections.Generic.List<global::PlayerIOClient.Internal.SolroTia.ServerEndpoint> ValidEndpoints_;
-            public System.Collections.Generic.List<global::PlayerIOClient.Internal.SolroTia.ServerEndpoint> ValidEndpoints
+            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier170> ValidEndpoints_;
+            public System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier170> ValidEndpoints
             {
                 get { return this.ValidEndpoints_; }
                 set { this.ValidEndpoints_ = value; }
@@ -546,7 +552,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (this.ValidEndpoints != null && this.ValidEndpoints.Count > 0)
                 {
-                    foreach (global::PlayerIOClient.Internal.SolroTia.ServerEndpoint m in this.ValidEndpoints)
+                    foreach (global::PlayerIOClient.Internal.identifier105.identifier170 m in this.ValidEndpoints)
                     {
                         // Null entries are skipped here and in CalculateSize. A list holding nulls
                         // comes back shorter after a round trip, and positions are not preserved.
@@ -635,7 +641,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(1, "InstanceId");
+                                throw new UnexpectedWireType(1, "InstanceId");
                             }
                             break;
                         case 2:
@@ -645,7 +651,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(2, "JoinedClusterName");
+                                throw new UnexpectedWireType(2, "JoinedClusterName");
                             }
                             break;
                         case 3:
@@ -655,7 +661,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(3, "MaxPlayersPerRoom");
+                                throw new UnexpectedWireType(3, "MaxPlayersPerRoom");
                             }
                             break;
                         case 4:
@@ -665,7 +671,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(4, "MaxCPUWatchTime");
+                                throw new UnexpectedWireType(4, "MaxCPUWatchTime");
                             }
                             break;
                         case 5:
@@ -675,7 +681,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(5, "MaxRoomMB");
+                                throw new UnexpectedWireType(5, "MaxRoomMB");
                             }
                             break;
                         case 6:
@@ -685,7 +691,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(6, "CodescanGameCode");
+                                throw new UnexpectedWireType(6, "CodescanGameCode");
                             }
                             break;
                         case 7:
@@ -697,7 +703,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(7, "EncryptionKey");
+                                throw new UnexpectedWireType(7, "EncryptionKey");
                             }
                             break;
                         case 8:
@@ -705,17 +711,17 @@ namespace PlayerIOClient.Internal {
                             {
                                 if (this.ValidEndpoints == null)
                                 {
-                                    this.ValidEndpoints = new System.Collections.Generic.List<global::PlayerIOClient.Internal.SolroTia.ServerEndpoint>();
+                                    this.ValidEndpoints = new System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier170>();
                                 }
 
                                 // Each occurrence of field 8 decodes into a new ServerEndpoint
                                 // appended to the list. On a reused instance an existing list is
                                 // extended, not replaced.
-                                this.ValidEndpoints.Add(reader.ReadMessage(new global::PlayerIOClient.Internal.SolroTia.ServerEndpoint()));
+                                this.ValidEndpoints.Add(reader.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier170()));
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(8, "ValidEndpoints");
+                                throw new UnexpectedWireType(8, "ValidEndpoints");
                             }
                             break;
                         case 9:
@@ -725,7 +731,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(9, "DevelopmentServerRequiredVersion");
+                                throw new UnexpectedWireType(9, "DevelopmentServerRequiredVersion");
                             }
                             break;
                         case 10:
@@ -735,7 +741,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(10, "DevelopmentServerLatestVersion");
+                                throw new UnexpectedWireType(10, "DevelopmentServerLatestVersion");
                             }
                             break;
                         case 11:
@@ -745,7 +751,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(11, "DevelopmentServerDownloadUrl");
+                                throw new UnexpectedWireType(11, "DevelopmentServerDownloadUrl");
                             }
                             break;
                         case 12:
@@ -755,7 +761,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(12, "DevelopmentServerReleaseNotes");
+                                throw new UnexpectedWireType(12, "DevelopmentServerReleaseNotes");
                             }
                             break;
                         case 13:
@@ -772,7 +778,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(13, "APIEndpoints");
+                                throw new UnexpectedWireType(13, "APIEndpoints");
                             }
                             break;
                         case 14:
@@ -782,7 +788,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(14, "MaxRoomCloseAPIRequests");
+                                throw new UnexpectedWireType(14, "MaxRoomCloseAPIRequests");
                             }
                             break;
                         case 15:
@@ -792,7 +798,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(15, "ApiServerName");
+                                throw new UnexpectedWireType(15, "ApiServerName");
                             }
                             break;
                         case 16:
@@ -802,7 +808,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(16, "ApiServerVersion");
+                                throw new UnexpectedWireType(16, "ApiServerVersion");
                             }
                             break;
                         case 17:
@@ -812,7 +818,7 @@ namespace PlayerIOClient.Internal {
                             }
                             else
                             {
-                                throw new InvalidProtocolBufferException.UnexpectedWireType(17, "ActivityLog");
+                                throw new UnexpectedWireType(17, "ActivityLog");
                             }
                             break;
                         default:
@@ -862,7 +868,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (this.ValidEndpoints != null && this.ValidEndpoints.Count > 0)
                 {
-                    foreach (global::PlayerIOClient.Internal.SolroTia.ServerEndpoint m in this.ValidEndpoints)
+                    foreach (global::PlayerIOClient.Internal.identifier105.identifier170 m in this.ValidEndpoints)
                     {
                         if (m != null)
                         {
@@ -929,7 +935,7 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         public abstract class GetPayVaultBalance<OutputType_>
         {
-            public global::PlayerIOClient.Internal.SolroTia Channel;
+            public global::PlayerIOClient.Internal.identifier105 Channel;
             private bool inUse;
             private Callback<OutputType_> onSuccess;
             public string ClusterAccessKey;
@@ -1023,7 +1029,10 @@ namespace PlayerIOClient.Internal {
                 }
             }
         }
-        public partial class ServerHeartbeatRequest : IMessage
+    }
+    public abstract partial class identifier105
+    {
+        public partial class identifier669 : IMessage
         {
             /// <summary>
             /// Status report fields. The properties below store values unchecked, so negative
@@ -1039,8 +1048,8 @@ namespace PlayerIOClient.Internal {
             private int rt;
             private int ru;
             private int rv;
-            private System.Collections.Generic.List<global::PlayerIOClient.Internal.SolroTia.RoomTypeInfo> rw;
-            private System.Collections.Generic.List<global::PlayerIOClient.Internal.SolroTia.ResourceUsage> rx;
+            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier687> rw;
+            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier693> rx;
             private uint ry;
             private uint rz;
             private uint sa;
@@ -1048,37 +1057,37 @@ namespace PlayerIOClient.Internal {
             private uint sd;
             private uint se;
             private long sf;
-            public string ServerId
+            public string identifier670
             {
                 get { return this.ro; }
                 set { this.ro = value; }
             }
-            public int AppDomainCount
+            public int identifier671
             {
                 get { return this.rp; }
                 set { this.rp = value; }
             }
-            public int ServerTypesCount
+            public int identifier672
             {
                 get { return this.rq; }
                 set { this.rq = value; }
             }
-            public int MachineCPU
+            public int identifier673
             {
                 get { return this.rr; }
                 set { this.rr = value; }
             }
-            public int ProcessCPU
+            public int identifier674
             {
                 get { return this.rs; }
                 set { this.rs = value; }
             }
-            public int MemoryUsage
+            public int identifier675
             {
                 get { return this.rt; }
                 set { this.rt = value; }
             }
-            public int AvailableMemory
+            public int identifier676
             {
                 get { return this.ru; }
                 set { this.ru = value; }

@@ -704,16 +704,6 @@ namespace PlayerIOClient.Internal {
       }
     }
     /// <summary>
-    /// Blocking form. methodId picks the remote method. A is sent, O is decoded from the reply, and
-    /// E names the error type the channel builds from a failed reply.
-    /// </summary>
-    public abstract O Call<A, O, E>(int methodId, A args) where A:identifier983, new() where O:identifier983, new() where E:System.Exception;
-    /// <summary>
-    /// Callback form of the same call. Either callback may be null, and the wrappers below pass
-    /// null through rather than wrapping it.
-    /// </summary>
-    public abstract void Call<A, O, E>(int methodId, A args, Callback<O> success, Callback<E> error) where A:identifier983, new() where O:identifier983, new() where E:System.Exception;
-    /// <summary>
     /// The blocking and callback overloads of each stub must use the same method id and message
     /// types. Only the return or callback shape differs.
     /// </summary>

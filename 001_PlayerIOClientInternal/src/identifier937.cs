@@ -28,6 +28,7 @@ namespace PlayerIOClient.Internal {
                 socket.IOControl(unchecked((int)0x98000004), keepAliveValues, null);
             }
             catch (NotImplementedException) {}
+            catch (PlatformNotSupportedException) {}
         }
 	}
 }

@@ -1,0 +1,131 @@
+using ICodedInputStream = PlayerIOClient.Internal.identifier1007;
+using WireType = PlayerIOClient.Internal.identifier987;
+using CodedOutputStream = PlayerIOClient.Internal.identifier1008;
+using InvalidMessageException = PlayerIOClient.Internal.identifier1002.identifier1003;
+using System.Collections.Generic;
+
+namespace PlayerIOClient.Internal
+{
+    public abstract partial class identifier105
+    {
+        public class identifier721 : PlayerIOChannel.AuthenticateDownloadInput
+        {
+        }
+        public class identifier724 : PlayerIOChannel.AuthenticateDownloadOutput
+        {
+        }
+        public class identifier728 : PlayerIOChannel.ListServersInput
+        {
+        }
+        public class identifier729 : PlayerIOChannel.ListServersOutput
+        {
+        }
+        public class identifier732 : PlayerIOChannel.ListPortsForMachineInput
+        {
+        }
+        public class identifier734 : PlayerIOChannel.ListPortsForMachineOutput
+        {
+        }
+    }
+    public abstract partial class PlayerIOChannel
+    {
+        public partial class RelocationOutput
+        {
+            public void Deserialize(ICodedInputStream reader)
+            {
+                int tag;
+                WireType wireType;
+                while (reader.ReadHeader(out tag, out wireType))
+                {
+                    int field = tag;
+                    switch (field)
+                    {
+                        case 1:
+                        {
+                            if (wireType == WireType.LengthDelimited)
+                            {
+                                Destination = reader.ReadMessage(new identifier105.identifier170());
+                            }
+                            else
+                            {
+                                throw new InvalidMessageException(1, "Destination");
+                            }
+                            break;
+                        }
+                        case 2:
+                        {
+                            if (wireType == WireType.LengthDelimited)
+                            {
+                                if (additionalChoices_ == null)
+                                {
+                                    additionalChoices_ = new List<identifier105.identifier170>();
+                                }
+                                additionalChoices_.Add(reader.ReadMessage(new identifier105.identifier170()));
+                            }
+                            else
+                            {
+                                throw new InvalidMessageException(2, "AdditionalChoices");
+                            }
+                            break;
+                        }
+                        case 3:
+                        {
+                            if (wireType == WireType.LengthDelimited)
+                            {
+                                if (relocatedRoomIds_ == null)
+                                {
+                                    relocatedRoomIds_ = new List<string>();
+                                }
+                                relocatedRoomIds_.Add(reader.ReadString());
+                            }
+                            else
+                            {
+                                throw new InvalidMessageException(3, "RelocatedRoomIds");
+                            }
+                            break;
+                        }
+                        default:
+                        {
+                            reader.Skip(tag, wireType);
+                            break;
+                        }
+                    }
+                }
+            }
+
+            public int CalculateSize(object sizeCacheId)
+            {
+                if (cachedSizeId == sizeCacheId)
+                    return cachedSize;
+                int size = 0;
+                if (Destination != null)
+                {
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetMessageSize(Destination, sizeCacheId);
+                }
+                if (additionalChoices_ != null && additionalChoices_.Count > 0)
+                {
+                    foreach (identifier105.identifier170 element in additionalChoices_)
+                    {
+                        if (element != null)
+                        {
+                            size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
+                        }
+                    }
+                }
+                if (relocatedRoomIds_ != null && relocatedRoomIds_.Count > 0)
+                {
+                    foreach (string element in relocatedRoomIds_)
+                    {
+                        if (element != null)
+                        {
+                            size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetStringSize(element);
+                        }
+                    }
+                }
+                cachedSizeId = sizeCacheId;
+                cachedSize = size;
+                return size;
+            }
+        }
+    }
+}

@@ -1,0 +1,3790 @@
+using System.Collections.Generic;
+using PlayerIOClient.Internal;
+
+namespace PlayerIOClient.Internal {
+  public abstract partial class identifier105 {
+    public class identifier174 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string roomId;
+      private string roomType;
+      private bool visible;
+      private System.Collections.Generic.List<identifier105.identifier116> roomData;
+      private System.Collections.Generic.List<identifier105.identifier116> joinData;
+      private bool isDevRoom;
+      public string identifier175 {
+        get { return roomId; }
+        set { roomId = value; }
+      }
+      public string identifier176 {
+        get { return roomType; }
+        set { roomType = value; }
+      }
+      public bool identifier177 {
+        get { return visible; }
+        set { visible = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier178 {
+        get { return roomData; }
+        set { roomData = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier179 {
+        get { return joinData; }
+        set { joinData = value; }
+      }
+      public bool identifier180 {
+        get { return isDevRoom; }
+        set { isDevRoom = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier175 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier175);
+        }
+        if (identifier176 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier176);
+        }
+        if (identifier177 != false) {
+          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteBool(identifier177);
+        }
+        if (identifier178 != null && identifier178.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier178) {
+            if (element != null) {
+              writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier179 != null && identifier179.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier179) {
+            if (element != null) {
+              writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier180 != false) {
+          writer.WriteTag(6, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteBool(identifier180);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier175 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "RoomId");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier176 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "RoomType");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.Varint)
+              {
+                identifier177 = reader.ReadBool();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "Visible");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier178 == null) identifier178 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier178.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "RoomData");
+              }
+              break;
+            }
+            case 5: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier179 == null) identifier179 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier179.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(5, "JoinData");
+              }
+              break;
+            }
+            case 6: {
+              if (tag == identifier987.Varint)
+              {
+                identifier180 = reader.ReadBool();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(6, "IsDevRoom");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier175 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier175);
+        }
+        if (identifier176 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier176);
+        }
+        if (identifier177 != false) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier177);
+        }
+        if (identifier178 != null && identifier178.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier178) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier179 != null && identifier179.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier179) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier180 != false) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(6);
+          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier180);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// Join reply: the key the room server takes and the endpoints it listens on.
+    /// </summary>
+    public class identifier167 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string joinKey;
+      private System.Collections.Generic.List<identifier105.identifier170> endpoints;
+      public string identifier168 {
+        get { return joinKey; }
+        set { joinKey = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier170> identifier169 {
+        get { return endpoints; }
+        set { endpoints = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier168 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier168);
+        }
+        if (identifier169 != null && identifier169.Count > 0) {
+          foreach (identifier105.identifier170 element in identifier169) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier168 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "JoinKey");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier169 == null) identifier169 = new System.Collections.Generic.List<identifier105.identifier170>();
+                identifier169.Add(reader.ReadMessage<identifier105.identifier170>(new identifier105.identifier170()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Endpoints");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier168 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier168);
+        }
+        if (identifier169 != null && identifier169.Count > 0) {
+          foreach (identifier105.identifier170 element in identifier169) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// A room server endpoint.
+    /// </summary>
+    public class identifier170 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string address;
+      private int port;
+      public string identifier171 {
+        get { return address; }
+        set { address = value; }
+      }
+      public int identifier172 {
+        get { return port; }
+        set { port = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier171 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier171);
+        }
+        if (identifier172 != 0) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt32(identifier172);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier171 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Address");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.Varint)
+              {
+                identifier172 = reader.ReadInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Port");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier171 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier171);
+        }
+        if (identifier172 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier172);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// Create-or-join reply: identifier167 plus the id of the room that was joined.
+    /// </summary>
+    public class identifier181 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string roomId;
+      private string joinKey;
+      private System.Collections.Generic.List<identifier105.identifier170> endpoints;
+      public string identifier182 {
+        get { return roomId; }
+        set { roomId = value; }
+      }
+      public string identifier183 {
+        get { return joinKey; }
+        set { joinKey = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier170> identifier184 {
+        get { return endpoints; }
+        set { endpoints = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier182 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier182);
+        }
+        if (identifier183 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier183);
+        }
+        if (identifier184 != null && identifier184.Count > 0) {
+          foreach (identifier105.identifier170 element in identifier184) {
+            if (element != null) {
+              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier182 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "RoomId");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier183 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "JoinKey");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier184 == null) identifier184 = new System.Collections.Generic.List<identifier105.identifier170>();
+                identifier184.Add(reader.ReadMessage<identifier105.identifier170>(new identifier105.identifier170()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "Endpoints");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier182 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier182);
+        }
+        if (identifier183 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier183);
+        }
+        if (identifier184 != null && identifier184.Count > 0) {
+          foreach (identifier105.identifier170 element in identifier184) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier186 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string roomType;
+      private System.Collections.Generic.List<identifier105.identifier116> searchCriteria;
+      private int resultLimit;
+      private int resultOffset;
+      private bool onlyDevRooms;
+      public string identifier187 {
+        get { return roomType; }
+        set { roomType = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier188 {
+        get { return searchCriteria; }
+        set { searchCriteria = value; }
+      }
+      public int identifier189 {
+        get { return resultLimit; }
+        set { resultLimit = value; }
+      }
+      public int identifier190 {
+        get { return resultOffset; }
+        set { resultOffset = value; }
+      }
+      public bool identifier191 {
+        get { return onlyDevRooms; }
+        set { onlyDevRooms = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier187 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier187);
+        }
+        if (identifier188 != null && identifier188.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier188) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier189 != 0) {
+          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt32(identifier189);
+        }
+        if (identifier190 != 0) {
+          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt32(identifier190);
+        }
+        if (identifier191 != false) {
+          writer.WriteTag(5, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteBool(identifier191);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier187 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "RoomType");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier188 == null) identifier188 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier188.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "SearchCriteria");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.Varint)
+              {
+                identifier189 = reader.ReadInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "ResultLimit");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.Varint)
+              {
+                identifier190 = reader.ReadInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "ResultOffset");
+              }
+              break;
+            }
+            case 5: {
+              if (tag == identifier987.Varint)
+              {
+                identifier191 = reader.ReadBool();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(5, "OnlyDevRooms");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier187 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier187);
+        }
+        if (identifier188 != null && identifier188.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier188) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier189 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier189);
+        }
+        if (identifier190 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier190);
+        }
+        if (identifier191 != false) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
+          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier191);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier192 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<identifier105.identifier194> rooms;
+      public System.Collections.Generic.List<identifier105.identifier194> identifier193 {
+        get { return rooms; }
+        set { rooms = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier193 != null && identifier193.Count > 0) {
+          foreach (identifier105.identifier194 element in identifier193) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier193 == null) identifier193 = new System.Collections.Generic.List<identifier105.identifier194>();
+                identifier193.Add(reader.ReadMessage<identifier105.identifier194>(new identifier105.identifier194()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Rooms");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier193 != null && identifier193.Count > 0) {
+          foreach (identifier105.identifier194 element in identifier193) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// One listed room; identifier29.Convert turns a list of these into RoomInfo[].
+    /// </summary>
+    public class identifier194 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string id;
+      private string roomType;
+      private int onlineUsers;
+      private System.Collections.Generic.List<identifier105.identifier116> roomData;
+      public string identifier195 {
+        get { return id; }
+        set { id = value; }
+      }
+      public string identifier196 {
+        get { return roomType; }
+        set { roomType = value; }
+      }
+      public int identifier197 {
+        get { return onlineUsers; }
+        set { onlineUsers = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier198 {
+        get { return roomData; }
+        set { roomData = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier195 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier195);
+        }
+        if (identifier196 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier196);
+        }
+        if (identifier197 != 0) {
+          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt32(identifier197);
+        }
+        if (identifier198 != null && identifier198.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier198) {
+            if (element != null) {
+              writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier195 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Id");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier196 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "RoomType");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.Varint)
+              {
+                identifier197 = reader.ReadInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "OnlineUsers");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier198 == null) identifier198 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier198.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "RoomData");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier195 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier195);
+        }
+        if (identifier196 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier196);
+        }
+        if (identifier197 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier197);
+        }
+        if (identifier198 != null && identifier198.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier198) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier200 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string extendedRoomId;
+      private int newPlayerCount;
+      private bool closed;
+      public string identifier201 {
+        get { return extendedRoomId; }
+        set { extendedRoomId = value; }
+      }
+      public int identifier202 {
+        get { return newPlayerCount; }
+        set { newPlayerCount = value; }
+      }
+      public bool identifier203 {
+        get { return closed; }
+        set { closed = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier201 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier201);
+        }
+        if (identifier202 != 0) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt32(identifier202);
+        }
+        if (identifier203 != false) {
+          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteBool(identifier203);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier201 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "ExtendedRoomId");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.Varint)
+              {
+                identifier202 = reader.ReadInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "NewPlayerCount");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.Varint)
+              {
+                identifier203 = reader.ReadBool();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "Closed");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier201 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier201);
+        }
+        if (identifier202 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier202);
+        }
+        if (identifier203 != false) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier203);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier204 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier206 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string source;
+      private string error;
+      private string details;
+      private string stacktrace;
+      private System.Collections.Generic.List<identifier105.identifier116> extraData;
+      public string identifier207 {
+        get { return source; }
+        set { source = value; }
+      }
+      public string identifier208 {
+        get { return error; }
+        set { error = value; }
+      }
+      public string identifier209 {
+        get { return details; }
+        set { details = value; }
+      }
+      public string identifier210 {
+        get { return stacktrace; }
+        set { stacktrace = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier211 {
+        get { return extraData; }
+        set { extraData = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier207 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier207);
+        }
+        if (identifier208 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier208);
+        }
+        if (identifier209 != null) {
+          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier209);
+        }
+        if (identifier210 != null) {
+          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier210);
+        }
+        if (identifier211 != null && identifier211.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier211) {
+            if (element != null) {
+              writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier207 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Source");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier208 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Error");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier209 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "Details");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier210 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "Stacktrace");
+              }
+              break;
+            }
+            case 5: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier211 == null) identifier211 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier211.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(5, "ExtraData");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier207 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier207);
+        }
+        if (identifier208 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier208);
+        }
+        if (identifier209 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier209);
+        }
+        if (identifier210 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier210);
+        }
+        if (identifier211 != null && identifier211.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier211) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier212 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier214 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string extendedRoomId;
+      private int visible;
+      private System.Collections.Generic.List<identifier105.identifier116> roomData;
+      public string identifier215 {
+        get { return extendedRoomId; }
+        set { extendedRoomId = value; }
+      }
+      public int identifier216 {
+        get { return visible; }
+        set { visible = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier217 {
+        get { return roomData; }
+        set { roomData = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier215 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier215);
+        }
+        if (identifier216 != 0) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt32(identifier216);
+        }
+        if (identifier217 != null && identifier217.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier217) {
+            if (element != null) {
+              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier215 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "ExtendedRoomId");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.Varint)
+              {
+                identifier216 = reader.ReadInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Visible");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier217 == null) identifier217 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier217.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "RoomData");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier215 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier215);
+        }
+        if (identifier216 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier216);
+        }
+        if (identifier217 != null && identifier217.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier217) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier218 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier220 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<identifier105.identifier223> objects;
+      private bool loadExisting;
+      public System.Collections.Generic.List<identifier105.identifier223> identifier221 {
+        get { return objects; }
+        set { objects = value; }
+      }
+      public bool identifier222 {
+        get { return loadExisting; }
+        set { loadExisting = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier221 != null && identifier221.Count > 0) {
+          foreach (identifier105.identifier223 element in identifier221) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier222 != false) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteBool(identifier222);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier221 == null) identifier221 = new System.Collections.Generic.List<identifier105.identifier223>();
+                identifier221.Add(reader.ReadMessage<identifier105.identifier223>(new identifier105.identifier223()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Objects");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.Varint)
+              {
+                identifier222 = reader.ReadBool();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "LoadExisting");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier221 != null && identifier221.Count > 0) {
+          foreach (identifier105.identifier223 element in identifier221) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier222 != false) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier222);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// A new object for CreateObjects: table, key and its properties.
+    /// </summary>
+    public class identifier223 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string table;
+      private string key;
+      private System.Collections.Generic.List<identifier105.identifier227> properties;
+      public string identifier224 {
+        get { return table; }
+        set { table = value; }
+      }
+      public string identifier225 {
+        get { return key; }
+        set { key = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier227> identifier226 {
+        get { return properties; }
+        set { properties = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier224 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier224);
+        }
+        if (identifier225 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier225);
+        }
+        if (identifier226 != null && identifier226.Count > 0) {
+          foreach (identifier105.identifier227 element in identifier226) {
+            if (element != null) {
+              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier224 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Table");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier225 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Key");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier226 == null) identifier226 = new System.Collections.Generic.List<identifier105.identifier227>();
+                identifier226.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "Properties");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier224 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier224);
+        }
+        if (identifier225 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier225);
+        }
+        if (identifier226 != null && identifier226.Count > 0) {
+          foreach (identifier105.identifier227 element in identifier226) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// A named property holding an identifier230 value.
+    /// </summary>
+    public class identifier227 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string name;
+      private identifier105.identifier230 valueObject;
+      public string identifier228 {
+        get { return name; }
+        set { name = value; }
+      }
+      public identifier105.identifier230 identifier229 {
+        get { return valueObject; }
+        set { valueObject = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier228 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier228);
+        }
+        if (identifier229 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier229, sizeCacheId);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier228 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Name");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier229 = reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Value");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier228 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier228);
+        }
+        if (identifier229 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier229, sizeCacheId);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier337 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<string> ids;
+      public System.Collections.Generic.List<string> identifier338 {
+        get { return ids; }
+        set { ids = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier338 != null && identifier338.Count > 0) {
+          foreach (string element in identifier338) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteString(element);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier338 == null) identifier338 = new System.Collections.Generic.List<string>();
+                identifier338.Add(reader.ReadString());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Ids");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier338 != null && identifier338.Count > 0) {
+          foreach (string element in identifier338) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetStringSize(element);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier339 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private identifier105.identifier327 vaultContents;
+      public identifier105.identifier327 identifier340 {
+        get { return vaultContents; }
+        set { vaultContents = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier340 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier340, sizeCacheId);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier340 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "VaultContents");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier340 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier340, sizeCacheId);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier342 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private uint amount;
+      private string reason;
+      public uint identifier343 {
+        get { return amount; }
+        set { amount = value; }
+      }
+      public string identifier344 {
+        get { return reason; }
+        set { reason = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier343 != 0) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteUInt32(identifier343);
+        }
+        if (identifier344 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier344);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.Varint)
+              {
+                identifier343 = reader.ReadUInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Amount");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier344 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Reason");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier343 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetUInt32Size(identifier343);
+        }
+        if (identifier344 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier344);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier345 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private identifier105.identifier327 vaultContents;
+      public identifier105.identifier327 identifier346 {
+        get { return vaultContents; }
+        set { vaultContents = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier346 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier346, sizeCacheId);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier346 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "VaultContents");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier346 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier346, sizeCacheId);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier348 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private uint amount;
+      private string reason;
+      public uint identifier349 {
+        get { return amount; }
+        set { amount = value; }
+      }
+      public string identifier350 {
+        get { return reason; }
+        set { reason = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier349 != 0) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteUInt32(identifier349);
+        }
+        if (identifier350 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier350);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.Varint)
+              {
+                identifier349 = reader.ReadUInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Amount");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier350 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Reason");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier349 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetUInt32Size(identifier349);
+        }
+        if (identifier350 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier350);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier351 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private identifier105.identifier327 vaultContents;
+      public identifier105.identifier327 identifier352 {
+        get { return vaultContents; }
+        set { vaultContents = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier352 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier352, sizeCacheId);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier352 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "VaultContents");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier352 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier352, sizeCacheId);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier354 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<identifier105.identifier357> items;
+      private bool storeItems;
+      public System.Collections.Generic.List<identifier105.identifier357> identifier355 {
+        get { return items; }
+        set { items = value; }
+      }
+      public bool identifier356 {
+        get { return storeItems; }
+        set { storeItems = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier355 != null && identifier355.Count > 0) {
+          foreach (identifier105.identifier357 element in identifier355) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier356 != false) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteBool(identifier356);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier355 == null) identifier355 = new System.Collections.Generic.List<identifier105.identifier357>();
+                identifier355.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Items");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.Varint)
+              {
+                identifier356 = reader.ReadBool();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "StoreItems");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier355 != null && identifier355.Count > 0) {
+          foreach (identifier105.identifier357 element in identifier355) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier356 != false) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier356);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// An item to buy or give: its key and a payload of properties.
+    /// </summary>
+    public class identifier357 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string itemKey;
+      private System.Collections.Generic.List<identifier105.identifier227> payload;
+      public string identifier358 {
+        get { return itemKey; }
+        set { itemKey = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier227> identifier359 {
+        get { return payload; }
+        set { payload = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier358 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier358);
+        }
+        if (identifier359 != null && identifier359.Count > 0) {
+          foreach (identifier105.identifier227 element in identifier359) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier358 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "ItemKey");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier359 == null) identifier359 = new System.Collections.Generic.List<identifier105.identifier227>();
+                identifier359.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Payload");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier358 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier358);
+        }
+        if (identifier359 != null && identifier359.Count > 0) {
+          foreach (identifier105.identifier227 element in identifier359) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier360 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private identifier105.identifier327 vaultContents;
+      public identifier105.identifier327 identifier361 {
+        get { return vaultContents; }
+        set { vaultContents = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier361 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier361, sizeCacheId);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier361 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "VaultContents");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier361 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier361, sizeCacheId);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier363 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<identifier105.identifier357> items;
+      public System.Collections.Generic.List<identifier105.identifier357> identifier364 {
+        get { return items; }
+        set { items = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier364 != null && identifier364.Count > 0) {
+          foreach (identifier105.identifier357 element in identifier364) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier364 == null) identifier364 = new System.Collections.Generic.List<identifier105.identifier357>();
+                identifier364.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Items");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier364 != null && identifier364.Count > 0) {
+          foreach (identifier105.identifier357 element in identifier364) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier365 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private identifier105.identifier327 vaultContents;
+      public identifier105.identifier327 identifier366 {
+        get { return vaultContents; }
+        set { vaultContents = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier366 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier366, sizeCacheId);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier366 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "VaultContents");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier366 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier366, sizeCacheId);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier368 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string provider;
+      private System.Collections.Generic.List<identifier105.identifier116> purchaseArguments;
+      private System.Collections.Generic.List<identifier105.identifier357> items;
+      public string identifier369 {
+        get { return provider; }
+        set { provider = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier370 {
+        get { return purchaseArguments; }
+        set { purchaseArguments = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier357> identifier371 {
+        get { return items; }
+        set { items = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier369 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier369);
+        }
+        if (identifier370 != null && identifier370.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier370) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier371 != null && identifier371.Count > 0) {
+          foreach (identifier105.identifier357 element in identifier371) {
+            if (element != null) {
+              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier369 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Provider");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier370 == null) identifier370 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier370.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "PurchaseArguments");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier371 == null) identifier371 = new System.Collections.Generic.List<identifier105.identifier357>();
+                identifier371.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "Items");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier369 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier369);
+        }
+        if (identifier370 != null && identifier370.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier370) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier371 != null && identifier371.Count > 0) {
+          foreach (identifier105.identifier357 element in identifier371) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier372 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<identifier105.identifier116> providerArguments;
+      public System.Collections.Generic.List<identifier105.identifier116> identifier373 {
+        get { return providerArguments; }
+        set { providerArguments = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier373 != null && identifier373.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier373) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier373 == null) identifier373 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier373.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "ProviderArguments");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier373 != null && identifier373.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier373) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier375 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string provider;
+      private System.Collections.Generic.List<identifier105.identifier116> providerArguments;
+      public string identifier376 {
+        get { return provider; }
+        set { provider = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier377 {
+        get { return providerArguments; }
+        set { providerArguments = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier376 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier376);
+        }
+        if (identifier377 != null && identifier377.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier377) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier376 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Provider");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier377 == null) identifier377 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier377.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "ProviderArguments");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier376 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier376);
+        }
+        if (identifier377 != null && identifier377.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier377) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier378 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<identifier105.identifier116> providerResults;
+      private identifier105.identifier327 vaultContents;
+      public System.Collections.Generic.List<identifier105.identifier116> identifier379 {
+        get { return providerResults; }
+        set { providerResults = value; }
+      }
+      public identifier105.identifier327 identifier380 {
+        get { return vaultContents; }
+        set { vaultContents = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier379 != null && identifier379.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier379) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier380 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier380, sizeCacheId);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier379 == null) identifier379 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier379.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "ProviderResults");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier380 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "VaultContents");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier379 != null && identifier379.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier379) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier380 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier380, sizeCacheId);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier382 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string key;
+      private uint count;
+      public string identifier383 {
+        get { return key; }
+        set { key = value; }
+      }
+      public uint identifier384 {
+        get { return count; }
+        set { count = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier383 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier383);
+        }
+        if (identifier384 != 0) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteUInt32(identifier384);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier383 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Key");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.Varint)
+              {
+                identifier384 = reader.ReadUInt32();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Count");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier383 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier383);
+        }
+        if (identifier384 != 0) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetUInt32Size(identifier384);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier385 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier387 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string partnerId;
+      public string identifier388 {
+        get { return partnerId; }
+        set { partnerId = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier388 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier388);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier388 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "PartnerId");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier388 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier388);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier389 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier391 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string lastVersion;
+      public string identifier392 {
+        get { return lastVersion; }
+        set { lastVersion = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier392 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier392);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier392 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "LastVersion");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier392 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier392);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// Notifications state: a version and the registered endpoints.
+    /// </summary>
+    public class identifier393 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string version;
+      private System.Collections.Generic.List<identifier105.identifier396> endpoints;
+      public string identifier394 {
+        get { return version; }
+        set { version = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier396> identifier395 {
+        get { return endpoints; }
+        set { endpoints = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier394 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier394);
+        }
+        if (identifier395 != null && identifier395.Count > 0) {
+          foreach (identifier105.identifier396 element in identifier395) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier394 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Version");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier395 == null) identifier395 = new System.Collections.Generic.List<identifier105.identifier396>();
+                identifier395.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Endpoints");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier394 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier394);
+        }
+        if (identifier395 != null && identifier395.Count > 0) {
+          foreach (identifier105.identifier396 element in identifier395) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// A notifications endpoint, as registered and as listed back.
+    /// </summary>
+    public class identifier396 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string type;
+      private string identifier;
+      private System.Collections.Generic.List<identifier105.identifier116> configuration;
+      private bool enabled;
+      public string identifier397 {
+        get { return type; }
+        set { type = value; }
+      }
+      public string identifier398 {
+        get { return identifier; }
+        set { identifier = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier116> identifier399 {
+        get { return configuration; }
+        set { configuration = value; }
+      }
+      public bool identifier400 {
+        get { return enabled; }
+        set { enabled = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier397 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier397);
+        }
+        if (identifier398 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier398);
+        }
+        if (identifier399 != null && identifier399.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier399) {
+            if (element != null) {
+              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier400 != false) {
+          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteBool(identifier400);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier397 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Type");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier398 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Identifier");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier399 == null) identifier399 = new System.Collections.Generic.List<identifier105.identifier116>();
+                identifier399.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "Configuration");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.Varint)
+              {
+                identifier400 = reader.ReadBool();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "Enabled");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier397 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier397);
+        }
+        if (identifier398 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier398);
+        }
+        if (identifier399 != null && identifier399.Count > 0) {
+          foreach (identifier105.identifier116 element in identifier399) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier400 != false) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier400);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier402 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string lastVersion;
+      private System.Collections.Generic.List<identifier105.identifier396> endpoints;
+      public string identifier403 {
+        get { return lastVersion; }
+        set { lastVersion = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier396> identifier404 {
+        get { return endpoints; }
+        set { endpoints = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier403 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier403);
+        }
+        if (identifier404 != null && identifier404.Count > 0) {
+          foreach (identifier105.identifier396 element in identifier404) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier403 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "LastVersion");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier404 == null) identifier404 = new System.Collections.Generic.List<identifier105.identifier396>();
+                identifier404.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Endpoints");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier403 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier403);
+        }
+        if (identifier404 != null && identifier404.Count > 0) {
+          foreach (identifier105.identifier396 element in identifier404) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier405 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string version;
+      private System.Collections.Generic.List<identifier105.identifier396> endpoints;
+      public string identifier406 {
+        get { return version; }
+        set { version = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier396> identifier407 {
+        get { return endpoints; }
+        set { endpoints = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier406 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier406);
+        }
+        if (identifier407 != null && identifier407.Count > 0) {
+          foreach (identifier105.identifier396 element in identifier407) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier406 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Version");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier407 == null) identifier407 = new System.Collections.Generic.List<identifier105.identifier396>();
+                identifier407.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Endpoints");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier406 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier406);
+        }
+        if (identifier407 != null && identifier407.Count > 0) {
+          foreach (identifier105.identifier396 element in identifier407) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier737 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier738 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private identifier105.identifier742 myProfile;
+      private System.Collections.Generic.List<identifier105.identifier742> friends;
+      private System.Collections.Generic.List<string> blocked;
+      public identifier105.identifier742 identifier739 {
+        get { return myProfile; }
+        set { myProfile = value; }
+      }
+      public System.Collections.Generic.List<identifier105.identifier742> identifier740 {
+        get { return friends; }
+        set { friends = value; }
+      }
+      public System.Collections.Generic.List<string> identifier741 {
+        get { return blocked; }
+        set { blocked = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier739 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteMessage(identifier739, sizeCacheId);
+        }
+        if (identifier740 != null && identifier740.Count > 0) {
+          foreach (identifier105.identifier742 element in identifier740) {
+            if (element != null) {
+              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier741 != null && identifier741.Count > 0) {
+          foreach (string element in identifier741) {
+            if (element != null) {
+              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteString(element);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier739 = reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "MyProfile");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier740 == null) identifier740 = new System.Collections.Generic.List<identifier105.identifier742>();
+                identifier740.Add(reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "Friends");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier741 == null) identifier741 = new System.Collections.Generic.List<string>();
+                identifier741.Add(reader.ReadString());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "Blocked");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier739 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier739, sizeCacheId);
+        }
+        if (identifier740 != null && identifier740.Count > 0) {
+          foreach (identifier105.identifier742 element in identifier740) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        if (identifier741 != null && identifier741.Count > 0) {
+          foreach (string element in identifier741) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+              size += PlayerIOClient.Internal.identifier1008.GetStringSize(element);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// A social profile.
+    /// </summary>
+    public class identifier742 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string userId;
+      private string displayName;
+      private string avatarUrl;
+      private long lastOnline;
+      private string countryCode;
+      public string identifier743 {
+        get { return userId; }
+        set { userId = value; }
+      }
+      public string identifier744 {
+        get { return displayName; }
+        set { displayName = value; }
+      }
+      public string identifier745 {
+        get { return avatarUrl; }
+        set { avatarUrl = value; }
+      }
+      public long identifier746 {
+        get { return lastOnline; }
+        set { lastOnline = value; }
+      }
+      public string identifier747 {
+        get { return countryCode; }
+        set { countryCode = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier743 != null) {
+          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier743);
+        }
+        if (identifier744 != null) {
+          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier744);
+        }
+        if (identifier745 != null) {
+          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier745);
+        }
+        if (identifier746 != 0L) {
+          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteInt64(identifier746);
+        }
+        if (identifier747 != null) {
+          writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteString(identifier747);
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier743 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "UserId");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier744 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "DisplayName");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier745 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "AvatarUrl");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.Varint)
+              {
+                identifier746 = reader.ReadInt64();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "LastOnline");
+              }
+              break;
+            }
+            case 5: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier747 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(5, "CountryCode");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier743 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier743);
+        }
+        if (identifier744 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier744);
+        }
+        if (identifier745 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier745);
+        }
+        if (identifier746 != 0L) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+          size += PlayerIOClient.Internal.identifier1008.GetInt64Size(identifier746);
+        }
+        if (identifier747 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier747);
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier749 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<string> userIds;
+      public System.Collections.Generic.List<string> identifier750 {
+        get { return userIds; }
+        set { userIds = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier750 != null && identifier750.Count > 0) {
+          foreach (string element in identifier750) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteString(element);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier750 == null) identifier750 = new System.Collections.Generic.List<string>();
+                identifier750.Add(reader.ReadString());
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "UserIds");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier750 != null && identifier750.Count > 0) {
+          foreach (string element in identifier750) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetStringSize(element);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class identifier751 : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private System.Collections.Generic.List<identifier105.identifier742> profiles;
+      public System.Collections.Generic.List<identifier105.identifier742> identifier752 {
+        get { return profiles; }
+        set { profiles = value; }
+      }
+      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+        if (identifier752 != null && identifier752.Count > 0) {
+          foreach (identifier105.identifier742 element in identifier752) {
+            if (element != null) {
+              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteMessage(element, sizeCacheId);
+            }
+          }
+        }
+      }
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier752 == null) identifier752 = new System.Collections.Generic.List<identifier105.identifier742>();
+                identifier752.Add(reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Profiles");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier752 != null && identifier752.Count > 0) {
+          foreach (identifier105.identifier742 element in identifier752) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    /// <summary>
+    /// The kind of value an identifier230 holds.
+    /// </summary>
+    public enum identifier253 {
+      String = 0,
+      Int = 1,
+      UInt = 2,
+      Long = 3,
+      Bool = 4,
+      Float = 5,
+      Double = 6,
+      ByteArray = 7,
+      DateTime = 8,
+      Array = 9,
+      Object = 10
+    }
+    public partial class identifier230 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private identifier105.identifier253 gk;
+      private string gl;
+      private int gm;
+      private uint gn;
+      private long go;
+      private bool gp;
+      private float gq;
+      private double gr;
+      private byte[] gs;
+      private long gt;
+      private System.Collections.Generic.List<identifier105.identifier243> gu;
+      private System.Collections.Generic.List<identifier105.identifier227> gv;
+      public identifier105.identifier253 identifier231 {
+        get { return gk; }
+        set { gk = value; }
+      }
+      public string identifier232 {
+        get { return gl; }
+        set { gl = value; }
+      }
+      public int identifier233 {
+        get { return gm; }
+        set { gm = value; }
+      }
+      public uint identifier234 {
+        get { return gn; }
+        set { gn = value; }
+      }
+      public long identifier235 {
+        get { return go; }
+        set { go = value; }
+      }
+      public bool identifier236 {
+        get { return gp; }
+        set { gp = value; }
+      }
+      public float identifier237 {
+        get { return gq; }
+        set { gq = value; }
+      }
+      public double identifier238 {
+        get { return gr; }
+        set { gr = value; }
+      }
+    }
+    public partial class identifier331 {
+      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          switch (field) {
+            case 1: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier332 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(1, "Id");
+              }
+              break;
+            }
+            case 2: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                identifier333 = reader.ReadString();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(2, "ItemKey");
+              }
+              break;
+            }
+            case 3: {
+              if (tag == identifier987.Varint)
+              {
+                identifier334 = reader.ReadInt64();
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(3, "PurchaseDate");
+              }
+              break;
+            }
+            case 4: {
+              if (tag == identifier987.LengthDelimited)
+              {
+                if (identifier335 == null) identifier335 = new System.Collections.Generic.List<identifier105.identifier227>();
+                identifier335.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
+              }
+              else
+              {
+                throw new identifier1002.identifier1003(4, "Properties");
+              }
+              break;
+            }
+            default: {
+              reader.Skip(field, tag);
+              break;
+            }
+          }
+        }
+      }
+      public global::System.Int32 CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (identifier332 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier332);
+        }
+        if (identifier333 != null) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
+          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier333);
+        }
+        if (identifier334 != 0L) {
+          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
+          size += PlayerIOClient.Internal.identifier1008.GetInt64Size(identifier334);
+        }
+        if (identifier335 != null && identifier335.Count > 0) {
+          foreach (identifier105.identifier227 element in identifier335) {
+            if (element != null) {
+              size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
+              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+            }
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public partial class identifier535 {
+      private object cachedSizeId;
+      private int cachedSize;
+      private string ng;
+      private string nh;
+      private string ni;
+      private System.Collections.Generic.List<string> nj;
+      private string nk;
+      private System.Collections.Generic.List<identifier105.identifier116> nl;
+      public string identifier536 {
+        get { return ng; }
+        set { ng = value; }
+      }
+      public string identifier537 {
+        get { return nh; }
+        set { nh = value; }
+      }
+      public string identifier538 {
+        get { return ni; }
+        set { ni = value; }
+      }
+    }
+  }
+}

@@ -1,0 +1,136 @@
+using System.Collections.Generic;
+
+namespace PlayerIOClient.Internal {
+  public abstract partial class identifier105 {
+    /// <summary>Sends push notifications (method 219): the request lists them, the reply is empty.</summary>
+    public void NotificationsSend(List<Notification> notifications) {
+      this.Call<NotificationsSendArgs, NotificationsSendOutput, PlayerIOError>(219, new NotificationsSendArgs { Notifications = notifications });
+    }
+    public void NotificationsSend(List<Notification> notifications, Callback onSuccess, Callback<PlayerIOError> onError) {
+      this.Call<NotificationsSendArgs, NotificationsSendOutput, PlayerIOError>(219, new NotificationsSendArgs { Notifications = notifications }, onSuccess == null ? null : new Callback<NotificationsSendOutput>(result => onSuccess()), onError);
+    }
+    public class NotificationsSendArgs : identifier983 {
+      private object cachedSizeId;
+      private int cachedSize;
+      public List<Notification> Notifications;
+      public void Serialize(identifier1009 writer, object sizeCacheId) {
+        if (Notifications != null) {
+          foreach (Notification element in Notifications) {
+            writer.WriteTag(1, identifier987.LengthDelimited);
+            writer.WriteMessage(element, sizeCacheId);
+          }
+        }
+      }
+      public void Deserialize(identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          if (field != 1) {
+            reader.Skip(field, tag);
+          } else if (tag == identifier987.LengthDelimited) {
+            if (Notifications == null) Notifications = new List<Notification>();
+            Notifications.Add(reader.ReadMessage(new Notification()));
+          } else {
+            throw new identifier1002.identifier1003(1, "Notifications");
+          }
+        }
+      }
+      public int CalculateSize(object sizeCacheId) {
+        if (cachedSizeId == sizeCacheId) {
+          return cachedSize;
+        }
+        int size = 0;
+        if (Notifications != null) {
+          foreach (Notification element in Notifications) {
+            size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(element, sizeCacheId);
+          }
+        }
+        this.cachedSizeId = sizeCacheId;
+        this.cachedSize = size;
+        return size;
+      }
+    }
+    public class NotificationsSendOutput : identifier983 {
+      public void Serialize(identifier1009 writer, object sizeCacheId) { }
+      public void Deserialize(identifier1007 reader) {
+        int field;
+        identifier987 tag;
+        while (reader.ReadHeader(out field, out tag)) {
+          reader.Skip(field, tag);
+        }
+      }
+      public int CalculateSize(object sizeCacheId) { return 0; }
+    }
+  }
+}
+
+namespace PlayerIOClient {
+  using PlayerIOClient.Internal;
+
+  /// <summary>A push notification for one user's endpoints of one type, with its data.</summary>
+  public class Notification : identifier983 {
+    private object cachedSizeId;
+    private int cachedSize;
+    public string Recipient;
+    public string EndpointType;
+    public Dictionary<string, string> Data = new Dictionary<string, string>();
+
+    public Notification() { }
+    public Notification(string recipientUserId, string endpointType) {
+      this.Recipient = recipientUserId;
+      this.EndpointType = endpointType;
+    }
+
+    public Notification Set(string name, string value) {
+      Data[name] = value;
+      return this;
+    }
+
+    public void Serialize(identifier1009 writer, object sizeCacheId) {
+      if (Recipient != null) {
+        writer.WriteTag(1, identifier987.LengthDelimited);
+        writer.WriteString(Recipient);
+      }
+      if (EndpointType != null) {
+        writer.WriteTag(2, identifier987.LengthDelimited);
+        writer.WriteString(EndpointType);
+      }
+      foreach (identifier105.identifier116 element in identifier29.Convert(Data)) {
+        writer.WriteTag(3, identifier987.LengthDelimited);
+        writer.WriteMessage(element, sizeCacheId);
+      }
+    }
+    public void Deserialize(identifier1007 reader) {
+      int field;
+      identifier987 tag;
+      while (reader.ReadHeader(out field, out tag)) {
+        if (field < 1 || field > 3) {
+          reader.Skip(field, tag);
+        } else if (tag != identifier987.LengthDelimited) {
+          throw new identifier1002.identifier1003(field, field == 1 ? "Recipient" : field == 2 ? "EndpointType" : "Data");
+        } else if (field == 1) {
+          Recipient = reader.ReadString();
+        } else if (field == 2) {
+          EndpointType = reader.ReadString();
+        } else {
+          identifier105.identifier116 pair = reader.ReadMessage(new identifier105.identifier116());
+          Data[pair.identifier117] = pair.identifier118;
+        }
+      }
+    }
+    public int CalculateSize(object sizeCacheId) {
+      if (cachedSizeId == sizeCacheId) {
+        return cachedSize;
+      }
+      int size = 0;
+      if (Recipient != null) size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(Recipient);
+      if (EndpointType != null) size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(EndpointType);
+      foreach (identifier105.identifier116 element in identifier29.Convert(Data)) {
+        size += identifier1008.GetTagSize(3) + identifier1008.GetMessageSize(element, sizeCacheId);
+      }
+      this.cachedSizeId = sizeCacheId;
+      this.cachedSize = size;
+      return size;
+    }
+  }
+}

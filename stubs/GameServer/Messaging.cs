@@ -1,0 +1,38 @@
+// Stand-in for the game backend: push notification endpoints and sends, and the error log.
+using System.Collections.Generic;
+using PlayerIOClient;
+using PlayerIOClient.Internal;
+using M = PlayerIOClient.Internal.identifier105;
+
+namespace GameServer {
+	public partial class Backend {
+		private readonly Dictionary<string, List<M.identifier396>> endpoints = new Dictionary<string, List<M.identifier396>>();
+
+		private void Messaging() {
+			On<M.identifier391, M.identifier393>(213, (u, a) => new M.identifier393 { identifier394 = Endpoints(Require(u)).Count.ToString(), identifier395 = Endpoints(u) });
+			On<M.identifier402, M.identifier405>(216, (u, a) => {
+				List<M.identifier396> mine = Endpoints(Require(u));
+				foreach (M.identifier396 endpoint in a.identifier404 ?? new List<M.identifier396>()) {
+					mine.RemoveAll(e => e.identifier397 == endpoint.identifier397 && e.identifier398 == endpoint.identifier398);
+					mine.Add(endpoint);
+				}
+				return new M.identifier405 { identifier406 = mine.Count.ToString(), identifier407 = mine };
+			});
+			On<M.NotificationsSendArgs, M.NotificationsSendOutput>(219, (u, a) => {
+				Require(u);
+				SentNotifications.AddRange(a.Notifications ?? new List<Notification>());
+				return new M.NotificationsSendOutput();
+			});
+			On<M.identifier206, M.identifier212>(50, (u, a) => {
+				ErrorLog.Add(a.identifier207 + ": " + a.identifier208 + " (" + a.identifier209 + ")");
+				return new M.identifier212();
+			});
+		}
+
+		private List<M.identifier396> Endpoints(string userId) {
+			List<M.identifier396> mine;
+			if (!endpoints.TryGetValue(userId, out mine)) endpoints[userId] = mine = new List<M.identifier396>();
+			return mine;
+		}
+	}
+}

@@ -1,0 +1,226 @@
+// Stand-in for the game backend: the room registry of the API and the room server on loopback.
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using PlayerIOClient;
+using PlayerIOClient.Internal;
+using M = PlayerIOClient.Internal.identifier105;
+
+namespace GameServer {
+	public partial class Backend {
+		private class Room {
+			public string Id, RoomType;
+			public bool Visible;
+			public int OnlineUsers;
+			public Dictionary<string, string> Data;
+		}
+		private readonly Dictionary<string, Room> rooms = new Dictionary<string, Room>();
+		private readonly Dictionary<string, string> joinKeys = new Dictionary<string, string>();
+		private int nextRoom;
+
+		private void RoomCalls() {
+			On<M.identifier154, M.identifier160>(21, (u, a) => new M.identifier160 { identifier161 = CreateRoom(Require(u), a.identifier155, a.identifier156, a.identifier157, a.identifier158).Id });
+			On<M.identifier163, M.identifier167>(24, (u, a) => {
+				Room room;
+				if (!rooms.TryGetValue(a.identifier164 ?? "", out room)) throw new PlayerIOError(ErrorCode.NotFound, "No room " + a.identifier164);
+				return new M.identifier167 { identifier168 = JoinKey(Require(u)), identifier169 = Endpoints() };
+			});
+			On<M.identifier174, M.identifier181>(27, (u, a) => {
+				Room room;
+				if (a.identifier175 == null || !rooms.TryGetValue(a.identifier175, out room)) room = CreateRoom(Require(u), a.identifier175, a.identifier176, a.identifier177, a.identifier178);
+				return new M.identifier181 { identifier182 = room.Id, identifier183 = JoinKey(Require(u)), identifier184 = Endpoints() };
+			});
+			On<M.identifier186, M.identifier192>(30, (u, a) => {
+				List<M.identifier194> found = new List<M.identifier194>();
+				foreach (Room room in rooms.Values) {
+					if (room.Visible && room.RoomType == a.identifier187) found.Add(new M.identifier194 { identifier195 = room.Id, identifier196 = room.RoomType, identifier197 = room.OnlineUsers, identifier198 = identifier29.Convert(room.Data) });
+				}
+				found = found.GetRange(Math.Min(a.identifier190, found.Count), Math.Max(0, found.Count - a.identifier190));
+				return new M.identifier192 { identifier193 = a.identifier189 > 0 && found.Count > a.identifier189 ? found.GetRange(0, a.identifier189) : found };
+			});
+			On<M.identifier200, M.identifier204>(40, (u, a) => {
+				Room room = FindRoom(a.identifier201);
+				room.OnlineUsers = a.identifier202;
+				if (a.identifier203) rooms.Remove(room.Id);
+				return new M.identifier204();
+			});
+			On<M.identifier214, M.identifier218>(53, (u, a) => {
+				Room room = FindRoom(a.identifier215);
+				room.Visible = a.identifier216 != 0;
+				if (a.identifier217 != null) room.Data = identifier29.Convert(a.identifier217);
+				return new M.identifier218();
+			});
+		}
+
+		private Room CreateRoom(string userId, string id, string roomType, bool visible, List<M.identifier116> data) {
+			if (id != null && rooms.ContainsKey(id)) throw new PlayerIOError(ErrorCode.InvalidArgument, "The room " + id + " exists");
+			Room room = new Room { Id = id ?? ("room" + nextRoom++), RoomType = roomType, Visible = visible, Data = identifier29.Convert(data) };
+			return rooms[room.Id] = room;
+		}
+
+		private Room FindRoom(string id) {
+			Room room;
+			if (!rooms.TryGetValue(id ?? "", out room)) throw new PlayerIOError(ErrorCode.NotFound, "No room " + id);
+			return room;
+		}
+
+		private string JoinKey(string userId) {
+			string key = Guid.NewGuid().ToString("N");
+			joinKeys[key] = userId;
+			return key;
+		}
+
+		private List<M.identifier170> Endpoints() {
+			return new List<M.identifier170> { new M.identifier170 { identifier171 = "127.0.0.1", identifier172 = Rooms.Port } };
+		}
+
+		/// <summary>The user a join key was given to; each key serves one join.</summary>
+		public string TakeJoinKey(string key) {
+			lock (sync) {
+				string userId;
+				if (key == null || !joinKeys.TryGetValue(key, out userId)) return null;
+				joinKeys.Remove(key);
+				return userId;
+			}
+		}
+
+		/// <summary>Stores one level's result fields in the player's object under "levels" / "level".</summary>
+		public void SaveLevel(string userId, int level, Dictionary<string, object> fields) {
+			lock (sync) {
+				M.identifier248 o = PlayerObject(userId);
+				M.identifier227 levels = o.identifier251.Find(p => p.identifier228 == "levels");
+				Dictionary<string, object> all = levels == null ? new Dictionary<string, object>() : (Dictionary<string, object>)Plain(levels.identifier229);
+				all[level.ToString()] = fields;
+				Set(o, "levels", Stored(all));
+				o.identifier250 = (int.Parse(o.identifier250) + 1).ToString();
+			}
+		}
+
+		/// <summary>The result fields a player stored, by level.</summary>
+		public Dictionary<string, object> LoadLevels(string userId) {
+			lock (sync) {
+				M.identifier248 o = Find(PlayerObjects, userId);
+				M.identifier227 levels = o == null ? null : o.identifier251.Find(p => p.identifier228 == "levels");
+				return levels == null ? new Dictionary<string, object>() : (Dictionary<string, object>)Plain(levels.identifier229);
+			}
+		}
+	}
+
+	/// <summary>
+	/// The room server: a client joins with a join key, then sends "saveLevelData" and
+	/// "getPlayersData" as the game's room code expects (field names, "#", values).
+	/// </summary>
+	public class RoomServer {
+		private readonly Backend backend;
+		private readonly TcpListener listener;
+		private readonly List<Socket> clients = new List<Socket>();
+		public readonly int Port;
+
+		public RoomServer(Backend backend, int port) {
+			this.backend = backend;
+			this.listener = new TcpListener(IPAddress.Loopback, port);
+			this.Port = port;
+		}
+
+		public void Start() {
+			listener.Start();
+			new Thread(() => {
+				while (true) {
+					Socket socket;
+					try {
+						socket = listener.AcceptSocket();
+					} catch {
+						return;
+					}
+					lock (clients) clients.Add(socket);
+					new Thread(() => serve(socket)) { IsBackground = true }.Start();
+				}
+			}) { IsBackground = true }.Start();
+		}
+
+		public void Stop() {
+			listener.Stop();
+			DropAll();
+		}
+
+		/// <summary>Closes every player's connection, as a crashed or restarted room would.</summary>
+		public void DropAll() {
+			lock (clients) {
+				foreach (Socket socket in clients) socket.Close();
+				clients.Clear();
+			}
+		}
+
+		private void serve(Socket socket) {
+			List<byte> buffer = new List<byte>();
+			byte[] chunk = new byte[4096];
+			string userId = null;
+			try {
+				while (true) {
+					int n = socket.Receive(chunk);
+					if (n == 0) break;
+					for (int i = 0; i < n; i++) buffer.Add(chunk[i]);
+					Message message;
+					while ((message = Message.Read(buffer)) != null) {
+						if (userId == null) {
+							userId = message.Type == "join" && message.Count > 0 ? backend.TakeJoinKey(message[0] as string) : null;
+							socket.Send(new Message("playerio.joinresult", userId != null, userId != null ? "" : "Unknown join key").GetBytes());
+							if (userId == null) return;
+						} else {
+							Message reply = answer(userId, message);
+							if (reply != null) socket.Send(reply.GetBytes());
+						}
+					}
+				}
+			} catch (Exception) {
+			} finally {
+				lock (clients) clients.Remove(socket);
+				socket.Close();
+			}
+		}
+
+		private Message answer(string userId, Message message) {
+			int delimiter = 0;
+			while (delimiter < message.Count && !"#".Equals(message[(uint)delimiter])) delimiter++;
+			if (message.Type == "saveLevelData") {
+				// names..., "#", values... in the same order; the "level" name gives the level.
+				Dictionary<string, object> fields = new Dictionary<string, object>();
+				for (int i = 0; i < delimiter; i++) fields[(string)message[(uint)i]] = message[(uint)(delimiter + 1 + i)];
+				int level = Convert.ToInt32(fields["level"]);
+				fields.Remove("level");
+				backend.SaveLevel(userId, level, fields);
+				return new Message("saveLevelData");
+			}
+			if (message.Type == "getPlayersData") {
+				// level (-1 for every level), player ids..., "#", field names...; the reply has a
+				// record per stored result: names, "#", values, "#".
+				int level = (int)message[0];
+				Message reply = new Message("getPlayersData");
+				for (int i = 1; i < delimiter; i++) {
+					string playerId = (string)message[(uint)i];
+					foreach (KeyValuePair<string, object> result in backend.LoadLevels(playerId)) {
+						if (level >= 0 && result.Key != level.ToString()) continue;
+						Dictionary<string, object> stored = (Dictionary<string, object>)result.Value;
+						List<object> names = new List<object> { "level", "playerId" };
+						List<object> values = new List<object> { int.Parse(result.Key), playerId };
+						for (int f = delimiter + 1; f < message.Count; f++) {
+							object value;
+							if (stored.TryGetValue((string)message[(uint)f], out value)) {
+								names.Add(message[(uint)f]);
+								values.Add(value);
+							}
+						}
+						foreach (object name in names) reply.Add(name);
+						reply.Add("#");
+						foreach (object value in values) reply.Add(value);
+						reply.Add("#");
+					}
+				}
+				return reply;
+			}
+			return null;
+		}
+	}
+}

@@ -1,0 +1,78 @@
+// Stand-in for the game backend: the sign-in calls of every kind.
+using System;
+using System.Collections.Generic;
+using System.Text.Json.Nodes;
+using PlayerIOClient;
+using PlayerIOClient.Internal;
+using M = PlayerIOClient.Internal.identifier105;
+
+namespace GameServer {
+	public partial class Backend {
+		private class Account {
+			public string Username, Password, Email;
+		}
+		private readonly Dictionary<string, Account> accounts = new Dictionary<string, Account>();
+		private readonly Dictionary<string, string> captchas = new Dictionary<string, string>();
+
+		private void SignIn() {
+			On<M.identifier107, M.identifier119>(10, (u, a) => {
+				if (string.IsNullOrEmpty(a.identifier110)) throw new PlayerIOError(ErrorCode.InvalidArgument, "A user id is needed");
+				return new M.identifier119 { identifier120 = NewToken(a.identifier110), identifier121 = a.identifier110 };
+			});
+			On<M.identifier133, M.identifier141>(13, (u, a) => {
+				string userId;
+				if (!identifier29.Convert(a.identifier136).TryGetValue("userId", out userId)) throw new PlayerIOError(ErrorCode.InvalidArgument, "The userId argument is needed");
+				return new M.identifier141 { Token = NewToken(userId), UserId = userId };
+			});
+			On<M.identifier535, M.identifier542>(400, (u, a) => {
+				Account account = find(a.identifier537);
+				if (account == null || account.Password != a.identifier538) throw new PlayerIOError(ErrorCode.UnknownUser, "Unknown user or wrong password");
+				return new M.identifier542 { identifier543 = NewToken(account.Username), identifier544 = account.Username };
+			});
+			On<M.identifier550, M.identifier562>(403, (u, a) => {
+				string usernameError = string.IsNullOrEmpty(a.identifier552) ? "A username is needed" : accounts.ContainsKey(a.identifier552) ? "The username is taken" : null;
+				string passwordError = string.IsNullOrEmpty(a.identifier553) ? "A password is needed" : null;
+				string emailError = a.identifier554 != null && !a.identifier554.Contains("@") ? "The email is not valid" : null;
+				string answer;
+				string captchaError = a.identifier555 != null && (!captchas.TryGetValue(a.identifier555, out answer) || answer != a.identifier556) ? "The captcha is wrong" : null;
+				if (usernameError != null || passwordError != null || emailError != null || captchaError != null) {
+					throw new PlayerIORegistrationError(ErrorCode.InvalidRegistrationData, "The registration data is not valid", usernameError, passwordError, emailError, captchaError);
+				}
+				accounts[a.identifier552] = new Account { Username = a.identifier552, Password = a.identifier553, Email = a.identifier554 };
+				return new M.identifier562 { identifier563 = NewToken(a.identifier552), identifier564 = a.identifier552 };
+			});
+			On<M.identifier577, M.identifier580>(406, (u, a) => {
+				if (find(a.identifier579) == null) throw new PlayerIOError(ErrorCode.UnknownUser, "Unknown user");
+				return new M.identifier580();
+			});
+			On<M.identifier582, M.identifier589>(412, (u, a) => {
+				if (string.IsNullOrEmpty(a.identifier584) || string.IsNullOrEmpty(a.identifier585)) throw new PlayerIOError(ErrorCode.InvalidArgument, "A user id and a game auth token are needed");
+				return new M.identifier589 { identifier590 = NewToken(a.identifier584), identifier591 = a.identifier584 };
+			});
+			On<M.identifier596, M.identifier600>(415, (u, a) => {
+				string key = Guid.NewGuid().ToString("N");
+				captchas[key] = new Random().Next(1000, 10000).ToString();
+				return new M.identifier600 { identifier601 = key, identifier602 = "http://127.0.0.1/captcha/" + key + "?w=" + a.identifier598 + "&h=" + a.identifier599 };
+			});
+			On<M.identifier604, PlayerIOChannel.FacebookOAuthConnectOutput>(418, (u, a) => {
+				JsonNode user = FacebookUser(a.AccessToken);
+				if (user == null) throw new PlayerIOError(ErrorCode.AccessDenied, "Unknown Facebook access token");
+				string userId = "fb" + (string)user["id"];
+				return new PlayerIOChannel.FacebookOAuthConnectOutput { Token = NewToken(userId), UserId = userId, FacebookUserId = (string)user["id"] };
+			});
+			On<PlayerIOChannel.SteamConnectArgs, PlayerIOChannel.SteamConnectOutput>(421, (u, a) => {
+				if (string.IsNullOrEmpty(a.SteamSessionTicket)) throw new PlayerIOError(ErrorCode.AccessDenied, "A Steam session ticket is needed");
+				string userId = "steam" + a.SteamSessionTicket;
+				return new PlayerIOChannel.SteamConnectOutput { Token = NewToken(userId), UserId = userId };
+			});
+		}
+
+		/// <summary>The account of a username or an email.</summary>
+		private Account find(string usernameOrEmail) {
+			foreach (Account account in accounts.Values) {
+				if (account.Username == usernameOrEmail || (account.Email != null && account.Email == usernameOrEmail)) return account;
+			}
+			return null;
+		}
+	}
+}

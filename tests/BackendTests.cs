@@ -1,0 +1,121 @@
+using System;
+using System.Collections.Generic;
+using PlayerIOClient;
+using PlayerIOClient.Internal;
+using GameServer;
+using Xunit;
+using M = PlayerIOClient.Internal.identifier105;
+
+/// <summary>Jobs 20, 22, 24 and 25: the library's calls through the channel to the backend stand-in.</summary>
+public class BackendTests {
+	class Register : M.identifier576<string> { public override string Convert(M.identifier562 o) { return o.identifier564; } }
+	class SimpleConnect : M.identifier549<string> { public override string Convert(M.identifier542 o) { return o.identifier544; } }
+	class Captcha : M.identifier603<string> { public override string Convert(M.identifier600 o) { return o.identifier601; } }
+	class Kongregate : M.identifier595<string> { public override string Convert(M.identifier589 o) { return o.identifier591; } }
+	class Steam : PlayerIOChannel.SteamConnectCall<string> { public override string Convert(PlayerIOChannel.SteamConnectOutput o) { return o.UserId; } }
+	class Matching : PIOCalls.LoadFromTableIndexAndIndexValueCaller<int> { public override int Convert(PIOCalls.LoadFromTableIndexAndIndexValueOutput o) { return o.identifier287.Count; } }
+	class Between : PIOCalls.LoadFromTableIndexBetweenIndexValueCaller<int> { public override int Convert(PIOCalls.LoadFromTableIndexBetweenIndexValueOutput o) { return o.identifier296.Count; } }
+	class Insert : PIOCalls.InsertTableKeyChangesCaller<List<string>> { public override List<string> Convert(PIOCalls.InsertTableKeyChangesInput o) { return o.identifier274; } }
+
+	readonly Backend backend = TestServer.Backend;
+
+	static HttpChannel SignedIn(string userId) {
+		HttpChannel channel = new HttpChannel();
+		channel.identifier106 = channel.Connect("game", null, userId, "auth", null, null, "csharp", null).identifier120;
+		return channel;
+	}
+
+	static M.identifier230 Int(int v) { return new M.identifier230 { identifier231 = M.identifier253.Int, identifier233 = v }; }
+	static M.identifier227 Prop(string name, int v) { return new M.identifier227 { identifier228 = name, identifier229 = Int(v) }; }
+
+	[Fact]
+	public void SignInOfEveryKind() {
+		HttpChannel channel = new HttpChannel();
+		Assert.Equal("alice", channel.Connect("game", null, "alice", "auth", null, null, "csharp", null).identifier121);
+		M.identifier141 auth = null;
+		channel.Authenticate("game", null, new Dictionary<string, string> { { "userId", "bob" } }, null, "csharp", null, null, r => auth = r, null);
+		TestServer.Pump(() => auth != null);
+		Assert.Equal("bob", auth.UserId);
+		Assert.Equal("carol", new Register { Channel = channel, Username = "carol", Password = "pw", Email = "c@x" }.Call());
+		Assert.Equal("carol", new SimpleConnect { Channel = channel, UsernameOrEmail = "c@x", Password = "pw" }.Call());
+		new M.identifier581 { Channel = channel, UsernameOrEmail = "carol" }.Call();
+		Assert.NotNull(new Captcha { Channel = channel, Width = 100, Height = 50 }.Call());
+		Assert.Equal("k1", new Kongregate { Channel = channel, UserId = "k1", GameAuthToken = "t" }.Call());
+		Assert.Equal("steamT", new Steam { Channel = channel, SteamSessionTicket = "T" }.Call());
+		Client client = null;
+		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", "tok2", "", null, c => client = c, null);
+		TestServer.Pump(() => client != null);
+		Assert.Equal("fb2", client.ConnectUserId);
+	}
+
+	[Fact]
+	public void RefusedSignInsCarryTheServersError() {
+		HttpChannel channel = new HttpChannel();
+		PlayerIOError wrong = Assert.Throws<PlayerIOError>(() => new SimpleConnect { Channel = channel, UsernameOrEmail = "nobody", Password = "x" }.Call());
+		Assert.Equal(ErrorCode.UnknownUser, wrong.ErrorCode);
+		Assert.Equal("Unknown user or wrong password", wrong.Message);
+		PlayerIOError facebook = null;
+		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", "bad token", "", null, null, e => facebook = e);
+		TestServer.Pump(() => facebook != null);
+		Assert.Equal(ErrorCode.AccessDenied, facebook.ErrorCode);
+		PlayerIORegistrationError registration = Assert.Throws<PlayerIORegistrationError>(() => new Register { Channel = channel, Username = "", Email = "no-at", CaptchaKey = "k", CaptchaValue = "v" }.Call());
+		Assert.Equal(ErrorCode.InvalidRegistrationData, registration.ErrorCode);
+		Assert.Equal("A username is needed", registration.UsernameError);
+		Assert.Equal("A password is needed", registration.PasswordError);
+		Assert.Equal("The email is not valid", registration.EmailError);
+		Assert.Equal("The captcha is wrong", registration.CaptchaError);
+		Assert.Equal(ErrorCode.AccessDenied, Assert.Throws<PlayerIOError>(() => channel.LoadMyPlayerObject()).ErrorCode);
+	}
+
+	[Fact]
+	public void BigDBStoresLoadsQueriesAndDeletes() {
+		HttpChannel channel = SignedIn("dave");
+		List<M.identifier223> objects = new List<M.identifier223>();
+		for (int i = 1; i <= 3; i++) objects.Add(new M.identifier223 { identifier224 = "Scores", identifier225 = "s" + i, identifier226 = new List<M.identifier227> { Prop("points", i * 10) } });
+		Assert.Equal(3, channel.CreateObjects(objects, false).Count);
+		List<M.identifier257> ids = new List<M.identifier257> { new M.identifier257 { identifier258 = "Scores", identifier259 = new List<string> { "s1", "s2" } } };
+		Assert.Equal(2, channel.LoadObjects(ids).Count);
+		List<M.identifier267> change = new List<M.identifier267> { new M.identifier267 { identifier268 = "Scores", Key = "s1", OnlyIfVersion = "1", Changes = new List<M.identifier227> { Prop("points", 15) } } };
+		Assert.Equal(new List<string> { "2" }, channel.SaveObjectChanges(M.identifier275.identifier276, change, false));
+		Assert.Equal(ErrorCode.StaleVersion, Assert.Throws<PlayerIOError>(() => channel.SaveObjectChanges(M.identifier275.identifier276, change, false)).ErrorCode);
+		Assert.Equal("2", new Insert { Channel = channel, Changesets = new List<M.identifier267> { new M.identifier267 { identifier268 = "Scores", Key = "s4", Changes = new List<M.identifier227> { Prop("points", 40) } } }, CreateIfMissing = true }.Call()[0]);
+		Assert.Single(channel.LoadMatchingObjects("Scores", "points", new List<M.identifier230> { Int(15) }, 0));
+		Assert.Equal(1, new Matching { Channel = channel, Table = "Scores", Index = "points", IndexValue = new List<M.identifier230> { Int(40) } }.Call());
+		List<M.identifier248> range = channel.LoadIndexRange("Scores", "points", new List<M.identifier230> { Int(15) }, new List<M.identifier230> { Int(30) }, 0);
+		Assert.Equal(new[] { "s1", "s2", "s3" }, range.ConvertAll(o => o.identifier249));
+		Assert.Equal(2, new Between { Channel = channel, Table = "Scores", Index = "points", StartIndexValue = new List<M.identifier230> { Int(20) }, Limit = 2 }.Call());
+		channel.DeleteIndexRange("Scores", "points", new List<M.identifier230> { Int(30) }, new List<M.identifier230> { Int(40) });
+		channel.DeleteObjects(new List<M.identifier257> { new M.identifier257 { identifier258 = "Scores", identifier259 = new List<string> { "s2" } } });
+		new PIOCalls.PlayerInsightDeleteTablesCaller { Channel = channel, ObjectIds = ids }.Call();
+		Assert.Null(channel.LoadIndexRange("Scores", "points", null, null, 0));
+		Assert.Equal("dave", channel.LoadMyPlayerObject().identifier249);
+		DatabaseObject mine = null;
+		new BigDB(channel).LoadMyPlayerObject(o => mine = o);
+		TestServer.Pump(() => mine != null);
+	}
+
+	[Fact]
+	public void NotificationsRegisterRefreshAndSend() {
+		Client client = null;
+		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", "tok3", "", null, c => client = c, null);
+		TestServer.Pump(() => client != null);
+		bool done = false;
+		client.Notifications.RegisterEndpoint("android", "device-1", null, true, () => done = true, null);
+		TestServer.Pump(() => done);
+		done = false;
+		client.Notifications.Refresh(() => done = true, null);
+		TestServer.Pump(() => done);
+		Assert.Equal("device-1", Assert.Single(client.Notifications.MyEndpoints).Identifier);
+		done = false;
+		client.Notifications.Send(new[] { new Notification("fb1", "android").Set("message", "beaten") }, () => done = true, null);
+		TestServer.Pump(() => done);
+		Notification sent = backend.SentNotifications.Find(n => n.Recipient == "fb1");
+		Assert.Equal("beaten", sent.Data["message"]);
+	}
+
+	[Fact]
+	public void ErrorLogTakesWritesAndSocketErrors() {
+		PlayerIOClient.Internal.PlayerIO.GetChannel().WriteError("Tests", "boom", "details", "trace", null);
+		Assert.Contains("Tests: boom (details)", backend.ErrorLog);
+	}
+}
