@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using PlayerIOClient;
+using PlayerIOClient.Internal;
+using UnityEngine;
+using M = PlayerIOClient.Internal.identifier105;
+
+/// <summary>
+/// Signs in to the backend (PLAYERIO_API_URL) and makes one call of each kind, printing the
+/// replies. The first argument is a Facebook access token from the backend's users file.
+/// </summary>
+public static class Program {
+	class Register : M.identifier576<string> { public override string Convert(M.identifier562 o) { return o.identifier564; } }
+	class SimpleConnect : M.identifier549<string> { public override string Convert(M.identifier542 o) { return o.identifier544; } }
+
+	public static void Main(string[] args) {
+		string accessToken = args.Length > 0 ? args[0] : "tok1";
+		HttpChannel channel = new HttpChannel();
+		M.identifier119 connected = channel.Connect("game", null, "alice", "auth", null, null, "csharp", null);
+		channel.identifier106 = connected.identifier120;
+		Show("Connect", connected.identifier121);
+		string name = "user" + DateTime.Now.Ticks;
+		Show("SimpleRegister", new Register { Channel = channel, Username = name, Password = "secret", Email = name + "@example.com" }.Call());
+		Show("SimpleConnect", new SimpleConnect { Channel = channel, UsernameOrEmail = name, Password = "secret" }.Call());
+		try {
+			new SimpleConnect { Channel = channel, UsernameOrEmail = name, Password = "wrong" }.Call();
+		} catch (PlayerIOError e) {
+			Show("SimpleConnect, wrong password", e);
+		}
+
+		List<M.identifier227> properties = new List<M.identifier227> { new M.identifier227 { identifier228 = "points", identifier229 = new M.identifier230 { identifier231 = M.identifier253.Int, identifier233 = 42 } } };
+		List<M.identifier248> created = channel.CreateObjects(new List<M.identifier223> { new M.identifier223 { identifier224 = "Scores", identifier225 = name, identifier226 = properties } }, false);
+		Show("CreateObjects", created[0].identifier249 + " version " + created[0].identifier250);
+		List<string> versions = channel.SaveObjectChanges(M.identifier275.identifier276, new List<M.identifier267> { new M.identifier267 { identifier268 = "Scores", Key = name, Changes = properties } }, false);
+		Show("SaveObjectChanges", "version " + versions[0]);
+		Show("LoadObjects", channel.LoadObjects(new List<M.identifier257> { new M.identifier257 { identifier258 = "Scores", identifier259 = new List<string> { name } } }).Count + " object(s)");
+		Show("LoadMyPlayerObject", channel.LoadMyPlayerObject().identifier249);
+		channel.WriteError("example/Client", "a test error", "details", "stack", null);
+		Show("WriteError", "sent");
+
+		Client client = null;
+		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", accessToken, "", null, c => client = c, e => Show("FacebookOAuthConnect", e));
+		Wait(() => client != null);
+		Show("FacebookOAuthConnect", client.ConnectUserId);
+		bool done = false;
+		client.Notifications.RegisterEndpoint("android", "device-" + name, null, true, () => done = true, e => Show("RegisterEndpoint", e));
+		Wait(() => done);
+		Show("RegisterEndpoint", client.Notifications.MyEndpoints.Length + " endpoint(s)");
+		done = false;
+		client.Notifications.Send(new[] { new Notification(client.ConnectUserId, "android").Set("message", "hello") }, () => done = true, e => Show("Send", e));
+		Wait(() => done);
+		Show("Notifications.Send", "sent");
+
+		Connection connection = null;
+		Message reply = null;
+		client.Multiplayer.CreateJoinRoom(null, "game", true, null, new Dictionary<string, string>(), c => connection = c, e => Show("CreateJoinRoom", e));
+		Wait(() => connection != null);
+		Show("CreateJoinRoom", "connected " + connection.Connected);
+		connection.OnMessage += (sender, m) => reply = m;
+		connection.Send("saveLevelData", "level", "stars", "#", 0, 3);
+		Wait(() => reply != null);
+		Show("saveLevelData", reply);
+		reply = null;
+		connection.Send("getPlayersData", -1, client.ConnectUserId, "#", "stars");
+		Wait(() => reply != null);
+		Show("getPlayersData", reply);
+		Show("ListRooms", channel.ListRooms("game", null, 10, 0, false).Length + " room(s)");
+		connection.Disconnect();
+		Wait(() => !connection.Connected);
+		Show("Disconnect", "connected " + connection.Connected);
+	}
+
+	static void Show(string call, object result) {
+		Console.WriteLine(call + ": " + result);
+	}
+
+	/// <summary>Runs the engine's frames, where callbacks arrive, until done() holds.</summary>
+	static void Wait(Func<bool> done) {
+		for (int i = 0; i < 500 && !done(); i++) {
+			Engine.Frame(0.02f);
+			Thread.Sleep(10);
+		}
+		if (!done()) throw new TimeoutException("No reply");
+	}
+}
