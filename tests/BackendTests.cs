@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
 using GameServer;
@@ -117,5 +119,12 @@ public class BackendTests {
 	public void ErrorLogTakesWritesAndSocketErrors() {
 		PlayerIOClient.Internal.PlayerIO.GetChannel().WriteError("Tests", "boom", "details", "trace", null);
 		Assert.Contains("Tests: boom (details)", backend.ErrorLog);
+		TcpListener garbage = new TcpListener(IPAddress.Loopback, 0);
+		garbage.Start();
+		Connection.Join(new ServerEndpoint("127.0.0.1", ((IPEndPoint)garbage.LocalEndpoint).Port), "key", null, null);
+		Socket socket = garbage.AcceptSocket();
+		socket.Send(new byte[] { 0, 0, 0, 9, 0, 0, 0, 0, 0, 0, 0, 1, 99 });
+		TestServer.Pump(() => backend.ErrorLog.Exists(e => e.StartsWith("PlayerIOClient.SocketLibrary: Unknown value kind 99")));
+		garbage.Stop();
 	}
 }
