@@ -13,6 +13,14 @@ using M = PlayerIOClient.Internal.identifier105;
 public static class Program {
 	class Register : M.identifier576<string> { public override string Convert(M.identifier562 o) { return o.identifier564; } }
 	class SimpleConnect : M.identifier549<string> { public override string Convert(M.identifier542 o) { return o.identifier544; } }
+	class FacebookToken : PlayerIOChannel.FacebookOAuthConnectCall<string> { public override string Convert(PlayerIOChannel.FacebookOAuthConnectOutput o) { return o.Token; } }
+	class Award : PlayerIOMessages.AwardAchievementCaller<bool> { public override bool Convert(PlayerIOMessages.AwardAchievementOutput o) { return o.completedNow; } }
+	class Complete : PlayerIOMessages.CompleteAchievementCaller<bool> { public override bool Convert(PlayerIOMessages.CompleteAchievementOutput o) { return o.completedNow; } }
+	class CreateTable : PlayerIOMessages.CreateTableCaller<string> { public override string Convert(PlayerIOMessages.CreateTableOutput o) { return o.Table != null ? "a table" : "none"; } }
+	class DevLogin : PlayerIOChannel.AuthenticateDownloadCaller<string> { public override string Convert(PlayerIOChannel.AuthenticateDownloadOutput o) { return o.ClusterAccessKey; } }
+	class JoinCluster : SolroTia.GetPayVaultBalance<string> { public override string Convert(SolroTia.GetPayVaultBalanceResponse o) { return o.InstanceId + " in " + o.JoinedClusterName; } }
+	class Heartbeat : PlayerIOChannel.HeartbeatCaller<string> { public override string Convert(PlayerIOChannel.MembershipOutput o) { return o.State; } }
+	class Downloads : PlayerIOChannel.ListDownloadServersCaller<int> { public override int Convert(PlayerIOChannel.ListDownloadServersOutput o) { return o.FileUrls == null ? 0 : o.FileUrls.Count; } }
 
 	public static void Main(string[] args) {
 		string accessToken = args.Length > 0 ? args[0] : "tok1";
@@ -69,6 +77,54 @@ public static class Program {
 		connection.Disconnect();
 		Wait(() => !connection.Connected);
 		Show("Disconnect", "connected " + connection.Connected);
+
+		HttpChannel fb = new HttpChannel();
+		fb.identifier106 = new FacebookToken { Channel = fb, GameId = "game", AccessToken = accessToken }.Call();
+		M.identifier327 vault = fb.PayVaultRefresh(null);
+		Show("PayVaultRefresh", vault.identifier329 + " coin(s), " + (vault.identifier330 ?? new List<M.identifier331>()).Count + " item(s)");
+		Show("PayVaultReadHistory", (fb.PayVaultReadHistory(0, 10) ?? new List<M.identifier314>()).Count + " entry(ies)");
+		List<M.identifier357> sword = new List<M.identifier357> { new M.identifier357 { identifier358 = "sword" } };
+		Show("PayVaultBuy", Try(() => fb.PayVaultBuy(sword, true)));
+		Show("PayVaultDebit", Try(() => fb.PayVaultDebit(5, "hat")));
+		Show("PayVaultCredit", Try(() => fb.PayVaultCredit(5, "gift")));
+		Show("PayVaultGive", Try(() => fb.PayVaultGive(sword)));
+		Show("PayVaultConsume", Try(() => fb.PayVaultConsume(new List<string> { "item1" })));
+		Show("PayVaultPaymentInfo", Try(() => fb.PayVaultPaymentInfo("paypal", new Dictionary<string, string>(), sword)));
+		Show("PayVaultUsePaymentInfo", Try(() => fb.PayVaultUsePaymentInfo("paypal", new Dictionary<string, string>())));
+		fb.PartnerPayTrigger("levelup", 1);
+		done = false;
+		fb.PartnerPaySetTag("partner1", () => done = true, e => Show("PartnerPaySetTag", e));
+		Wait(() => done);
+		Show("PartnerPayTrigger, PartnerPaySetTag", "recorded");
+		M.identifier738 social = fb.SocialRefresh();
+		Show("SocialRefresh", social.identifier739.identifier744 + ", friends: " + string.Join(", ", (social.identifier740 ?? new List<M.identifier742>()).ConvertAll(p => p.identifier744)));
+		Show("SocialLoadProfiles", string.Join(", ", fb.SocialLoadProfiles(new List<string> { "fb2", "alice" }).ConvertAll(p => p.identifier743 + " " + p.identifier744)));
+		Show("AwardAchievement", "completed now " + new Award { Channel = fb, AchievementId = "runner", Progress = 40 }.Call());
+		Show("CompleteAchievement", "completed now " + new Complete { Channel = fb, AchievementId = "runner" }.Call());
+		Show("CreateTable", new CreateTable { Channel = fb }.Call());
+		new PlayerIOMessages.ShowInvitationDialogCaller { Channel = fb, InvitingUserId = "fb2", InvitationChannel = "facebook" }.Call();
+		Show("ShowInvitationDialog", "recorded");
+		new PlayerIOMessages.WatchForEventsCaller { Channel = fb, Events = new List<PlayerIOMessages.Event> { new PlayerIOMessages.Event { EventType = "jump", Value = 3 } } }.Call();
+		Show("WatchForEvents", "recorded");
+		Show("WithdrawCurrency", Try(() => { new PlayerIOMessages.WithdrawCurrencyCaller { Channel = fb, Currency = "coins", Amount = 5 }.Call(); return "done"; }));
+
+		identifier105 dev = PlayerIOClient.Internal.PlayerIO.GetChannel();
+		string key = new DevLogin { Channel = dev, Username = "dev", Password = "devpass" }.Call();
+		Show("AuthenticateDownload", key);
+		Show("JoinCluster", new JoinCluster { Channel = dev, ClusterAccessKey = key, MachineName = Environment.MachineName }.Call());
+		Show("Heartbeat", new Heartbeat { Channel = dev, ServerId = "instance0" }.Call());
+		Show("ListDownloadServers", new Downloads { Channel = dev, ClusterAccessKey = key }.Call() + " file(s)");
+		Show("WebserviceOnlineTest", dev.WebserviceOnlineTest());
+		Show("GetServerInfo", "ports " + string.Join(", ", dev.GetServerInfo(Environment.MachineName)));
+	}
+
+	/// <summary>The call's result, or the error the backend refused it with.</summary>
+	static object Try(Func<object> call) {
+		try {
+			return call();
+		} catch (PlayerIOError e) {
+			return e;
+		}
 	}
 
 	static void Show(string call, object result) {

@@ -28,6 +28,9 @@ namespace GameServer {
 			Database();
 			RoomCalls();
 			Messaging();
+			Billing();
+			Social();
+			Cluster();
 		}
 
 		public void Start() {

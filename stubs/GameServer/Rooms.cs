@@ -194,9 +194,11 @@ namespace GameServer {
 				return new Message("saveLevelData");
 			}
 			if (message.Type == "getPlayersData") {
-				// level (-1 for every level), player ids..., "#", field names...; the reply has a
-				// record per stored result: names, "#", values, "#".
+				// level (-1 for every level), player ids..., "#", field names (none for all); the
+				// reply has a record per stored result: names, "#", values, "#".
 				int level = (int)message[0];
+				string[] fields = new string[message.Count - delimiter - 1];
+				for (int f = 0; f < fields.Length; f++) fields[f] = (string)message[(uint)(delimiter + 1 + f)];
 				Message reply = new Message("getPlayersData");
 				for (int i = 1; i < delimiter; i++) {
 					string playerId = (string)message[(uint)i];
@@ -205,11 +207,10 @@ namespace GameServer {
 						Dictionary<string, object> stored = (Dictionary<string, object>)result.Value;
 						List<object> names = new List<object> { "level", "playerId" };
 						List<object> values = new List<object> { int.Parse(result.Key), playerId };
-						for (int f = delimiter + 1; f < message.Count; f++) {
-							object value;
-							if (stored.TryGetValue((string)message[(uint)f], out value)) {
-								names.Add(message[(uint)f]);
-								values.Add(value);
+						foreach (KeyValuePair<string, object> field in stored) {
+							if (delimiter + 1 == message.Count || Array.IndexOf(fields, field.Key) >= 0) {
+								names.Add(field.Key);
+								values.Add(field.Value);
 							}
 						}
 						foreach (object name in names) reply.Add(name);

@@ -16,7 +16,8 @@ namespace PlayerIOClient {
 		StaleVersion = 6,
 		NotEnoughCoins = 7,
 		InvalidRegistrationData = 8,
-		UnsupportedMethod = 9
+		UnsupportedMethod = 9,
+		PaymentRefused = 10
 	}
 
 	public class PlayerIOError : Exception {
