@@ -203,6 +203,7 @@ public class FacebookNetworkController : MonoBehaviour
             // Success is reported even if fetching the user data fails, and in that case the user
             // name stays unset.
             getUserData((Dictionary<string, object> data) => {
+                if (data != null) m_userName = (string)data[NAME_KEY];
                 if (m_onLoginAction != null)
                 {
                     m_onLoginAction.Invoke(true);

@@ -30,15 +30,16 @@ public static class Program
         }
     }
 
-    /// <summary>Runs one command and returns its result line, with URLs opened and game exceptions on the way.</summary>
+    /// <summary>Runs one command and returns its result line, with URLs opened, Facebook app requests and game exceptions on the way.</summary>
     public static string Execute(string line)
     {
         var w = line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-        int quits = Application.QuitCount, errors = Engine.Exceptions.Count, urls = Application.OpenedURLs.Count;
+        int quits = Application.QuitCount, errors = Engine.Exceptions.Count, urls = Application.OpenedURLs.Count, requests = FB.AppRequests.Count;
         string r;
         try { r = Run(w); }
         catch (Exception e) { r = "error: " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).Message; }
         if (Application.OpenedURLs.Count > urls) r += "; opened " + string.Join(", ", Application.OpenedURLs.Skip(urls));
+        foreach (var q in FB.AppRequests.Skip(requests)) r += "; Facebook app request \"" + q.message + "\" filters " + string.Join(",", q.filters ?? new List<object>());
         Quit = w[0] == "quit" || Application.QuitCount > quits;
         if (Application.QuitCount > quits) r += "; the game called Application.Quit";
         for (int i = errors; i < Engine.Exceptions.Count; i++)
@@ -102,7 +103,7 @@ public static class Program
         if (targets.Count < n) return "no active " + cls + (n > 1 ? " number " + n : "");
         MethodInfo m = null;
         for (var t = targets[n - 1].GetType(); t != null && m == null; t = t.BaseType)
-            m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+            m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
         if (m == null) return cls + " has no method " + method + "()";
         m.Invoke(targets[n - 1], null);
         return "called " + what + " on " + PathOf(targets[n - 1].transform) + " (no active button names it)";
@@ -140,7 +141,11 @@ public static class Program
                     var b = l.name == "Label" ? l.transform.parent.GetComponent<UIButton>() : null;
                     return (b != null ? b.name + (b.isEnabled ? "" : "(disabled)") : l.name) + "=\"" + l.text + "\"";
                 });
-                lines.Add(Clean(ui.name) + ": " + string.Join(" ", labels));
+                // Then the loaded pictures (textures) in order, by size, and whether a popup's panel still waits off-screen.
+                var images = ui.GetComponentsInChildren<UITexture>().Where(t => t.mainTexture != null).Select(t => t.name + "=" + t.mainTexture.width + "x" + t.mainTexture.height);
+                var popup = ui.GetComponent<PopUp>();
+                bool off = popup != null && popup.m_panel.transform.localPosition == popup.m_hideEndPosition;
+                lines.Add(Clean(ui.name) + ": " + string.Join(" ", labels) + (images.Any() ? "; images " + string.Join(" ", images) : "") + (off ? "; panel off-screen" : ""));
             }
         var game = GameController.instance as ParkourStarGameController;
         if (game != null && game.gameObject.activeInHierarchy)
@@ -149,6 +154,8 @@ public static class Program
             lines.Add("Game: track " + (game.getCurrentLevel() + 1) + " " + game.getCurrentLevelName() + ", countdown " + (game.m_countDownController.isPlaying() ? "running" : "over")
                 + ", runner " + (p.isMoving() ? "moving" : "stopped") + " at " + p.getPosition());
         }
+        if (ChartboostSDK.Chartboost.Shown.Count > 0 || ChartboostSDK.Chartboost.Showing != null)
+            lines.Add("Ads: " + (ChartboostSDK.Chartboost.Showing != null ? ChartboostSDK.Chartboost.Showing + " showing; " : "") + "shown " + ChartboostSDK.Chartboost.Shown.Count + " (" + string.Join(", ", ChartboostSDK.Chartboost.Shown) + ")");
         if (Time.timeScale == 0) lines.Add("(time paused)");
         return lines.Count == 0 ? "nothing active" : string.Join("\n", lines);
     }

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public static class Scene
 {
-    public static readonly string[] SettingNames = { "GAME_DATA_DIR", "PLAYERIO_API_URL", "GAMESERVER_ROOM_PORT", "FB_USERS_FILE", "MORE_GAMES_URL" };
+    public static readonly string[] SettingNames = { "GAME_DATA_DIR", "PLAYERIO_API_URL", "GAMESERVER_ROOM_PORT", "FB_USERS_FILE", "MORE_GAMES_URL", "CHARTBOOST_ADS" };
     public static readonly string[] LevelNames = { "CITY", "BEACH" };
 
     /// <summary>The settings from environment variables, each overridden by an argument --NAME=value.</summary>
@@ -40,6 +40,15 @@ public static class Scene
         if (settings.TryGetValue("FB_USERS_FILE", out v)) FB.UsersFile = v;
         int roomPort = settings.TryGetValue("GAMESERVER_ROOM_PORT", out v) ? int.Parse(v) : 8184;
         string moreGamesUrl = settings.TryGetValue("MORE_GAMES_URL", out v) ? v : "";
+        // The ad service starts a new session: an earlier scene's listeners are dropped. CHARTBOOST_ADS lists what it fills
+        // (interstitial, video) and "manual" keeps an ad open until `press Chartboost.Dismiss|Complete|Close`.
+        ChartboostSDK.Chartboost.Reset();
+        if (settings.TryGetValue("CHARTBOOST_ADS", out v))
+        {
+            ChartboostSDK.Chartboost.InterstitialAvailable = v.Contains("interstitial");
+            ChartboostSDK.Chartboost.RewardedVideoAvailable = v.Contains("video");
+            ChartboostSDK.Chartboost.AutoClose = !v.Contains("manual");
+        }
         clips.Clear();
         InitController init = null;
         Engine.BuildScene(() =>
@@ -355,20 +364,22 @@ public static class Scene
         game.m_playerPrefab = Player();
         game.m_levelPrefabs = new[] {
             Level(LevelNames[0], 20, 23, l => {
-                Star(l, 1, 5, 1); Star(l, 2, 12.5f, 2.4f); Star(l, 3, 30, 1);
+                Star(l, 1, 5, 1); Star(l, 2, 13.5f, 2.8f); Star(l, 3, 30, 1);
                 Obstacle<WallController>(l, "Wall", "Wall", 10, 0.5f, 0.5f, 1, false, "wall");
-                Obstacle<PipeController>(l, "Pipe", "Pipe", 16, 0.3f, 1, 0.6f, true, "pipe");
+                Obstacle<PipeController>(l, "Pipe", "Pipe", 17, 0.3f, 1, 0.6f, true, "pipe");
                 var edge = Obstacle<EdgeObstacleController>(l, "Edge", null, 23.5f, -0.5f, 1, 1, false, null);
-                edge.m_limitPoint = new Vector2(-0.4f, 0); edge.m_edgeStarPoint = new Vector2(0.3f, 0.5f);
+                // Meeting the roof's face (right side 23.0 to 23.3, one frame's run) crashes; landing with it in 23.3 to 24.0 wins the close-shave star.
+                edge.m_limitPoint = new Vector2(-0.2f, 0); edge.m_edgeStarPoint = new Vector2(0.5f, 0.45f);
                 var art = Go(edge.gameObject, "Art");
                 Art(art, "roof_edge", 1, 1); art.AddComponent<VisibleNotifier>();
             }),
             Level(LevelNames[1], 25, 29, l => {
-                Star(l, 1, 5, 1); Star(l, 2, 27, 4); Star(l, 3, 35, 1);
-                var sun = Obstacle<SunbatherController>(l, "Sunbather", "Sunbather", 10, 0.3f, 1.5f, 0.6f, true, "sunbather");
+                Star(l, 1, 5, 1); Star(l, 2, 30, 3.5f); Star(l, 3, 35, 1);
+                var sun = Obstacle<SunbatherController>(l, "Sunbather", "Sunbather", 10, 0.3f, 1.2f, 0.6f, true, "sunbather");
                 sun.m_animator = Anim(sun.gameObject); sun.m_upsetSound = Clip("upset");
                 Obstacle<PidgeonController>(l, "Pidgeon", "Pidgeon", 20, 1.2f, 0.6f, 0.4f, true, "pidgeon").speed = -2;
-                var rope = Obstacle<BounceRopeController>(l, "BounceRope", "Bounce", 27, -1, 3, 0.2f, true, "rope");
+                // The rope catches a runner that drops off the roof's end; one that jumps too early lands beyond it and falls to the bottom limit.
+                var rope = Obstacle<BounceRopeController>(l, "BounceRope", "Bounce", 26.5f, -1, 2, 0.2f, true, "rope");
                 rope.m_animator = Anim(rope.gameObject); rope.m_sprite = rope.GetComponent<SpriteRenderer>(); rope.m_initSprite = rope.m_sprite.sprite;
             }),
         };
@@ -412,7 +423,8 @@ public static class Scene
         var l = root.AddComponent<LevelController>();
         l.m_initSpeed = 4; l.m_endSpeed = 6;
         l.m_initGamePosition = Go(root, "StartPoint").transform;
-        l.m_endGamePosition = Go(root, "EndPoint", 40, 0).transform;
+        // 100% where the runner's box (0.8 wide) meets the end trigger (39.5 to 40.5).
+        l.m_endGamePosition = Go(root, "EndPoint", 39, 0).transform;
         l.m_endCameraPosition = Go(root, "EndCamera", 38, 2).transform;
         var bgGo = Go(root, "Background");
         var bg = l.m_backgroundController = bgGo.AddComponent<BackgroundController>();

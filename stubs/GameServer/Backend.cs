@@ -19,6 +19,8 @@ namespace GameServer {
 		public readonly RoomServer Rooms;
 		public readonly List<Notification> SentNotifications = new List<Notification>();
 		public readonly List<string> ErrorLog = new List<string>();
+		/// <summary>When set, endpoint registrations and sent notifications are also written here (the standalone server sets the console).</summary>
+		public TextWriter Log;
 
 		public Backend(int apiPort, int roomPort, string usersFile) {
 			this.usersFile = usersFile;

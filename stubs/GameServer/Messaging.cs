@@ -1,5 +1,6 @@
 // Stand-in for the game backend: push notification endpoints and sends, and the error log.
 using System.Collections.Generic;
+using System.Linq;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
 using M = PlayerIOClient.Internal.identifier105;
@@ -15,12 +16,16 @@ namespace GameServer {
 				foreach (M.identifier396 endpoint in a.identifier404 ?? new List<M.identifier396>()) {
 					mine.RemoveAll(e => e.identifier397 == endpoint.identifier397 && e.identifier398 == endpoint.identifier398);
 					mine.Add(endpoint);
+					if (Log != null) Log.WriteLine("endpoint registered: " + u + " " + endpoint.identifier397 + " " + endpoint.identifier398);
 				}
 				return new M.identifier405 { identifier406 = mine.Count.ToString(), identifier407 = mine };
 			});
 			On<M.NotificationsSendArgs, M.NotificationsSendOutput>(219, (u, a) => {
 				Require(u);
 				SentNotifications.AddRange(a.Notifications ?? new List<Notification>());
+				foreach (Notification n in a.Notifications ?? new List<Notification>()) {
+					if (Log != null) Log.WriteLine("notification sent: to " + n.Recipient + " (" + n.EndpointType + ") " + string.Join(", ", n.Data.Select(d => d.Key + "=" + d.Value)));
+				}
 				return new M.NotificationsSendOutput();
 			});
 			On<M.identifier206, M.identifier212>(50, (u, a) => {

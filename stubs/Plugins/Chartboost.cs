@@ -118,5 +118,16 @@ namespace ChartboostSDK
         public static void Complete() { if (Showing == "rewarded") Finish(true, showingLocation, true); }
         public static void Close() { if (Showing != null) Finish(Showing == "rewarded", showingLocation, false); }
         public static bool isAnyViewVisible() { return Showing != null; }
+        // Host helper: a new app session (a scene built again in the same process) drops the earlier
+        // scene's listeners, cached ads, pending events and records; the host settings stay.
+        public static void Reset()
+        {
+            didDismissInterstitial = didCloseInterstitial = didClickInterstitial = didCacheInterstitial = didDisplayInterstitial = null;
+            didDismissRewardedVideo = didCloseRewardedVideo = didClickRewardedVideo = didCacheRewardedVideo = didDisplayRewardedVideo = null;
+            didFailToLoadInterstitial = didFailToLoadRewardedVideo = null;
+            didCompleteRewardedVideo = null;
+            cachedInterstitials.Clear(); cachedVideos.Clear(); pending.Clear(); Shown.Clear();
+            Showing = null; showingLocation = null; autoCache = true;
+        }
     }
 }

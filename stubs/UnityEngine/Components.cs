@@ -1,4 +1,7 @@
 // Stand-in for the game engine (UnityEngine): 2D colliders and bodies, animator, audio, particles, renderers, camera, textures and WWW.
+// Physics is kept small: gravity and velocity move a body, and the one collision response is landing (a falling
+// body's box coming down onto a non-trigger collider's box is put on top of it, its downward velocity zeroed;
+// no friction, no bounce, nothing blocks sideways).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -38,7 +41,7 @@ namespace UnityEngine
 
     public enum ForceMode2D { Force, Impulse }
 
-    // Moved by Physics2D each frame unless kinematic: gravity, then velocity; no collision response.
+    // Moved by Physics2D each frame unless kinematic: gravity, then velocity; the only collision response is landing.
     public class Rigidbody2D : Component
     {
         public float mass = 1, gravityScale = 1;
@@ -51,16 +54,44 @@ namespace UnityEngine
     public static class Physics2D
     {
         public static Vector2 gravity = new Vector2(0, -9.81f);
+        public static float defaultContactOffset = 0.01f;
+        // Pairs of colliders (Engine.PairKey) where a body came to rest on top this step: in contact though only touching.
+        internal static readonly HashSet<long> landed = new HashSet<long>();
+
+        // A falling body whose box was above a non-trigger collider's top (within the contact offset) and now
+        // overlaps it is put on top of the highest such collider and its downward velocity is zeroed.
         internal static void Step(float dt)
         {
+            landed.Clear();
+            var solid = new List<Collider2D>();
+            foreach (var g in Engine.objects.ToArray())
+                if (g.live) foreach (var c in g.comps) if (c is Collider2D && ((Collider2D)c).enabled && !((Collider2D)c).isTrigger) solid.Add((Collider2D)c);
             foreach (var g in Engine.objects.ToArray())
                 if (g.live)
                     foreach (var c in g.comps.ToArray())
                     {
                         var rb = c as Rigidbody2D;
                         if (rb == null || rb.isKinematic) continue;
+                        var own = solid.FindAll(k => k.attachedRigidbody == rb);
+                        var before = own.ConvertAll(k => k.bounds.min.y);
                         rb.velocity += gravity * rb.gravityScale * dt;
                         g.transform.position += (Vector3)(rb.velocity * dt);
+                        if (rb.velocity.y >= 0) continue;
+                        float lift = 0;
+                        var under = new List<long>();
+                        for (int i = 0; i < own.Count; i++)
+                            foreach (var o in solid)
+                            {
+                                if (o.attachedRigidbody == rb) continue;
+                                Bounds a = own[i].bounds, b = o.bounds;
+                                if (before[i] < b.max.y - defaultContactOffset || !a.Overlaps2D(b)) continue;
+                                lift = Math.Max(lift, b.max.y - a.min.y);
+                                under.Add(Engine.PairKey(own[i], o));
+                            }
+                        if (under.Count == 0) continue;
+                        g.transform.position += new Vector3(0, lift, 0);
+                        rb.velocity = new Vector2(rb.velocity.x, 0);
+                        landed.UnionWith(under);
                     }
         }
     }

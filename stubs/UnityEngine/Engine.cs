@@ -239,8 +239,10 @@ namespace UnityEngine
             return r;
         }
 
-        // Pairs of enabled colliders (at least one with a body) whose boxes start to overlap get
-        // OnTriggerEnter2D (either is a trigger) or OnCollisionEnter2D, on both objects.
+        internal static long PairKey(Collider2D a, Collider2D b) => a.id < b.id ? ((long)a.id << 32) | (uint)b.id : ((long)b.id << 32) | (uint)a.id;
+
+        // Pairs of enabled colliders (at least one with a body) whose boxes start to overlap (or a body that
+        // landed on top) get OnTriggerEnter2D (either is a trigger) or OnCollisionEnter2D, on both objects.
         static void Contacts()
         {
             var cols = Live<Collider2D>().FindAll(c => c.enabled);
@@ -253,8 +255,9 @@ namespace UnityEngine
                     for (int j = 0; j < cols.Count; j++)
                     {
                         Collider2D a = cols[i], b = cols[j];
-                        if ((rbs[j] != null && j <= i) || a.go == b.go || rbs[j] == rbs[i] || !boxes[i].Overlaps2D(boxes[j])) continue;
-                        long k = a.id < b.id ? ((long)a.id << 32) | (uint)b.id : ((long)b.id << 32) | (uint)a.id;
+                        if ((rbs[j] != null && j <= i) || a.go == b.go || rbs[j] == rbs[i]) continue;
+                        long k = PairKey(a, b);
+                        if (!boxes[i].Overlaps2D(boxes[j]) && !Physics2D.landed.Contains(k)) continue;
                         if (now.Add(k) && !contacts.Contains(k)) enter.Add(new[] { a, b });
                     }
             contacts.Clear(); contacts.UnionWith(now);
