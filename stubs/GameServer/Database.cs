@@ -100,16 +100,17 @@ namespace GameServer {
 
 		/// <summary>The objects whose property named by the index lies between start and stop (the first values).</summary>
 		private List<M.identifier248> Range(string table, string index, List<M.identifier230> start, List<M.identifier230> stop, int limit) {
-			List<M.identifier248> found = new List<M.identifier248>();
+			List<KeyValuePair<IComparable, M.identifier248>> matches = new List<KeyValuePair<IComparable, M.identifier248>>();
 			foreach (M.identifier248 o in Table(table).Values) {
 				M.identifier227 p = o.identifier251.Find(x => x.identifier228 == index);
 				if (p == null) continue;
 				IComparable value = (IComparable)Plain(p.identifier229);
 				if (start != null && start.Count > 0 && value.CompareTo(Plain(start[0])) < 0) continue;
 				if (stop != null && stop.Count > 0 && value.CompareTo(Plain(stop[0])) > 0) continue;
-				found.Add(o);
+				matches.Add(new KeyValuePair<IComparable, M.identifier248>(value, o));
 			}
-			found.Sort((x, y) => ((IComparable)Plain(x.identifier251.Find(p => p.identifier228 == index).identifier229)).CompareTo(Plain(y.identifier251.Find(p => p.identifier228 == index).identifier229)));
+			matches.Sort((x, y) => x.Key.CompareTo(y.Key));
+			List<M.identifier248> found = matches.ConvertAll(m => m.Value);
 			return limit > 0 && found.Count > limit ? found.GetRange(0, limit) : found;
 		}
 
