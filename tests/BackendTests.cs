@@ -6,6 +6,7 @@ using PlayerIOClient;
 using PlayerIOClient.Internal;
 using GameServer;
 using Xunit;
+using static TestServer;
 using M = PlayerIOClient.Internal.identifier105;
 
 /// <summary>Jobs 20, 22, 24 and 25: the library's calls through the channel to the backend stand-in.</summary>
@@ -21,12 +22,6 @@ public class BackendTests {
 
 	readonly Backend backend = TestServer.Backend;
 
-	static HttpChannel SignedIn(string userId) {
-		HttpChannel channel = new HttpChannel();
-		channel.identifier106 = channel.Connect("game", null, userId, "auth", null, null, "csharp", null).identifier120;
-		return channel;
-	}
-
 	static M.identifier230 Int(int v) { return new M.identifier230 { identifier231 = M.identifier253.Int, identifier233 = v }; }
 	static M.identifier227 Prop(string name, int v) { return new M.identifier227 { identifier228 = name, identifier229 = Int(v) }; }
 
@@ -36,7 +31,7 @@ public class BackendTests {
 		Assert.Equal("alice", channel.Connect("game", null, "alice", "auth", null, null, "csharp", null).identifier121);
 		M.identifier141 auth = null;
 		channel.Authenticate("game", null, new Dictionary<string, string> { { "userId", "bob" } }, null, "csharp", null, null, r => auth = r, null);
-		TestServer.Pump(() => auth != null);
+		FramesUntil(() => auth != null);
 		Assert.Equal("bob", auth.UserId);
 		Assert.Equal("carol", new Register { Channel = channel, Username = "carol", Password = "pw", Email = "c@x" }.Call());
 		Assert.Equal("carol", new SimpleConnect { Channel = channel, UsernameOrEmail = "c@x", Password = "pw" }.Call());
@@ -46,7 +41,7 @@ public class BackendTests {
 		Assert.Equal("steamT", new Steam { Channel = channel, SteamSessionTicket = "T" }.Call());
 		Client client = null;
 		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", "tok2", "", null, c => client = c, null);
-		TestServer.Pump(() => client != null);
+		FramesUntil(() => client != null);
 		Assert.Equal("fb2", client.ConnectUserId);
 	}
 
@@ -58,7 +53,7 @@ public class BackendTests {
 		Assert.Equal("Unknown user or wrong password", wrong.Message);
 		PlayerIOError facebook = null;
 		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", "bad token", "", null, null, e => facebook = e);
-		TestServer.Pump(() => facebook != null);
+		FramesUntil(() => facebook != null);
 		Assert.Equal(ErrorCode.AccessDenied, facebook.ErrorCode);
 		PlayerIORegistrationError registration = Assert.Throws<PlayerIORegistrationError>(() => new Register { Channel = channel, Username = "", Email = "no-at", CaptchaKey = "k", CaptchaValue = "v" }.Call());
 		Assert.Equal(ErrorCode.InvalidRegistrationData, registration.ErrorCode);
@@ -67,6 +62,21 @@ public class BackendTests {
 		Assert.Equal("The email is not valid", registration.EmailError);
 		Assert.Equal("The captcha is wrong", registration.CaptchaError);
 		Assert.Equal(ErrorCode.AccessDenied, Assert.Throws<PlayerIOError>(() => channel.LoadMyPlayerObject()).ErrorCode);
+	}
+
+	// With the API unreachable, a callback-form call still calls its error callback, with an error of its own type.
+	[Fact]
+	public void AnUnreachableApiReachesTheErrorCallback() {
+		string api = Environment.GetEnvironmentVariable("PLAYERIO_API_URL");
+		Environment.SetEnvironmentVariable("PLAYERIO_API_URL", "http://127.0.0.1:" + FreePort() + "/api");
+		PlayerIORegistrationError error = null;
+		try {
+			new Register { Channel = new HttpChannel(), Username = "erin", Password = "pw" }.CallAsync(null, e => error = e);
+			FramesUntil(() => error != null);
+		} finally {
+			Environment.SetEnvironmentVariable("PLAYERIO_API_URL", api);
+		}
+		Assert.True(error.ErrorCode == ErrorCode.GeneralError && error.UsernameError == null);
 	}
 
 	[Fact]
@@ -93,24 +103,24 @@ public class BackendTests {
 		Assert.Equal("dave", channel.LoadMyPlayerObject().identifier249);
 		DatabaseObject mine = null;
 		new BigDB(channel).LoadMyPlayerObject(o => mine = o);
-		TestServer.Pump(() => mine != null);
+		FramesUntil(() => mine != null);
 	}
 
 	[Fact]
 	public void NotificationsRegisterRefreshAndSend() {
 		Client client = null;
 		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", "tok3", "", null, c => client = c, null);
-		TestServer.Pump(() => client != null);
+		FramesUntil(() => client != null);
 		bool done = false;
 		client.Notifications.RegisterEndpoint("android", "device-1", null, true, () => done = true, null);
-		TestServer.Pump(() => done);
+		FramesUntil(() => done);
 		done = false;
 		client.Notifications.Refresh(() => done = true, null);
-		TestServer.Pump(() => done);
+		FramesUntil(() => done);
 		Assert.Equal("device-1", Assert.Single(client.Notifications.MyEndpoints).Identifier);
 		done = false;
 		client.Notifications.Send(new[] { new Notification("fb1", "android").Set("message", "beaten") }, () => done = true, null);
-		TestServer.Pump(() => done);
+		FramesUntil(() => done);
 		Notification sent = backend.SentNotifications.Find(n => n.Recipient == "fb1");
 		Assert.Equal("beaten", sent.Data["message"]);
 	}
@@ -124,7 +134,7 @@ public class BackendTests {
 		Connection.Join(new ServerEndpoint("127.0.0.1", ((IPEndPoint)garbage.LocalEndpoint).Port), "key", null, null);
 		Socket socket = garbage.AcceptSocket();
 		socket.Send(new byte[] { 0, 0, 0, 9, 0, 0, 0, 0, 0, 0, 0, 1, 99 });
-		TestServer.Pump(() => backend.ErrorLog.Exists(e => e.StartsWith("PlayerIOClient.SocketLibrary: Unknown value kind 99")));
+		FramesUntil(() => backend.ErrorLog.Exists(e => e.StartsWith("PlayerIOClient.SocketLibrary: Unknown value kind 99")));
 		garbage.Stop();
 	}
 }

@@ -9,6 +9,7 @@ using System.Text;
 using System.Threading;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 /// <summary>Job 18: the game's components on the engine stand-in, through their own calls and the frame loop.</summary>
 public class ComponentTests : IDisposable {
@@ -28,11 +29,6 @@ public class ComponentTests : IDisposable {
 	static void Near(Vector3 want, Vector3 got) { Assert.True((want - got).magnitude < 1e-3f, "want " + want + ", got " + got); }
 	static void Near(Rect want, Rect got) { Near(new Vector3(want.x, want.y), new Vector3(got.x, got.y)); Near(new Vector3(want.width, want.height), new Vector3(got.width, got.height)); }
 	static int Logged(Func<string, bool> match) { lock (Debug.Lines) return Debug.Lines.Count(match); }
-	static void Pump(Func<bool> done) {
-		DateTime end = DateTime.Now.AddSeconds(10);
-		while (!done() && DateTime.Now < end) { Engine.Frame(Dt); Thread.Sleep(2); }
-		Assert.True(done());
-	}
 
 	static InputController MakeInput() {
 		InputController input = null;
@@ -364,8 +360,7 @@ public class ComponentTests : IDisposable {
 	[Fact]
 	public void Image_DownloadsCachesByMd5AndReadsBackOffline() {
 		byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
-		var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-		probe.Start(); int port = ((IPEndPoint)probe.LocalEndpoint).Port, hits = 0; probe.Stop();
+		int port = FreePort(), hits = 0;
 		var http = new HttpListener();
 		http.Prefixes.Add("http://127.0.0.1:" + port + "/");
 		http.Start();
@@ -383,7 +378,7 @@ public class ComponentTests : IDisposable {
 			Texture2D got = null, got2 = null;
 			Utils.Image.downloadImage(url, t => got = t);
 			Utils.Image.downloadImage(url2, t => got2 = t, false);
-			Pump(() => got != null && got2 != null);
+			FramesUntil(() => got != null && got2 != null);
 			Assert.True(got.EncodeToPNG().SequenceEqual(png) && got.width == 1);
 			Func<string, string> file = u => Path.Combine(Application.temporaryCachePath, Convert.ToHexString(MD5.HashData(Encoding.UTF8.GetBytes(u))).ToLowerInvariant() + ".png");
 			Assert.Equal(file(url), Path.Combine(Application.temporaryCachePath, Utils.Cryptography.md5(url) + ".png"));
@@ -399,7 +394,7 @@ public class ComponentTests : IDisposable {
 			// The uncached one now fails: logged, no callback.
 			bool called = false;
 			Utils.Image.downloadImage(url2, t => called = true);
-			Pump(() => Logged(l => l.StartsWith("Error: " + url2)) == 1);
+			FramesUntil(() => Logged(l => l.StartsWith("Error: " + url2)) == 1);
 			Assert.True(!called && hits == 2);
 		}
 		finally { http.Close(); Application.DataFolder = oldData; }

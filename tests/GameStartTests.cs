@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Text;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 /// <summary>Jobs 1, 2, 16 and 17 through example/Game's own scene (Scene.Build) and its commands (Program.Execute).</summary>
 public class GameStartTests {
@@ -16,17 +17,8 @@ public class GameStartTests {
 		Scene.Build(new Dictionary<string, string> { ["GAME_DATA_DIR"] = data, ["MORE_GAMES_URL"] = moreGamesUrl });
 	}
 
-	static bool Active(string prefab) { return GameObject.Find(prefab + "(Clone)") != null; }
-
 	// The menu is live for one frame before its Start hides it, so the loading screen's end tells that it was shown.
 	static bool MenuShown() { return Active("Menu") && !Active("Loading"); }
-
-	// Downloads finish on other threads, so the wait is bounded by the clock (ten seconds), not by a frame count.
-	static void FramesUntil(Func<bool> done) {
-		DateTime end = DateTime.Now.AddSeconds(10);
-		while (!done() && DateTime.Now < end) Program.Frames(1);
-		Assert.True(done());
-	}
 
 	static AudioSource Source(string clip) {
 		return SoundController.instance.GetComponentsInChildren<AudioSource>(true).First(s => s.clip != null && s.clip.name == clip);

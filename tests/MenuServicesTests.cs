@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using ChartboostSDK;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 /// <summary>Jobs 12 to 15 through example/Game's scene: ads and Remove Ads, the rate prompt, more games and the promotion;
 /// the more-games list and its images come from a loopback HTTP server started here.</summary>
@@ -84,17 +85,8 @@ public class MenuServicesTests {
 		FramesUntil(() => Active("Menu") && !Active("Loading"));
 	}
 
-	static bool Active(string prefab) { return GameObject.Find(prefab + "(Clone)") != null; }
-
 	// A popup is open once it is active and its panel has come to its place.
 	static bool Open(PopUp p) { return p != null && p.gameObject.activeInHierarchy && p.m_panel.transform.localPosition == p.m_showEndPosition; }
-
-	// Downloads finish on other threads, so waits are bounded by the clock.
-	static void FramesUntil(Func<bool> done) {
-		DateTime end = DateTime.Now.AddSeconds(20);
-		while (!done() && DateTime.Now < end) Program.Frames(1);
-		Assert.True(done());
-	}
 
 	static string Screen(string prefab) {
 		return Program.Execute("screen").Split('\n').FirstOrDefault(l => l.StartsWith(prefab + ": ")) ?? "";
@@ -126,7 +118,7 @@ public class MenuServicesTests {
 
 	[Fact]
 	public void MoreGames_ListShownAndCached_ThenReadFromTheCacheWhenTheServerIsGone_RefreshLoadsAgain() {
-		int port = TestServer.FreePort();
+		int port = FreePort();
 		string url = "http://127.0.0.1:" + port + "/moregames.json", data = NewDataFolder();
 		using (new ListServer(port)) {
 			Boot(data, url);
@@ -165,7 +157,7 @@ public class MenuServicesTests {
 
 	[Fact]
 	public void Promotion_ShownAtTheMenuOnceItsImageLoaded_CloseKeepsIt_LinkStopsIt() {
-		int port = TestServer.FreePort();
+		int port = FreePort();
 		string url = "http://127.0.0.1:" + port + "/moregames.json", data = NewDataFolder();
 		using (ListServer server = new ListServer(port)) {
 			server.PromotionImage.Reset();

@@ -10,6 +10,7 @@ using GameServer;
 using PlayerIOClient;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 using Message = PlayerIOClient.Message;
 
 /// <summary>
@@ -23,7 +24,7 @@ public class OnlineTests : IDisposable {
 	static readonly string picturesUrl;
 
 	static OnlineTests() {
-		picturesUrl = "http://127.0.0.1:" + TestServer.FreePort() + "/";
+		picturesUrl = "http://127.0.0.1:" + FreePort() + "/";
 		pictures.Prefixes.Add(picturesUrl);
 		pictures.Start();
 		new Thread(() => {
@@ -45,14 +46,14 @@ public class OnlineTests : IDisposable {
 
 	// Ann (me) has a 40x40 picture, Bob a 32x32 one, Cid the default picture and a long name.
 	public OnlineTests() {
-		int apiPort = TestServer.FreePort();
+		int apiPort = FreePort();
 		oldApiUrl = Environment.GetEnvironmentVariable("PLAYERIO_API_URL");
 		usersFile = Path.Combine(Path.GetTempPath(), "online-users-" + Guid.NewGuid().ToString("N") + ".json");
 		string pic = picturesUrl.TrimEnd('/') + picturePath;
 		File.WriteAllText(usersFile, "{\"me\":\"1\",\"users\":[{\"id\":\"1\",\"name\":\"Ann Lee\",\"token\":\"tokA\",\"picture\":\"" + pic + "40.png\",\"friends\":[\"2\",\"3\"]},"
 			+ "{\"id\":\"2\",\"name\":\"Bob Stone\",\"token\":\"tokB\",\"picture\":\"" + pic + "32.png\",\"friends\":[\"1\"]},"
 			+ "{\"id\":\"3\",\"name\":\"Cidalia-Maximiliana Moreno\",\"token\":\"tokC\",\"picture\":\"\",\"friends\":[\"1\"]}]}");
-		backend = new Backend(apiPort, TestServer.FreePort(), usersFile);
+		backend = new Backend(apiPort, FreePort(), usersFile);
 		backend.Start();
 		apiUrl = "http://127.0.0.1:" + apiPort + "/api";
 		Environment.SetEnvironmentVariable("PLAYERIO_API_URL", apiUrl);
@@ -68,24 +69,16 @@ public class OnlineTests : IDisposable {
 	void Boot() {
 		Engine.Reset();
 		Scene.Build(new Dictionary<string, string> { ["GAME_DATA_DIR"] = data, ["PLAYERIO_API_URL"] = apiUrl, ["GAMESERVER_ROOM_PORT"] = backend.Rooms.Port.ToString(), ["FB_USERS_FILE"] = usersFile });
-		Until(() => Active("Menu") && !Active("Loading"));
+		FramesUntil(() => Active("Menu") && !Active("Loading"));
 		Program.Frames(3); // the connect button takes its state in its first update
 	}
 
 	void Login() {
 		Assert.StartsWith("pressed Menu/TopPanel/Connect", Program.Execute("press TopPanelButton.onClickButton"));
-		Until(() => DataController.instance.isLogged() && DataController.instance.isConnected());
+		FramesUntil(() => DataController.instance.isLogged() && DataController.instance.isConnected());
 	}
 
-	static bool Active(string prefab) { return GameObject.Find(prefab + "(Clone)") != null; }
 	static string Screen(string ui) { return Program.Execute("screen").Split('\n').FirstOrDefault(l => l.StartsWith(ui + ":")) ?? ""; }
-
-	// Frames until done() holds (else fails with the last game log lines); network replies come on other threads, so the wait is bounded by the clock.
-	static void Until(Func<bool> done) {
-		DateTime end = DateTime.Now.AddSeconds(10);
-		while (!done() && DateTime.Now < end) Program.Frames(1);
-		if (!done()) lock (Debug.Lines) Assert.Fail(string.Join("\n", Debug.Lines.Skip(Math.Max(0, Debug.Lines.Count - 30))));
-	}
 
 	static DataItem Result(float percentage, int stars = -1, string name = null) {
 		DataItem r = new DataItem();
@@ -117,10 +110,10 @@ public class OnlineTests : IDisposable {
 		Program.Execute("press MenuController.onClickStart");
 		Program.Frames(12);
 		Assert.StartsWith("pressed", Program.Execute("level 1"));
-		Until(() => Active("HowToPlay"));
+		FramesUntil(() => Active("HowToPlay"));
 		Program.Frames(12);
 		Program.Execute("press HowToPlayController.hide");
-		Until(() => Active("Results"));
+		FramesUntil(() => Active("Results"));
 		Program.Frames(12);
 	}
 
@@ -133,7 +126,7 @@ public class OnlineTests : IDisposable {
 		Assert.Contains("ConnectInfo=\"LOG IN TO SEE YOUR FRIENDS' RESULTS\" Connect=\"CONNECT\"", Screen("Menu"));
 		Login();
 		// Best first, the long name cut; Cid has the default picture, Bob's comes from the pictures server.
-		Until(() => Screen("Menu").Contains("Connect=\"INVITE FRIENDS\" State=\"UPDATED\"") && Screen("Menu").Contains("images Picture=64x64 Picture=32x32"));
+		FramesUntil(() => Screen("Menu").Contains("Connect=\"INVITE FRIENDS\" State=\"UPDATED\"") && Screen("Menu").Contains("images Picture=64x64 Picture=32x32"));
 		Assert.Contains("Rank=\"1\" Name=\"Cidalia-Ma..\" Value=\"2\" Rank=\"2\" Name=\"Bob\" Value=\"40,00 %\" Connect=", Screen("Menu"));
 		Assert.Equal("default_player", MenuController.instance.m_topPanel.topPanelItems[0].m_image.mainTexture.name);
 
@@ -147,11 +140,11 @@ public class OnlineTests : IDisposable {
 
 		// The room drops the connection: offline, then a new sign-in and join after m_reconnectionMinTime.
 		backend.Rooms.DropAll();
-		Until(() => !DataController.instance.isConnected());
+		FramesUntil(() => !DataController.instance.isConnected());
 		float dropped = Time.time;
 		Program.Frames(20);
 		Assert.Contains("State=\"OFFLINE\"", Screen("Menu"));
-		Until(() => DataController.instance.isConnected());
+		FramesUntil(() => DataController.instance.isConnected());
 		Assert.True(Time.time - dropped > Ygn.m_reconnectionMinTime);
 		Assert.True(DataController.instance.isLogged());
 
@@ -160,10 +153,10 @@ public class OnlineTests : IDisposable {
 		DataController before = DataController.instance;
 		Engine.Reset();
 		Scene.Build(new Dictionary<string, string> { ["GAME_DATA_DIR"] = data, ["PLAYERIO_API_URL"] = apiUrl, ["GAMESERVER_ROOM_PORT"] = backend.Rooms.Port.ToString(), ["FB_USERS_FILE"] = usersFile });
-		Until(() => !ReferenceEquals(DataController.instance, before) && DataController.instance.isLoaded());
+		FramesUntil(() => !ReferenceEquals(DataController.instance, before) && DataController.instance.isLoaded());
 		Assert.Equal(new[] { "fb2", "fb3" }, DataController.instance.getLevelPlayersData(0).Keys.OrderBy(k => k));
 		Assert.False(MainNetworkController.instance.isLogged());
-		Until(() => MainNetworkController.instance.isLogged() && Screen("Menu").Contains("images Picture=64x64 Picture=32x32"));
+		FramesUntil(() => MainNetworkController.instance.isLogged() && Screen("Menu").Contains("images Picture=64x64 Picture=32x32"));
 		Assert.Equal(1, requests[picturePath + "32.png"]);
 		Assert.Empty(Engine.Exceptions);
 	}
@@ -173,14 +166,14 @@ public class OnlineTests : IDisposable {
 		backend.SaveLevel("fb2", 0, Fields("stars", 1, "percentage", 100f));
 		Boot();
 		Login();
-		Until(() => Screen("Menu").Contains("Rank=\"1\" Name=\"Bob\""));
+		FramesUntil(() => Screen("Menu").Contains("Rank=\"1\" Name=\"Bob\""));
 		PlayCityTrack();
-		Until(() => Stored("fb1", 0) != null);
+		FramesUntil(() => Stored("fb1", 0) != null);
 		DataItem best = DataController.instance.getBestResult(0);
 		Assert.Equal(best.get<float>("percentage"), Stored("fb1", 0)["percentage"]);
 		Assert.False(Stored("fb1", 0).ContainsKey("stars"));
 		Program.Execute("press ResultsController.hide");
-		Until(() => Screen("Menu").Contains("Rank=\"2\" Name=\"Ann\" Value=\"" + best.getValueString() + "\"") && Screen("Menu").Contains("images Picture=32x32 Picture=40x40"));
+		FramesUntil(() => Screen("Menu").Contains("Rank=\"2\" Name=\"Ann\" Value=\"" + best.getValueString() + "\"") && Screen("Menu").Contains("images Picture=32x32 Picture=40x40"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -190,20 +183,20 @@ public class OnlineTests : IDisposable {
 		backend.SaveLevel("fb3", 0, Fields("stars", 3, "percentage", 100f));
 		Boot();
 		Login();
-		Until(() => Screen("Menu").Contains("Rank=\"2\" Name=\"Bob\""));
+		FramesUntil(() => Screen("Menu").Contains("Rank=\"2\" Name=\"Bob\""));
 		PlayCityTrack();
 		Program.Execute("press ResultsController.hide");
-		Until(() => Screen("Brag").Contains("images UpPicture=40x40 DownPicture=32x32"));
+		FramesUntil(() => Screen("Brag").Contains("images UpPicture=40x40 DownPicture=32x32"));
 		Assert.StartsWith("Brag: Title=\"YOU PASSED A FRIEND!\" UpPosition=\"2\" DownPosition=\"3\" DownName=\"Bob\" Brag=\"BRAG\" Close=\"X\"", Screen("Brag"));
 		Program.Frames(12);
 		Assert.Equal("pressed Brag/Panel/Brag (BragController.onClickBrag)", Program.Execute("press BragController.onClickBrag"));
-		Until(() => backend.SentNotifications.Count == 2);
+		FramesUntil(() => backend.SentNotifications.Count == 2);
 		Notification android = backend.SentNotifications[0], ios = backend.SentNotifications[1];
 		string message = "Ann has beaten your result in Parkour Star!";
 		Assert.Equal(new[] { "fb2", "google-cloud-messaging", "fb2", "ios-push-notifications" }, new[] { android.Recipient, android.EndpointType, ios.Recipient, ios.EndpointType });
 		Assert.Equal(Fields("title", "Parkour Star", "subtitle", message, "tickerText", message, "vibrate", "1", "sound", "1"), android.Data.ToDictionary(d => d.Key, d => (object)d.Value));
 		Assert.Equal(Fields("alert", message, "badge", "1", "sound", "default"), ios.Data.ToDictionary(d => d.Key, d => (object)d.Value));
-		Until(() => !Active("Brag"));
+		FramesUntil(() => !Active("Brag"));
 		Assert.Empty(Engine.Exceptions);
 	}
 
@@ -239,7 +232,7 @@ public class OnlineTests : IDisposable {
 		Func<int, DataItem, bool> send = (level, result) => {
 			bool? sent = null;
 			Ygn.sendResult(level, result, ok => sent = ok);
-			Until(() => sent != null);
+			FramesUntil(() => sent != null);
 			return sent.Value;
 		};
 		DataItem worse = Result(30f), equal = Result(50f), elsewhere = Result(1f), better = Result(70f);
@@ -262,7 +255,7 @@ public class OnlineTests : IDisposable {
 		Assert.True(EncryptedPlayerPrefs.hasKey(DataController.MUSTSYNCHRONIZE_KEY + 0));
 		Assert.Null(Stored("fb1", 0));
 		Login();
-		Until(() => !EncryptedPlayerPrefs.hasKey(DataController.MUSTSYNCHRONIZE_KEY + 0));
+		FramesUntil(() => !EncryptedPlayerPrefs.hasKey(DataController.MUSTSYNCHRONIZE_KEY + 0));
 		Assert.Equal(Fields("percentage", 33f), Stored("fb1", 0));
 	}
 
@@ -270,7 +263,7 @@ public class OnlineTests : IDisposable {
 	public void TheBragPopupIsDueOnlyWhenTheResultPassesSomeoneAboveThePlayer() {
 		Boot();
 		Login();
-		Until(() => File.Exists(Path.Combine(data, DataController.PLAYERSDATA_FILENAME)) && !DataController.instance.isUpdating());
+		FramesUntil(() => File.Exists(Path.Combine(data, DataController.PLAYERSDATA_FILENAME)) && !DataController.instance.isUpdating());
 		Dictionary<string, DataItem> players = DataController.instance.getLevelPlayersData(0);
 		players["fb3"] = Result(80f, -1, "Cid");
 		players["fb1"] = Result(50f, -1, "Ann");
@@ -297,14 +290,14 @@ public class OnlineTests : IDisposable {
 		string id = GoogleCloudMessaging.RegistrationIdFor("123456789012");
 		Assert.Equal(id, EncryptedPlayerPrefs.getString(RegistrationIdKey));
 		Login();
-		Until(() => (bool)Private(Ygn, "m_isNotificationRegistered"));
+		FramesUntil(() => (bool)Private(Ygn, "m_isNotificationRegistered"));
 		Client client = null;
 		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("parkour-star", "tokA", "", null, c => client = c, null);
-		Until(() => client != null);
+		FramesUntil(() => client != null);
 		Func<NotificationEndpoint[]> listed = () => {
 			bool done = false;
 			client.Notifications.Refresh(() => done = true, null);
-			Until(() => done);
+			FramesUntil(() => done);
 			return client.Notifications.MyEndpoints;
 		};
 		NotificationEndpoint endpoint = Assert.Single(listed());
@@ -314,9 +307,9 @@ public class OnlineTests : IDisposable {
 		// Listed already (here with a configuration of the test's own): a later start leaves it as it is.
 		bool mine = false;
 		client.Notifications.RegisterEndpoint(endpoint.Type, id, new Dictionary<string, string> { { "by", "test" } }, true, () => mine = true, null);
-		Until(() => mine);
+		FramesUntil(() => mine);
 		Boot();
-		Until(() => MainNetworkController.instance.isLogged() && (bool)Private(Ygn, "m_isNotificationRegistered"));
+		FramesUntil(() => MainNetworkController.instance.isLogged() && (bool)Private(Ygn, "m_isNotificationRegistered"));
 		Assert.Equal("test", Assert.Single(listed()).Configuration["by"]);
 	}
 }

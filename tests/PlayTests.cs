@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestServer;
 
 /// <summary>Jobs 3, 4 and 5 through example/Game's own scene (Scene.Build) and its commands (Program.Execute), then the rules they rest on.</summary>
 public class PlayTests {
@@ -20,13 +21,6 @@ public class PlayTests {
 		data = data ?? Path.Combine(Path.GetTempPath(), "play-" + Guid.NewGuid().ToString("N"));
 		Scene.Build(new Dictionary<string, string> { ["GAME_DATA_DIR"] = data });
 		return data;
-	}
-
-	static bool Active(string prefab) { return GameObject.Find(prefab + "(Clone)") != null; }
-
-	static void FramesUntil(Func<bool> done) {
-		for (int i = 0; i < 3000 && !done(); i++) Program.Frames(1);
-		Assert.True(done());
 	}
 
 	static PlayerController Runner { get { return PlayerController.instance; } }
@@ -180,6 +174,19 @@ public class PlayTests {
 		Assert.Equal(!result.EndsWith("%"), Game.getResult().hasKey("stars"));
 		Assert.Matches("Result=\"" + result + "\"", Screen());
 		Assert.Empty(Engine.Exceptions);
+	}
+
+	// The level's reset turns the crashed pipe's collider back on: the next game on CITY crashes into it again.
+	[Fact]
+	public void ACrashedPipeStopsTheNextGameToo() {
+		Boot();
+		for (int game = 0; game < 2; game++) {
+			StartLevel(1);
+			int from = AudioSource.History.Count;
+			Play("8.6");
+			Assert.Equal(1, Sounds("object_crash", from));
+			CloseResults();
+		}
 	}
 
 	static void Contact(ObstacleController o) {

@@ -4,6 +4,7 @@ using GameServer;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
 using Xunit;
+using static TestServer;
 using M = PlayerIOClient.Internal.identifier105;
 using Message = PlayerIOClient.Message;
 
@@ -16,21 +17,20 @@ public class RoomTests {
 	static Client SignIn(string token) {
 		Client client = null;
 		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", token, "", null, c => client = c, null);
-		TestServer.Pump(() => client != null);
+		FramesUntil(() => client != null);
 		return client;
 	}
 
 	static Connection Join(Client client) {
 		Connection connection = null;
 		client.Multiplayer.CreateJoinRoom(null, "race", true, null, new Dictionary<string, string>(), c => connection = c, null);
-		TestServer.Pump(() => connection != null);
+		FramesUntil(() => connection != null);
 		return connection;
 	}
 
 	[Fact]
 	public void RoomCallsKeepTheRegistry() {
-		HttpChannel channel = new HttpChannel();
-		channel.identifier106 = channel.Connect("game", null, "erin", "auth", null, null, "csharp", null).identifier120;
+		HttpChannel channel = SignedIn("erin");
 		Assert.Equal("lobby", channel.CreateRoom("lobby", "chat", true, new Dictionary<string, string> { { "topic", "a" } }, false));
 		Assert.Equal("hall", new CreateRoom { Channel = channel, RoomId = "hall", RoomType = "chat", Visible = false }.Call());
 		Assert.NotNull(channel.JoinRoom("lobby", null, false).identifier168);
@@ -51,14 +51,14 @@ public class RoomTests {
 		List<Message> replies = new List<Message>();
 		connection.OnMessage += (sender, m) => replies.Add(m);
 		connection.Send("saveLevelData", "level", "stars", "percent", "#", 1, 3, 100);
-		TestServer.Pump(() => replies.Count == 1);
+		FramesUntil(() => replies.Count == 1);
 		Assert.Equal("saveLevelData", replies[0].Type);
 		DatabaseObject mine = null;
 		client.BigDB.LoadMyPlayerObject(o => mine = o);
-		TestServer.Pump(() => mine != null);
+		FramesUntil(() => mine != null);
 		Assert.Equal(3, ((DatabaseObject)((DatabaseObject)mine["levels"])["1"])["stars"]);
 		connection.Send("getPlayersData", 1, "fb1", "fb2", "#", "stars");
-		TestServer.Pump(() => replies.Count == 2);
+		FramesUntil(() => replies.Count == 2);
 		Message players = replies[1];
 		Assert.Equal(new object[] { "level", "playerId", "stars", "#", 1, "fb1", 3, "#" }, new[] { players[0], players[1], players[2], players[3], players[4], players[5], players[6], players[7] });
 		Assert.Equal(8, players.Count);
@@ -70,17 +70,17 @@ public class RoomTests {
 		Client client = SignIn("tok2");
 		PlayerIOError refused = null;
 		Connection.Join(new ServerEndpoint("127.0.0.1", backend.Rooms.Port), "wrong key", null, e => refused = e);
-		TestServer.Pump(() => refused != null);
+		FramesUntil(() => refused != null);
 		Assert.Equal("Unknown join key", refused.Message);
 		PlayerIOError unreachable = null;
-		client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", TestServer.FreePort());
+		client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", FreePort());
 		client.Multiplayer.CreateJoinRoom(null, "race", true, null, null, null, e => unreachable = e);
-		TestServer.Pump(() => unreachable != null);
+		FramesUntil(() => unreachable != null);
 		Assert.StartsWith("Unable to connect", unreachable.Message);
 		client.Multiplayer.DevelopmentServer = new ServerEndpoint("127.0.0.1", backend.Rooms.Port);
 		Connection connection = Join(client);
 		backend.Rooms.DropAll();
-		TestServer.Pump(() => !connection.Connected);
+		FramesUntil(() => !connection.Connected);
 	}
 
 	[Fact]

@@ -24,32 +24,26 @@ public class ServicesTests {
 
 	readonly Backend backend = TestServer.Backend;
 
-	static HttpChannel SignedIn(string userId) {
-		HttpChannel channel = new HttpChannel();
-		channel.identifier106 = channel.Connect("game", null, userId, "auth", null, null, "csharp", null).identifier120;
-		return channel;
-	}
-
 	/// <summary>Makes a callback-form call and runs frames until its success arrives.</summary>
 	static T Async<T>(Action<Callback<T>> call) {
 		bool done = false;
 		T result = default(T);
 		call(r => { result = r; done = true; });
-		TestServer.Pump(() => done);
+		TestServer.FramesUntil(() => done);
 		return result;
 	}
 
 	static void Async(Action<Callback> call) {
 		bool done = false;
 		call(() => done = true);
-		TestServer.Pump(() => done);
+		TestServer.FramesUntil(() => done);
 	}
 
 	/// <summary>Makes a callback-form call and returns the error it delivers.</summary>
 	static ErrorCode Refused(Action<Callback<PlayerIOError>> call) {
 		PlayerIOError error = null;
 		call(e => error = e);
-		TestServer.Pump(() => error != null);
+		TestServer.FramesUntil(() => error != null);
 		return error.ErrorCode;
 	}
 
@@ -63,7 +57,7 @@ public class ServicesTests {
 
 	[Fact]
 	public void PayVaultAndPartnerPayAnswerUnpaid() {
-		HttpChannel channel = SignedIn("payer");
+		HttpChannel channel = TestServer.SignedIn("payer");
 		M.identifier327 vault = channel.PayVaultRefresh(null);
 		Assert.Equal(0, vault.identifier329);
 		Assert.Null(vault.identifier330);
@@ -83,7 +77,7 @@ public class ServicesTests {
 
 	[Fact]
 	public void BuyDebitCreditAndGiveAreRefusedWhileUnpaid() {
-		HttpChannel channel = SignedIn("unpaid");
+		HttpChannel channel = TestServer.SignedIn("unpaid");
 		Assert.Equal(ErrorCode.PaymentRefused, Refused(() => channel.PayVaultBuy(Sword(), true)));
 		Assert.Equal(ErrorCode.PaymentRefused, Refused(error => channel.PayVaultBuy(Sword(), false, null, error)));
 		Assert.Equal(ErrorCode.NotEnoughCoins, Refused(() => channel.PayVaultDebit(5, "hat")));
@@ -94,14 +88,14 @@ public class ServicesTests {
 
 	[Fact]
 	public void ConsumeOfAnItemNotOwnedIsRefused() {
-		HttpChannel channel = SignedIn("consumer");
+		HttpChannel channel = TestServer.SignedIn("consumer");
 		Assert.Equal(ErrorCode.NotFound, Refused(() => channel.PayVaultConsume(new List<string> { "item1" })));
 		Assert.Equal(ErrorCode.NotFound, Refused(error => channel.PayVaultConsume(new List<string> { "item1" }, null, error)));
 	}
 
 	[Fact]
 	public void ADebitWithinATestsBalanceSucceedsAndOneBeyondItIsRefused() {
-		HttpChannel channel = SignedIn("rich");
+		HttpChannel channel = TestServer.SignedIn("rich");
 		backend.SetCoins("rich", 10);
 		Assert.Equal(6, channel.PayVaultDebit(4, "hat").identifier329);
 		Assert.Equal(ErrorCode.NotEnoughCoins, Refused(() => channel.PayVaultDebit(7, "boat")));
@@ -116,18 +110,18 @@ public class ServicesTests {
 
 	[Fact]
 	public void SocialAchievementsTablesInvitationsEventsAndCurrency() {
-		HttpChannel channel = SignedIn("fb1");
+		HttpChannel channel = TestServer.SignedIn("fb1");
 		M.identifier738 social = channel.SocialRefresh();
 		Assert.Equal("Ann Long-Name", social.identifier739.identifier744);
 		Assert.Equal(new[] { "Bob", "Cid" }, social.identifier740.ConvertAll(p => p.identifier744));
-		Assert.Equal("plain", Async<M.identifier738>(done => SignedIn("plain").SocialRefresh(done, null)).identifier739.identifier744);
+		Assert.Equal("plain", Async<M.identifier738>(done => TestServer.SignedIn("plain").SocialRefresh(done, null)).identifier739.identifier744);
 		Assert.Equal(new[] { "Bob", "x" }, channel.SocialLoadProfiles(new List<string> { "fb2", "x" }).ConvertAll(p => p.identifier744));
 		Assert.Equal("fb3", Assert.Single(Async<List<M.identifier742>>(done => channel.SocialLoadProfiles(new List<string> { "fb3" }, done, null))).identifier743);
 
 		Assert.False(new Award { Channel = channel, AchievementId = "runner", Progress = 40 }.Call());
 		Assert.True(Async<bool>(done => new Award { Channel = channel, AchievementId = "runner", Progress = Backend.AchievementGoal }.CallAsync(done, null)));
 		Assert.False(new Complete { Channel = channel, AchievementId = "runner" }.Call());
-		Assert.True(new Complete { Channel = SignedIn("other"), AchievementId = "runner" }.Call());
+		Assert.True(new Complete { Channel = TestServer.SignedIn("other"), AchievementId = "runner" }.Call());
 
 		Assert.True(new CreateTable { Channel = channel }.Call());
 		Assert.True(Async<bool>(done => new EditorCreateTable { Channel = channel, Segments = new List<string> { "a", "b" } }.CallAsync(done, null)));

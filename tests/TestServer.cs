@@ -1,9 +1,10 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
 using GameServer;
+using PlayerIOClient.Internal;
 using UnityEngine;
 using Xunit;
 
@@ -32,13 +33,23 @@ public static class TestServer {
 		return port;
 	}
 
-	/// <summary>Runs engine frames until done() holds, for at most ten seconds.</summary>
-	public static void Pump(Func<bool> done) {
-		DateTime end = DateTime.Now.AddSeconds(10);
-		while (!done() && DateTime.Now < end) {
-			Engine.Frame(0.02f);
-			Thread.Sleep(2);
-		}
-		Assert.True(done());
+	/// <summary>A channel signed in (Connect) as this user.</summary>
+	public static HttpChannel SignedIn(string userId) {
+		HttpChannel channel = new HttpChannel();
+		channel.identifier106 = channel.Connect("game", null, userId, "auth", null, null, "csharp", null).identifier120;
+		return channel;
 	}
+
+	/// <summary>
+	/// Runs frames (example/Game's) until done() holds, else fails with the last game log lines; replies and
+	/// downloads come on other threads, so the wait is bounded by the clock (twenty seconds).
+	/// </summary>
+	public static void FramesUntil(Func<bool> done) {
+		DateTime end = DateTime.Now.AddSeconds(20);
+		while (!done() && DateTime.Now < end) Program.Frames(1);
+		if (!done()) lock (Debug.Lines) Assert.Fail(string.Join("\n", Debug.Lines.Skip(Math.Max(0, Debug.Lines.Count - 30))));
+	}
+
+	/// <summary>Whether an instance of the prefab is live and active.</summary>
+	public static bool Active(string prefab) { return GameObject.Find(prefab + "(Clone)") != null; }
 }

@@ -61,8 +61,10 @@ namespace PlayerIOClient.Internal {
 			if (!task.IsFaulted) {
 				if (success != null) success(task.Result);
 			} else if (error != null) {
-				E e = task.Exception.InnerException as E;
-				if (e != null) error(e);
+				Exception x = task.Exception.InnerException;
+				error(x as E ?? (typeof(E) == typeof(PlayerIORegistrationError)
+					? new PlayerIORegistrationError(ErrorCode.GeneralError, x.Message, null, null, null, null)
+					: new PlayerIOError(ErrorCode.GeneralError, x.Message)) as E);
 			}
 		}
 	}

@@ -17,4 +17,12 @@ public class PipeController : ObstacleController
                 }
             };
     }
+
+    /**
+     * Method to reset the configuration of the controller.
+     * */
+    public override void reset()
+    {
+        collider2D.enabled = true;
+    }
 }

@@ -48,7 +48,7 @@ public static class Program {
 		Show("WriteError", "sent");
 
 		Client client = null;
-		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", accessToken, "", null, c => client = c, e => Show("FacebookOAuthConnect", e));
+		PlayerIOClient.PlayerIO.QuickConnect.FacebookOAuthConnect("game", accessToken, "", null, c => client = c, e => { Show("FacebookOAuthConnect", e); Environment.Exit(1); });
 		Wait(() => client != null);
 		Show("FacebookOAuthConnect", client.ConnectUserId);
 		bool done = false;

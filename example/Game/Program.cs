@@ -9,7 +9,7 @@ using UnityEngine;
 public static class Program
 {
     public const float FrameTime = 1f / 30;
-    public const string Help = "commands: frames N | tap | key NAME | swipe left|right|up|down | press Class.method [N] | level N | screen | sound | help | quit";
+    public const string Help = "commands: frames N | tap | key NAME | swipe left|right|up|down | press Class.method [N] | level N | push key=value ... | screen | sound | help | quit";
 
     /// <summary>Set by the last command when it was quit or the game called Application.Quit.</summary>
     public static bool Quit { get; private set; }
@@ -72,6 +72,9 @@ public static class Program
                 return "swiped " + w[1] + " (3 frames)";
             case "press": return Press(w[1], w.Length > 2 ? int.Parse(w[2]) : 1);
             case "level": return Level(int.Parse(w[1]));
+            case "push":
+                GoogleCloudMessagingManager.ReceiveNotification(w.Skip(1).Select(p => p.Split('=', 2)).ToDictionary(p => p[0], p => (object)(p.Length > 1 ? p[1] : "")));
+                return "the device received a push notification with " + (w.Length - 1) + " pair(s)";
             case "screen": return ScreenText();
             case "sound": return SoundText();
             case "help": return Help;

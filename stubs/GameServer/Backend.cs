@@ -102,11 +102,11 @@ namespace GameServer {
 			return token;
 		}
 
-		/// <summary>The users file's user with this Facebook access token, or null.</summary>
-		public JsonNode FacebookUser(string accessToken) {
-			if (usersFile == null || accessToken == null) return null;
+		/// <summary>The users file's user whose field (e.g. "token", "id") has this value, or null.</summary>
+		public JsonNode FacebookUser(string field, string value) {
+			if (usersFile == null || value == null) return null;
 			foreach (JsonNode user in JsonNode.Parse(File.ReadAllText(usersFile))["users"].AsArray()) {
-				if ((string)user["token"] == accessToken) return user;
+				if ((string)user[field] == value) return user;
 			}
 			return null;
 		}

@@ -55,7 +55,7 @@ namespace GameServer {
 				return new M.identifier600 { identifier601 = key, identifier602 = "http://127.0.0.1/captcha/" + key + "?w=" + a.identifier598 + "&h=" + a.identifier599 };
 			});
 			On<M.identifier604, PlayerIOChannel.FacebookOAuthConnectOutput>(418, (u, a) => {
-				JsonNode user = FacebookUser(a.AccessToken);
+				JsonNode user = FacebookUser("token", a.AccessToken);
 				if (user == null) throw new PlayerIOError(ErrorCode.AccessDenied, "Unknown Facebook access token");
 				string userId = "fb" + (string)user["id"];
 				return new PlayerIOChannel.FacebookOAuthConnectOutput { Token = NewToken(userId), UserId = userId, FacebookUserId = (string)user["id"] };

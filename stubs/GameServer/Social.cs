@@ -1,7 +1,6 @@
 // Stand-in for the game backend: social profiles (from the Facebook users file), achievements, tables,
 // invitations and events, kept in memory.
 using System.Collections.Generic;
-using System.IO;
 using System.Text.Json.Nodes;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
@@ -66,11 +65,7 @@ namespace GameServer {
 
 		/// <summary>The users file's user behind an "fb" + Facebook id user id, or null.</summary>
 		private JsonNode FacebookUserById(string userId) {
-			if (usersFile == null || userId == null || !userId.StartsWith("fb")) return null;
-			foreach (JsonNode user in JsonNode.Parse(File.ReadAllText(usersFile))["users"].AsArray()) {
-				if ("fb" + (string)user["id"] == userId) return user;
-			}
-			return null;
+			return userId != null && userId.StartsWith("fb") ? FacebookUser("id", userId.Substring(2)) : null;
 		}
 	}
 }

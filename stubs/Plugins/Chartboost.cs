@@ -11,12 +11,7 @@ namespace ChartboostSDK
         CBLocation(string name) { this.name = name; }
         public override string ToString() { return name; }
         public static readonly CBLocation Default = new CBLocation("Default");
-        public static readonly CBLocation Startup = new CBLocation("Startup");
-        public static readonly CBLocation HomeScreen = new CBLocation("Home Screen");
-        public static readonly CBLocation MainMenu = new CBLocation("Main Menu");
-        public static readonly CBLocation GameScreen = new CBLocation("Game Screen");
         public static readonly CBLocation GameOver = new CBLocation("Game Over");
-        public static CBLocation locationFromName(string name) { return new CBLocation(name); }
     }
 
     public class Chartboost : MonoBehaviour
@@ -52,8 +47,6 @@ namespace ChartboostSDK
         }
 
         public static void setAutoCacheAds(bool autoCacheAds) { autoCache = autoCacheAds; }
-        public static bool getAutoCacheAds() { return autoCache; }
-        public static bool hasInterstitial(CBLocation location) { return cachedInterstitials.Contains(location.ToString()); }
         public static bool hasRewardedVideo(CBLocation location) { return cachedVideos.Contains(location.ToString()); }
 
         public static void cacheInterstitial(CBLocation location)
@@ -117,7 +110,6 @@ namespace ChartboostSDK
         public static void Dismiss() { if (Showing == "interstitial") Finish(false, showingLocation, false); }
         public static void Complete() { if (Showing == "rewarded") Finish(true, showingLocation, true); }
         public static void Close() { if (Showing != null) Finish(Showing == "rewarded", showingLocation, false); }
-        public static bool isAnyViewVisible() { return Showing != null; }
         // Host helper: a new app session (a scene built again in the same process) drops the earlier
         // scene's listeners, cached ads, pending events and records; the host settings stay.
         public static void Reset()

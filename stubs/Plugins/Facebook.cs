@@ -78,8 +78,6 @@ public static class FB
         if (callback != null) callback(r);
     }
 
-    public static void Logout() { PlayerPrefs.DeleteKey(SessionKey); }
-
     public static void API(string query, Facebook.HttpMethod method, FacebookDelegate callback = null, Dictionary<string, string> formData = null)
     {
         FBResult r;

@@ -9,13 +9,11 @@ public class UIWidget : MonoBehaviour
     public Color color = Color.white;
     public int depth, width = 100, height = 100;
     public float alpha { get { return color.a; } set { color.a = value; } }
-    public void MarkAsChanged() { }
 }
 
 public class UILabel : UIWidget
 {
     public string text = "";
-    public int fontSize = 16;
 }
 
 public class UISprite : UIWidget
@@ -72,7 +70,6 @@ public class EventDelegate
     public EventDelegate() { }
     public EventDelegate(Callback call) { callback = call; }
     public EventDelegate(MonoBehaviour target, string methodName) { this.target = target; this.methodName = methodName; }
-    public bool isValid { get { return callback != null || (target != null && !string.IsNullOrEmpty(methodName)); } }
 
     public bool Execute()
     {
@@ -116,7 +113,6 @@ public abstract class UITweener : MonoBehaviour
     public float delay, duration = 1f;
     public bool ignoreTimeScale = true;
     public Style style = Style.Once;
-    public int tweenGroup;
     public GameObject eventReceiver;
     public string callWhenFinished;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
@@ -124,7 +120,6 @@ public abstract class UITweener : MonoBehaviour
     float startTime, factor;
 
     static AnimationCurve DefaultCurve() { return new AnimationCurve(new Keyframe(0f, 0f, 0f, 1f), new Keyframe(1f, 1f, 1f, 0f)); }
-    public float tweenFactor { get { return factor; } }
     float Now { get { return ignoreTimeScale ? Time.unscaledTime : Time.time; } }
 
     protected abstract void OnUpdate(float value, bool isFinished);
@@ -165,8 +160,6 @@ public abstract class UITweener : MonoBehaviour
     }
 
     public void Sample(float f, bool isFinished) { OnUpdate(animationCurve != null ? animationCurve.Evaluate(f) : f, isFinished); }
-    public void ResetToBeginning() { begun = false; factor = 0; Sample(0, false); }
-    public void PlayForward() { begun = false; enabled = true; }
 }
 
 public class TweenPosition : UITweener

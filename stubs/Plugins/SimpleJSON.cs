@@ -39,18 +39,12 @@ namespace SimpleJSON
             get { float v; return float.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0f; }
             set { SetData(new JSONData(value)); }
         }
-        public virtual double AsDouble
-        {
-            get { double v; return double.TryParse(Value, NumberStyles.Float, CultureInfo.InvariantCulture, out v) ? v : 0.0; }
-            set { SetData(new JSONData(value)); }
-        }
         public virtual bool AsBool
         {
             get { bool v; return bool.TryParse(Value, out v) ? v : !string.IsNullOrEmpty(Value); }
             set { SetData(new JSONData(value)); }
         }
         public virtual JSONArray AsArray { get { return this as JSONArray; } }
-        public virtual JSONClass AsObject { get { return this as JSONClass; } }
 
         public static implicit operator JSONNode(string s) { return new JSONData(s); }
         public static implicit operator string(JSONNode d) { return ReferenceEquals(d, null) || d is JSONLazyCreator ? null : d.Value; }
@@ -163,7 +157,6 @@ namespace SimpleJSON
         internal JSONData(string aData, Kind k) { data = aData; kind = k; }
         public JSONData(int aData) : this(aData.ToString(CultureInfo.InvariantCulture), Kind.Number) { }
         public JSONData(float aData) : this(aData.ToString("R", CultureInfo.InvariantCulture), Kind.Number) { }
-        public JSONData(double aData) : this(aData.ToString("R", CultureInfo.InvariantCulture), Kind.Number) { }
         public JSONData(bool aData) : this(aData ? "true" : "false", Kind.Bool) { }
         public override string Value { get { return data; } set { data = value; kind = Kind.String; } }
         internal override void SetData(JSONData d) { data = d.data; kind = d.kind; }

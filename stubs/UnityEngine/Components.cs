@@ -171,7 +171,6 @@ namespace UnityEngine
         internal bool visible;
         Material mat;
         public bool enabled { get; set; } = true;
-        public bool isVisible => visible;
         public Material material { get => mat ?? (mat = new Material()); set => mat = value; }
         public virtual Bounds bounds => new Bounds(transform.position, transform.lossyScale);
         internal override void Remap(Func<object, object> map) { if (mat != null) mat = new Material { renderQueue = mat.renderQueue }; }
@@ -259,7 +258,6 @@ namespace UnityEngine
             if (pixels == null) pixels = new Color[w * h];
             pixels[y * w + x] = c;
         }
-        public Color GetPixel(int x, int y) => pixels == null || x < 0 || y < 0 || x >= w || y >= h ? Color.clear : pixels[y * w + x];
         public void Apply() { }
     }
 

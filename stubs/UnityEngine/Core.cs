@@ -1,7 +1,6 @@
 // Stand-in for the game engine (UnityEngine): time, input fed by the host, screen, application, logging, preferences, attributes.
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 
 namespace UnityEngine
@@ -94,7 +93,6 @@ namespace UnityEngine
         public static void Log(object message) => Write("", message);
         public static void LogWarning(object message) => Write("Warning: ", message);
         public static void LogError(object message) => Write("Error: ", message);
-        public static void LogException(Exception e) => Write("Exception: ", e);
     }
 
     // Preferences kept in a file in the data folder, written on every change.
@@ -121,11 +119,7 @@ namespace UnityEngine
         }
         static void Set(string key, string v) { Values[key] = v; Save(); }
         static string Get(string key) { string v; return Values.TryGetValue(key, out v) ? v : null; }
-        public static void SetInt(string key, int value) => Set(key, "i" + value.ToString(CultureInfo.InvariantCulture));
-        public static void SetFloat(string key, float value) => Set(key, "f" + value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, "s" + value);
-        public static int GetInt(string key, int defaultValue = 0) { var v = Get(key); int r; return v != null && v[0] == 'i' && int.TryParse(v.Substring(1), NumberStyles.Integer, CultureInfo.InvariantCulture, out r) ? r : defaultValue; }
-        public static float GetFloat(string key, float defaultValue = 0f) { var v = Get(key); float r; return v != null && v[0] == 'f' && float.TryParse(v.Substring(1), NumberStyles.Float, CultureInfo.InvariantCulture, out r) ? r : defaultValue; }
         public static string GetString(string key, string defaultValue = "") { var v = Get(key); return v != null && v[0] == 's' ? v.Substring(1) : defaultValue; }
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }

@@ -21,7 +21,6 @@ namespace UnityEngine
             return co;
         }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() => Engine.coroutines.ForEach(c => { if (c.owner == this) c.done = true; });
         public void Invoke(string methodName, float time) => Engine.After(time, this, () => Engine.Call(this, methodName, null), false);
     }
 

@@ -77,7 +77,6 @@ namespace UnityEngine
     {
         public Vector3 eulerAngles;
         public static Quaternion identity => new Quaternion();
-        public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(x, y, z) };
     }
 
     public struct Color
@@ -86,10 +85,7 @@ namespace UnityEngine
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
         public static Color white => new Color(1, 1, 1);
-        public static Color black => new Color(0, 0, 0);
-        public static Color red => new Color(1, 0, 0);
         public static Color green => new Color(0, 1, 0);
-        public static Color blue => new Color(0, 0, 1);
         public static Color cyan => new Color(0, 1, 1);
         public static Color magenta => new Color(1, 0, 1);
         public static Color gray => new Color(0.5f, 0.5f, 0.5f);
@@ -120,7 +116,6 @@ namespace UnityEngine
         public Vector3 extents => size * 0.5f;
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
-        public bool Intersects(Bounds o) => min.x <= o.max.x && max.x >= o.min.x && min.y <= o.max.y && max.y >= o.min.y && min.z <= o.max.z && max.z >= o.min.z;
         internal bool Overlaps2D(Bounds o) => min.x < o.max.x && max.x > o.min.x && min.y < o.max.y && max.y > o.min.y;
     }
 
@@ -167,7 +162,6 @@ namespace UnityEngine
         public static float SmoothStep(float from, float to, float t) { t = Clamp01(t); t = t * t * (3f - 2f * t); return from + (to - from) * t; }
         public static float Floor(float f) => (float)S.Floor(f);
         public static int FloorToInt(float f) => (int)S.Floor(f);
-        public static int RoundToInt(float f) => (int)S.Round(f);
         public static float Sqrt(float f) => (float)S.Sqrt(f);
         public static float SmoothDamp(float current, float target, ref float velocity, float smoothTime) => SmoothDamp(current, target, ref velocity, smoothTime, Infinity, Time.deltaTime);
         // Critically damped spring towards the target, without overshooting it.
@@ -188,7 +182,6 @@ namespace UnityEngine
     public static class Random
     {
         static System.Random rnd = new System.Random();
-        public static int seed { set => rnd = new System.Random(value); }
         public static float value => (float)rnd.NextDouble();
         public static int Range(int min, int max) => max <= min ? min : rnd.Next(min, max);
         public static float Range(float min, float max) => min + (float)rnd.NextDouble() * (max - min);

@@ -17,7 +17,6 @@ namespace UnityEngine
         public HideFlags hideFlags;
 
         public virtual string name { get => objName; set => objName = value; }
-        public int GetInstanceID() => id;
         public override string ToString() => name + " (" + GetType().FullName + ")";
         public override bool Equals(object o) => o is Object ? this == (Object)o : (o == null && destroyed);
         public override int GetHashCode() => id;
@@ -139,7 +138,6 @@ namespace UnityEngine
         }
 
         public static GameObject Find(string name) => Engine.objects.Find(g => g.live && g.name == name);
-        public static GameObject FindWithTag(string tag) => Engine.objects.Find(g => g.live && g.CompareTag(tag));
     }
 
     public class Component : Object
@@ -171,7 +169,6 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         public bool enabled { get; set; } = true;
-        public bool isActiveAndEnabled => enabled && go != null && go.activeInHierarchy;
     }
 
     // Position and scale compose through the parents (translation and scale only).
