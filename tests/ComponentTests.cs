@@ -190,8 +190,9 @@ public class ComponentTests : IDisposable {
 		Near(new Vector3(14, 0.1f), path.getPathPosition(0.41f));  // second segment
 		Near(new Vector3(14, 3), path.getPathPosition(0.7f));
 		Near(new Vector3(14, 5.9f), path.getPathPosition(0.99f));
-		// Wrap: whole turns are dropped, 1 is the start.
+		// Wrap: whole turns are dropped, 1 is the start, a position below 0 counts back from the end.
 		Near(new Vector3(10, 0), path.getPathPosition(1));
+		Near(new Vector3(14, 3), path.getPathPosition(-0.3f));
 		Near(new Vector3(14, 3), path.getPathPosition(1.7f));
 		Near(new Vector3(12, 0), path.getPathPosition(3.2f));
 		var rider = new GameObject("Rider");
@@ -233,8 +234,10 @@ public class ComponentTests : IDisposable {
 		Assert.True(made.All(s => s.gameObject.activeSelf));
 		stars.reset();
 		Assert.True(made.All(s => !s.gameObject.activeSelf));
-		stars.showStar(Vector2.zero);
+		stars.showStar(new Vector2(3, 4));
 		Assert.Equal(2, stars.transform.childCount);
+		StarController shown = made.Single(s => s.gameObject.activeSelf);
+		Near(new Vector3(3, 4), shown.transform.position);
 	}
 
 	[Fact]
@@ -339,22 +342,56 @@ public class ComponentTests : IDisposable {
 		Assert.Equal(2000, pq.spriteRenderer.material.renderQueue);
 	}
 
+	class ReopenedPopUp : PopUp { public void reopenOnHide() { m_hideEndAction = show; } }
+
+	// A popup whose hide-end action shows it again opens again, and stays usable.
+	[Fact]
+	public void PopUp_ItsHideEndActionCanShowItAgain() {
+		ReopenedPopUp popup = null;
+		Engine.BuildScene(() => {
+			popup = Make<ReopenedPopUp>("Popup");
+			popup.m_panel = Make<Transform>("Panel", popup.transform).gameObject;
+			popup.m_background = Make<Transform>("Background", popup.transform).gameObject;
+			popup.m_showDuration = popup.m_hideDuration = 0.25f;
+			popup.m_hideEndPosition = new Vector3(0, 800, 0);
+		});
+		Idle();
+		popup.reopenOnHide();
+		popup.hide();
+		Idle(20);
+		Assert.True(popup.gameObject.activeSelf);
+		Near(Vector3.zero, popup.m_panel.transform.localPosition);
+		popup.hide();
+		Idle(2);
+		Assert.True(popup.m_panel.transform.localPosition.y > 0);
+	}
+
 	[Fact]
 	public void VisibleNotifier_PassesVisibilityUpToTheObstacle() {
-		WallController wall = null;
+		ObstacleController[] obstacles = null;
 		Engine.BuildScene(() => {
 			Make<Camera>("Main Camera").tag = "MainCamera";
-			wall = Make<WallController>("Wall");
-			wall.gameObject.AddComponent<BoxCollider2D>().enabled = false;
-			var art = Make<SpriteRenderer>("Art", wall.transform);
-			art.sprite = new Sprite("wall", 1, 3);
-			art.gameObject.AddComponent<VisibleNotifier>();
+			obstacles = new ObstacleController[] { Make<WallController>("Wall"), Make<EdgeObstacleController>("Edge") };
+			foreach (ObstacleController o in obstacles) {
+				o.gameObject.AddComponent<BoxCollider2D>().enabled = false;
+				var art = Make<SpriteRenderer>("Art", o.transform);
+				art.sprite = new Sprite("wall", 1, 3);
+				art.gameObject.AddComponent<VisibleNotifier>();
+			}
 		});
-		Idle(); Assert.True(wall.collider2D.enabled);
-		wall.transform.position = new Vector3(50, 0);
-		Idle(); Assert.False(wall.collider2D.enabled);
-		wall.transform.position = Vector3.zero;
-		Idle(); Assert.True(wall.collider2D.enabled);
+		foreach (ObstacleController o in obstacles) {
+			Idle(); Assert.True(o.collider2D.enabled);
+			o.transform.position = new Vector3(50, 0);
+			Idle(); Assert.False(o.collider2D.enabled);
+			o.transform.position = Vector3.zero;
+			Idle(); Assert.True(o.collider2D.enabled);
+			// A level reset while the obstacle stays on screen leaves its collider on; off screen it waits until seen.
+			o.reset();
+			Idle(); Assert.True(o.collider2D.enabled);
+			o.transform.position = new Vector3(50, 0);
+			Idle(); o.reset();
+			Assert.False(o.collider2D.enabled);
+		}
 	}
 
 	[Fact]
@@ -415,6 +452,7 @@ public class ComponentTests : IDisposable {
 				view.m_bestResultAudio = new AudioClip("record", 2);
 				view.m_bestResultPanel = new GameObject("Best"); view.m_winPanel = new GameObject("Win"); view.m_lostPanel = new GameObject("Lost");
 				view.m_trackTitleLabel = Make<UILabel>("Title"); view.m_bestPanelResultLabel = Make<UILabel>("BestResult");
+				view.m_lostPanelResultLabel = Make<UILabel>("LostResult"); view.m_lostPanelBestResultLabel = Make<UILabel>("LostBest");
 			});
 			Idle(); // GameController (on level 1) and SoundController start
 			Func<int, DataItem> score = s => new DataItem(new Dictionary<string, object> { ["score"] = s });
@@ -428,18 +466,18 @@ public class ComponentTests : IDisposable {
 			view.notifyShowed();
 			Assert.Equal(new[] { "Play record on audioSource" }, AudioSource.History);
 
-			// Not a record: the best panel hides; the win and lost panels keep their state; no sound.
+			// Not a record: the lost panel shows the result and the best, in place of any panel shown before; no sound.
 			win.SetActive(true);
 			view.configureView(score(5), score(10));
-			Assert.True(!best.activeSelf && win.activeSelf && !lost.activeSelf);
-			Assert.Equal("12 m", view.m_bestPanelResultLabel.text);
+			Assert.True(!best.activeSelf && !win.activeSelf && lost.activeSelf);
+			Assert.Equal("5 m / 10 m", view.m_lostPanelResultLabel.text + " / " + view.m_lostPanelBestResultLabel.text);
 			AudioSource.History.Clear();
 			view.notifyShowed();
 			Assert.Empty(AudioSource.History);
 
 			// A tie is a record.
 			view.configureView(score(10), score(10));
-			Assert.True(best.activeSelf && !win.activeSelf);
+			Assert.True(best.activeSelf && !win.activeSelf && !lost.activeSelf);
 			Assert.Equal("10 m", view.m_bestPanelResultLabel.text);
 		}
 		finally { DataItem.comparerFunction = oldCompare; DataItem.getStringValueFunction = oldString; }

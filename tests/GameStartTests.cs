@@ -46,6 +46,11 @@ public class GameStartTests {
 		AudioClip beep = new AudioClip("beep", 0.5f), tune = new AudioClip("tune", 10f), late = new AudioClip("late", 1f);
 		sound.play(beep);
 		sound.playLoop(tune);
+		// A sound played while the tune is paused leaves the tune's source to it.
+		sound.pause(tune);
+		sound.play(new AudioClip("click", 0.2f));
+		sound.resume(tune);
+		Assert.True(Source("tune").isPlaying && Source("click").isPlaying);
 		sound.playDelayed(late, 0.5f);
 		Assert.True(Source("beep").isPlaying && !Source("beep").loop && Source("tune").loop && !Source("late").isPlaying);
 		sound.pause(tune);

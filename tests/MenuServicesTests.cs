@@ -41,6 +41,7 @@ public class MenuServicesTests {
 			string path = c.Request.Url.AbsolutePath;
 			byte[] body = new byte[0];
 			if (path == "/moregames.json") body = Encoding.UTF8.GetBytes(List(address));
+			else if (path == "/maintenance.json") body = Encoding.UTF8.GetBytes("{\"error\":\"maintenance\"}");
 			else if (path == "/promo.png") { PromotionImage.Wait(10000); body = Png(16, 9); }
 			else if (path.EndsWith(".png")) body = Png(path.Length, 4); // /puff.png 9x4, /castle.png 11x4
 			else c.Response.StatusCode = 404;
@@ -141,6 +142,13 @@ public class MenuServicesTests {
 		Assert.StartsWith("MoreGames: Title=\"MORE GAMES\" Name=\"Puff Diving\" Free=\"FREE\" Name=\"Castle Run\" Free=\"FREE\" Name=\"Sky Hop\" Free=\"FREE\" Name=\"\"", Screen("MoreGames"));
 		Assert.EndsWith("opened amzn://apps/android?p=puff", Program.Execute("press MoreGamesItem.onClick 1"));
 		Assert.EndsWith("opened https://example.com/castle", Program.Execute("press MoreGamesItem.onClick 2"));
+
+		// The server answers with an object instead of a list: the cache is used as well.
+		using (new ListServer(port)) {
+			Boot(data, "http://127.0.0.1:" + port + "/maintenance.json");
+			Program.Execute("press MenuController.onClickMoreGames");
+			FramesUntil(() => Open(MoreGamesController.instance) && Screen("MoreGames").Contains("Name=\"Sky Hop\" Free=\"FREE\""));
+		}
 
 		// No server and no cache: the refresh panel; refresh loads the list once the server is up.
 		Boot(NewDataFolder(), url);
@@ -283,6 +291,20 @@ public class MenuServicesTests {
 		Program.Execute("press MenuController.onClickRemoveAds");
 		FramesUntil(() => Open(RemoveAdsController.instance));
 		Assert.Contains("ADS REMOVED", Screen("RemoveAds"));
+
+		// A video closed before its end: the music plays on and the watch button is back for another video.
+		Boot(NewDataFolder());
+		music = SoundController.instance.GetComponentsInChildren<AudioSource>(true).First(s => s.clip != null && s.clip.name == "menu_music");
+		Program.Execute("press MenuController.onClickRemoveAds");
+		FramesUntil(() => Open(RemoveAdsController.instance));
+		Program.Execute("press RemoveAdsController.onRemoveAdsClick");
+		FramesUntil(() => Chartboost.Showing == "rewarded");
+		Program.Execute("press Chartboost.Close");
+		Assert.True(music.isPlaying);
+		FramesUntil(() => AdsController.instance.isVideoRewardReady() && Screen("RemoveAds").Contains("Button=\"WATCH VIDEO\""));
+		Program.Execute("press RemoveAdsController.onRemoveAdsClick");
+		FramesUntil(() => Chartboost.Showing == "rewarded");
+		Program.Execute("press Chartboost.Close");
 
 		// No video from the service: the button shows disabled.
 		Boot(NewDataFolder(), ads: "interstitial");

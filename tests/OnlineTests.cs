@@ -129,6 +129,7 @@ public class OnlineTests : IDisposable {
 		FramesUntil(() => Screen("Menu").Contains("Connect=\"INVITE FRIENDS\" State=\"UPDATED\"") && Screen("Menu").Contains("images Picture=64x64 Picture=32x32"));
 		Assert.Contains("Rank=\"1\" Name=\"Cidalia-Ma..\" Value=\"2\" Rank=\"2\" Name=\"Bob\" Value=\"40,00 %\" Connect=", Screen("Menu"));
 		Assert.Equal("default_player", MenuController.instance.m_topPanel.topPanelItems[0].m_image.mainTexture.name);
+		DataController.instance.getPlayerAvatarTexture(new DataItem()); // no callback: nothing to hand the default picture to
 
 		Program.Execute("swipe left");
 		Assert.Contains("Rank=\"1\" Name=\"Bob\" Value=\"1\" Connect=\"INVITE FRIENDS\" State=\"UPDATED\" TrackName=\"BEACH\"", Screen("Menu"));
@@ -217,7 +218,14 @@ public class OnlineTests : IDisposable {
 		Assert.Equal(Fields("percentage", 12.5f), level0["fb2"].getDictionary());
 		Assert.Equal(Fields("stars", 2, "percentage", 100f), level0["fb3"].getDictionary());
 
+		// The all-levels callback serves one reply: a later reply for one level reaches only that level's own.
+		all = null;
+		Private(Ygn, "filterPlayersDataMessage", new Message("getPlayersData", "level", "playerId", "percentage", "#", 0, "fb2", 20f, "#"));
+		Assert.Null(all);
+		Assert.Equal(Fields("percentage", 20f), level0["fb2"].getDictionary());
+
 		// An empty reply gives empty levels to the all-levels callback and calls no level's own.
+		SetPrivate(Ygn, "m_onGetAllPlayersDataAction", (Action<Dictionary<string, DataItem>[]>)(d => all = d));
 		level0 = null;
 		Private(Ygn, "filterPlayersDataMessage", new Message("getPlayersData"));
 		Assert.True(all.All(l => l.Count == 0));
@@ -246,6 +254,9 @@ public class OnlineTests : IDisposable {
 		Assert.True(send(0, better));
 		Assert.Equal(Fields("percentage", 70f, "attempt", 4), Stored("fb1", 0));
 		Assert.True((bool)Private(Ygn, "shouldOverride", null, worse, 0));
+		// The stored player object can't be loaded: the result is reported as not sent.
+		Environment.SetEnvironmentVariable("PLAYERIO_API_URL", "http://127.0.0.1:" + FreePort() + "/api");
+		Assert.False(send(0, Result(90f)));
 	}
 
 	[Fact]

@@ -304,6 +304,17 @@ public class PlayTests {
 		Assert.Equal(12.5f, DataController.instance.getBestResult(0).get<float>("percentage"));
 		Assert.False(DataController.instance.getBestResult(0).hasKey("stars"));
 		Assert.Equal(1, DataController.instance.getGamesPlayedCount());
+
+		// A players data file of another level count: the levels it lacks stay empty, those beyond the count are left out.
+		EncryptedPlayerPrefs.setInt(DataController.PLAYERSDATA_SAVED, 0);
+		foreach (string levels in new[] { "[{\"fb2\":{\"percentage_float\":40}}]", "[{},{},{\"fb2\":{\"percentage_float\":40}}]" }) {
+			File.WriteAllText(Path.Combine(data, DataController.PLAYERSDATA_FILENAME), levels);
+			Boot(data);
+			FramesUntil(() => DataController.instance != null && DataController.instance.isLoaded());
+			Assert.Equal(levels.StartsWith("[{}") ? 0 : 1, DataController.instance.getLevelPlayersData(0).Count);
+			Assert.Empty(DataController.instance.getLevelPlayersData(1));
+		}
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	// How to play opens by itself on the first game only, even after a restart; its buttons in the level select and

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using GameServer;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
@@ -81,6 +84,23 @@ public class RoomTests {
 		Connection connection = Join(client);
 		backend.Rooms.DropAll();
 		FramesUntil(() => !connection.Connected);
+	}
+
+	// A send goes out in the background: it returns even while the peer reads nothing and the socket's buffers are full.
+	[Fact]
+	public void ASendReturnsWhileThePeerReadsNothing() {
+		TcpListener peer = new TcpListener(IPAddress.Loopback, 0);
+		peer.Start();
+		Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+		socket.Connect((IPEndPoint)peer.LocalEndpoint);
+		Connection connection = new Connection();
+		connection.Setup(socket, socket.RemoteEndPoint, null, 0, 0, false);
+		using (Socket accepted = peer.AcceptSocket()) {
+			Task send = Task.Run(() => connection.Send("big", new byte[32 << 20]));
+			Assert.True(send.Wait(TimeSpan.FromSeconds(10)));
+			Assert.True(connection.Connected);
+		}
+		peer.Stop();
 	}
 
 	[Fact]

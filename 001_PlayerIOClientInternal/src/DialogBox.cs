@@ -108,10 +108,10 @@ namespace PlayerIOClient.Internal {
 								// dialog.
 								animations.Animate(__PlayerIO_DialogBox_Animations.Anchor.Center, dialogWidth, 0, false, .25f, delegate {
 									animations.Animate(__PlayerIO_DialogBox_Animations.Anchor.Top, dialogWidth, 0, false, .25f, delegate {
-										UnityEngine.Object.Destroy(animations);
+										UnityEngine.Object.Destroy(wrapper);
 										currentDialog = null;
 										webview.Dispose();
-										callback(inner);
+										if (callback != null) callback(inner);
 									});
 								});
 								break;

@@ -336,7 +336,7 @@ namespace PlayerIOClient.Internal {
 					// we got a null frame = disconnect
 					shutdown(SocketError.Disconnecting, "Disconnect");
 				} else {
-					if (identifier924) {
+					if (!identifier924) {
 						stream.Write(frame.Array, frame.Start, frame.Count);
 
 						identifier927.Sent(frame.Count, 0);

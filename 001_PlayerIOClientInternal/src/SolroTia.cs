@@ -984,9 +984,10 @@ namespace PlayerIOClient.Internal {
             }
             public void CallAsync(Callback<OutputType_> onSuccess, Callback<PlayerIOError> onError)
             {
-                // Rejects overlapping asynchronous calls on one instance. onSuccess is a single
-                // field, so a second call would otherwise overwrite the callback the first is
-                // waiting on.
+                // Each instance serves one asynchronous call, as every caller does: inUse is never
+                // cleared, so a second call throws even after the first has finished. onSuccess is
+                // a single field, so a second call would otherwise overwrite the callback the first
+                // is waiting on.
                 if (inUse)
                 {
                     throw new System.Exception("Caller already in use");

@@ -235,9 +235,13 @@ namespace PlayerIOClient.Internal {
 		private Rect rect;
 		private bool webViewVisible;
 		private bool loadingVisible;
+		private Texture2D webViewTexture;
+		private Texture2D loadingTexture;
 		
 		public UWebViewImplementationTest(GameObject parent) : base(parent) {
 			root = new GameObject();
+			webViewTexture = createTexture("bob", Color.green);
+			loadingTexture = createTexture("bob", Color.gray);
 		}
 		
 		public override void Navigate(string url) {
@@ -293,12 +297,12 @@ namespace PlayerIOClient.Internal {
 			GUI.depth = -999999999;
 			
 			if (webViewVisible) {
-				GUI.DrawTexture(rect, createTexture("bob", Color.green));
+				GUI.DrawTexture(rect, webViewTexture);
 			}
 			
 			if (loadingVisible) {
 				// A 20x20 square centred in the web view rect.
-				GUI.DrawTexture(new Rect(rect.x + rect.width / 2f - 10, rect.y + rect.height / 2f - 10, 20, 20), createTexture("bob", Color.gray));
+				GUI.DrawTexture(new Rect(rect.x + rect.width / 2f - 10, rect.y + rect.height / 2f - 10, 20, 20), loadingTexture);
 			}
 		}
 		
@@ -319,6 +323,8 @@ namespace PlayerIOClient.Internal {
 		
 		protected override void Cleanup() {
 			UnityEngine.Object.Destroy(root);
+			UnityEngine.Object.Destroy(webViewTexture);
+			UnityEngine.Object.Destroy(loadingTexture);
 		}
 		
 		public override Dictionary<string, string> GetCookies(string domain) {

@@ -33,8 +33,9 @@ namespace PlayerIOClient.Internal {
 						string firstLine = readline(buffer, ref start, ref count);
 						if (firstLine != null) {
 							// The second space-separated token: "GET /chat HTTP/1.1" gives
-							// "/chat".
-							Resource = firstLine.Split(' ')[1];
+							// "/chat". A line with no space gives no resource.
+							string[] tokens = firstLine.Split(' ');
+							Resource = tokens.Length > 1 ? tokens[1] : null;
 							state = 1;
 						} else {
 							leftover = new MemoryStream(count);
@@ -54,8 +55,10 @@ namespace PlayerIOClient.Internal {
 						} else {
 							var pos = header.IndexOf(":");
 							// Names are lowercased, and the value skips the two chars ": ", so
-							// "Host: a" gives "a". A repeated name keeps its last value.
-							Headers[header.Substring(0, pos).ToLower()] = header.Substring(pos + 2);
+							// "Host: a" gives "a" and "Host:" gives "". A repeated name keeps its
+							// last value; a line with no colon is skipped.
+							if (pos >= 0)
+								Headers[header.Substring(0, pos).ToLower()] = header.Substring(Math.Min(pos + 2, header.Length));
 						}
 						break;
 					case 2:

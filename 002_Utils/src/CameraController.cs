@@ -57,8 +57,8 @@ public class CameraController : MonoBehaviour {
 				m_nextCameraPosition.y	= m_lastPlayerPosition.y - m_playerMinPosixionOffsetY;
 			}
 			// SmoothDamp keeps its velocity in m_currentCameraSpeed, which reset zeroes. Smoothing
-			// time is fixed at 0.1 s.
-			transform.position			= Vector3.SmoothDamp(transform.position, m_nextCameraPosition, ref m_currentCameraSpeed, 0.1F);
+			// time is m_smothDampCameraTime.
+			transform.position			= Vector3.SmoothDamp(transform.position, m_nextCameraPosition, ref m_currentCameraSpeed, m_smothDampCameraTime);
 		}
 	}
 

@@ -267,10 +267,10 @@ public class DataController : MonoBehaviour {
 		if(playerData.hasKey("image")) {
 			if(!playerData.hasKey("defaultImage") || !playerData.get<bool>("defaultImage")) {
 				Utils.Image.downloadImage(playerData.get<string>("image"), onGetPlayerAvatarTexture, true);
-			} else {
+			} else if(onGetPlayerAvatarTexture != null) {
 				onGetPlayerAvatarTexture(defaultPlayerTexture);
 			}
-		} else {
+		} else if(onGetPlayerAvatarTexture != null) {
 			onGetPlayerAvatarTexture(defaultPlayerTexture);
 		}
 	}
@@ -337,15 +337,16 @@ public class DataController : MonoBehaviour {
 	/// <summary>
 	/// File layout is a JSON array with one object per level. Each object is keyed by player id,
 	/// and every field name carries a type suffix. Without the saved flag or the file, the empty
-	/// dictionaries from Start remain.
+	/// dictionaries from Start remain, as they do for levels the file lacks; levels beyond the
+	/// level count are ignored.
 	/// </summary>
 	private void loadPlayersData() {
 
 		if(EncryptedPlayerPrefs.hasKey(PLAYERSDATA_SAVED) && File.Exists(Application.persistentDataPath + Path.DirectorySeparatorChar + PLAYERSDATA_FILENAME)) {
 
 			SimpleJSON.JSONArray levelArray = (SimpleJSON.JSONArray) SimpleJSON.JSONNode.LoadFromFile(Application.persistentDataPath + Path.DirectorySeparatorChar + PLAYERSDATA_FILENAME);
-			Dictionary<string, DataItem>[] playersData	= new Dictionary<string, DataItem>[GameController.instance.getLevelCount()];
-			for(int i=0; i<levelArray.Count; i++) {
+			Dictionary<string, DataItem>[] playersData	= m_playersData;
+			for(int i=0; i<levelArray.Count && i<playersData.Length; i++) {
 				Dictionary<string, DataItem> levelData = new Dictionary<string, DataItem>();
 				foreach(string key in levelArray[i].Keys) {
 					DataItem dataItem = new DataItem();

@@ -47,8 +47,9 @@ public class EdgeObstacleController : ObstacleController
     public override void reset()
     {
         m_firstContact = false;
-        // Stays disabled after reset until the obstacle becomes visible again.
-        collider2D.enabled = false;
+        // Stays enabled only while the obstacle is on screen; otherwise it waits until the
+        // obstacle becomes visible again.
+        collider2D.enabled = GetComponentInChildren<Renderer>().isVisible;
     }
 
     /**

@@ -123,6 +123,12 @@ public class InputController : MonoBehaviour
             {
 				m_currentTouch = Input.GetTouch(i);
 
+				// A finger that began before reset has no entry, so it is ignored until it lifts.
+				if(m_currentTouch.phase != TouchPhase.Began && m_currentScreenTouchPosition.Count <= i)
+				{
+					continue;
+				}
+
 				if(m_currentTouch.phase == TouchPhase.Began)
 				{
 					// Touch flags follow finger 0 only; other fingers only feed swipe detection.

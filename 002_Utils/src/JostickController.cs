@@ -103,6 +103,7 @@ public class JostickController : MonoBehaviour
             switch(m_currentTouch.phase)
             {
                 case TouchPhase.Began:
+                    m_touching = true;
                     m_initPosition = m_currentPosition;
                     break;
 

@@ -163,6 +163,7 @@ public class MoreGamesController : PopUp
                 onGetMoreGamesData(loadLocalGamesData());
             }
         }
+        www.Dispose();
     }
 
     /// <summary>
@@ -182,9 +183,9 @@ public class MoreGamesController : PopUp
 
     private List<Dictionary<string, string>> filterString(string data)
     {
-        // The cast throws InvalidCastException if the response parses to anything other than a
-        // JSON array, such as an object.
-        return filterJsonArray((SimpleJSON.JSONArray)SimpleJSON.JSON.Parse(data));
+        // A response that parses to anything other than a JSON array, such as an object, gives
+        // null, so the caller falls back to the cache.
+        return filterJsonArray(SimpleJSON.JSON.Parse(data) as SimpleJSON.JSONArray);
     }
 
     /// <summary>

@@ -62,9 +62,13 @@ public class PointsPath : MonoBehaviour
 	//==================================================
 	public Vector3 getPathPosition(float unitaryPositionInPath)
 	{
-		// Positions wrap by % 1, so 1.25 samples the same point as 0.25. An input of exactly 1
-		// maps to the start.
+		// Positions wrap into 0..1, so 1.25 samples the same point as 0.25 and -0.25 the same as
+		// 0.75. An input of exactly 1 maps to the start.
 		float distance = unitaryPositionInPath % 1 * m_length;
+		if(distance < 0)
+		{
+			distance += m_length;
+		}
 		int pathSegment = m_wayPoints.Length-1;
 		
 		// Walks back to the last waypoint at or before the distance.
@@ -96,7 +100,7 @@ public class PointsPath : MonoBehaviour
 		{
 			for(int i = 1; i < m_wayPoints.Length; i++)
 			{
-				if(m_wayPoints[i]!=null)
+				if(m_wayPoints[i]!=null && m_wayPoints[i-1]!=null)
 				{
 					Gizmos.DrawLine(m_wayPoints[i-1].transform.position, m_wayPoints[i].transform.position);
 				}

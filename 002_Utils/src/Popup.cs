@@ -145,14 +145,13 @@ public class PopUp : MonoBehaviour
     //==================================================
     public void onHideFinish()
     {
-        // Reset before the callback so the callback can show the popup again. The object is still
-        // deactivated afterwards.
+        // Reset and deactivated before the callback, so the callback can show the popup again.
         m_canBeUsed = true;
+        gameObject.SetActive(false);
 		if(m_hideEndAction != null)
 		{
 			m_hideEndAction();
 		}
-        gameObject.SetActive(false);
     }
     //==================================================
 }

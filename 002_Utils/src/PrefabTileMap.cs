@@ -109,7 +109,7 @@ public class PrefabTileMap : MonoBehaviour
                 m_auxPosition.y = int.Parse(m_auxPositions[m_auxPositions.Length - 1]);
             }
 
-            m_tilesDictionary.Add(m_auxPosition.x + NAME_SEPARATOR + m_auxPosition.y, item.gameObject);
+            m_tilesDictionary[m_auxPosition.x + NAME_SEPARATOR + m_auxPosition.y] = item.gameObject;
         }
     }
 

@@ -30,8 +30,8 @@ public class PuffDivingResultsAdapter : ResultsViewAdapter
         m_result = result;
         m_bestResult = bestResult;
         m_trackTitleLabel.text = GameController.instance.getCurrentLevelName();
-        // A tie counts as a record. Non-record results only hide the best-result panel, and the
-        // win and lost panels keep whatever state they already had.
+        // A tie counts as a record. A non-record result shows the lost panel with the result and
+        // the best.
         m_record = m_result.compareTo(m_bestResult) >= 0;
         if (m_record)
         {
@@ -43,6 +43,10 @@ public class PuffDivingResultsAdapter : ResultsViewAdapter
         else
         {
             m_bestResultPanel.gameObject.SetActive(false);
+            m_winPanel.gameObject.SetActive(false);
+            m_lostPanel.gameObject.SetActive(true);
+            m_lostPanelResultLabel.text = result.getValueString();
+            m_lostPanelBestResultLabel.text = bestResult.getValueString();
         }
     }
 

@@ -20,8 +20,9 @@ public class RemoveAdsController : PopUp
         m_isLoaded = false;
         instance = this;
         // Rewarded-video end callback. It acts only while this panel is active. On success it
-        // resumes the music paused at click time and closes the panel; otherwise it restores the
-        // watch button.
+        // resumes the music paused at click time and closes the panel; a video closed unfinished
+        // resumes the music too and restores the watch button. The close that follows a
+        // completed video leaves the closing panel alone.
         AdsController.instance.configureEndRewardVideo((bool showed) =>
         {
             if (this.gameObject.activeSelf)
@@ -31,9 +32,11 @@ public class RemoveAdsController : PopUp
                     MenuController.instance.resumeMusic();
                     hide();
                 }
-                else
+                else if (!AdsController.instance.isVideoRewardComplete())
                 {
-                    m_watchVideoButton.gameObject.SetActive(true);
+                    MenuController.instance.resumeMusic();
+                    m_watchVideoButton.transform.parent.gameObject.SetActive(true);
+                    m_canVideoClick = true;
                 }
             }
         });

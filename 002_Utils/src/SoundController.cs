@@ -27,6 +27,11 @@ public class SoundController : MonoBehaviour {
 	private List<AudioSource> m_audioSources;
 
 	/// <summary>
+	/// The paused sources, kept for resume.
+	/// </summary>
+	private HashSet<AudioSource> m_pausedSources;
+
+	/// <summary>
 	/// The is loaded.
 	/// </summary>
 	private bool m_isLoaded;
@@ -38,6 +43,7 @@ public class SoundController : MonoBehaviour {
 		m_isLoaded = false;
 		instance = this;
 		m_audioSources = new List<AudioSource>();
+		m_pausedSources = new HashSet<AudioSource>();
 		m_isLoaded = true;
 	}
 
@@ -139,6 +145,7 @@ public class SoundController : MonoBehaviour {
 		if (clipSource != null)
 		{
 			clipSource.Pause();
+			m_pausedSources.Add(clipSource);
 		}
 	}
 
@@ -151,6 +158,7 @@ public class SoundController : MonoBehaviour {
 		
 		if (clipSource != null)
 		{
+			m_pausedSources.Remove(clipSource);
 			clipSource.Play();
 		}
 	}
@@ -165,6 +173,7 @@ public class SoundController : MonoBehaviour {
 		if (clipSource != null)
 		{
 			clipSource.Stop();
+			m_pausedSources.Remove(clipSource);
 			
 			if (clipSource.loop)
 			{
@@ -216,8 +225,8 @@ public class SoundController : MonoBehaviour {
 		
 		while (freeSource == null && i < m_audioSources.Count)
 		{
-			// A paused source reports not playing, so it can be taken over and its clip replaced.
-			if (!isSourcePlaying(m_audioSources[i])) {
+			// A paused source reports not playing, but it is kept for resume.
+			if (!isSourcePlaying(m_audioSources[i]) && !m_pausedSources.Contains(m_audioSources[i])) {
 				freeSource = m_audioSources[i];
 			} 
 			else 

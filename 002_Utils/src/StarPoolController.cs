@@ -52,8 +52,10 @@ public class StarPoolController : MonoBehaviour
      */
     public void showStar(Vector2 position)
     {
-        // The star is taken from the pool and tracked; the position argument is not applied here.
+        // The star is taken from the pool, placed, activated and tracked.
         StarController star = m_starPool.getObjectFromPool();
+        star.transform.position = position;
+        star.gameObject.SetActive(true);
         m_movementStars.Add(star);
 
     }

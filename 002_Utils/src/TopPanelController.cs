@@ -143,8 +143,8 @@ public class TopPanelController : MonoBehaviour
 						item.transform.localScale = Vector3.one;
 						// Rows stack downward from m_itemOffSetY, one m_itemSizeY apart, placed
 						// from the row count before the Add. Example: offset 100, size 20, 3 rows
-						// already: y = 100 - 2*20 = 60.
-						item.transform.localPosition = new Vector3(0, m_itemOffSetY - ((topPanelItems.Count-1) * m_itemSizeY), 0);
+						// already: y = 100 - 3*20 = 40.
+						item.transform.localPosition = new Vector3(0, m_itemOffSetY - (topPanelItems.Count * m_itemSizeY), 0);
 						topPanelItems.Add(item);
 					}
 				}

@@ -11,9 +11,10 @@ public class VisibleNotifier : MonoBehaviour
      * */
     void OnBecameVisible()
     {
-        // SendMessageUpwards also reaches this object and its parents by method name, so renaming
-        // the receivers breaks them silently.
-        SendMessageUpwards("OnBecameVisible");
+        // Sent from the parent, since SendMessageUpwards also reaches the object it starts from and
+        // would call this method again. Receivers are found by method name, so renaming them breaks
+        // them silently.
+        transform.parent.SendMessageUpwards("OnBecameVisible");
     }
 
     /**
@@ -21,6 +22,6 @@ public class VisibleNotifier : MonoBehaviour
      * */
     void OnBecameInvisible()
     {
-        SendMessageUpwards("OnBecameInvisible");
+        transform.parent.SendMessageUpwards("OnBecameInvisible");
     }
 }

@@ -23,8 +23,8 @@ public class WallController : ObstacleController
      * */
     public override void reset()
     {
-        // Kept disabled until the wall becomes visible.
-        collider2D.enabled = false;
+        // Kept disabled until the wall becomes visible, unless it is on screen already.
+        collider2D.enabled = GetComponentInChildren<Renderer>().isVisible;
     }
 
     private void OnBecameVisible()

@@ -303,6 +303,9 @@ public class YahooGamesNetworkController : MonoBehaviour {
 					// A result that does not beat the stored one still reports success.
 					onSendResultAction(true);
 				}
+			}, delegate(PlayerIOError error) {
+				// The stored player object could not be loaded, so nothing was sent.
+				onSendResultAction(false);
 			});
 		}
 		else
@@ -551,9 +554,10 @@ public class YahooGamesNetworkController : MonoBehaviour {
 
 		if (m_onGetAllPlayersDataAction != null)
 		{
-			// The all-levels callback is kept after use, so it fires again on every later
-			// players-data reply.
+			// The all-levels callback serves one reply and is cleared, so a later reply for a
+			// single level does not reach it.
 			m_onGetAllPlayersDataAction(playersDataPerLevel);
+			m_onGetAllPlayersDataAction = null;
 		}
 	}
 

@@ -169,6 +169,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         internal bool visible;
+        public bool isVisible => visible;
         Material mat;
         public bool enabled { get; set; } = true;
         public Material material { get => mat ?? (mat = new Material()); set => mat = value; }

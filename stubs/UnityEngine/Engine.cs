@@ -196,13 +196,14 @@ namespace UnityEngine
             return methods[key] = m;
         }
 
-        // A call that is already running on the same behaviour is not entered again (a message sent to itself).
+        // A message that reaches the method still sending it would recurse without end in the engine: here it is
+        // reported as an error and not entered again.
         internal static bool Call(MonoBehaviour b, string name, object arg)
         {
             var m = FindMethod(b.GetType(), name, arg != null);
             if (m == null) return false;
             string key = b.id + ":" + name;
-            if (!inCall.Add(key)) return true;
+            if (!inCall.Add(key)) { Report(new InvalidOperationException(b.GetType().Name + "." + name + " reached itself: endless recursion")); return true; }
             try
             {
                 var ps = m.GetParameters();

@@ -96,6 +96,8 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type type)
         {
+            // As in the engine, the bare base behaviour is no script: it is refused and null comes back.
+            if (type == typeof(MonoBehaviour)) { Debug.LogError("AddComponent asking for invalid type MonoBehaviour"); return null; }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (GetComponent(rc.type) == null) AddComponent(rc.type);
             var c = (Component)Activator.CreateInstance(type, true);

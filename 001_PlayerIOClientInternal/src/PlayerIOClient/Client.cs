@@ -41,8 +41,8 @@ namespace PlayerIOClient {
 		private readonly identifier105 channel;
 		internal BigDB(identifier105 channel) { this.channel = channel; }
 
-		public void LoadMyPlayerObject(Callback<DatabaseObject> successCallback) {
-			channel.LoadMyPlayerObject(delegate(identifier105.identifier248 o) { successCallback(new DatabaseObject(o.identifier251)); }, null);
+		public void LoadMyPlayerObject(Callback<DatabaseObject> successCallback, Callback<PlayerIOError> errorCallback = null) {
+			channel.LoadMyPlayerObject(delegate(identifier105.identifier248 o) { successCallback(new DatabaseObject(o.identifier251)); }, errorCallback);
 		}
 	}
 

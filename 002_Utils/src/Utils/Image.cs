@@ -14,6 +14,8 @@ namespace Utils
         /// </summary>
         private static MonoBehaviour m_coroutinneObject;
 
+        private class CoroutinneObject : MonoBehaviour { }
+
         /// <summary>
         /// Dictionary with the image textures already loaded to skip reading them again
         /// </summary>
@@ -58,7 +60,7 @@ namespace Utils
         {
             if (m_coroutinneObject == null)
             {
-                m_coroutinneObject = new GameObject().AddComponent<MonoBehaviour>();
+                m_coroutinneObject = new GameObject().AddComponent<CoroutinneObject>();
                 m_coroutinneObject.hideFlags = HideFlags.HideInHierarchy;
                 MonoBehaviour.DontDestroyOnLoad(m_coroutinneObject);
             }
@@ -71,7 +73,7 @@ namespace Utils
 
             if (_texture != null)
             {
-                onGetTexture(_texture);
+                if (onGetTexture != null) onGetTexture(_texture);
             }
             else {
                 WWW www = new WWW(url); yield return www;
@@ -86,12 +88,13 @@ namespace Utils
                         {
                             saveImage(_texture, Cryptography.md5(url));
                         }
-                        onGetTexture(_texture);
+                        if (onGetTexture != null) onGetTexture(_texture);
                     }
                 }
                 else {
                     Debug.LogError(url + " " + www.error);
                 }
+                www.Dispose();
             }
         }
     }
