@@ -365,7 +365,6 @@ public class DataController : MonoBehaviour {
 				}
 				playersData[i] = levelData;
 			}
-			m_playersData = playersData;
 		}
 	}
 
