@@ -22,8 +22,8 @@ public class MessageTests {
 
 	// Family -> (a filled message, a nested value read back from the parsed copy, that value, the wire name of field 1).
 	// Field 1 is length-delimited in every sample.
-	static readonly Dictionary<string, (Func<identifier983> Make, Func<identifier983, object> Nested, object Expected, string Field1)> Samples =
-		new Dictionary<string, (Func<identifier983>, Func<identifier983, object>, object, string)> {
+	static readonly Dictionary<string, (Func<IProtoMessage> Make, Func<IProtoMessage, object> Nested, object Expected, string Field1)> Samples =
+		new Dictionary<string, (Func<IProtoMessage>, Func<IProtoMessage, object>, object, string)> {
 		["identifier105"] = (() => new identifier105.identifier107 { identifier108 = "game", identifier110 = "user",
 				identifier113 = new List<string> { "s1", "s2" }, identifier114 = "api", identifier115 = Pairs() },
 			m => ((identifier105.identifier107)m).identifier115[1].identifier118, "v2", "GameId"),
@@ -60,16 +60,16 @@ public class MessageTests {
 			m => ((PlayerIOMessages.WatchForEventsMessage)m).Events[1].Value, -2, "Events"),
 	};
 
-	static byte[] Write(identifier983 message) {
+	static byte[] Write(IProtoMessage message) {
 		object id = new object();
 		int size = message.CalculateSize(id);
 		var stream = new MemoryStream();
-		message.Serialize(new identifier1009(stream), id);
+		message.Serialize(new ProtoStreamWriter(stream), id);
 		Assert.Equal(size, (int)stream.Length);
 		return stream.ToArray();
 	}
-	static T Read<T>(T message, byte[] bytes) where T : identifier983 {
-		message.Deserialize(new identifier1007(new MemoryStream(bytes)));
+	static T Read<T>(T message, byte[] bytes) where T : IProtoMessage {
+		message.Deserialize(new ProtoStreamReader(new MemoryStream(bytes)));
 		return message;
 	}
 
@@ -84,12 +84,12 @@ public class MessageTests {
 	[InlineData("PlayerIOMessages")]
 	public void EachFamily_RoundTrips_SkipsUnknownFields_AndRejectsWrongWireType(string family) {
 		var sample = Samples[family];
-		identifier983 original = sample.Make();
+		IProtoMessage original = sample.Make();
 		Type type = original.GetType();
 		byte[] bytes = Write(original);
 
 		// Round trip: the copy writes the same bytes and holds the nested value.
-		identifier983 copy = Read((identifier983)Activator.CreateInstance(type), bytes);
+		IProtoMessage copy = Read((IProtoMessage)Activator.CreateInstance(type), bytes);
 		Assert.Equal(bytes, Write(copy));
 		Assert.Equal(sample.Expected, sample.Nested(copy));
 
@@ -99,21 +99,21 @@ public class MessageTests {
 		int split = 2 + bytes[1];
 		var mixed = new MemoryStream();
 		mixed.Write(bytes, 0, split);
-		var w = new identifier1009(mixed);
-		w.WriteTag(100, identifier987.Varint); w.WriteInt64(-1);
-		w.WriteTag(101, identifier987.Fixed64); w.WriteDouble(3.5);
-		w.WriteTag(102, identifier987.LengthDelimited); w.WriteString("unknown");
-		w.WriteTag(103, identifier987.Fixed32); w.WriteFixed32(0xDEADBEEF);
+		var w = new ProtoStreamWriter(mixed);
+		w.WriteTag(100, ProtoWireType.Varint); w.WriteInt64(-1);
+		w.WriteTag(101, ProtoWireType.Fixed64); w.WriteDouble(3.5);
+		w.WriteTag(102, ProtoWireType.LengthDelimited); w.WriteString("unknown");
+		w.WriteTag(103, ProtoWireType.Fixed32); w.WriteFixed32(0xDEADBEEF);
 		mixed.Write(bytes, split, bytes.Length - split);
-		identifier983 skipped = Read((identifier983)Activator.CreateInstance(type), mixed.ToArray());
+		IProtoMessage skipped = Read((IProtoMessage)Activator.CreateInstance(type), mixed.ToArray());
 		Assert.Equal(bytes, Write(skipped));
 		Assert.Equal(sample.Expected, sample.Nested(skipped));
 
 		// Field 1 arriving as Fixed32 instead of LengthDelimited is rejected, naming the field.
 		var wrong = new MemoryStream();
-		new identifier1009(wrong).WriteTag(1, identifier987.Fixed32);
-		new identifier1009(wrong).WriteFixed32(1);
-		var error = Assert.Throws<identifier1002.identifier1003>(() => Read((identifier983)Activator.CreateInstance(type), wrong.ToArray()));
+		new ProtoStreamWriter(wrong).WriteTag(1, ProtoWireType.Fixed32);
+		new ProtoStreamWriter(wrong).WriteFixed32(1);
+		var error = Assert.Throws<ProtoException.InvalidWireType>(() => Read((IProtoMessage)Activator.CreateInstance(type), wrong.ToArray()));
 		Assert.Equal(1, error.Field);
 		Assert.Contains("field 1", error.Message);
 		Assert.Contains(sample.Field1, error.Message);
@@ -130,7 +130,7 @@ public class MessageTests {
 		string code = new CSharpWriter().GetComplete("Generated", message, "");
 
 		var references = ((string)AppContext.GetData("TRUSTED_PLATFORM_ASSEMBLIES")).Split(Path.PathSeparator)
-			.Append(typeof(identifier983).Assembly.Location).Distinct().Select(p => MetadataReference.CreateFromFile(p));
+			.Append(typeof(IProtoMessage).Assembly.Location).Distinct().Select(p => MetadataReference.CreateFromFile(p));
 		var compilation = CSharpCompilation.Create("Generated",
 			new[] { CSharpSyntaxTree.ParseText(code), CSharpSyntaxTree.ParseText("namespace Generated { public enum Kind { None, First, Second } }") },
 			references, new CSharpCompilationOptions(OutputKind.DynamicallyLinkedLibrary));
@@ -153,10 +153,10 @@ public class MessageTests {
 		children.Add(Activator.CreateInstance(sampleType));
 		sample.Children = (dynamic)children;
 
-		byte[] bytes = Write((identifier983)sample);
+		byte[] bytes = Write((IProtoMessage)sample);
 		// Name 1+1+4, Count -1 1+10, children 1+1+(7+3) and 1+1+(1+1) (required Count 0), Kind 1+1, Ratio 1+8.
 		Assert.Equal(6 + 11 + 12 + 4 + 2 + 9, bytes.Length);
-		dynamic copy = Read((identifier983)Activator.CreateInstance(sampleType), bytes);
+		dynamic copy = Read((IProtoMessage)Activator.CreateInstance(sampleType), bytes);
 		Assert.Equal("root", (string)copy.Name);
 		Assert.Equal(-1, (int)copy.Count);
 		Assert.Equal(2, (int)copy.Kind);
@@ -164,6 +164,6 @@ public class MessageTests {
 		Assert.Equal(2, (int)copy.Children.Count);
 		Assert.Equal("child", (string)copy.Children[0].Name);
 		Assert.Equal(300, (int)copy.Children[0].Count);
-		Assert.Equal(bytes, Write((identifier983)copy));
+		Assert.Equal(bytes, Write((IProtoMessage)copy));
 	}
 }

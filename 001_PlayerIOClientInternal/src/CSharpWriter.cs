@@ -11,13 +11,13 @@ namespace PlayerIOClient.Internal {
 		public string GetStart(string @namespace) {
 			var output = new StringBuilder();
 			output.AppendLine("using System;");
-			output.AppendLine("using IProtobufMessage = PlayerIOClient.Internal.identifier983;");
-			output.AppendLine("using ProtobufWriter = PlayerIOClient.Internal.identifier1009;");
-			output.AppendLine("using ProtobufReader = PlayerIOClient.Internal.identifier1007;");
-			output.AppendLine("using WireType = PlayerIOClient.Internal.identifier987;");
-			output.AppendLine("using ProtobufSizeCalculator = PlayerIOClient.Internal.identifier1008;");
-			output.AppendLine("using ProtobufException = PlayerIOClient.Internal.identifier1002;");
-			output.AppendLine("using InvalidProtobufStream = PlayerIOClient.Internal.identifier1002.identifier1003;");
+			output.AppendLine("using IProtobufMessage = PlayerIOClient.Internal.IProtoMessage;");
+			output.AppendLine("using ProtobufWriter = PlayerIOClient.Internal.ProtoStreamWriter;");
+			output.AppendLine("using ProtobufReader = PlayerIOClient.Internal.ProtoStreamReader;");
+			output.AppendLine("using WireType = PlayerIOClient.Internal.ProtoWireType;");
+			output.AppendLine("using ProtobufSizeCalculator = PlayerIOClient.Internal.ProtoSizeCalculator;");
+			output.AppendLine("using ProtobufException = PlayerIOClient.Internal.ProtoException;");
+			output.AppendLine("using InvalidProtobufStream = PlayerIOClient.Internal.ProtoException.InvalidWireType;");
 			output.AppendLine("using System.Collections.Generic;");
 			output.AppendLine("");
 			output.AppendLine("namespace "+@namespace+"{");

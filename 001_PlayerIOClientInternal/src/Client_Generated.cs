@@ -1,9 +1,9 @@
-using IExtensible = PlayerIOClient.Internal.identifier983;
-using ProtoWriter = PlayerIOClient.Internal.identifier1009;
-using ProtoReader = PlayerIOClient.Internal.identifier1007;
-using WireType = PlayerIOClient.Internal.identifier987;
-using ProtoSize = PlayerIOClient.Internal.identifier1008;
-using WireTypeException = PlayerIOClient.Internal.identifier1002.identifier1003;
+using IExtensible = PlayerIOClient.Internal.IProtoMessage;
+using ProtoWriter = PlayerIOClient.Internal.ProtoStreamWriter;
+using ProtoReader = PlayerIOClient.Internal.ProtoStreamReader;
+using WireType = PlayerIOClient.Internal.ProtoWireType;
+using ProtoSize = PlayerIOClient.Internal.ProtoSizeCalculator;
+using WireTypeException = PlayerIOClient.Internal.ProtoException.InvalidWireType;
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
 	public partial class AwardAchievementOutput : IExtensible {

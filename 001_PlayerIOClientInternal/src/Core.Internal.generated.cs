@@ -1,7 +1,7 @@
 namespace PlayerIOClient.Internal
 {
     public abstract partial class identifier105 {
-        public partial class identifier569 : identifier983 {
+        public partial class identifier569 : IProtoMessage {
             /// <summary>
             /// Written under tag 5. A wire-type mismatch on decode is reported as EmailError.
             /// </summary>
@@ -28,46 +28,46 @@ namespace PlayerIOClient.Internal
             /// Fields go out in ascending tag order and only when set. A zero error code or a null
             /// string is left off the wire, but an empty string is still written.
             /// </summary>
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier570 != 0) {
-                    writer.WriteTag(1, identifier987.Varint);
+                    writer.WriteTag(1, ProtoWireType.Varint);
                     writer.WriteInt32(identifier570);
                 }
                 if (identifier571 != null) {
-                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteTag(2, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier571);
                 }
                 if (identifier572 != null) {
-                    writer.WriteTag(3, identifier987.LengthDelimited);
+                    writer.WriteTag(3, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier572);
                 }
                 if (identifier573 != null) {
-                    writer.WriteTag(4, identifier987.LengthDelimited);
+                    writer.WriteTag(4, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier573);
                 }
                 if (identifier574 != null) {
-                    writer.WriteTag(5, identifier987.LengthDelimited);
+                    writer.WriteTag(5, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier574);
                 }
                 if (identifier575 != null) {
-                    writer.WriteTag(6, identifier987.LengthDelimited);
+                    writer.WriteTag(6, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier575);
                 }
             }
             /// <summary>
             /// Reads until the reader reports no further header. A known tag with an unexpected
-            /// wire type throws identifier1003 carrying the tag and field name. Unknown tags are
+            /// wire type throws InvalidWireType carrying the tag and field name. Unknown tags are
             /// skipped, so input with extra fields still decodes.
             /// </summary>
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int tag;
-                identifier987 type;
+                ProtoWireType type;
                 while (reader.ReadHeader(out tag, out type)) {
                     switch(tag) {
                         case 1: {
-                            if (type == identifier987.Varint) {
+                            if (type == ProtoWireType.Varint) {
                                 // If a tag appears more than once, each read overwrites the last,
                                 // so the final occurrence wins.
                                 identifier570 = reader.ReadInt32();
@@ -76,57 +76,57 @@ namespace PlayerIOClient.Internal
                             {
                                 // The exception names the field by its wire name rather than its
                                 // property name.
-                                throw new identifier1002.identifier1003(1, "ErrorCode");
+                                throw new ProtoException.InvalidWireType(1, "ErrorCode");
                             }
                             break;
                         }
                         case 2: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier571 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "Message");
+                                throw new ProtoException.InvalidWireType(2, "Message");
                             }
                             break;
                         }
                         case 3: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier572 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(3, "UsernameError");
+                                throw new ProtoException.InvalidWireType(3, "UsernameError");
                             }
                             break;
                         }
                         case 4: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier573 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(4, "PasswordError");
+                                throw new ProtoException.InvalidWireType(4, "PasswordError");
                             }
                             break;
                         }
                         case 5: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier574 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(5, "EmailError");
+                                throw new ProtoException.InvalidWireType(5, "EmailError");
                             }
                             break;
                         }
                         case 6: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier575 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(6, "CaptchaError");
+                                throw new ProtoException.InvalidWireType(6, "CaptchaError");
                             }
                             break;
                         }
@@ -153,22 +153,22 @@ namespace PlayerIOClient.Internal
                 // GetTagSize(1) + GetInt32Size(identifier570).
                 int size = 0;
                 if (identifier570 != 0) {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetInt32Size(identifier570);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(identifier570);
                 }
                 if (identifier571 != null) {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier571);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier571);
                 }
                 if (identifier572 != null) {
-                    size += identifier1008.GetTagSize(3) + identifier1008.GetStringSize(identifier572);
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(identifier572);
                 }
                 if (identifier573 != null) {
-                    size += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(identifier573);
+                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(identifier573);
                 }
                 if (identifier574 != null) {
-                    size += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(identifier574);
+                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(identifier574);
                 }
                 if (identifier575 != null) {
-                    size += identifier1008.GetTagSize(6) + identifier1008.GetStringSize(identifier575);
+                    size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(identifier575);
                 }
                 // The id is recorded only after the whole sum is done, so a throw midway leaves
                 // the previous cache in place.
@@ -278,7 +278,7 @@ namespace PlayerIOClient.Internal
         /// <summary>
         /// Request holding a game id under tag 1 and a username-or-email string under tag 2.
         /// </summary>
-        public class identifier577 : identifier983 {
+        public class identifier577 : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -303,14 +303,14 @@ namespace PlayerIOClient.Internal
             /// A null field is left off. Decoding then leaves that property at whatever it already
             /// held, which is null on a fresh instance.
             /// </summary>
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier578 != null) {
-                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteTag(1, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier578);
                 }
                 if (identifier579 != null) {
-                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteTag(2, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier579);
                 }
             }
@@ -318,29 +318,29 @@ namespace PlayerIOClient.Internal
             /// Fields are not reset first. Decoding into a used instance keeps earlier values for
             /// tags absent from the input.
             /// </summary>
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int tag;
-                identifier987 type;
+                ProtoWireType type;
                 while (reader.ReadHeader(out tag, out type)) {
                     switch(tag) {
                         case 1: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier578 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "GameId");
+                                throw new ProtoException.InvalidWireType(1, "GameId");
                             }
                             break;
                         }
                         case 2: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier579 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "UsernameOrEmail");
+                                throw new ProtoException.InvalidWireType(2, "UsernameOrEmail");
                             }
                             break;
                         }
@@ -358,10 +358,10 @@ namespace PlayerIOClient.Internal
                 }
                 int size = 0;
                 if (identifier578 != null) {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier578);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier578);
                 }
                 if (identifier579 != null) {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier579);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier579);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -372,16 +372,16 @@ namespace PlayerIOClient.Internal
         /// Empty response. Nothing is written, every incoming field is skipped, and the size is
         /// always zero.
         /// </summary>
-        public class identifier580 : identifier983 {
+        public class identifier580 : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
             }
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int tag;
-                identifier987 type;
+                ProtoWireType type;
                 while (reader.ReadHeader(out tag, out type)) {
                     // Every tag is skipped whatever its wire type, so no input field is ever
                     // rejected.
@@ -451,7 +451,7 @@ namespace PlayerIOClient.Internal
         /// Request with game id, user id and auth token, repeated segment strings under tag 4,
         /// client API, and repeated identifier116 entries under tag 6.
         /// </summary>
-        public class identifier582 : identifier983 {
+        public class identifier582 : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -508,18 +508,18 @@ namespace PlayerIOClient.Internal
                     clientInfo = value;
                 }
             }
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier583 != null) {
-                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteTag(1, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier583);
                 }
                 if (identifier584 != null) {
-                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteTag(2, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier584);
                 }
                 if (identifier585 != null) {
-                    writer.WriteTag(3, identifier987.LengthDelimited);
+                    writer.WriteTag(3, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier585);
                 }
                 // A null or empty list writes nothing. Each element gets its own tag-4 entry, and
@@ -528,13 +528,13 @@ namespace PlayerIOClient.Internal
                 if (identifier586 != null && 0 < identifier586.Count) {
                     foreach (string _iter606 in identifier586) {
                         if ((object)_iter606 != null) {
-                            writer.WriteTag(4, identifier987.LengthDelimited);
+                            writer.WriteTag(4, ProtoWireType.LengthDelimited);
                             writer.WriteString(_iter606);
                         }
                     }
                 }
                 if (identifier587 != null) {
-                    writer.WriteTag(5, identifier987.LengthDelimited);
+                    writer.WriteTag(5, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier587);
                 }
                 // Each entry is written as a nested message. sizeCacheId is passed on so a nested
@@ -542,50 +542,50 @@ namespace PlayerIOClient.Internal
                 if (identifier588 != null && 0 < identifier588.Count) {
                     foreach (identifier105.identifier116 _iter607 in identifier588) {
                         if ((object)_iter607 != null) {
-                            writer.WriteTag(6, identifier987.LengthDelimited);
+                            writer.WriteTag(6, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(_iter607, sizeCacheId);
                         }
                     }
                 }
             }
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int tag;
-                identifier987 type;
+                ProtoWireType type;
                 while (reader.ReadHeader(out tag, out type)) {
                     switch(tag) {
                         case 1: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier583 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "GameId");
+                                throw new ProtoException.InvalidWireType(1, "GameId");
                             }
                             break;
                         }
                         case 2: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier584 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "UserId");
+                                throw new ProtoException.InvalidWireType(2, "UserId");
                             }
                             break;
                         }
                         case 3: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier585 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(3, "GameAuthToken");
+                                throw new ProtoException.InvalidWireType(3, "GameAuthToken");
                             }
                             break;
                         }
                         case 4: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 // The list is created on the first tag-4 entry and each entry is
                                 // appended. With no tag-4 entries it stays null, and decoding into
                                 // a used instance appends to the old list.
@@ -598,22 +598,22 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(4, "PlayerInsightSegments");
+                                throw new ProtoException.InvalidWireType(4, "PlayerInsightSegments");
                             }
                             break;
                         }
                         case 5: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier587 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(5, "ClientAPI");
+                                throw new ProtoException.InvalidWireType(5, "ClientAPI");
                             }
                             break;
                         }
                         case 6: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 // The same lazy creation and append rule as tag 4 applies to the
                                 // nested entries.
                                 if (identifier588 == null) {
@@ -627,7 +627,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(6, "ClientInfo");
+                                throw new ProtoException.InvalidWireType(6, "ClientInfo");
                             }
                             break;
                         }
@@ -645,32 +645,32 @@ namespace PlayerIOClient.Internal
                 }
                 int size = 0;
                 if (identifier583 != null) {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier583);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier583);
                 }
                 if (identifier584 != null) {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier584);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier584);
                 }
                 if (identifier585 != null) {
-                    size += identifier1008.GetTagSize(3) + identifier1008.GetStringSize(identifier585);
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(identifier585);
                 }
                 // Must skip null elements exactly as Serialize does. Example: two non-null
                 // segments add 2 × GetTagSize(4) plus both GetStringSize results.
                 if (identifier586 != null && 0 < identifier586.Count) {
                     foreach (string _iter610 in identifier586) {
                         if ((object)_iter610 != null) {
-                            size += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(_iter610);
+                            size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(_iter610);
                         }
                     }
                 }
                 if (identifier587 != null) {
-                    size += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(identifier587);
+                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(identifier587);
                 }
                 // GetMessageSize takes the same sizeCacheId, so the id given to Serialize must be
                 // the one used here.
                 if (identifier588 != null && 0 < identifier588.Count) {
                     foreach (identifier105.identifier116 _iter611 in identifier588) {
                         if ((object)_iter611 != null) {
-                            size += identifier1008.GetTagSize(6) + identifier1008.GetMessageSize(_iter611, sizeCacheId);
+                            size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(_iter611, sizeCacheId);
                         }
                     }
                 }
@@ -683,7 +683,7 @@ namespace PlayerIOClient.Internal
         /// Response with a token, user id, branding flag, redirect map string and an optional
         /// nested identifier126.
         /// </summary>
-        public class identifier589 : identifier983 {
+        public class identifier589 : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string token;
@@ -731,81 +731,81 @@ namespace PlayerIOClient.Internal
                     playerInsightState = value;
                 }
             }
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier590 != null) {
-                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteTag(1, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier590);
                 }
                 if (identifier591 != null) {
-                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteTag(2, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier591);
                 }
                 // false is not written, so a decoded false cannot be told apart from an absent
                 // field.
                 if (identifier592 != false) {
-                    writer.WriteTag(3, identifier987.Varint);
+                    writer.WriteTag(3, ProtoWireType.Varint);
                     writer.WriteBool(identifier592);
                 }
                 if (identifier593 != null) {
-                    writer.WriteTag(4, identifier987.LengthDelimited);
+                    writer.WriteTag(4, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier593);
                 }
                 // A null nested message is omitted. Otherwise it is written length-delimited,
                 // using the size cached under sizeCacheId.
                 if (identifier594 != null) {
-                    writer.WriteTag(5, identifier987.LengthDelimited);
+                    writer.WriteTag(5, ProtoWireType.LengthDelimited);
                     writer.WriteMessage(identifier594, sizeCacheId);
                 }
             }
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int tag;
-                identifier987 type;
+                ProtoWireType type;
                 while (reader.ReadHeader(out tag, out type)) {
                     switch(tag) {
                         case 1: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier590 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "Token");
+                                throw new ProtoException.InvalidWireType(1, "Token");
                             }
                             break;
                         }
                         case 2: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier591 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "UserId");
+                                throw new ProtoException.InvalidWireType(2, "UserId");
                             }
                             break;
                         }
                         case 3: {
-                            if (type == identifier987.Varint) {
+                            if (type == ProtoWireType.Varint) {
                                 identifier592 = reader.ReadBool();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(3, "ShowBranding");
+                                throw new ProtoException.InvalidWireType(3, "ShowBranding");
                             }
                             break;
                         }
                         case 4: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier593 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(4, "GameFSRedirectMap");
+                                throw new ProtoException.InvalidWireType(4, "GameFSRedirectMap");
                             }
                             break;
                         }
                         case 5: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 // A new identifier126 is read each time tag 5 appears, so a
                                 // repeated tag 5 replaces the earlier state instead of merging
                                 // into it.
@@ -813,7 +813,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(5, "PlayerInsightState");
+                                throw new ProtoException.InvalidWireType(5, "PlayerInsightState");
                             }
                             break;
                         }
@@ -831,20 +831,20 @@ namespace PlayerIOClient.Internal
                 }
                 int size = 0;
                 if (identifier590 != null) {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier590);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier590);
                 }
                 if (identifier591 != null) {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier591);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier591);
                 }
                 // Mirrors the Serialize test: a false flag adds nothing to the size.
                 if (identifier592 != false) {
-                    size += identifier1008.GetTagSize(3) + identifier1008.GetBoolSize(identifier592);
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(identifier592);
                 }
                 if (identifier593 != null) {
-                    size += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(identifier593);
+                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(identifier593);
                 }
                 if (identifier594 != null) {
-                    size += identifier1008.GetTagSize(5) + identifier1008.GetMessageSize(identifier594, sizeCacheId);
+                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetMessageSize(identifier594, sizeCacheId);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -916,7 +916,7 @@ namespace PlayerIOClient.Internal
         /// <summary>
         /// Request with a game id and two int32 values under tags 2 and 3.
         /// </summary>
-        public class identifier596 : identifier983 {
+        public class identifier596 : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -946,56 +946,56 @@ namespace PlayerIOClient.Internal
                     height = value;
                 }
             }
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier597 != null) {
-                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteTag(1, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier597);
                 }
                 // Zero is left off, so a decoded 0 means either 0 or absent. Negative values are
                 // written as given, with no range check here.
                 if (identifier598 != 0) {
-                    writer.WriteTag(2, identifier987.Varint);
+                    writer.WriteTag(2, ProtoWireType.Varint);
                     writer.WriteInt32(identifier598);
                 }
                 if (identifier599 != 0) {
-                    writer.WriteTag(3, identifier987.Varint);
+                    writer.WriteTag(3, ProtoWireType.Varint);
                     writer.WriteInt32(identifier599);
                 }
             }
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int tag;
-                identifier987 type;
+                ProtoWireType type;
                 while (reader.ReadHeader(out tag, out type)) {
                     switch(tag) {
                         case 1: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier597 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "GameId");
+                                throw new ProtoException.InvalidWireType(1, "GameId");
                             }
                             break;
                         }
                         case 2: {
-                            if (type == identifier987.Varint) {
+                            if (type == ProtoWireType.Varint) {
                                 identifier598 = reader.ReadInt32();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "Width");
+                                throw new ProtoException.InvalidWireType(2, "Width");
                             }
                             break;
                         }
                         case 3: {
-                            if (type == identifier987.Varint) {
+                            if (type == ProtoWireType.Varint) {
                                 identifier599 = reader.ReadInt32();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(3, "Height");
+                                throw new ProtoException.InvalidWireType(3, "Height");
                             }
                             break;
                         }
@@ -1013,13 +1013,13 @@ namespace PlayerIOClient.Internal
                 }
                 int size = 0;
                 if (identifier597 != null) {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier597);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier597);
                 }
                 if (identifier598 != 0) {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetInt32Size(identifier598);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(identifier598);
                 }
                 if (identifier599 != 0) {
-                    size += identifier1008.GetTagSize(3) + identifier1008.GetInt32Size(identifier599);
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(identifier599);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -1030,7 +1030,7 @@ namespace PlayerIOClient.Internal
         /// Response with two strings under tags 1 and 2. Either may be null if the field was
         /// absent.
         /// </summary>
-        public class identifier600 : identifier983 {
+        public class identifier600 : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string captchaKey;
@@ -1051,40 +1051,40 @@ namespace PlayerIOClient.Internal
                     captchaImageUrl = value;
                 }
             }
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier601 != null) {
-                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteTag(1, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier601);
                 }
                 if (identifier602 != null) {
-                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteTag(2, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier602);
                 }
             }
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int tag;
-                identifier987 type;
+                ProtoWireType type;
                 while (reader.ReadHeader(out tag, out type)) {
                     switch(tag) {
                         case 1: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier601 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "CaptchaKey");
+                                throw new ProtoException.InvalidWireType(1, "CaptchaKey");
                             }
                             break;
                         }
                         case 2: {
-                            if (type == identifier987.LengthDelimited) {
+                            if (type == ProtoWireType.LengthDelimited) {
                                 identifier602 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "CaptchaImageUrl");
+                                throw new ProtoException.InvalidWireType(2, "CaptchaImageUrl");
                             }
                             break;
                         }
@@ -1102,10 +1102,10 @@ namespace PlayerIOClient.Internal
                 }
                 int size = 0;
                 if (identifier601 != null) {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier601);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier601);
                 }
                 if (identifier602 != null) {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier602);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier602);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -1163,7 +1163,7 @@ namespace PlayerIOClient.Internal
             }
         }
     
-        public partial class identifier604 : identifier983 {
+        public partial class identifier604 : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string pk;

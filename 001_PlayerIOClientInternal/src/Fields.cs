@@ -1,4 +1,4 @@
-using WireType = PlayerIOClient.Internal.identifier987;
+using WireType = PlayerIOClient.Internal.ProtoWireType;
 using System;
 using System.Collections.Generic;
 

@@ -27,7 +27,7 @@ namespace PlayerIOClient.Internal {
 
 		public override O Call<A, O, E>(int methodId, A args) {
 			MemoryStream body = new MemoryStream();
-			identifier1010.Serialize(body, args);
+			ProtoSerializer.Serialize(body, args);
 			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, ApiUrl + "/" + methodId);
 			request.Content = new ByteArrayContent(body.ToArray());
 			if (token != null) {
@@ -40,7 +40,7 @@ namespace PlayerIOClient.Internal {
 				throw new PlayerIOError(ErrorCode.GeneralError, "Unable to reach " + ApiUrl + ": " + e.Message);
 			}
 			if (reply.ReadByte() == 1) {
-				return identifier1010.Deserialize<O>(reply);
+				return ProtoSerializer.Deserialize<O>(reply);
 			}
 			throw GetError<E>(reply);
 		}

@@ -1,9 +1,9 @@
-using MessageBase = PlayerIOClient.Internal.identifier983;
-using CodedOutputStream = PlayerIOClient.Internal.identifier1009;
-using CodedInputStream = PlayerIOClient.Internal.identifier1007;
-using WireType = PlayerIOClient.Internal.identifier987;
-using SizeCalculator = PlayerIOClient.Internal.identifier1008;
-using ValidationException = PlayerIOClient.Internal.identifier1002.identifier1003;
+using MessageBase = PlayerIOClient.Internal.IProtoMessage;
+using CodedOutputStream = PlayerIOClient.Internal.ProtoStreamWriter;
+using CodedInputStream = PlayerIOClient.Internal.ProtoStreamReader;
+using WireType = PlayerIOClient.Internal.ProtoWireType;
+using SizeCalculator = PlayerIOClient.Internal.ProtoSizeCalculator;
+using ValidationException = PlayerIOClient.Internal.ProtoException.InvalidWireType;
 namespace PlayerIOClient.Internal
 {
     public abstract partial class identifier105

@@ -1,14 +1,14 @@
-using Writer = PlayerIOClient.Internal.identifier1009;
-using Reader = PlayerIOClient.Internal.identifier1007;
-using WireType = PlayerIOClient.Internal.identifier987;
-using CodedOutputStream = PlayerIOClient.Internal.identifier1008;
-using InvalidProtocolBufferException = PlayerIOClient.Internal.identifier1002.identifier1003;
+using Writer = PlayerIOClient.Internal.ProtoStreamWriter;
+using Reader = PlayerIOClient.Internal.ProtoStreamReader;
+using WireType = PlayerIOClient.Internal.ProtoWireType;
+using CodedOutputStream = PlayerIOClient.Internal.ProtoSizeCalculator;
+using InvalidProtocolBufferException = PlayerIOClient.Internal.ProtoException.InvalidWireType;
 using System;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
 	public abstract partial class identifier105 {
-		public partial class identifier133 : identifier983 {
+		public partial class identifier133 : IProtoMessage {
 			/// <summary>
 			/// Must emit exactly the fields CalculateSize counts, under the same null, empty and
 			/// default checks. If the two disagree, the length prefix written for this message no
@@ -213,7 +213,7 @@ namespace PlayerIOClient.Internal {
 		/// The reply to the authentication request. Its field numbers 1 to 8 are the wire contract,
 		/// and renumbering them breaks reading replies.
 		/// </summary>
-		public class __PlayerIOAuthOutput : identifier983 {
+		public class __PlayerIOAuthOutput : IProtoMessage {
 			/// <summary>
 			/// Starts out null, so a call with a null sizeCacheId matches it and returns the unset
 			/// cachedSize of 0 without computing. Callers must pass a non-null id.
@@ -443,7 +443,7 @@ namespace PlayerIOClient.Internal {
 		/// A named request with a list of generic arguments, received inside the authentication
 		/// reply.
 		/// </summary>
-		public class __DialogRequest : identifier983 {
+		public class __DialogRequest : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _Name;
@@ -566,7 +566,7 @@ namespace PlayerIOClient.Internal {
 		/// The request to create a room. Visible and IsDevRoom are sent only when true, and a null
 		/// RoomId or RoomType is omitted.
 		/// </summary>
-		public class __CreateRoomMessage : identifier983 {
+		public class __CreateRoomMessage : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _RoomId;
@@ -711,7 +711,7 @@ namespace PlayerIOClient.Internal {
 		/// The create-room reply, which carries only the room id. An empty reply leaves RoomId
 		/// null.
 		/// </summary>
-		public class __CreateRoomOutput : identifier983 {
+		public class __CreateRoomOutput : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _RoomId;
@@ -797,7 +797,7 @@ namespace PlayerIOClient.Internal {
 		/// The request to join an existing room. Its field 3 is IsDevRoom, while in the create-room
 		/// message IsDevRoom is field 5, so the numbers cannot be copied between the two.
 		/// </summary>
-		public class __JoinRoomMessage : identifier983 {
+		public class __JoinRoomMessage : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _RoomId;
@@ -900,7 +900,7 @@ namespace PlayerIOClient.Internal {
 				return size;
 			}
 		}
-		public partial class __JoinRoomOutput : identifier983 {
+		public partial class __JoinRoomOutput : IProtoMessage {
 		}
 	}
 }

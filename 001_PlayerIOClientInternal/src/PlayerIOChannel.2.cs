@@ -1,9 +1,9 @@
-using IMessageLite = PlayerIOClient.Internal.identifier983;
-using ICodedOutputStream = PlayerIOClient.Internal.identifier1009;
-using ICodedInputStream = PlayerIOClient.Internal.identifier1007;
-using WireType = PlayerIOClient.Internal.identifier987;
-using CodedOutputStream = PlayerIOClient.Internal.identifier1008;
-using InvalidMessageException = PlayerIOClient.Internal.identifier1002.identifier1003;
+using IMessageLite = PlayerIOClient.Internal.IProtoMessage;
+using ICodedOutputStream = PlayerIOClient.Internal.ProtoStreamWriter;
+using ICodedInputStream = PlayerIOClient.Internal.ProtoStreamReader;
+using WireType = PlayerIOClient.Internal.ProtoWireType;
+using CodedOutputStream = PlayerIOClient.Internal.ProtoSizeCalculator;
+using InvalidMessageException = PlayerIOClient.Internal.ProtoException.InvalidWireType;
 using System;
 using System.Collections.Generic;
 

@@ -1,7 +1,7 @@
-using ICodedInputStream = PlayerIOClient.Internal.identifier1007;
-using WireType = PlayerIOClient.Internal.identifier987;
-using CodedOutputStream = PlayerIOClient.Internal.identifier1008;
-using InvalidMessageException = PlayerIOClient.Internal.identifier1002.identifier1003;
+using ICodedInputStream = PlayerIOClient.Internal.ProtoStreamReader;
+using WireType = PlayerIOClient.Internal.ProtoWireType;
+using CodedOutputStream = PlayerIOClient.Internal.ProtoSizeCalculator;
+using InvalidMessageException = PlayerIOClient.Internal.ProtoException.InvalidWireType;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal

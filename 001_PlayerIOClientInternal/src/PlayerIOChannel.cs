@@ -1,9 +1,9 @@
-using IMessage = PlayerIOClient.Internal.identifier983;
-using ICodedOutputStream = PlayerIOClient.Internal.identifier1009;
-using ICodedInputStream = PlayerIOClient.Internal.identifier1007;
-using WireType = PlayerIOClient.Internal.identifier987;
-using SizeCalculator = PlayerIOClient.Internal.identifier1008;
-using InvalidWireTypeException = PlayerIOClient.Internal.identifier1002.identifier1003;
+using IMessage = PlayerIOClient.Internal.IProtoMessage;
+using ICodedOutputStream = PlayerIOClient.Internal.ProtoStreamWriter;
+using ICodedInputStream = PlayerIOClient.Internal.ProtoStreamReader;
+using WireType = PlayerIOClient.Internal.ProtoWireType;
+using SizeCalculator = PlayerIOClient.Internal.ProtoSizeCalculator;
+using InvalidWireTypeException = PlayerIOClient.Internal.ProtoException.InvalidWireType;
 #pragma warning disable 0612, 1591
 
 namespace PlayerIOClient.Internal {

@@ -9,35 +9,35 @@ namespace PlayerIOClient.Internal {
 	/// words and reaches them through using aliases: message, writer, reader, wire type, size
 	/// calculator and read errors.
 	/// </summary>
-	public interface identifier983 {
-		void Serialize(identifier1009 writer, object sizeCacheId);
-		void Deserialize(identifier1007 reader);
+	public interface IProtoMessage {
+		void Serialize(ProtoStreamWriter writer, object sizeCacheId);
+		void Deserialize(ProtoStreamReader reader);
 		int CalculateSize(object sizeCacheId);
 	}
 
-	public enum identifier987 {
+	public enum ProtoWireType {
 		Varint = 0,
 		Fixed64 = 1,
 		LengthDelimited = 2,
 		Fixed32 = 5
 	}
 
-	public class identifier1002 : Exception {
-		public identifier1002(string message) : base(message) { }
+	public class ProtoException : Exception {
+		public ProtoException(string message) : base(message) { }
 		/// <summary>A known field arrived with another wire type.</summary>
-		public class identifier1003 : identifier1002 {
+		public class InvalidWireType : ProtoException {
 			public readonly int Field;
-			public identifier1003(int field, string name) : base("Invalid wire type for field " + field + " (" + name + ")") {
+			public InvalidWireType(int field, string name) : base("Invalid wire type for field " + field + " (" + name + ")") {
 				this.Field = field;
 			}
 		}
 	}
 
-	public class identifier1009 {
+	public class ProtoStreamWriter {
 		private readonly Stream stream;
-		public identifier1009(Stream stream) { this.stream = stream; }
+		public ProtoStreamWriter(Stream stream) { this.stream = stream; }
 
-		public void WriteTag(int field, identifier987 wireType) { WriteRaw((ulong)(((uint)field << 3) | (uint)wireType)); }
+		public void WriteTag(int field, ProtoWireType wireType) { WriteRaw((ulong)(((uint)field << 3) | (uint)wireType)); }
 		public void WriteString(string value) { WriteBytes(Encoding.UTF8.GetBytes(value)); }
 		public void WriteBytes(byte[] value) { WriteRaw((ulong)value.Length); stream.Write(value, 0, value.Length); }
 		public void WriteBool(bool value) { stream.WriteByte(value ? (byte)1 : (byte)0); }
@@ -53,7 +53,7 @@ namespace PlayerIOClient.Internal {
 		public void WriteSFixed64(long value) { WriteFixed64((ulong)value); }
 		public void WriteFloat(float value) { stream.Write(BitConverter.GetBytes(value), 0, 4); }
 		public void WriteDouble(double value) { stream.Write(BitConverter.GetBytes(value), 0, 8); }
-		public void WriteMessage(identifier983 message, object sizeCacheId) {
+		public void WriteMessage(IProtoMessage message, object sizeCacheId) {
 			WriteRaw((ulong)message.CalculateSize(sizeCacheId));
 			message.Serialize(this, sizeCacheId);
 		}
@@ -66,12 +66,12 @@ namespace PlayerIOClient.Internal {
 		}
 	}
 
-	public class identifier1007 {
+	public class ProtoStreamReader {
 		private readonly byte[] data;
 		private int position;
 		private int limit;
 
-		public identifier1007(Stream stream) {
+		public ProtoStreamReader(Stream stream) {
 			MemoryStream copy = new MemoryStream();
 			stream.CopyTo(copy);
 			this.data = copy.ToArray();
@@ -79,21 +79,21 @@ namespace PlayerIOClient.Internal {
 		}
 
 		/// <summary>Returns false at the end of the current message.</summary>
-		public bool ReadHeader(out int field, out identifier987 wireType) {
+		public bool ReadHeader(out int field, out ProtoWireType wireType) {
 			if (position >= limit) {
 				field = 0;
-				wireType = identifier987.Varint;
+				wireType = ProtoWireType.Varint;
 				return false;
 			}
 			ulong tag = ReadRaw();
 			field = (int)(tag >> 3);
-			wireType = (identifier987)(tag & 7);
+			wireType = (ProtoWireType)(tag & 7);
 			return true;
 		}
 		public string ReadString() { return Encoding.UTF8.GetString(ReadBytes()); }
 		public byte[] ReadBytes() {
 			int length = (int)ReadRaw();
-			if (length < 0 || position + length > limit) throw new identifier1002("Truncated message");
+			if (length < 0 || position + length > limit) throw new ProtoException("Truncated message");
 			byte[] value = new byte[length];
 			Array.Copy(data, position, value, 0, length);
 			position += length;
@@ -112,9 +112,9 @@ namespace PlayerIOClient.Internal {
 		public long ReadSFixed64() { return (long)ReadFixed64(); }
 		public float ReadFloat() { return BitConverter.ToSingle(Take(4), 0); }
 		public double ReadDouble() { return BitConverter.ToDouble(Take(8), 0); }
-		public T ReadMessage<T>(T message) where T : identifier983 {
+		public T ReadMessage<T>(T message) where T : IProtoMessage {
 			int length = (int)ReadRaw();
-			if (length < 0 || position + length > limit) throw new identifier1002("Truncated message");
+			if (length < 0 || position + length > limit) throw new ProtoException("Truncated message");
 			int outer = limit;
 			limit = position + length;
 			message.Deserialize(this);
@@ -123,17 +123,17 @@ namespace PlayerIOClient.Internal {
 			return message;
 		}
 		/// <summary>Skips the value of a field that the message does not know.</summary>
-		public void Skip(int field, identifier987 wireType) {
+		public void Skip(int field, ProtoWireType wireType) {
 			switch (wireType) {
-				case identifier987.Varint: ReadRaw(); break;
-				case identifier987.Fixed64: Take(8); break;
-				case identifier987.Fixed32: Take(4); break;
-				case identifier987.LengthDelimited: ReadBytes(); break;
-				default: throw new identifier1002("Unknown wire type " + (int)wireType + " for field " + field);
+				case ProtoWireType.Varint: ReadRaw(); break;
+				case ProtoWireType.Fixed64: Take(8); break;
+				case ProtoWireType.Fixed32: Take(4); break;
+				case ProtoWireType.LengthDelimited: ReadBytes(); break;
+				default: throw new ProtoException("Unknown wire type " + (int)wireType + " for field " + field);
 			}
 		}
 		private byte[] Take(int count) {
-			if (position + count > limit) throw new identifier1002("Truncated message");
+			if (position + count > limit) throw new ProtoException("Truncated message");
 			byte[] value = new byte[count];
 			Array.Copy(data, position, value, 0, count);
 			position += count;
@@ -142,16 +142,16 @@ namespace PlayerIOClient.Internal {
 		private ulong ReadRaw() {
 			ulong value = 0;
 			for (int shift = 0; shift < 64; shift += 7) {
-				if (position >= limit) throw new identifier1002("Truncated message");
+				if (position >= limit) throw new ProtoException("Truncated message");
 				byte b = data[position++];
 				value |= (ulong)(b & 0x7F) << shift;
 				if ((b & 0x80) == 0) return value;
 			}
-			throw new identifier1002("Malformed varint");
+			throw new ProtoException("Malformed varint");
 		}
 	}
 
-	public static class identifier1008 {
+	public static class ProtoSizeCalculator {
 		public static int GetTagSize(int field) { return GetRawSize((uint)field << 3); }
 		public static int GetStringSize(string value) { return GetBytesSize(Encoding.UTF8.GetBytes(value)); }
 		public static int GetBytesSize(byte[] value) { return GetRawSize((ulong)value.Length) + value.Length; }
@@ -168,7 +168,7 @@ namespace PlayerIOClient.Internal {
 		public static int GetSFixed64Size(long value) { return 8; }
 		public static int GetFloatSize(float value) { return 4; }
 		public static int GetDoubleSize(double value) { return 8; }
-		public static int GetMessageSize(identifier983 message, object sizeCacheId) {
+		public static int GetMessageSize(IProtoMessage message, object sizeCacheId) {
 			int size = message.CalculateSize(sizeCacheId);
 			return GetRawSize((ulong)size) + size;
 		}
@@ -179,16 +179,16 @@ namespace PlayerIOClient.Internal {
 		}
 	}
 
-	public static class identifier1010 {
-		public static T Deserialize<T>(Stream stream) where T : identifier983, new() {
+	public static class ProtoSerializer {
+		public static T Deserialize<T>(Stream stream) where T : IProtoMessage, new() {
 			T message = new T();
-			message.Deserialize(new identifier1007(stream));
+			message.Deserialize(new ProtoStreamReader(stream));
 			return message;
 		}
-		public static void Serialize(Stream stream, identifier983 message) {
+		public static void Serialize(Stream stream, IProtoMessage message) {
 			object sizeCacheId = new object();
 			message.CalculateSize(sizeCacheId);
-			message.Serialize(new identifier1009(stream), sizeCacheId);
+			message.Serialize(new ProtoStreamWriter(stream), sizeCacheId);
 		}
 	}
 }

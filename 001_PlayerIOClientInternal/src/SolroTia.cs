@@ -1,9 +1,9 @@
-using IMessage = PlayerIOClient.Internal.identifier983;
-using IWriter = PlayerIOClient.Internal.identifier1009;
-using IReader = PlayerIOClient.Internal.identifier1007;
-using WireType = PlayerIOClient.Internal.identifier987;
-using CodedWriter = PlayerIOClient.Internal.identifier1008;
-using UnexpectedWireType = PlayerIOClient.Internal.identifier1002.identifier1003;
+using IMessage = PlayerIOClient.Internal.IProtoMessage;
+using IWriter = PlayerIOClient.Internal.ProtoStreamWriter;
+using IReader = PlayerIOClient.Internal.ProtoStreamReader;
+using WireType = PlayerIOClient.Internal.ProtoWireType;
+using CodedWriter = PlayerIOClient.Internal.ProtoSizeCalculator;
+using UnexpectedWireType = PlayerIOClient.Internal.ProtoException.InvalidWireType;
 namespace PlayerIOClient.Internal {
     public abstract partial class SolroTia
     {

@@ -7,7 +7,7 @@ namespace PlayerIOClient.Internal {
     /// Sign-in request. Every field is optional: a null string or a null or empty list writes
     /// nothing. Repeated fields 6 and 8 write one tag per element.
     /// </summary>
-    public class identifier107 : identifier983 {
+    public class identifier107 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string gameId;
@@ -55,25 +55,25 @@ namespace PlayerIOClient.Internal {
       /// CalculateSize uses. If you change a test here, change it there too, or the cached size
       /// will no longer match the bytes written.
       /// </summary>
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier108 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier108);
         }
         if (identifier109 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier109);
         }
         if (identifier110 != null) {
-          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier110);
         }
         if (identifier111 != null) {
-          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier111);
         }
         if (identifier112 != null) {
-          writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier112);
         }
         // A null element is skipped rather than written. So a list of three strings with one null
@@ -81,13 +81,13 @@ namespace PlayerIOClient.Internal {
         if (identifier113 != null && identifier113.Count > 0) {
           foreach (string element in identifier113) {
             if (element != null) {
-              writer.WriteTag(6, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(6, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteString(element);
             }
           }
         }
         if (identifier114 != null) {
-          writer.WriteTag(7, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(7, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier114);
         }
         // Each nested entry gets the same sizeCacheId, so its own cached size is reused when the
@@ -95,7 +95,7 @@ namespace PlayerIOClient.Internal {
         if (identifier115 != null && identifier115.Count > 0) {
           foreach (identifier105.identifier116 element in identifier115) {
             if (element != null) {
-              writer.WriteTag(8, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(8, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
@@ -106,71 +106,71 @@ namespace PlayerIOClient.Internal {
       /// scalars and appends for lists. Fields that are never seen keep whatever value the object
       /// already held.
       /// </summary>
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
               // A known field number with an unexpected wire type throws instead of being skipped.
               // The exception carries the field number and name, so a schema mismatch fails loudly
               // rather than leaving a silent default.
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier108 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "GameId");
+                throw new ProtoException.InvalidWireType(1, "GameId");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier109 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "ConnectionId");
+                throw new ProtoException.InvalidWireType(2, "ConnectionId");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier110 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "UserId");
+                throw new ProtoException.InvalidWireType(3, "UserId");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier111 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "Auth");
+                throw new ProtoException.InvalidWireType(4, "Auth");
               }
               break;
             }
             case 5: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier112 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(5, "PartnerId");
+                throw new ProtoException.InvalidWireType(5, "PartnerId");
               }
               break;
             }
             case 6: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 // The list is created only when the first element arrives. If no field 6 is
                 // present, the property stays null rather than empty. Callers must handle both.
@@ -179,23 +179,23 @@ namespace PlayerIOClient.Internal {
               }
               else
               {
-                throw new identifier1002.identifier1003(6, "PlayerInsightSegments");
+                throw new ProtoException.InvalidWireType(6, "PlayerInsightSegments");
               }
               break;
             }
             case 7: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier114 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(7, "ClientAPI");
+                throw new ProtoException.InvalidWireType(7, "ClientAPI");
               }
               break;
             }
             case 8: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 // Appends to any list already assigned before Deserialize, so reusing an instance
                 // merges old and new entries.
@@ -204,7 +204,7 @@ namespace PlayerIOClient.Internal {
               }
               else
               {
-                throw new identifier1002.identifier1003(8, "ClientInfo");
+                throw new ProtoException.InvalidWireType(8, "ClientInfo");
               }
               break;
             }
@@ -227,42 +227,42 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier108 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier108);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier108);
         }
         if (identifier109 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier109);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier109);
         }
         if (identifier110 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier110);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier110);
         }
         if (identifier111 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier111);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier111);
         }
         if (identifier112 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier112);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier112);
         }
         if (identifier113 != null && identifier113.Count > 0) {
           foreach (string element in identifier113) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(6);
-              size += PlayerIOClient.Internal.identifier1008.GetStringSize(element);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(6);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(element);
             }
           }
         }
         if (identifier114 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(7);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier114);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(7);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier114);
         }
         if (identifier115 != null && identifier115.Count > 0) {
           foreach (identifier105.identifier116 element in identifier115) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(8);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(8);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -277,7 +277,7 @@ namespace PlayerIOClient.Internal {
     /// Key-value pair used for client info and segments. Either side may be null and is then
     /// omitted. For example, with both null the size is 0 and nothing is written.
     /// </summary>
-    public class identifier116 : identifier983 {
+    public class identifier116 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string keyText;
@@ -290,40 +290,40 @@ namespace PlayerIOClient.Internal {
         get { return valueText; }
         set { valueText = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier117 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier117);
         }
         if (identifier118 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier118);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier117 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Key");
+                throw new ProtoException.InvalidWireType(1, "Key");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier118 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Value");
+                throw new ProtoException.InvalidWireType(2, "Value");
               }
               break;
             }
@@ -340,12 +340,12 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier117 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier117);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier117);
         }
         if (identifier118 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier118);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier118);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -356,7 +356,7 @@ namespace PlayerIOClient.Internal {
     /// Sign-in reply. Field 6 nests the state message, which is encoded length-delimited like the
     /// strings.
     /// </summary>
-    public class identifier119 : identifier983 {
+    public class identifier119 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string token;
@@ -389,99 +389,99 @@ namespace PlayerIOClient.Internal {
         get { return playerInsightState; }
         set { playerInsightState = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier120 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier120);
         }
         if (identifier121 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier121);
         }
         // Only true is written. False and absent cannot be told apart on the wire: a decoded reply
         // without field 3 reads as false. A reply whose only content is ShowBranding false has
         // size 0.
         if (identifier122 != false) {
-          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteBool(identifier122);
         }
         if (identifier123 != null) {
-          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier123);
         }
         if (identifier124 != null) {
-          writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier124);
         }
         // A null nested message is omitted entirely. An empty but non-null one still writes its
         // tag with a zero-length body.
         if (identifier125 != null) {
-          writer.WriteTag(6, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(6, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier125, sizeCacheId);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier120 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Token");
+                throw new ProtoException.InvalidWireType(1, "Token");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier121 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "UserId");
+                throw new ProtoException.InvalidWireType(2, "UserId");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier122 = reader.ReadBool();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "ShowBranding");
+                throw new ProtoException.InvalidWireType(3, "ShowBranding");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier123 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "GameFSRedirectMap");
+                throw new ProtoException.InvalidWireType(4, "GameFSRedirectMap");
               }
               break;
             }
             case 5: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier124 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(5, "PartnerId");
+                throw new ProtoException.InvalidWireType(5, "PartnerId");
               }
               break;
             }
             case 6: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 // Unlike the repeated fields, a second field 6 replaces the earlier nested message
                 // instead of merging into it.
@@ -489,7 +489,7 @@ namespace PlayerIOClient.Internal {
               }
               else
               {
-                throw new identifier1002.identifier1003(6, "PlayerInsightState");
+                throw new ProtoException.InvalidWireType(6, "PlayerInsightState");
               }
               break;
             }
@@ -506,28 +506,28 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier120 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier120);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier120);
         }
         if (identifier121 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier121);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier121);
         }
         if (identifier122 != false) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier122);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier122);
         }
         if (identifier123 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier123);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier123);
         }
         if (identifier124 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier124);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier124);
         }
         if (identifier125 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(6);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier125, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(6);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier125, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -537,7 +537,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// State message nested in the sign-in reply: a player count and repeated key-value segments.
     /// </summary>
-    public class identifier126 : identifier983 {
+    public class identifier126 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private int playersOnline;
@@ -550,47 +550,47 @@ namespace PlayerIOClient.Internal {
         get { return segments; }
         set { segments = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         // Zero is the default and is not written. A decoded count of 0 may mean either "sent as 0"
         // or "not sent".
         if (identifier127 != 0) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt32(identifier127);
         }
         if (identifier128 != null && identifier128.Count > 0) {
           foreach (identifier105.identifier116 element in identifier128) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier127 = reader.ReadInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "PlayersOnline");
+                throw new ProtoException.InvalidWireType(1, "PlayersOnline");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier128 == null) identifier128 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier128.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Segments");
+                throw new ProtoException.InvalidWireType(2, "Segments");
               }
               break;
             }
@@ -607,14 +607,14 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier127 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier127);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier127);
         }
         if (identifier128 != null && identifier128.Count > 0) {
           foreach (identifier105.identifier116 element in identifier128) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -626,7 +626,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// Server error reply, decoded by GetError when the expected error type is PlayerIOError.
     /// </summary>
-    public class identifier129 : identifier983 {
+    public class identifier129 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private int errorCode;
@@ -639,42 +639,42 @@ namespace PlayerIOClient.Internal {
         get { return message; }
         set { message = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         // An error code of 0 is omitted, so decoding an empty stream gives code 0 and a null
         // message.
         if (identifier130 != 0) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt32(identifier130);
         }
         if (identifier131 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier131);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier130 = reader.ReadInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "ErrorCode");
+                throw new ProtoException.InvalidWireType(1, "ErrorCode");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier131 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Message");
+                throw new ProtoException.InvalidWireType(2, "Message");
               }
               break;
             }
@@ -691,12 +691,12 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier130 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier130);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier130);
         }
         if (identifier131 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier131);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier131);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -752,14 +752,14 @@ namespace PlayerIOClient.Internal {
     where E:System.Exception {
       if (typeof(E) == typeof(PlayerIOError))
       {
-        PlayerIOClient.Internal.identifier105.identifier129 pb = PlayerIOClient.Internal.identifier1010.Deserialize<PlayerIOClient.Internal.identifier105.identifier129>(errorStream);
+        PlayerIOClient.Internal.identifier105.identifier129 pb = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.identifier105.identifier129>(errorStream);
         // The int code is cast straight to ErrorCode. A value with no named member still converts
         // and is kept as that number.
         return new PlayerIOError((ErrorCode)pb.identifier130, pb.identifier131) as E;
       }
       if (typeof(E) == typeof(PlayerIORegistrationError))
       {
-        PlayerIOClient.Internal.identifier105.identifier569 pb1 = PlayerIOClient.Internal.identifier1010.Deserialize<PlayerIOClient.Internal.identifier105.identifier569>(errorStream);
+        PlayerIOClient.Internal.identifier105.identifier569 pb1 = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.identifier105.identifier569>(errorStream);
         return new PlayerIORegistrationError((ErrorCode)pb1.identifier570, pb1.identifier571, pb1.identifier572, pb1.identifier573, pb1.identifier574, pb1.identifier575) as E;
       }
       else {
@@ -825,7 +825,7 @@ namespace PlayerIOClient.Internal {
         if (onSuccess != null) onSuccess(result);
       }
     }
-    public partial class identifier133 : identifier983 {
+    public partial class identifier133 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string du;

@@ -5,7 +5,7 @@ namespace PlayerIOClient.Internal
 
     public abstract partial class identifier105
     {
-        public partial class identifier230 : identifier983
+        public partial class identifier230 : IProtoMessage
         {
             public byte[] identifier239
             {
@@ -66,12 +66,12 @@ namespace PlayerIOClient.Internal
             /// CalculateSize; change both together, or the computed size will not match the bytes
             /// written.
             /// </summary>
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 // The enum travels as its int value in a varint; its zero member is never written.
                 if (identifier231 != default(identifier105.identifier253))
                 {
-                    writer.WriteTag(1, identifier987.Varint);
+                    writer.WriteTag(1, ProtoWireType.Varint);
                     writer.WriteInt32((int)identifier231);
                 }
 
@@ -79,32 +79,32 @@ namespace PlayerIOClient.Internal
                 // length and reads back as empty, not null.
                 if (identifier232 != null)
                 {
-                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteTag(2, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier232);
                 }
 
                 if (identifier233 != 0)
                 {
-                    writer.WriteTag(3, identifier987.Varint);
+                    writer.WriteTag(3, ProtoWireType.Varint);
                     writer.WriteInt32(identifier233);
                 }
 
                 if (identifier234 != 0)
                 {
-                    writer.WriteTag(4, identifier987.Varint);
+                    writer.WriteTag(4, ProtoWireType.Varint);
                     writer.WriteUInt32(identifier234);
                 }
 
                 if (identifier235 != 0)
                 {
-                    writer.WriteTag(5, identifier987.Varint);
+                    writer.WriteTag(5, ProtoWireType.Varint);
                     writer.WriteInt64(identifier235);
                 }
 
                 // Only true is written. A missing field 6 reads back as false on a fresh instance.
                 if (identifier236)
                 {
-                    writer.WriteTag(6, identifier987.Varint);
+                    writer.WriteTag(6, ProtoWireType.Varint);
                     writer.WriteBool(identifier236);
                 }
 
@@ -113,14 +113,14 @@ namespace PlayerIOClient.Internal
                 // four bytes.
                 if (identifier237 != (float)0)
                 {
-                    writer.WriteTag(7, identifier987.Fixed32);
+                    writer.WriteTag(7, ProtoWireType.Fixed32);
                     writer.WriteFloat(identifier237);
                 }
 
                 // Same rule as the float field, with eight bytes on the wire.
                 if (identifier238 != 0)
                 {
-                    writer.WriteTag(8, identifier987.Fixed64);
+                    writer.WriteTag(8, ProtoWireType.Fixed64);
                     writer.WriteDouble(identifier238);
                 }
 
@@ -128,7 +128,7 @@ namespace PlayerIOClient.Internal
                 // array. Only null is omitted.
                 if (identifier239 != null)
                 {
-                    writer.WriteTag(9, identifier987.LengthDelimited);
+                    writer.WriteTag(9, ProtoWireType.LengthDelimited);
                     writer.WriteBytes(identifier239);
                 }
 
@@ -136,7 +136,7 @@ namespace PlayerIOClient.Internal
                 // instance.
                 if (identifier240 != 0L)
                 {
-                    writer.WriteTag(10, identifier987.Varint);
+                    writer.WriteTag(10, ProtoWireType.Varint);
                     writer.WriteInt64(identifier240);
                 }
 
@@ -149,7 +149,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(11, identifier987.LengthDelimited);
+                            writer.WriteTag(11, ProtoWireType.LengthDelimited);
                             // Passing the same sizeCacheId down lets each nested message reuse the
                             // size it cached during CalculateSize for this pass.
                             writer.WriteMessage(element, sizeCacheId);
@@ -163,7 +163,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(12, identifier987.LengthDelimited);
+                            writer.WriteTag(12, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
@@ -173,20 +173,20 @@ namespace PlayerIOClient.Internal
             /// <summary>
             /// Reads until the reader reports no more headers. Fields are not reset first, so a
             /// field absent from the input keeps whatever the instance already held; decode into a
-            /// fresh instance. A known field number with the wrong wire type throws identifier1003
+            /// fresh instance. A known field number with the wrong wire type throws InvalidWireType
             /// with the field number and name. An unknown field number is skipped, so a sender may
             /// add fields this reader does not know.
             /// </summary>
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int fieldNumber;
-                identifier987 wireType;
+                ProtoWireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 // The cast does no range check, so an int outside the enum's
                                 // declared members still becomes an enum value.
@@ -194,12 +194,12 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "ValueType");
+                                throw new ProtoException.InvalidWireType(1, "ValueType");
                             }
 
                             break;
                         case 2:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 // For a scalar field seen more than once, the last occurrence
                                 // wins.
@@ -207,89 +207,89 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "String");
+                                throw new ProtoException.InvalidWireType(2, "String");
                             }
 
                             break;
                         case 3:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier233 = reader.ReadInt32();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(3, "Int");
+                                throw new ProtoException.InvalidWireType(3, "Int");
                             }
 
                             break;
                         case 4:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier234 = reader.ReadUInt32();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(4, "UInt");
+                                throw new ProtoException.InvalidWireType(4, "UInt");
                             }
 
                             break;
                         case 5:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier235 = reader.ReadInt64();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(5, "Long");
+                                throw new ProtoException.InvalidWireType(5, "Long");
                             }
 
                             break;
                         case 6:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier236 = reader.ReadBool();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(6, "Bool");
+                                throw new ProtoException.InvalidWireType(6, "Bool");
                             }
 
                             break;
                         case 7:
-                            if (wireType == identifier987.Fixed32)
+                            if (wireType == ProtoWireType.Fixed32)
                             {
                                 identifier237 = reader.ReadFloat();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(7, "Float");
+                                throw new ProtoException.InvalidWireType(7, "Float");
                             }
 
                             break;
                         case 8:
-                            if (wireType == identifier987.Fixed64)
+                            if (wireType == ProtoWireType.Fixed64)
                             {
                                 identifier238 = reader.ReadDouble();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(8, "Double");
+                                throw new ProtoException.InvalidWireType(8, "Double");
                             }
 
                             break;
                         case 9:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 identifier239 = reader.ReadBytes();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(9, "ByteArray");
+                                throw new ProtoException.InvalidWireType(9, "ByteArray");
                             }
 
                             break;
                         case 10:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier240 = reader.ReadInt64();
                             }
@@ -297,12 +297,12 @@ namespace PlayerIOClient.Internal
                             {
                                 // Although the label says DateTime, the value is carried and
                                 // stored as a plain Int64, and no conversion happens here.
-                                throw new identifier1002.identifier1003(10, "DateTime");
+                                throw new ProtoException.InvalidWireType(10, "DateTime");
                             }
 
                             break;
                         case 11:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 // The list is created on the first element and appended to after
                                 // that. Decoding into an instance that already holds a list adds
@@ -316,12 +316,12 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(11, "ArrayProperties");
+                                throw new ProtoException.InvalidWireType(11, "ArrayProperties");
                             }
 
                             break;
                         case 12:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 if (identifier242 == null)
                                 {
@@ -332,7 +332,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(12, "ObjectProperties");
+                                throw new ProtoException.InvalidWireType(12, "ObjectProperties");
                             }
 
                             break;
@@ -362,52 +362,52 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier231 != default(identifier105.identifier253))
                 {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetInt32Size((int)identifier231);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size((int)identifier231);
                 }
 
                 if (identifier232 != null)
                 {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier232);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier232);
                 }
 
                 if (identifier233 != 0)
                 {
-                    size += identifier1008.GetTagSize(3) + identifier1008.GetInt32Size(identifier233);
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(identifier233);
                 }
 
                 if (identifier234 != 0)
                 {
-                    size += identifier1008.GetTagSize(4) + identifier1008.GetUInt32Size(identifier234);
+                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetUInt32Size(identifier234);
                 }
 
                 if (identifier235 != 0L)
                 {
-                    size += identifier1008.GetTagSize(5) + identifier1008.GetInt64Size(identifier235);
+                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetInt64Size(identifier235);
                 }
 
                 if (identifier236)
                 {
-                    size += identifier1008.GetTagSize(6) + identifier1008.GetBoolSize(identifier236);
+                    size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetBoolSize(identifier236);
                 }
 
                 if (identifier237 != (float)0)
                 {
-                    size += identifier1008.GetTagSize(7) + identifier1008.GetFloatSize(identifier237);
+                    size += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetFloatSize(identifier237);
                 }
 
                 if (identifier238 != 0)
                 {
-                    size += identifier1008.GetTagSize(8) + identifier1008.GetDoubleSize(identifier238);
+                    size += ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetDoubleSize(identifier238);
                 }
 
                 if (identifier239 != null)
                 {
-                    size += identifier1008.GetTagSize(9) + identifier1008.GetBytesSize(identifier239);
+                    size += ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetBytesSize(identifier239);
                 }
 
                 if (identifier240 != 0L)
                 {
-                    size += identifier1008.GetTagSize(10) + identifier1008.GetInt64Size(identifier240);
+                    size += ProtoSizeCalculator.GetTagSize(10) + ProtoSizeCalculator.GetInt64Size(identifier240);
                 }
 
                 if (identifier241 != null && identifier241.Count > 0)
@@ -416,7 +416,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            size += identifier1008.GetTagSize(11) + identifier1008.GetMessageSize(element, sizeCacheId);
+                            size += ProtoSizeCalculator.GetTagSize(11) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -427,7 +427,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            size += identifier1008.GetTagSize(12) + identifier1008.GetMessageSize(element, sizeCacheId);
+                            size += ProtoSizeCalculator.GetTagSize(12) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -444,7 +444,7 @@ namespace PlayerIOClient.Internal
         /// One array entry, made of an int position and a nested identifier230 value. The value can
         /// itself carry identifier241 entries, so arrays nest to any depth the input holds.
         /// </summary>
-        public class identifier243 : identifier983
+        public class identifier243 : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -479,44 +479,44 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 // Index 0 is not written. A missing field 1 reads back as 0 on a fresh instance,
                 // so index 0 still round-trips.
                 if (identifier244 != 0)
                 {
-                    writer.WriteTag(1, identifier987.Varint);
+                    writer.WriteTag(1, ProtoWireType.Varint);
                     writer.WriteInt32(identifier244);
                 }
 
                 if (identifier245 != null)
                 {
-                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteTag(2, ProtoWireType.LengthDelimited);
                     writer.WriteMessage(identifier245, sizeCacheId);
                 }
             }
 
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int fieldNumber;
-                identifier987 wireType;
+                ProtoWireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier244 = reader.ReadInt32();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "Index");
+                                throw new ProtoException.InvalidWireType(1, "Index");
                             }
 
                             break;
                         case 2:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 // A repeated field 2 replaces the earlier value instead of merging
                                 // into it.
@@ -524,7 +524,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "Value");
+                                throw new ProtoException.InvalidWireType(2, "Value");
                             }
 
                             break;
@@ -550,12 +550,12 @@ namespace PlayerIOClient.Internal
                 // negative int32 varint is sign-extended to 10 bytes.
                 if (identifier244 != 0)
                 {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetInt32Size(identifier244);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(identifier244);
                 }
 
                 if (identifier245 != null)
                 {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetMessageSize(identifier245, sizeCacheId);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetMessageSize(identifier245, sizeCacheId);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -568,7 +568,7 @@ namespace PlayerIOClient.Internal
         /// Reply of the method 82 call: the stored objects as identifier248 entries, each under
         /// field 1. Null entries are not written.
         /// </summary>
-        public class identifier246 : identifier983
+        public class identifier246 : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -588,7 +588,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier247 != null && identifier247.Count > 0)
                 {
@@ -596,23 +596,23 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(1, identifier987.LengthDelimited);
+                            writer.WriteTag(1, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int fieldNumber;
-                identifier987 wireType;
+                ProtoWireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 if (identifier247 == null)
                                 {
@@ -623,7 +623,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "Objects");
+                                throw new ProtoException.InvalidWireType(1, "Objects");
                             }
 
                             break;
@@ -648,7 +648,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(element, sizeCacheId);
+                            size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -664,7 +664,7 @@ namespace PlayerIOClient.Internal
         /// entries, and a creator number. Empty key or version strings are still written; creator 0
         /// is not.
         /// </summary>
-        public class identifier248 : identifier983
+        public class identifier248 : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -729,17 +729,17 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier249 != null)
                 {
-                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteTag(1, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier249);
                 }
 
                 if (identifier250 != null)
                 {
-                    writer.WriteTag(2, identifier987.LengthDelimited);
+                    writer.WriteTag(2, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier250);
                 }
 
@@ -749,7 +749,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(3, identifier987.LengthDelimited);
+                            writer.WriteTag(3, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
@@ -759,43 +759,43 @@ namespace PlayerIOClient.Internal
                 // so 0 round-trips.
                 if (identifier252 != 0)
                 {
-                    writer.WriteTag(4, identifier987.Varint);
+                    writer.WriteTag(4, ProtoWireType.Varint);
                     writer.WriteUInt32(identifier252);
                 }
             }
 
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int fieldNumber;
-                identifier987 wireType;
+                ProtoWireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 identifier249 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "Key");
+                                throw new ProtoException.InvalidWireType(1, "Key");
                             }
 
                             break;
                         case 2:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 identifier250 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "Version");
+                                throw new ProtoException.InvalidWireType(2, "Version");
                             }
 
                             break;
                         case 3:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 if (identifier251 == null)
                                 {
@@ -806,18 +806,18 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(3, "Properties");
+                                throw new ProtoException.InvalidWireType(3, "Properties");
                             }
 
                             break;
                         case 4:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier252 = reader.ReadUInt32();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(4, "Creator");
+                                throw new ProtoException.InvalidWireType(4, "Creator");
                             }
 
                             break;
@@ -838,12 +838,12 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier249 != null)
                 {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier249);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier249);
                 }
 
                 if (identifier250 != null)
                 {
-                    size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier250);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier250);
                 }
 
                 if (identifier251 != null && identifier251.Count > 0)
@@ -852,14 +852,14 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            size += identifier1008.GetTagSize(3) + identifier1008.GetMessageSize(element, sizeCacheId);
+                            size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
 
                 if (identifier252 != 0)
                 {
-                    size += identifier1008.GetTagSize(4) + identifier1008.GetUInt32Size(identifier252);
+                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetUInt32Size(identifier252);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -939,7 +939,7 @@ namespace PlayerIOClient.Internal
         /// Request for the method 85 call, with one identifier257 per table to look up. Null
         /// entries are dropped.
         /// </summary>
-        public class identifier255 : identifier983
+        public class identifier255 : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -959,7 +959,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier256 != null && identifier256.Count > 0)
                 {
@@ -967,23 +967,23 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(1, identifier987.LengthDelimited);
+                            writer.WriteTag(1, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int fieldNumber;
-                identifier987 wireType;
+                ProtoWireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 if (identifier256 == null)
                                 {
@@ -994,7 +994,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "ObjectIds");
+                                throw new ProtoException.InvalidWireType(1, "ObjectIds");
                             }
 
                             break;
@@ -1019,7 +1019,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(element, sizeCacheId);
+                            size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -1035,7 +1035,7 @@ namespace PlayerIOClient.Internal
         /// written. Worked size under the standard encoding: table "ab" with keys ["x", null] gives
         /// (1 tag + 1 length + 2) + (1 tag + 1 length + 1) = 7 bytes.
         /// </summary>
-        public class identifier257 : identifier983
+        public class identifier257 : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -1070,11 +1070,11 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier258 != null)
                 {
-                    writer.WriteTag(1, identifier987.LengthDelimited);
+                    writer.WriteTag(1, ProtoWireType.LengthDelimited);
                     writer.WriteString(identifier258);
                 }
 
@@ -1086,34 +1086,34 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(2, identifier987.LengthDelimited);
+                            writer.WriteTag(2, ProtoWireType.LengthDelimited);
                             writer.WriteString(element);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int fieldNumber;
-                identifier987 wireType;
+                ProtoWireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 identifier258 = reader.ReadString();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "Table");
+                                throw new ProtoException.InvalidWireType(1, "Table");
                             }
 
                             break;
                         case 2:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 if (identifier259 == null)
                                 {
@@ -1126,7 +1126,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "Keys");
+                                throw new ProtoException.InvalidWireType(2, "Keys");
                             }
 
                             break;
@@ -1147,7 +1147,7 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier258 != null)
                 {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier258);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier258);
                 }
 
                 if (identifier259 != null && identifier259.Count > 0)
@@ -1156,7 +1156,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(element);
+                            size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(element);
                         }
                     }
                 }
@@ -1171,7 +1171,7 @@ namespace PlayerIOClient.Internal
         /// Reply of the method 85 call: the found objects as identifier248 entries under field 1,
         /// with the same null and append rules as identifier246.
         /// </summary>
-        public class identifier260 : identifier983
+        public class identifier260 : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -1191,7 +1191,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 if (identifier261 != null && identifier261.Count > 0)
                 {
@@ -1199,23 +1199,23 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(1, identifier987.LengthDelimited);
+                            writer.WriteTag(1, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
             }
 
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int fieldNumber;
-                identifier987 wireType;
+                ProtoWireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 if (identifier261 == null)
                                 {
@@ -1226,7 +1226,7 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "Objects");
+                                throw new ProtoException.InvalidWireType(1, "Objects");
                             }
 
                             break;
@@ -1251,7 +1251,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(element, sizeCacheId);
+                            size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
@@ -1317,7 +1317,7 @@ namespace PlayerIOClient.Internal
         /// A change request made of a lock kind, a list of identifier267 change sets, and a flag.
         /// Each field is written only when it differs from its default.
         /// </summary>
-        public class identifier263 : identifier983
+        public class identifier263 : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -1367,14 +1367,14 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public void Serialize(identifier1009 writer, object sizeCacheId)
+            public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 // Field 1 is omitted when it equals identifier276, not when it equals the enum's
                 // zero value. A reader that sees no field 1 keeps what it held, so on a fresh
                 // instance the value round-trips only if identifier276 is the zero member.
                 if (identifier264 != identifier105.identifier275.identifier276)
                 {
-                    writer.WriteTag(1, identifier987.Varint);
+                    writer.WriteTag(1, ProtoWireType.Varint);
                     writer.WriteInt32((int)identifier264);
                 }
 
@@ -1384,7 +1384,7 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            writer.WriteTag(2, identifier987.LengthDelimited);
+                            writer.WriteTag(2, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(element, sizeCacheId);
                         }
                     }
@@ -1393,32 +1393,32 @@ namespace PlayerIOClient.Internal
                 // false is not written, and a missing field 3 reads as false on a fresh instance.
                 if (identifier266)
                 {
-                    writer.WriteTag(3, identifier987.Varint);
+                    writer.WriteTag(3, ProtoWireType.Varint);
                     writer.WriteBool(identifier266);
                 }
             }
 
-            public void Deserialize(identifier1007 reader)
+            public void Deserialize(ProtoStreamReader reader)
             {
                 int fieldNumber;
-                identifier987 wireType;
+                ProtoWireType wireType;
                 while (reader.ReadHeader(out fieldNumber, out wireType))
                 {
                     switch (fieldNumber)
                     {
                         case 1:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier264 = (identifier105.identifier275)reader.ReadInt32();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(1, "LockType");
+                                throw new ProtoException.InvalidWireType(1, "LockType");
                             }
 
                             break;
                         case 2:
-                            if (wireType == identifier987.LengthDelimited)
+                            if (wireType == ProtoWireType.LengthDelimited)
                             {
                                 if (identifier265 == null)
                                 {
@@ -1431,18 +1431,18 @@ namespace PlayerIOClient.Internal
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(2, "Changesets");
+                                throw new ProtoException.InvalidWireType(2, "Changesets");
                             }
 
                             break;
                         case 3:
-                            if (wireType == identifier987.Varint)
+                            if (wireType == ProtoWireType.Varint)
                             {
                                 identifier266 = reader.ReadBool();
                             }
                             else
                             {
-                                throw new identifier1002.identifier1003(3, "CreateIfMissing");
+                                throw new ProtoException.InvalidWireType(3, "CreateIfMissing");
                             }
 
                             break;
@@ -1463,7 +1463,7 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier264 != identifier105.identifier275.identifier276)
                 {
-                    size += identifier1008.GetTagSize(1) + identifier1008.GetInt32Size((int)identifier264);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size((int)identifier264);
                 }
 
                 if (identifier265 != null && identifier265.Count > 0)
@@ -1472,14 +1472,14 @@ namespace PlayerIOClient.Internal
                     {
                         if (element != null)
                         {
-                            size += identifier1008.GetTagSize(2) + identifier1008.GetMessageSize(element, sizeCacheId);
+                            size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
 
                 if (identifier266)
                 {
-                    size += identifier1008.GetTagSize(3) + identifier1008.GetBoolSize(identifier266);
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(identifier266);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -1488,7 +1488,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public partial class identifier267 : identifier983
+        public partial class identifier267 : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;

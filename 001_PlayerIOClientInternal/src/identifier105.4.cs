@@ -3,19 +3,19 @@ using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
 	public abstract partial class identifier105 {
-		public partial class identifier298 : identifier983 {
+		public partial class identifier298 : IProtoMessage {
 			/// <summary>
 			/// Writes fields in tag order 1 to 4. Every skip rule here (null strings, null lists,
 			/// empty lists, null list items) must match CalculateSize exactly, or the enclosing
 			/// length prefix will be wrong.
 			/// </summary>
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier299 != null) {
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier299);
 				}
 				if (identifier300 != null) {
-					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier300);
 				}
 				if (identifier301 != null && identifier301.Count > 0) {
@@ -24,14 +24,14 @@ namespace PlayerIOClient.Internal {
 						// gives a shorter list than the one sent. For example, three
 						// StartIndexValue items with the middle one null come back as two.
 						if (item == null) continue;
-						writer.WriteTag(3, identifier987.LengthDelimited);
+						writer.WriteTag(3, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);
 					}
 				}
 				if (identifier302 != null && identifier302.Count > 0) {
 					foreach (identifier230 item1 in identifier302) {
 						if (item1 == null) continue;
-						writer.WriteTag(4, identifier987.LengthDelimited);
+						writer.WriteTag(4, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item1, sizeCacheId);
 					}
 				}
@@ -42,17 +42,17 @@ namespace PlayerIOClient.Internal {
 			/// empty, when its tag never appears. A known tag with the wrong wire type throws.
 			/// Unknown tags are skipped, so newer fields from the server do not break parsing.
 			/// </summary>
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				// Repeated fields:
 				// 3: StartIndexValue identifier230
 				// 4: StopIndexValue identifier230
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					switch (fieldID) {
 						case 1: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(1, "Table");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(1, "Table");
 							}
 
 							identifier299 = reader.ReadString();
@@ -60,8 +60,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 2: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(2, "Index");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(2, "Index");
 							}
 
 							identifier300 = reader.ReadString();
@@ -69,8 +69,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 3: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(3, "StartIndexValue");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(3, "StartIndexValue");
 							}
 							// The list is created only on first use. Values read are appended to
 							// any list already set on this object, so deserializing into a reused
@@ -83,8 +83,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 4: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(4, "StopIndexValue");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(4, "StopIndexValue");
 							}
 							if (identifier302 == null) {
 								identifier302 = new List<identifier230>();
@@ -116,21 +116,21 @@ namespace PlayerIOClient.Internal {
 				if (identifier299 != null) {
 					// Example on the protobuf wire format: Table "Users" costs one tag byte, one
 					// length byte and five UTF-8 bytes, giving 7.
-					size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier299);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier299);
 				}
 				if (identifier300 != null) {
-					size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier300);
+					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier300);
 				}
 				if (identifier301 != null && identifier301.Count > 0) {
 					foreach (identifier230 item in identifier301) {
 						if (item == null) continue;
-						size += identifier1008.GetTagSize(3) + identifier1008.GetMessageSize(item, sizeCacheId);
+						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
 				}
 				if (identifier302 != null && identifier302.Count > 0) {
 					foreach (identifier230 item in identifier302) {
 						if (item == null) continue;
-						size += identifier1008.GetTagSize(4) + identifier1008.GetMessageSize(item, sizeCacheId);
+						size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
 				}
 
@@ -147,16 +147,16 @@ namespace PlayerIOClient.Internal {
 		/// Empty message with no fields. Serialize writes nothing, the size is always 0, and
 		/// Deserialize discards every field it meets.
 		/// </summary>
-		public class identifier303 : identifier983 {
+		public class identifier303 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					reader.Skip(fieldID, fieldType);
 				}
@@ -237,16 +237,16 @@ namespace PlayerIOClient.Internal {
 			}
 		}
 
-		public class identifier305 : identifier983 {
+		public class identifier305 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					reader.Skip(fieldID, fieldType);
 				}
@@ -269,7 +269,7 @@ namespace PlayerIOClient.Internal {
 		/// <summary>
 		/// Response for request 103, holding a single PlayerObject in field 1.
 		/// </summary>
-		public class identifier306 : identifier983 {
+		public class identifier306 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private identifier248 playerObject;
@@ -278,21 +278,21 @@ namespace PlayerIOClient.Internal {
 				set { playerObject = value; }
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier307 != null) {
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteMessage(identifier307, sizeCacheId);
 				}
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					switch (fieldID) {
 						case 1: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(1, "PlayerObject");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(1, "PlayerObject");
 							}
 
 							// Each occurrence of field 1 replaces the object with a freshly read
@@ -317,7 +317,7 @@ namespace PlayerIOClient.Internal {
 
 				int size = 0;
 				if (identifier307 != null) {
-					size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(identifier307, sizeCacheId);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(identifier307, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -368,7 +368,7 @@ namespace PlayerIOClient.Internal {
 		/// Paging request. A value of 0 is never written, so an explicit Page or PageSize of 0
 		/// cannot be told apart from an unset one on the wire.
 		/// </summary>
-		public class identifier309 : identifier983 {
+		public class identifier309 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private uint page;
@@ -382,25 +382,25 @@ namespace PlayerIOClient.Internal {
 				set { pageSize = value; }
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier310 != 0) {
-					writer.WriteTag(1, identifier987.Varint);
+					writer.WriteTag(1, ProtoWireType.Varint);
 					writer.WriteUInt32(identifier310);
 				}
 				if (identifier311 != 0) {
-					writer.WriteTag(2, identifier987.Varint);
+					writer.WriteTag(2, ProtoWireType.Varint);
 					writer.WriteUInt32(identifier311);
 				}
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					switch (fieldID) {
 						case 1: {
-							if (fieldType != identifier987.Varint) {
-								throw new identifier1002.identifier1003(1, "Page");
+							if (fieldType != ProtoWireType.Varint) {
+								throw new ProtoException.InvalidWireType(1, "Page");
 							}
 
 							identifier310 = reader.ReadUInt32();
@@ -408,8 +408,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 2: {
-							if (fieldType != identifier987.Varint) {
-								throw new identifier1002.identifier1003(2, "PageSize");
+							if (fieldType != ProtoWireType.Varint) {
+								throw new ProtoException.InvalidWireType(2, "PageSize");
 							}
 
 							identifier311 = reader.ReadUInt32();
@@ -433,10 +433,10 @@ namespace PlayerIOClient.Internal {
 				if (identifier310 != 0) {
 					// Example: Page 3 and PageSize 10 give one tag byte plus one varint byte each,
 					// 4 in total. A Page of 200 needs a two-byte varint, giving 5.
-					size += identifier1008.GetTagSize(1) + identifier1008.GetUInt32Size(identifier310);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetUInt32Size(identifier310);
 				}
 				if (identifier311 != 0) {
-					size += identifier1008.GetTagSize(2) + identifier1008.GetUInt32Size(identifier311);
+					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetUInt32Size(identifier311);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -449,7 +449,7 @@ namespace PlayerIOClient.Internal {
 		/// <summary>
 		/// Response holding one page of entries, each an identifier314 under repeated field 1.
 		/// </summary>
-		public class identifier312 : identifier983 {
+		public class identifier312 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private List<identifier314> entries;
@@ -458,26 +458,26 @@ namespace PlayerIOClient.Internal {
 				set { entries = value; }
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier313 != null && identifier313.Count > 0) {
 					foreach (identifier314 item in identifier313) {
 						if (item == null) continue;
-						writer.WriteTag(1, identifier987.LengthDelimited);
+						writer.WriteTag(1, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);
 					}
 				}
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				// Repeated fields:
 				// 1: Entries identifier314
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					switch (fieldID) {
 						case 1: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(1, "Entries");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(1, "Entries");
 							}
 							if (identifier313 == null) {
 								identifier313 = new List<identifier314>();
@@ -503,7 +503,7 @@ namespace PlayerIOClient.Internal {
 				if (identifier313 != null && identifier313.Count > 0) {
 					foreach (identifier314 item in identifier313) {
 						if (item == null) continue;
-						size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(item, sizeCacheId);
+						size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
 				}
 
@@ -518,7 +518,7 @@ namespace PlayerIOClient.Internal {
 		/// One entry of the payment history. Numeric fields equal to 0 and null strings are omitted
 		/// on write. Reading such a message back leaves them at 0 or null.
 		/// </summary>
-		public class identifier314 : identifier983 {
+		public class identifier314 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private int amount;
@@ -557,20 +557,20 @@ namespace PlayerIOClient.Internal {
 				set { providerPrice = value; }
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				// Amount is signed. On the protobuf wire format a negative int32 is sign-extended
 				// to ten varint bytes, so an amount of -5 costs 1 + 10 = 11 bytes. GetInt32Size
 				// must agree with WriteInt32 on this.
 				if (identifier315 != 0) {
-					writer.WriteTag(1, identifier987.Varint);
+					writer.WriteTag(1, ProtoWireType.Varint);
 					writer.WriteInt32(identifier315);
 				}
 				if (identifier316 != null) {
-					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier316);
 				}
 				if (identifier317 != 0L) {
-					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteTag(3, ProtoWireType.Varint);
 					writer.WriteInt64(identifier317);
 				}
 				// ItemKeys is repeated under tag 4, one tag per key. Null keys are skipped here
@@ -578,34 +578,34 @@ namespace PlayerIOClient.Internal {
 				if (identifier318 != null && identifier318.Count > 0) {
 					foreach (string item in identifier318) {
 						if (item == null) continue;
-						writer.WriteTag(4, identifier987.LengthDelimited);
+						writer.WriteTag(4, ProtoWireType.LengthDelimited);
 						writer.WriteString(item);
 					}
 				}
 				if (identifier319 != null) {
-					writer.WriteTag(5, identifier987.LengthDelimited);
+					writer.WriteTag(5, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier319);
 				}
 				if (identifier320 != null) {
-					writer.WriteTag(6, identifier987.LengthDelimited);
+					writer.WriteTag(6, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier320);
 				}
 				if (identifier321 != null) {
-					writer.WriteTag(7, identifier987.LengthDelimited);
+					writer.WriteTag(7, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier321);
 				}
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				// Repeated fields:
 				// 4: ItemKeys System.String
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					switch (fieldID) {
 						case 1: {
-							if (fieldType != identifier987.Varint) {
-								throw new identifier1002.identifier1003(1, "Amount");
+							if (fieldType != ProtoWireType.Varint) {
+								throw new ProtoException.InvalidWireType(1, "Amount");
 							}
 
 							identifier315 = reader.ReadInt32();
@@ -613,8 +613,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 2: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(2, "Type");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(2, "Type");
 							}
 
 							identifier316 = reader.ReadString();
@@ -622,8 +622,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 3: {
-							if (fieldType != identifier987.Varint) {
-								throw new identifier1002.identifier1003(3, "Timestamp");
+							if (fieldType != ProtoWireType.Varint) {
+								throw new ProtoException.InvalidWireType(3, "Timestamp");
 							}
 
 							identifier317 = reader.ReadInt64();
@@ -631,8 +631,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 4: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(4, "ItemKeys");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(4, "ItemKeys");
 							}
 							if (identifier318 == null) {
 								identifier318 = new List<string>();
@@ -642,8 +642,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 5: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(5, "Reason");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(5, "Reason");
 							}
 
 							identifier319 = reader.ReadString();
@@ -651,8 +651,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 6: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(6, "ProviderTransactionId");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(6, "ProviderTransactionId");
 							}
 
 							identifier320 = reader.ReadString();
@@ -660,8 +660,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 7: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(7, "ProviderPrice");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(7, "ProviderPrice");
 							}
 
 							identifier321 = reader.ReadString();
@@ -683,28 +683,28 @@ namespace PlayerIOClient.Internal {
 
 				int size = 0;
 				if (identifier315 != 0) {
-					size += identifier1008.GetTagSize(1) + identifier1008.GetInt32Size(identifier315);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(identifier315);
 				}
 				if (identifier316 != null) {
-					size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(identifier316);
+					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier316);
 				}
 				if (identifier317 != 0L) {
-					size += identifier1008.GetTagSize(3) + identifier1008.GetInt64Size(identifier317);
+					size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt64Size(identifier317);
 				}
 				if (identifier318 != null && identifier318.Count > 0) {
 					foreach (string item in identifier318) {
 						if (item == null) continue;
-						size += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(item);
+						size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(item);
 					}
 				}
 				if (identifier319 != null) {
-					size += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(identifier319);
+					size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(identifier319);
 				}
 				if (identifier320 != null) {
-					size += identifier1008.GetTagSize(6) + identifier1008.GetStringSize(identifier320);
+					size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(identifier320);
 				}
 				if (identifier321 != null) {
-					size += identifier1008.GetTagSize(7) + identifier1008.GetStringSize(identifier321);
+					size += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetStringSize(identifier321);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -762,7 +762,7 @@ namespace PlayerIOClient.Internal {
 		/// <summary>
 		/// Request message carrying only LastVersion in field 1. It is omitted when null.
 		/// </summary>
-		public class identifier323 : identifier983 {
+		public class identifier323 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string lastVersion;
@@ -771,21 +771,21 @@ namespace PlayerIOClient.Internal {
 				set { lastVersion = value; }
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier324 != null) {
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier324);
 				}
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					switch (fieldID) {
 						case 1: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(1, "LastVersion");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(1, "LastVersion");
 							}
 
 							identifier324 = reader.ReadString();
@@ -807,7 +807,7 @@ namespace PlayerIOClient.Internal {
 
 				int size = 0;
 				if (identifier324 != null) {
-					size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier324);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier324);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -821,7 +821,7 @@ namespace PlayerIOClient.Internal {
 		/// Response wrapping the vault contents in field 1. A missing field leaves the contents
 		/// null.
 		/// </summary>
-		public class identifier325 : identifier983 {
+		public class identifier325 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private identifier327 vaultContents;
@@ -830,21 +830,21 @@ namespace PlayerIOClient.Internal {
 				set { vaultContents = value; }
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier326 != null) {
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteMessage(identifier326, sizeCacheId);
 				}
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					switch (fieldID) {
 						case 1: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(1, "VaultContents");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(1, "VaultContents");
 							}
 
 							identifier326 = reader.ReadMessage(new identifier327());
@@ -866,7 +866,7 @@ namespace PlayerIOClient.Internal {
 
 				int size = 0;
 				if (identifier326 != null) {
-					size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(identifier326, sizeCacheId);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(identifier326, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -880,7 +880,7 @@ namespace PlayerIOClient.Internal {
 		/// Vault contents: Version (1), Coins (2) and repeated Items (3). Coins equal to 0 is not
 		/// written, and a negative value costs ten varint bytes plus the tag.
 		/// </summary>
-		public class identifier327 : identifier983 {
+		public class identifier327 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string version;
@@ -899,34 +899,34 @@ namespace PlayerIOClient.Internal {
 				set { items = value; }
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier328 != null) {
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier328);
 				}
 				if (identifier329 != 0) {
-					writer.WriteTag(2, identifier987.Varint);
+					writer.WriteTag(2, ProtoWireType.Varint);
 					writer.WriteInt32(identifier329);
 				}
 				if (identifier330 != null && identifier330.Count > 0) {
 					foreach (identifier331 item in identifier330) {
 						if (item == null) continue;
-						writer.WriteTag(3, identifier987.LengthDelimited);
+						writer.WriteTag(3, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);
 					}
 				}
 			}
 
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				// Repeated fields:
 				// 3: Items identifier331
 				int fieldID;
-				identifier987 fieldType;
+				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
 					switch (fieldID) {
 						case 1: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(1, "Version");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(1, "Version");
 							}
 
 							identifier328 = reader.ReadString();
@@ -934,8 +934,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 2: {
-							if (fieldType != identifier987.Varint) {
-								throw new identifier1002.identifier1003(2, "Coins");
+							if (fieldType != ProtoWireType.Varint) {
+								throw new ProtoException.InvalidWireType(2, "Coins");
 							}
 
 							identifier329 = reader.ReadInt32();
@@ -943,8 +943,8 @@ namespace PlayerIOClient.Internal {
 						}
 
 						case 3: {
-							if (fieldType != identifier987.LengthDelimited) {
-								throw new identifier1002.identifier1003(3, "Items");
+							if (fieldType != ProtoWireType.LengthDelimited) {
+								throw new ProtoException.InvalidWireType(3, "Items");
 							}
 							// Items is left null when no item tag is read, so callers must handle
 							// null as well as an empty list.
@@ -970,15 +970,15 @@ namespace PlayerIOClient.Internal {
 
 				int size = 0;
 				if (identifier328 != null) {
-					size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(identifier328);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier328);
 				}
 				if (identifier329 != 0) {
-					size += identifier1008.GetTagSize(2) + identifier1008.GetInt32Size(identifier329);
+					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(identifier329);
 				}
 				if (identifier330 != null && identifier330.Count > 0) {
 					foreach (identifier331 item in identifier330) {
 						if (item == null) continue;
-						size += identifier1008.GetTagSize(3) + identifier1008.GetMessageSize(item, sizeCacheId);
+						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
 				}
 
@@ -989,7 +989,7 @@ namespace PlayerIOClient.Internal {
 			}
 		} 
 
-		public partial class identifier331 : identifier983 {
+		public partial class identifier331 : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string firstText;
@@ -1018,23 +1018,23 @@ namespace PlayerIOClient.Internal {
 			/// strings and null objects in the list are skipped the same way as in the other
 			/// messages.
 			/// </summary>
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier332 != null) {
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier332);
 				}
 				if (identifier333 != null) {
-					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(identifier333);
 				}
 				if (identifier334 != 0L) {
-					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteTag(3, ProtoWireType.Varint);
 					writer.WriteInt64(identifier334);
 				}
 				if (identifier335 != null && identifier335.Count > 0) {
 					foreach (identifier227 item in identifier335) {
 						if (item == null) continue;
-						writer.WriteTag(4, identifier987.LengthDelimited);
+						writer.WriteTag(4, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);
 					}
 				}

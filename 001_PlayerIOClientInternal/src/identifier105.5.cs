@@ -2,7 +2,7 @@ namespace PlayerIOClient.Internal
 {
 	public abstract partial class identifier105
 	{
-		public partial class identifier535 : identifier983
+		public partial class identifier535 : IProtoMessage
 		{
 			/// <summary>
 			/// Request for the login call. It carries game id, username or email, password, insight
@@ -49,26 +49,26 @@ namespace PlayerIOClient.Internal
 			/// values CalculateSize skips. An enclosing WriteMessage uses that size as the length
 			/// prefix, so any mismatch throws off every byte after it.
 			/// </summary>
-			public void Serialize(identifier1009 writer, object sizeCacheId)
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
 				// A null string is left off the wire, and the reader leaves that field null. An
 				// empty string is still written, as a tag and a zero length.
 				bool flag = this.identifier536 != null;
 				if (flag)
 				{
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier536);
 				}
 				bool flag2 = this.identifier537 != null;
 				if (flag2)
 				{
-					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier537);
 				}
 				bool flag3 = this.identifier538 != null;
 				if (flag3)
 				{
-					writer.WriteTag(3, identifier987.LengthDelimited);
+					writer.WriteTag(3, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier538);
 				}
 				// Repeated field: each element gets its own tag 4 entry rather than one packed
@@ -84,7 +84,7 @@ namespace PlayerIOClient.Internal
 						bool flag5 = current != null;
 						if (flag5)
 						{
-							writer.WriteTag(4, identifier987.LengthDelimited);
+							writer.WriteTag(4, ProtoWireType.LengthDelimited);
 							writer.WriteString(current);
 						}
 					}
@@ -92,7 +92,7 @@ namespace PlayerIOClient.Internal
 				bool flag6 = this.identifier540 != null;
 				if (flag6)
 				{
-					writer.WriteTag(5, identifier987.LengthDelimited);
+					writer.WriteTag(5, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier540);
 				}
 				bool flag7 = this.identifier541 != null && this.identifier541.Count > 0;
@@ -103,7 +103,7 @@ namespace PlayerIOClient.Internal
 						bool flag8 = current2 != null;
 						if (flag8)
 						{
-							writer.WriteTag(6, identifier987.LengthDelimited);
+							writer.WriteTag(6, ProtoWireType.LengthDelimited);
 							// The same sizeCacheId is passed down so the nested message reuses the
 							// size it worked out in this pass.
 							writer.WriteMessage(current2, sizeCacheId);
@@ -116,9 +116,9 @@ namespace PlayerIOClient.Internal
 			/// Reads until ReadHeader reports the end. Fields may arrive in any order. For a
 			/// single-value field that appears twice, the last value read wins.
 			/// </summary>
-			public void Deserialize(identifier1007 reader)
+			public void Deserialize(ProtoStreamReader reader)
 			{
-				identifier987 wireType;
+				ProtoWireType wireType;
 				int fieldNumber;
 				while (reader.ReadHeader(out fieldNumber, out wireType))
 				{
@@ -128,30 +128,30 @@ namespace PlayerIOClient.Internal
 						// A known field number with the wrong wire type throws instead of being
 						// skipped. Reading it as a string anyway would misparse the rest of the
 						// stream.
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(1, "GameId");
+							throw new ProtoException.InvalidWireType(1, "GameId");
 						}
 						this.identifier536 = reader.ReadString();
 						break;
 					case 2:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(2, "UsernameOrEmail");
+							throw new ProtoException.InvalidWireType(2, "UsernameOrEmail");
 						}
 						this.identifier537 = reader.ReadString();
 						break;
 					case 3:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(3, "Password");
+							throw new ProtoException.InvalidWireType(3, "Password");
 						}
 						this.identifier538 = reader.ReadString();
 						break;
 					case 4:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(4, "PlayerInsightSegments");
+							throw new ProtoException.InvalidWireType(4, "PlayerInsightSegments");
 						}
 						// The list is created on the first element and then appended to.
 						// Deserializing into an instance that already holds a list therefore adds
@@ -163,16 +163,16 @@ namespace PlayerIOClient.Internal
 						this.identifier539.Add(reader.ReadString());
 						break;
 					case 5:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(5, "ClientAPI");
+							throw new ProtoException.InvalidWireType(5, "ClientAPI");
 						}
 						this.identifier540 = reader.ReadString();
 						break;
 					case 6:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(6, "ClientInfo");
+							throw new ProtoException.InvalidWireType(6, "ClientInfo");
 						}
 						if (this.identifier541 == null)
 						{
@@ -210,17 +210,17 @@ namespace PlayerIOClient.Internal
 					{
 						// Example: GameId "abc" adds one tag byte, one length byte and three data
 						// bytes, 5 in all. Any field number from 1 to 15 needs only one tag byte.
-						num += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier536);
+						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier536);
 					}
 					bool flag3 = this.identifier537 != null;
 					if (flag3)
 					{
-						num += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier537);
+						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier537);
 					}
 					bool flag4 = this.identifier538 != null;
 					if (flag4)
 					{
-						num += identifier1008.GetTagSize(3) + identifier1008.GetStringSize(this.identifier538);
+						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.identifier538);
 					}
 					bool flag5 = this.identifier539 != null && this.identifier539.Count > 0;
 					if (flag5)
@@ -232,14 +232,14 @@ namespace PlayerIOClient.Internal
 							{
 								// Example: segments "a" and "bc" add (1+1+1) + (1+1+2) = 7 bytes,
 								// since each element repeats the tag.
-								num += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(current);
+								num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(current);
 							}
 						}
 					}
 					bool flag7 = this.identifier540 != null;
 					if (flag7)
 					{
-						num += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(this.identifier540);
+						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.identifier540);
 					}
 					bool flag8 = this.identifier541 != null && this.identifier541.Count > 0;
 					if (flag8)
@@ -249,7 +249,7 @@ namespace PlayerIOClient.Internal
 							bool flag9 = current2 != null;
 							if (flag9)
 							{
-								num += identifier1008.GetTagSize(6) + identifier1008.GetMessageSize(current2, sizeCacheId);
+								num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(current2, sizeCacheId);
 							}
 						}
 					}
@@ -267,7 +267,7 @@ namespace PlayerIOClient.Internal
 		/// Reply to the login call: token, user id, branding flag, redirect map, partner id and
 		/// insight state. It uses the same field numbers and wire types as identifier562.
 		/// </summary>
-		public class identifier542 : identifier983
+		public class identifier542 : IProtoMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -350,18 +350,18 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId)
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
 				bool flag = this.identifier543 != null;
 				if (flag)
 				{
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier543);
 				}
 				bool flag2 = this.identifier544 != null;
 				if (flag2)
 				{
-					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier544);
 				}
 				// The flag is written only when true. False is the default and stays off the wire,
@@ -370,78 +370,78 @@ namespace PlayerIOClient.Internal
 				bool flag3 = this.identifier545;
 				if (flag3)
 				{
-					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteTag(3, ProtoWireType.Varint);
 					writer.WriteBool(this.identifier545);
 				}
 				bool flag4 = this.identifier546 != null;
 				if (flag4)
 				{
-					writer.WriteTag(4, identifier987.LengthDelimited);
+					writer.WriteTag(4, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier546);
 				}
 				bool flag5 = this.identifier547 != null;
 				if (flag5)
 				{
-					writer.WriteTag(5, identifier987.LengthDelimited);
+					writer.WriteTag(5, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier547);
 				}
 				bool flag6 = this.identifier548 != null;
 				if (flag6)
 				{
-					writer.WriteTag(6, identifier987.LengthDelimited);
+					writer.WriteTag(6, ProtoWireType.LengthDelimited);
 					writer.WriteMessage(this.identifier548, sizeCacheId);
 				}
 			}
 
-			public void Deserialize(identifier1007 reader)
+			public void Deserialize(ProtoStreamReader reader)
 			{
-				identifier987 wireType;
+				ProtoWireType wireType;
 				int fieldNumber;
 				while (reader.ReadHeader(out fieldNumber, out wireType))
 				{
 					switch (fieldNumber)
 					{
 					case 1:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(1, "Token");
+							throw new ProtoException.InvalidWireType(1, "Token");
 						}
 						this.identifier543 = reader.ReadString();
 						break;
 					case 2:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(2, "UserId");
+							throw new ProtoException.InvalidWireType(2, "UserId");
 						}
 						this.identifier544 = reader.ReadString();
 						break;
 					case 3:
 						// Field 3 is the only varint here, so its wire type check differs from the
 						// others.
-						if (wireType != identifier987.Varint)
+						if (wireType != ProtoWireType.Varint)
 						{
-							throw new identifier1002.identifier1003(3, "ShowBranding");
+							throw new ProtoException.InvalidWireType(3, "ShowBranding");
 						}
 						this.identifier545 = reader.ReadBool();
 						break;
 					case 4:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(4, "GameFSRedirectMap");
+							throw new ProtoException.InvalidWireType(4, "GameFSRedirectMap");
 						}
 						this.identifier546 = reader.ReadString();
 						break;
 					case 5:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(5, "PartnerId");
+							throw new ProtoException.InvalidWireType(5, "PartnerId");
 						}
 						this.identifier547 = reader.ReadString();
 						break;
 					case 6:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(6, "PlayerInsightState");
+							throw new ProtoException.InvalidWireType(6, "PlayerInsightState");
 						}
 						// A second field 6 replaces the earlier insight state. It is not merged
 						// into it.
@@ -468,32 +468,32 @@ namespace PlayerIOClient.Internal
 					bool flag2 = this.identifier543 != null;
 					if (flag2)
 					{
-						num += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier543);
+						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier543);
 					}
 					bool flag3 = this.identifier544 != null;
 					if (flag3)
 					{
-						num += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier544);
+						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier544);
 					}
 					bool flag4 = this.identifier545;
 					if (flag4)
 					{
-						num += identifier1008.GetTagSize(3) + identifier1008.GetBoolSize(this.identifier545);
+						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.identifier545);
 					}
 					bool flag5 = this.identifier546 != null;
 					if (flag5)
 					{
-						num += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(this.identifier546);
+						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.identifier546);
 					}
 					bool flag6 = this.identifier547 != null;
 					if (flag6)
 					{
-						num += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(this.identifier547);
+						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.identifier547);
 					}
 					bool flag7 = this.identifier548 != null;
 					if (flag7)
 					{
-						num += identifier1008.GetTagSize(6) + identifier1008.GetMessageSize(this.identifier548, sizeCacheId);
+						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.identifier548, sizeCacheId);
 					}
 					this.cachedSizeId = sizeCacheId;
 					this.cachedSize = num;
@@ -584,7 +584,7 @@ namespace PlayerIOClient.Internal
 		/// Request for the registration call. Field numbers do not follow declaration order:
 		/// captcha key and value are 6 and 7, extra data is 5, and the later fields run 8 to 11.
 		/// </summary>
-		public class identifier550 : identifier983
+		public class identifier550 : IProtoMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -732,30 +732,30 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId)
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
 				bool flag = this.identifier551 != null;
 				if (flag)
 				{
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier551);
 				}
 				bool flag2 = this.identifier552 != null;
 				if (flag2)
 				{
-					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier552);
 				}
 				bool flag3 = this.identifier553 != null;
 				if (flag3)
 				{
-					writer.WriteTag(3, identifier987.LengthDelimited);
+					writer.WriteTag(3, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier553);
 				}
 				bool flag4 = this.identifier554 != null;
 				if (flag4)
 				{
-					writer.WriteTag(4, identifier987.LengthDelimited);
+					writer.WriteTag(4, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier554);
 				}
 				// Fields 6 and 7 are written before 5. Readers match by field number, so wire
@@ -764,13 +764,13 @@ namespace PlayerIOClient.Internal
 				bool flag5 = this.identifier555 != null;
 				if (flag5)
 				{
-					writer.WriteTag(6, identifier987.LengthDelimited);
+					writer.WriteTag(6, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier555);
 				}
 				bool flag6 = this.identifier556 != null;
 				if (flag6)
 				{
-					writer.WriteTag(7, identifier987.LengthDelimited);
+					writer.WriteTag(7, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier556);
 				}
 				bool flag7 = this.identifier557 != null && this.identifier557.Count > 0;
@@ -781,7 +781,7 @@ namespace PlayerIOClient.Internal
 						bool flag8 = current != null;
 						if (flag8)
 						{
-							writer.WriteTag(5, identifier987.LengthDelimited);
+							writer.WriteTag(5, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(current, sizeCacheId);
 						}
 					}
@@ -789,7 +789,7 @@ namespace PlayerIOClient.Internal
 				bool flag9 = this.identifier558 != null;
 				if (flag9)
 				{
-					writer.WriteTag(8, identifier987.LengthDelimited);
+					writer.WriteTag(8, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier558);
 				}
 				bool flag10 = this.identifier559 != null && this.identifier559.Count > 0;
@@ -800,7 +800,7 @@ namespace PlayerIOClient.Internal
 						bool flag11 = current2 != null;
 						if (flag11)
 						{
-							writer.WriteTag(9, identifier987.LengthDelimited);
+							writer.WriteTag(9, ProtoWireType.LengthDelimited);
 							writer.WriteString(current2);
 						}
 					}
@@ -808,7 +808,7 @@ namespace PlayerIOClient.Internal
 				bool flag12 = this.identifier560 != null;
 				if (flag12)
 				{
-					writer.WriteTag(10, identifier987.LengthDelimited);
+					writer.WriteTag(10, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier560);
 				}
 				bool flag13 = this.identifier561 != null && this.identifier561.Count > 0;
@@ -819,69 +819,69 @@ namespace PlayerIOClient.Internal
 						bool flag14 = current3 != null;
 						if (flag14)
 						{
-							writer.WriteTag(11, identifier987.LengthDelimited);
+							writer.WriteTag(11, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(current3, sizeCacheId);
 						}
 					}
 				}
 			}
 
-			public void Deserialize(identifier1007 reader)
+			public void Deserialize(ProtoStreamReader reader)
 			{
-				identifier987 wireType;
+				ProtoWireType wireType;
 				int fieldNumber;
 				while (reader.ReadHeader(out fieldNumber, out wireType))
 				{
 					switch (fieldNumber)
 					{
 					case 1:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(1, "GameId");
+							throw new ProtoException.InvalidWireType(1, "GameId");
 						}
 						this.identifier551 = reader.ReadString();
 						break;
 					case 2:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(2, "Username");
+							throw new ProtoException.InvalidWireType(2, "Username");
 						}
 						this.identifier552 = reader.ReadString();
 						break;
 					case 3:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(3, "Password");
+							throw new ProtoException.InvalidWireType(3, "Password");
 						}
 						this.identifier553 = reader.ReadString();
 						break;
 					case 4:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(4, "Email");
+							throw new ProtoException.InvalidWireType(4, "Email");
 						}
 						this.identifier554 = reader.ReadString();
 						break;
 					case 6:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(6, "CaptchaKey");
+							throw new ProtoException.InvalidWireType(6, "CaptchaKey");
 						}
 						this.identifier555 = reader.ReadString();
 						break;
 					case 7:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(7, "CaptchaValue");
+							throw new ProtoException.InvalidWireType(7, "CaptchaValue");
 						}
 						this.identifier556 = reader.ReadString();
 						break;
 					// The order of cases in the switch does not matter; only the field number
 					// selects the branch.
 					case 5:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(5, "ExtraData");
+							throw new ProtoException.InvalidWireType(5, "ExtraData");
 						}
 						if (this.identifier557 == null)
 						{
@@ -890,16 +890,16 @@ namespace PlayerIOClient.Internal
 						this.identifier557.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
 						break;
 					case 8:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(8, "PartnerId");
+							throw new ProtoException.InvalidWireType(8, "PartnerId");
 						}
 						this.identifier558 = reader.ReadString();
 						break;
 					case 9:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(9, "PlayerInsightSegments");
+							throw new ProtoException.InvalidWireType(9, "PlayerInsightSegments");
 						}
 						if (this.identifier559 == null)
 						{
@@ -908,16 +908,16 @@ namespace PlayerIOClient.Internal
 						this.identifier559.Add(reader.ReadString());
 						break;
 					case 10:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(10, "ClientAPI");
+							throw new ProtoException.InvalidWireType(10, "ClientAPI");
 						}
 						this.identifier560 = reader.ReadString();
 						break;
 					case 11:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(11, "ClientInfo");
+							throw new ProtoException.InvalidWireType(11, "ClientInfo");
 						}
 						if (this.identifier561 == null)
 						{
@@ -946,32 +946,32 @@ namespace PlayerIOClient.Internal
 					bool flag2 = this.identifier551 != null;
 					if (flag2)
 					{
-						num += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier551);
+						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier551);
 					}
 					bool flag3 = this.identifier552 != null;
 					if (flag3)
 					{
-						num += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier552);
+						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier552);
 					}
 					bool flag4 = this.identifier553 != null;
 					if (flag4)
 					{
-						num += identifier1008.GetTagSize(3) + identifier1008.GetStringSize(this.identifier553);
+						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.identifier553);
 					}
 					bool flag5 = this.identifier554 != null;
 					if (flag5)
 					{
-						num += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(this.identifier554);
+						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.identifier554);
 					}
 					bool flag6 = this.identifier555 != null;
 					if (flag6)
 					{
-						num += identifier1008.GetTagSize(6) + identifier1008.GetStringSize(this.identifier555);
+						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(this.identifier555);
 					}
 					bool flag7 = this.identifier556 != null;
 					if (flag7)
 					{
-						num += identifier1008.GetTagSize(7) + identifier1008.GetStringSize(this.identifier556);
+						num += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetStringSize(this.identifier556);
 					}
 					bool flag8 = this.identifier557 != null && this.identifier557.Count > 0;
 					if (flag8)
@@ -981,14 +981,14 @@ namespace PlayerIOClient.Internal
 							bool flag9 = current != null;
 							if (flag9)
 							{
-								num += identifier1008.GetTagSize(5) + identifier1008.GetMessageSize(current, sizeCacheId);
+								num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetMessageSize(current, sizeCacheId);
 							}
 						}
 					}
 					bool flag10 = this.identifier558 != null;
 					if (flag10)
 					{
-						num += identifier1008.GetTagSize(8) + identifier1008.GetStringSize(this.identifier558);
+						num += ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetStringSize(this.identifier558);
 					}
 					bool flag11 = this.identifier559 != null && this.identifier559.Count > 0;
 					if (flag11)
@@ -998,14 +998,14 @@ namespace PlayerIOClient.Internal
 							bool flag12 = current2 != null;
 							if (flag12)
 							{
-								num += identifier1008.GetTagSize(9) + identifier1008.GetStringSize(current2);
+								num += ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetStringSize(current2);
 							}
 						}
 					}
 					bool flag13 = this.identifier560 != null;
 					if (flag13)
 					{
-						num += identifier1008.GetTagSize(10) + identifier1008.GetStringSize(this.identifier560);
+						num += ProtoSizeCalculator.GetTagSize(10) + ProtoSizeCalculator.GetStringSize(this.identifier560);
 					}
 					bool flag14 = this.identifier561 != null && this.identifier561.Count > 0;
 					if (flag14)
@@ -1015,7 +1015,7 @@ namespace PlayerIOClient.Internal
 							bool flag15 = current3 != null;
 							if (flag15)
 							{
-								num += identifier1008.GetTagSize(11) + identifier1008.GetMessageSize(current3, sizeCacheId);
+								num += ProtoSizeCalculator.GetTagSize(11) + ProtoSizeCalculator.GetMessageSize(current3, sizeCacheId);
 							}
 						}
 					}
@@ -1031,7 +1031,7 @@ namespace PlayerIOClient.Internal
 		/// Reply message with the same field numbers and wire types as identifier542. It is a
 		/// separate type, so a change to one does not carry over to the other.
 		/// </summary>
-		public class identifier562 : identifier983
+		public class identifier562 : IProtoMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -1114,93 +1114,93 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public void Serialize(identifier1009 writer, object sizeCacheId)
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
 				bool flag = this.identifier563 != null;
 				if (flag)
 				{
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier563);
 				}
 				bool flag2 = this.identifier564 != null;
 				if (flag2)
 				{
-					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier564);
 				}
 				bool flag3 = this.identifier565;
 				if (flag3)
 				{
-					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteTag(3, ProtoWireType.Varint);
 					writer.WriteBool(this.identifier565);
 				}
 				bool flag4 = this.identifier566 != null;
 				if (flag4)
 				{
-					writer.WriteTag(4, identifier987.LengthDelimited);
+					writer.WriteTag(4, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier566);
 				}
 				bool flag5 = this.identifier567 != null;
 				if (flag5)
 				{
-					writer.WriteTag(5, identifier987.LengthDelimited);
+					writer.WriteTag(5, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier567);
 				}
 				bool flag6 = this.identifier568 != null;
 				if (flag6)
 				{
-					writer.WriteTag(6, identifier987.LengthDelimited);
+					writer.WriteTag(6, ProtoWireType.LengthDelimited);
 					writer.WriteMessage(this.identifier568, sizeCacheId);
 				}
 			}
 
-			public void Deserialize(identifier1007 reader)
+			public void Deserialize(ProtoStreamReader reader)
 			{
-				identifier987 wireType;
+				ProtoWireType wireType;
 				int fieldNumber;
 				while (reader.ReadHeader(out fieldNumber, out wireType))
 				{
 					switch (fieldNumber)
 					{
 					case 1:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(1, "Token");
+							throw new ProtoException.InvalidWireType(1, "Token");
 						}
 						this.identifier563 = reader.ReadString();
 						break;
 					case 2:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(2, "UserId");
+							throw new ProtoException.InvalidWireType(2, "UserId");
 						}
 						this.identifier564 = reader.ReadString();
 						break;
 					case 3:
-						if (wireType != identifier987.Varint)
+						if (wireType != ProtoWireType.Varint)
 						{
-							throw new identifier1002.identifier1003(3, "ShowBranding");
+							throw new ProtoException.InvalidWireType(3, "ShowBranding");
 						}
 						this.identifier565 = reader.ReadBool();
 						break;
 					case 4:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(4, "GameFSRedirectMap");
+							throw new ProtoException.InvalidWireType(4, "GameFSRedirectMap");
 						}
 						this.identifier566 = reader.ReadString();
 						break;
 					case 5:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(5, "PartnerId");
+							throw new ProtoException.InvalidWireType(5, "PartnerId");
 						}
 						this.identifier567 = reader.ReadString();
 						break;
 					case 6:
-						if (wireType != identifier987.LengthDelimited)
+						if (wireType != ProtoWireType.LengthDelimited)
 						{
-							throw new identifier1002.identifier1003(6, "PlayerInsightState");
+							throw new ProtoException.InvalidWireType(6, "PlayerInsightState");
 						}
 						this.identifier568 = reader.ReadMessage<identifier105.identifier126>(new identifier105.identifier126());
 						break;
@@ -1225,32 +1225,32 @@ namespace PlayerIOClient.Internal
 					bool flag2 = this.identifier563 != null;
 					if (flag2)
 					{
-						num += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier563);
+						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier563);
 					}
 					bool flag3 = this.identifier564 != null;
 					if (flag3)
 					{
-						num += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier564);
+						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier564);
 					}
 					bool flag4 = this.identifier565;
 					if (flag4)
 					{
-						num += identifier1008.GetTagSize(3) + identifier1008.GetBoolSize(this.identifier565);
+						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.identifier565);
 					}
 					bool flag5 = this.identifier566 != null;
 					if (flag5)
 					{
-						num += identifier1008.GetTagSize(4) + identifier1008.GetStringSize(this.identifier566);
+						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.identifier566);
 					}
 					bool flag6 = this.identifier567 != null;
 					if (flag6)
 					{
-						num += identifier1008.GetTagSize(5) + identifier1008.GetStringSize(this.identifier567);
+						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.identifier567);
 					}
 					bool flag7 = this.identifier568 != null;
 					if (flag7)
 					{
-						num += identifier1008.GetTagSize(6) + identifier1008.GetMessageSize(this.identifier568, sizeCacheId);
+						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.identifier568, sizeCacheId);
 					}
 					this.cachedSizeId = sizeCacheId;
 					this.cachedSize = num;
@@ -1260,7 +1260,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public partial class identifier569 : identifier983
+		public partial class identifier569 : IProtoMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;

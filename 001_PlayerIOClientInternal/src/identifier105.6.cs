@@ -1,7 +1,7 @@
 namespace PlayerIOClient.Internal {
 	public abstract partial class identifier105 {
 		
-		public partial class identifier669 : identifier983 {
+		public partial class identifier669 : IProtoMessage {
 			
 			/// <summary>
 			/// This is the server report message. Every scalar field is written only when it is
@@ -109,38 +109,38 @@ namespace PlayerIOClient.Internal {
 			/// <summary>
 			/// Serialize the instance into the given Writer.
 			/// </summary>
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				// Only null is left out; any non-null string is written with its length prefix.
 				if ((this.identifier670 != null)) {
-					writer.WriteTag(2, identifier987.LengthDelimited);
+					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier670);
 				}
 				if ((this.identifier671 != 0)) {
-					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteTag(3, ProtoWireType.Varint);
 					writer.WriteInt32(this.identifier671);
 				}
 				if ((this.identifier672 != 0)) {
-					writer.WriteTag(4, identifier987.Varint);
+					writer.WriteTag(4, ProtoWireType.Varint);
 					writer.WriteInt32(this.identifier672);
 				}
 				if ((this.identifier673 != 0)) {
-					writer.WriteTag(5, identifier987.Varint);
+					writer.WriteTag(5, ProtoWireType.Varint);
 					writer.WriteInt32(this.identifier673);
 				}
 				if ((this.identifier674 != 0)) {
-					writer.WriteTag(6, identifier987.Varint);
+					writer.WriteTag(6, ProtoWireType.Varint);
 					writer.WriteInt32(this.identifier674);
 				}
 				if ((this.identifier675 != 0)) {
-					writer.WriteTag(7, identifier987.Varint);
+					writer.WriteTag(7, ProtoWireType.Varint);
 					writer.WriteInt32(this.identifier675);
 				}
 				if ((this.identifier676 != 0)) {
-					writer.WriteTag(8, identifier987.Varint);
+					writer.WriteTag(8, ProtoWireType.Varint);
 					writer.WriteInt32(this.identifier676);
 				}
 				if ((this.identifier677 != 0)) {
-					writer.WriteTag(9, identifier987.Varint);
+					writer.WriteTag(9, ProtoWireType.Varint);
 					writer.WriteInt32(this.identifier677);
 				}
 				// Each element is written as its own tag-11 record and null entries are dropped. A
@@ -149,7 +149,7 @@ namespace PlayerIOClient.Internal {
 							&& (0 < this.identifier678.Count))) {
 					foreach (identifier105.identifier687 i in this.identifier678) {
 						if ((i != null)) {
-							writer.WriteTag(11, identifier987.LengthDelimited);
+							writer.WriteTag(11, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(i, sizeCacheId);
 						}
 					}
@@ -160,41 +160,41 @@ namespace PlayerIOClient.Internal {
 							&& (0 < this.identifier679.Count))) {
 					foreach (identifier105.identifier693 o in this.identifier679) {
 						if ((o != null)) {
-							writer.WriteTag(12, identifier987.LengthDelimited);
+							writer.WriteTag(12, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(o, sizeCacheId);
 						}
 					}
 				}
 				if ((this.identifier680 != 0)) {
-					writer.WriteTag(13, identifier987.Varint);
+					writer.WriteTag(13, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier680);
 				}
 				if ((this.identifier681 != 0)) {
-					writer.WriteTag(14, identifier987.Varint);
+					writer.WriteTag(14, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier681);
 				}
 				if ((this.identifier682 != 0)) {
-					writer.WriteTag(15, identifier987.Varint);
+					writer.WriteTag(15, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier682);
 				}
 				// From tag 16 on, the field key takes two bytes under the protocol buffers
 				// encoding. (16 << 3) | 0 = 128, which is one past the 127 that a single varint
 				// byte holds. Tag 15 gives 120, which still fits in one byte.
 				if ((this.identifier683 != 0)) {
-					writer.WriteTag(16, identifier987.Varint);
+					writer.WriteTag(16, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier683);
 				}
 				if ((this.identifier684 != 0)) {
-					writer.WriteTag(17, identifier987.Varint);
+					writer.WriteTag(17, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier684);
 				}
 				if ((this.identifier685 != 0)) {
-					writer.WriteTag(18, identifier987.Varint);
+					writer.WriteTag(18, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier685);
 				}
 				// Tag 19 is a two-byte key: (19 << 3) | 0 = 152.
 				if ((this.identifier686 != 0)) {
-					writer.WriteTag(19, identifier987.Varint);
+					writer.WriteTag(19, ProtoWireType.Varint);
 					writer.WriteInt64(this.identifier686);
 				}
 			}
@@ -202,9 +202,9 @@ namespace PlayerIOClient.Internal {
 			/// <summary>
 			/// Fill the instance with deserialized data from the given Reader.
 			/// </summary>
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldTag;
-				identifier987 fieldWire;
+				ProtoWireType fieldWire;
 				// The loop reads until ReadHeader reports no further field. Fields may arrive in
 				// any order, and a repeated scalar tag overwrites the earlier value, so the last
 				// one wins. Nothing is reset first, so a field absent from the stream keeps the
@@ -215,63 +215,63 @@ namespace PlayerIOClient.Internal {
 							// A known tag with the wrong wire type is a hard error. The exception
 							// carries the field number and a name, and nothing after it in the
 							// stream is read.
-							if ((fieldWire == identifier987.LengthDelimited)) {
+							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								this.identifier670 = reader.ReadString();
 								break;
 							}
-							throw new identifier1002.identifier1003(2, "ServerId");
+							throw new ProtoException.InvalidWireType(2, "ServerId");
 						}
 						case 3: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier671 = reader.ReadInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(3, "AppDomains");
+							throw new ProtoException.InvalidWireType(3, "AppDomains");
 						}
 						case 4: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier672 = reader.ReadInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(4, "ServerTypes");
+							throw new ProtoException.InvalidWireType(4, "ServerTypes");
 						}
 						case 5: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier673 = reader.ReadInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(5, "MachineCPU");
+							throw new ProtoException.InvalidWireType(5, "MachineCPU");
 						}
 						case 6: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier674 = reader.ReadInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(6, "ProcessCPU");
+							throw new ProtoException.InvalidWireType(6, "ProcessCPU");
 						}
 						case 7: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier675 = reader.ReadInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(7, "MemoryUsage");
+							throw new ProtoException.InvalidWireType(7, "MemoryUsage");
 						}
 						case 8: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier676 = reader.ReadInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(8, "AvaliableMemory");
+							throw new ProtoException.InvalidWireType(8, "AvaliableMemory");
 						}
 						case 9: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier677 = reader.ReadInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(9, "FreeMemory");
+							throw new ProtoException.InvalidWireType(9, "FreeMemory");
 						}
 						case 11: {
-							if ((fieldWire == identifier987.LengthDelimited)) {
+							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								// The list is created only when the first element arrives, and
 								// later elements are appended to it. Deserializing into an
 								// instance that already holds a list adds to that list instead of
@@ -284,66 +284,66 @@ namespace PlayerIOClient.Internal {
 								this.identifier678.Add(reader.ReadMessage<identifier687>(new identifier687()));
 								break;
 							}
-							throw new identifier1002.identifier1003(11, "RunningRooms");
+							throw new ProtoException.InvalidWireType(11, "RunningRooms");
 						}
 						case 12: {
-							if ((fieldWire == identifier987.LengthDelimited)) {
+							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								if ((this.identifier679 == null)) {
 									this.identifier679 = new System.Collections.Generic.List<identifier693>();
 								}
 								this.identifier679.Add(reader.ReadMessage<identifier693>(new identifier693()));
 								break;
 							}
-							throw new identifier1002.identifier1003(12, "UsedResources");
+							throw new ProtoException.InvalidWireType(12, "UsedResources");
 						}
 						case 13: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier680 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(13, "APIRequests");
+							throw new ProtoException.InvalidWireType(13, "APIRequests");
 						}
 						case 14: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier681 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(14, "APIRequestsError");
+							throw new ProtoException.InvalidWireType(14, "APIRequestsError");
 						}
 						case 15: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier682 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(15, "APIRequestsFailed");
+							throw new ProtoException.InvalidWireType(15, "APIRequestsFailed");
 						}
 						case 16: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier683 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(16, "APIRequestsExecuting");
+							throw new ProtoException.InvalidWireType(16, "APIRequestsExecuting");
 						}
 						case 17: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier684 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(17, "APIRequestsQueued");
+							throw new ProtoException.InvalidWireType(17, "APIRequestsQueued");
 						}
 						case 18: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier685 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(18, "APIRequestsTime");
+							throw new ProtoException.InvalidWireType(18, "APIRequestsTime");
 						}
 						case 19: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier686 = reader.ReadInt64();
 								break;
 							}
-							throw new identifier1002.identifier1003(19, "ServerUnixTimeUtc");
+							throw new ProtoException.InvalidWireType(19, "ServerUnixTimeUtc");
 						}
 						default: {
 							// Unknown tags are skipped according to their wire type, so a field
@@ -370,28 +370,28 @@ namespace PlayerIOClient.Internal {
 				// A null string adds nothing; any other string adds its tag and its
 				// length-prefixed bytes.
 				if ((this.identifier670 != null)) {
-					size += (identifier1008.GetTagSize(2) + identifier1008.GetStringSize(this.identifier670));
+					size += (ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier670));
 				}
 				if ((this.identifier671 != 0)) {
-					size += (identifier1008.GetTagSize(3) + identifier1008.GetInt32Size(this.identifier671));
+					size += (ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(this.identifier671));
 				}
 				if ((this.identifier672 != 0)) {
-					size += (identifier1008.GetTagSize(4) + identifier1008.GetInt32Size(this.identifier672));
+					size += (ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetInt32Size(this.identifier672));
 				}
 				if ((this.identifier673 != 0)) {
-					size += (identifier1008.GetTagSize(5) + identifier1008.GetInt32Size(this.identifier673));
+					size += (ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetInt32Size(this.identifier673));
 				}
 				if ((this.identifier674 != 0)) {
-					size += (identifier1008.GetTagSize(6) + identifier1008.GetInt32Size(this.identifier674));
+					size += (ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetInt32Size(this.identifier674));
 				}
 				if ((this.identifier675 != 0)) {
-					size += (identifier1008.GetTagSize(7) + identifier1008.GetInt32Size(this.identifier675));
+					size += (ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetInt32Size(this.identifier675));
 				}
 				if ((this.identifier676 != 0)) {
-					size += (identifier1008.GetTagSize(8) + identifier1008.GetInt32Size(this.identifier676));
+					size += (ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetInt32Size(this.identifier676));
 				}
 				if ((this.identifier677 != 0)) {
-					size += (identifier1008.GetTagSize(9) + identifier1008.GetInt32Size(this.identifier677));
+					size += (ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetInt32Size(this.identifier677));
 				}
 				// This must mirror Serialize exactly, with the same null, empty and zero tests and
 				// the same tags. A field that is counted but not written, or written but not
@@ -402,7 +402,7 @@ namespace PlayerIOClient.Internal {
 						if ((i != null)) {
 							// Each nested message is sized under the same sizeCacheId, so a later
 							// Serialize with that id can reuse the nested totals.
-							size += (identifier1008.GetTagSize(11) + identifier1008.GetMessageSize(i, sizeCacheId));
+							size += (ProtoSizeCalculator.GetTagSize(11) + ProtoSizeCalculator.GetMessageSize(i, sizeCacheId));
 						}
 					}
 				}
@@ -410,30 +410,30 @@ namespace PlayerIOClient.Internal {
 							&& (0 < this.identifier679.Count))) {
 					foreach (identifier105.identifier693 o in this.identifier679) {
 						if ((o != null)) {
-							size += (identifier1008.GetTagSize(12) + identifier1008.GetMessageSize(o, sizeCacheId));
+							size += (ProtoSizeCalculator.GetTagSize(12) + ProtoSizeCalculator.GetMessageSize(o, sizeCacheId));
 						}
 					}
 				}
 				if ((this.identifier680 != 0)) {
-					size += (identifier1008.GetTagSize(13) + identifier1008.GetUInt32Size(this.identifier680));
+					size += (ProtoSizeCalculator.GetTagSize(13) + ProtoSizeCalculator.GetUInt32Size(this.identifier680));
 				}
 				if ((this.identifier681 != 0)) {
-					size += (identifier1008.GetTagSize(14) + identifier1008.GetUInt32Size(this.identifier681));
+					size += (ProtoSizeCalculator.GetTagSize(14) + ProtoSizeCalculator.GetUInt32Size(this.identifier681));
 				}
 				if ((this.identifier682 != 0)) {
-					size += (identifier1008.GetTagSize(15) + identifier1008.GetUInt32Size(this.identifier682));
+					size += (ProtoSizeCalculator.GetTagSize(15) + ProtoSizeCalculator.GetUInt32Size(this.identifier682));
 				}
 				if ((this.identifier683 != 0)) {
-					size += (identifier1008.GetTagSize(16) + identifier1008.GetUInt32Size(this.identifier683));
+					size += (ProtoSizeCalculator.GetTagSize(16) + ProtoSizeCalculator.GetUInt32Size(this.identifier683));
 				}
 				if ((this.identifier684 != 0)) {
-					size += (identifier1008.GetTagSize(17) + identifier1008.GetUInt32Size(this.identifier684));
+					size += (ProtoSizeCalculator.GetTagSize(17) + ProtoSizeCalculator.GetUInt32Size(this.identifier684));
 				}
 				if ((this.identifier685 != 0)) {
-					size += (identifier1008.GetTagSize(18) + identifier1008.GetUInt32Size(this.identifier685));
+					size += (ProtoSizeCalculator.GetTagSize(18) + ProtoSizeCalculator.GetUInt32Size(this.identifier685));
 				}
 				if ((this.identifier686 != 0)) {
-					size += (identifier1008.GetTagSize(19) + identifier1008.GetInt64Size(this.identifier686));
+					size += (ProtoSizeCalculator.GetTagSize(19) + ProtoSizeCalculator.GetInt64Size(this.identifier686));
 				}
 				// Setters do not reset this cache. After any field changes, the size must be asked
 				// for with a new sizeCacheId, or the old total comes back. The same id is passed
@@ -449,7 +449,7 @@ namespace PlayerIOClient.Internal {
 		/// of unsigned ids and a list of strings. Scalars are omitted when null or zero. Lists are
 		/// written as one tagged record per entry.
 		/// </summary>
-		public class identifier687 : identifier983 {
+		public class identifier687 : IProtoMessage {
 			
 			public identifier687() {
 			}
@@ -535,20 +535,20 @@ namespace PlayerIOClient.Internal {
 			/// <summary>
 			/// Serialize the instance into the given Writer.
 			/// </summary>
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if ((this.identifier688 != null)) {
-					writer.WriteTag(1, identifier987.LengthDelimited);
+					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.identifier688);
 				}
 				if ((this.identifier689 != 0)) {
-					writer.WriteTag(2, identifier987.Varint);
+					writer.WriteTag(2, ProtoWireType.Varint);
 					writer.WriteInt32(this.identifier689);
 				}
 				if (((this.identifier690 != null) 
 							&& (0 < this.identifier690.Count))) {
 					foreach (identifier105.identifier116 i in this.identifier690) {
 						if ((i != null)) {
-							writer.WriteTag(3, identifier987.LengthDelimited);
+							writer.WriteTag(3, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(i, sizeCacheId);
 						}
 					}
@@ -558,7 +558,7 @@ namespace PlayerIOClient.Internal {
 				if (((this.identifier691 != null) 
 							&& (0 < this.identifier691.Count))) {
 					foreach (System.UInt32 i in this.identifier691) {
-						writer.WriteTag(4, identifier987.Varint);
+						writer.WriteTag(4, ProtoWireType.Varint);
 						writer.WriteUInt32(i);
 					}
 				}
@@ -568,7 +568,7 @@ namespace PlayerIOClient.Internal {
 					// count held.
 					foreach (string i in this.identifier692) {
 						if ((i != null)) {
-							writer.WriteTag(5, identifier987.LengthDelimited);
+							writer.WriteTag(5, ProtoWireType.LengthDelimited);
 							writer.WriteString(i);
 						}
 					}
@@ -578,51 +578,51 @@ namespace PlayerIOClient.Internal {
 			/// <summary>
 			/// Fill the instance with deserialized data from the given Reader.
 			/// </summary>
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldTag;
-				identifier987 fieldWire;
+				ProtoWireType fieldWire;
 				// As in the message above, fields may come in any order, the last scalar wins, and
 				// absent fields keep their prior values.
 				while (reader.ReadHeader(out fieldTag, out fieldWire)) {
 					switch (fieldTag) {
 						case 1: {
-							if ((fieldWire == identifier987.LengthDelimited)) {
+							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								this.identifier688 = reader.ReadString();
 								break;
 							}
-							throw new identifier1002.identifier1003(1, "ExtendedRoomId");
+							throw new ProtoException.InvalidWireType(1, "ExtendedRoomId");
 						}
 						case 2: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier689 = reader.ReadInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(2, "OnlineCount");
+							throw new ProtoException.InvalidWireType(2, "OnlineCount");
 						}
 						case 3: {
-							if ((fieldWire == identifier987.LengthDelimited)) {
+							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								if ((this.identifier690 == null)) {
 									this.identifier690 = new System.Collections.Generic.List<identifier116>();
 								}
 								this.identifier690.Add(reader.ReadMessage<identifier116>(new identifier116()));
 								break;
 							}
-							throw new identifier1002.identifier1003(3, "RoomData");
+							throw new ProtoException.InvalidWireType(3, "RoomData");
 						}
 						case 4: {
 							// Only the unpacked Varint form is accepted for tag 4. A packed,
 							// length-delimited run of ids throws here.
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								if ((this.identifier691 == null)) {
 									this.identifier691 = new System.Collections.Generic.List<System.UInt32>();
 								}
 								this.identifier691.Add(reader.ReadUInt32());
 								break;
 							}
-							throw new identifier1002.identifier1003(4, "OnlineUserIds");
+							throw new ProtoException.InvalidWireType(4, "OnlineUserIds");
 						}
 						case 5: {
-							if ((fieldWire == identifier987.LengthDelimited)) {
+							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								// The list is created on the first element and appended to after
 								// that, so an existing list grows rather than being replaced.
 								if ((this.identifier692 == null)) {
@@ -631,7 +631,7 @@ namespace PlayerIOClient.Internal {
 								this.identifier692.Add(reader.ReadString());
 								break;
 							}
-							throw new identifier1002.identifier1003(5, "OnlinePlayerTokens");
+							throw new ProtoException.InvalidWireType(5, "OnlinePlayerTokens");
 						}
 						default: {
 							reader.Skip(fieldTag, fieldWire);
@@ -654,17 +654,17 @@ namespace PlayerIOClient.Internal {
 				}
 				int size = 0;
 				if ((this.identifier688 != null)) {
-					size += (identifier1008.GetTagSize(1) + identifier1008.GetStringSize(this.identifier688));
+					size += (ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier688));
 				}
 				if ((this.identifier689 != 0)) {
 					// Tag 2 is counted only when non-zero, which matches Serialize.
-					size += (identifier1008.GetTagSize(2) + identifier1008.GetInt32Size(this.identifier689));
+					size += (ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(this.identifier689));
 				}
 				if (((this.identifier690 != null) 
 							&& (0 < this.identifier690.Count))) {
 					foreach (identifier105.identifier116 i in this.identifier690) {
 						if ((i != null)) {
-							size += (identifier1008.GetTagSize(3) + identifier1008.GetMessageSize(i, sizeCacheId));
+							size += (ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(i, sizeCacheId));
 						}
 					}
 				}
@@ -672,14 +672,14 @@ namespace PlayerIOClient.Internal {
 							&& (0 < this.identifier691.Count))) {
 					// Zero ids are counted here too, which matches Serialize writing them.
 					foreach (System.UInt32 i in this.identifier691) {
-						size += (identifier1008.GetTagSize(4) + identifier1008.GetUInt32Size(i));
+						size += (ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetUInt32Size(i));
 					}
 				}
 				if (((this.identifier692 != null) 
 							&& (0 < this.identifier692.Count))) {
 					foreach (string i in this.identifier692) {
 						if ((i != null)) {
-							size += (identifier1008.GetTagSize(5) + identifier1008.GetStringSize(i));
+							size += (ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(i));
 						}
 					}
 				}
@@ -689,7 +689,7 @@ namespace PlayerIOClient.Internal {
 			}
 		}
 		
-		public partial class identifier693 : identifier983 {
+		public partial class identifier693 : IProtoMessage {
 
 			/// <summary>
 			/// This is the per-game usage message, made of an unsigned id, an Int64 and unsigned
@@ -920,24 +920,24 @@ namespace PlayerIOClient.Internal {
 			/// <summary>
 			/// Serialize the instance into the given Writer.
 			/// </summary>
-			public void Serialize(identifier1009 writer, object sizeCacheId) {
+			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				// Tag 1 is omitted when zero.
 				if ((this.identifier694 != 0)) {
-					writer.WriteTag(1, identifier987.Varint);
+					writer.WriteTag(1, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier694);
 				}
 				// The Int64 is written as a Varint, and the reader accepts only that wire type for
 				// tag 2.
 				if ((this.identifier695 != 0)) {
-					writer.WriteTag(2, identifier987.Varint);
+					writer.WriteTag(2, ProtoWireType.Varint);
 					writer.WriteInt64(this.identifier695);
 				}
 				if ((this.identifier696 != 0)) {
-					writer.WriteTag(3, identifier987.Varint);
+					writer.WriteTag(3, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier696);
 				}
 				if ((this.identifier697 != 0)) {
-					writer.WriteTag(4, identifier987.Varint);
+					writer.WriteTag(4, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier697);
 				}
 				// Tags are not ascending here. After 4 come 10 and 11, then 5 and 6, then 14 to
@@ -945,51 +945,51 @@ namespace PlayerIOClient.Internal {
 				// field by its tag, so this order is free, but the tag numbers themselves must
 				// stay as they are.
 				if ((this.identifier698 != 0)) {
-					writer.WriteTag(10, identifier987.Varint);
+					writer.WriteTag(10, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier698);
 				}
 				if ((this.identifier699 != 0)) {
-					writer.WriteTag(11, identifier987.Varint);
+					writer.WriteTag(11, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier699);
 				}
 				if ((this.identifier700 != 0)) {
-					writer.WriteTag(5, identifier987.Varint);
+					writer.WriteTag(5, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier700);
 				}
 				if ((this.identifier701 != 0)) {
-					writer.WriteTag(6, identifier987.Varint);
+					writer.WriteTag(6, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier701);
 				}
 				if ((this.identifier702 != 0)) {
-					writer.WriteTag(14, identifier987.Varint);
+					writer.WriteTag(14, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier702);
 				}
 				if ((this.identifier703 != 0)) {
-					writer.WriteTag(15, identifier987.Varint);
+					writer.WriteTag(15, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier703);
 				}
 				if ((this.identifier704 != 0)) {
-					writer.WriteTag(16, identifier987.Varint);
+					writer.WriteTag(16, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier704);
 				}
 				if ((this.identifier705 != 0)) {
-					writer.WriteTag(17, identifier987.Varint);
+					writer.WriteTag(17, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier705);
 				}
 				if ((this.identifier706 != 0)) {
-					writer.WriteTag(7, identifier987.Varint);
+					writer.WriteTag(7, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier706);
 				}
 				if ((this.identifier707 != 0)) {
-					writer.WriteTag(8, identifier987.Varint);
+					writer.WriteTag(8, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier707);
 				}
 				if ((this.identifier708 != 0)) {
-					writer.WriteTag(12, identifier987.Varint);
+					writer.WriteTag(12, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier708);
 				}
 				if ((this.identifier709 != 0)) {
-					writer.WriteTag(9, identifier987.Varint);
+					writer.WriteTag(9, ProtoWireType.Varint);
 					writer.WriteUInt32(this.identifier709);
 				}
 			}
@@ -997,124 +997,124 @@ namespace PlayerIOClient.Internal {
 			/// <summary>
 			/// Fill the instance with deserialized data from the given Reader.
 			/// </summary>
-			public void Deserialize(identifier1007 reader) {
+			public void Deserialize(ProtoStreamReader reader) {
 				int fieldTag;
-				identifier987 fieldWire;
+				ProtoWireType fieldWire;
 				// The case order follows the write order rather than the tag order. The switch
 				// matches by value, so the order of the cases has no effect.
 				while (reader.ReadHeader(out fieldTag, out fieldWire)) {
 					switch (fieldTag) {
 						case 1: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier694 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(1, "GameId");
+							throw new ProtoException.InvalidWireType(1, "GameId");
 						}
 						case 2: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier695 = reader.ReadInt64();
 								break;
 							}
-							throw new identifier1002.identifier1003(2, "CodeTicks");
+							throw new ProtoException.InvalidWireType(2, "CodeTicks");
 						}
 						case 3: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier696 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(3, "ServerToClientBytesSent");
+							throw new ProtoException.InvalidWireType(3, "ServerToClientBytesSent");
 						}
 						case 4: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier697 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(4, "ServerToClientBytesReceived");
+							throw new ProtoException.InvalidWireType(4, "ServerToClientBytesReceived");
 						}
 						case 10: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier698 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(10, "ServerToClientMessagesSent");
+							throw new ProtoException.InvalidWireType(10, "ServerToClientMessagesSent");
 						}
 						case 11: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier699 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(11, "ServerToClientMessagesReceived");
+							throw new ProtoException.InvalidWireType(11, "ServerToClientMessagesReceived");
 						}
 						case 5: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier700 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(5, "ServerToWebserviceBytesSent");
+							throw new ProtoException.InvalidWireType(5, "ServerToWebserviceBytesSent");
 						}
 						case 6: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier701 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(6, "ServerToWebserviceBytesReceived");
+							throw new ProtoException.InvalidWireType(6, "ServerToWebserviceBytesReceived");
 						}
 						case 14: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier702 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(14, "ServerToWebserviceRequests");
+							throw new ProtoException.InvalidWireType(14, "ServerToWebserviceRequests");
 						}
 						case 15: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier703 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(15, "ServerToWebserviceRequestsError");
+							throw new ProtoException.InvalidWireType(15, "ServerToWebserviceRequestsError");
 						}
 						case 16: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier704 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(16, "ServerToWebserviceRequestsFailed");
+							throw new ProtoException.InvalidWireType(16, "ServerToWebserviceRequestsFailed");
 						}
 						case 17: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier705 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(17, "ServerToWebserviceRequestsTime");
+							throw new ProtoException.InvalidWireType(17, "ServerToWebserviceRequestsTime");
 						}
 						case 7: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier706 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(7, "ServerToExternalSiteBytesSent");
+							throw new ProtoException.InvalidWireType(7, "ServerToExternalSiteBytesSent");
 						}
 						case 8: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier707 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(8, "ServerToExternalSiteBytesReceived");
+							throw new ProtoException.InvalidWireType(8, "ServerToExternalSiteBytesReceived");
 						}
 						case 12: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier708 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(12, "ServerToExternalSiteRequests");
+							throw new ProtoException.InvalidWireType(12, "ServerToExternalSiteRequests");
 						}
 						case 9: {
-							if ((fieldWire == identifier987.Varint)) {
+							if ((fieldWire == ProtoWireType.Varint)) {
 								this.identifier709 = reader.ReadUInt32();
 								break;
 							}
-							throw new identifier1002.identifier1003(9, "ServerCPUAborts");
+							throw new ProtoException.InvalidWireType(9, "ServerCPUAborts");
 						}
 						default: {
 							// Tag 13 has no case in this message and is skipped along with the

@@ -3,7 +3,7 @@ using PlayerIOClient.Internal;
 
 namespace PlayerIOClient.Internal {
   public abstract partial class identifier105 {
-    public class identifier174 : identifier983 {
+    public class identifier174 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string roomId;
@@ -36,23 +36,23 @@ namespace PlayerIOClient.Internal {
         get { return isDevRoom; }
         set { isDevRoom = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier175 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier175);
         }
         if (identifier176 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier176);
         }
         if (identifier177 != false) {
-          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteBool(identifier177);
         }
         if (identifier178 != null && identifier178.Count > 0) {
           foreach (identifier105.identifier116 element in identifier178) {
             if (element != null) {
-              writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
@@ -60,86 +60,86 @@ namespace PlayerIOClient.Internal {
         if (identifier179 != null && identifier179.Count > 0) {
           foreach (identifier105.identifier116 element in identifier179) {
             if (element != null) {
-              writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
         if (identifier180 != false) {
-          writer.WriteTag(6, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(6, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteBool(identifier180);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier175 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "RoomId");
+                throw new ProtoException.InvalidWireType(1, "RoomId");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier176 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "RoomType");
+                throw new ProtoException.InvalidWireType(2, "RoomType");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier177 = reader.ReadBool();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "Visible");
+                throw new ProtoException.InvalidWireType(3, "Visible");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier178 == null) identifier178 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier178.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "RoomData");
+                throw new ProtoException.InvalidWireType(4, "RoomData");
               }
               break;
             }
             case 5: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier179 == null) identifier179 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier179.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(5, "JoinData");
+                throw new ProtoException.InvalidWireType(5, "JoinData");
               }
               break;
             }
             case 6: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier180 = reader.ReadBool();
               }
               else
               {
-                throw new identifier1002.identifier1003(6, "IsDevRoom");
+                throw new ProtoException.InvalidWireType(6, "IsDevRoom");
               }
               break;
             }
@@ -156,36 +156,36 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier175 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier175);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier175);
         }
         if (identifier176 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier176);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier176);
         }
         if (identifier177 != false) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier177);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier177);
         }
         if (identifier178 != null && identifier178.Count > 0) {
           foreach (identifier105.identifier116 element in identifier178) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier179 != null && identifier179.Count > 0) {
           foreach (identifier105.identifier116 element in identifier179) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier180 != false) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(6);
-          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier180);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(6);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier180);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -195,7 +195,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// Join reply: the key the room server takes and the endpoints it listens on.
     /// </summary>
-    public class identifier167 : identifier983 {
+    public class identifier167 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string joinKey;
@@ -208,45 +208,45 @@ namespace PlayerIOClient.Internal {
         get { return endpoints; }
         set { endpoints = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier168 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier168);
         }
         if (identifier169 != null && identifier169.Count > 0) {
           foreach (identifier105.identifier170 element in identifier169) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier168 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "JoinKey");
+                throw new ProtoException.InvalidWireType(1, "JoinKey");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier169 == null) identifier169 = new System.Collections.Generic.List<identifier105.identifier170>();
                 identifier169.Add(reader.ReadMessage<identifier105.identifier170>(new identifier105.identifier170()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Endpoints");
+                throw new ProtoException.InvalidWireType(2, "Endpoints");
               }
               break;
             }
@@ -263,14 +263,14 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier168 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier168);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier168);
         }
         if (identifier169 != null && identifier169.Count > 0) {
           foreach (identifier105.identifier170 element in identifier169) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -282,7 +282,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A room server endpoint.
     /// </summary>
-    public class identifier170 : identifier983 {
+    public class identifier170 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string address;
@@ -295,40 +295,40 @@ namespace PlayerIOClient.Internal {
         get { return port; }
         set { port = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier171 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier171);
         }
         if (identifier172 != 0) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt32(identifier172);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier171 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Address");
+                throw new ProtoException.InvalidWireType(1, "Address");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier172 = reader.ReadInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Port");
+                throw new ProtoException.InvalidWireType(2, "Port");
               }
               break;
             }
@@ -345,12 +345,12 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier171 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier171);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier171);
         }
         if (identifier172 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier172);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier172);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -360,7 +360,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// Create-or-join reply: identifier167 plus the id of the room that was joined.
     /// </summary>
-    public class identifier181 : identifier983 {
+    public class identifier181 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string roomId;
@@ -378,60 +378,60 @@ namespace PlayerIOClient.Internal {
         get { return endpoints; }
         set { endpoints = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier182 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier182);
         }
         if (identifier183 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier183);
         }
         if (identifier184 != null && identifier184.Count > 0) {
           foreach (identifier105.identifier170 element in identifier184) {
             if (element != null) {
-              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier182 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "RoomId");
+                throw new ProtoException.InvalidWireType(1, "RoomId");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier183 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "JoinKey");
+                throw new ProtoException.InvalidWireType(2, "JoinKey");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier184 == null) identifier184 = new System.Collections.Generic.List<identifier105.identifier170>();
                 identifier184.Add(reader.ReadMessage<identifier105.identifier170>(new identifier105.identifier170()));
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "Endpoints");
+                throw new ProtoException.InvalidWireType(3, "Endpoints");
               }
               break;
             }
@@ -448,18 +448,18 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier182 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier182);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier182);
         }
         if (identifier183 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier183);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier183);
         }
         if (identifier184 != null && identifier184.Count > 0) {
           foreach (identifier105.identifier170 element in identifier184) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -468,7 +468,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier186 : identifier983 {
+    public class identifier186 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string roomType;
@@ -496,90 +496,90 @@ namespace PlayerIOClient.Internal {
         get { return onlyDevRooms; }
         set { onlyDevRooms = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier187 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier187);
         }
         if (identifier188 != null && identifier188.Count > 0) {
           foreach (identifier105.identifier116 element in identifier188) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
         if (identifier189 != 0) {
-          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt32(identifier189);
         }
         if (identifier190 != 0) {
-          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt32(identifier190);
         }
         if (identifier191 != false) {
-          writer.WriteTag(5, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteBool(identifier191);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier187 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "RoomType");
+                throw new ProtoException.InvalidWireType(1, "RoomType");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier188 == null) identifier188 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier188.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "SearchCriteria");
+                throw new ProtoException.InvalidWireType(2, "SearchCriteria");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier189 = reader.ReadInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "ResultLimit");
+                throw new ProtoException.InvalidWireType(3, "ResultLimit");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier190 = reader.ReadInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "ResultOffset");
+                throw new ProtoException.InvalidWireType(4, "ResultOffset");
               }
               break;
             }
             case 5: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier191 = reader.ReadBool();
               }
               else
               {
-                throw new identifier1002.identifier1003(5, "OnlyDevRooms");
+                throw new ProtoException.InvalidWireType(5, "OnlyDevRooms");
               }
               break;
             }
@@ -596,35 +596,35 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier187 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier187);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier187);
         }
         if (identifier188 != null && identifier188.Count > 0) {
           foreach (identifier105.identifier116 element in identifier188) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier189 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier189);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier189);
         }
         if (identifier190 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier190);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier190);
         }
         if (identifier191 != false) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
-          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier191);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier191);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier192 : identifier983 {
+    public class identifier192 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<identifier105.identifier194> rooms;
@@ -632,30 +632,30 @@ namespace PlayerIOClient.Internal {
         get { return rooms; }
         set { rooms = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier193 != null && identifier193.Count > 0) {
           foreach (identifier105.identifier194 element in identifier193) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier193 == null) identifier193 = new System.Collections.Generic.List<identifier105.identifier194>();
                 identifier193.Add(reader.ReadMessage<identifier105.identifier194>(new identifier105.identifier194()));
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Rooms");
+                throw new ProtoException.InvalidWireType(1, "Rooms");
               }
               break;
             }
@@ -674,8 +674,8 @@ namespace PlayerIOClient.Internal {
         if (identifier193 != null && identifier193.Count > 0) {
           foreach (identifier105.identifier194 element in identifier193) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -687,7 +687,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// One listed room; identifier29.Convert turns a list of these into RoomInfo[].
     /// </summary>
-    public class identifier194 : identifier983 {
+    public class identifier194 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string id;
@@ -710,75 +710,75 @@ namespace PlayerIOClient.Internal {
         get { return roomData; }
         set { roomData = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier195 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier195);
         }
         if (identifier196 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier196);
         }
         if (identifier197 != 0) {
-          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt32(identifier197);
         }
         if (identifier198 != null && identifier198.Count > 0) {
           foreach (identifier105.identifier116 element in identifier198) {
             if (element != null) {
-              writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier195 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Id");
+                throw new ProtoException.InvalidWireType(1, "Id");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier196 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "RoomType");
+                throw new ProtoException.InvalidWireType(2, "RoomType");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier197 = reader.ReadInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "OnlineUsers");
+                throw new ProtoException.InvalidWireType(3, "OnlineUsers");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier198 == null) identifier198 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier198.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "RoomData");
+                throw new ProtoException.InvalidWireType(4, "RoomData");
               }
               break;
             }
@@ -795,22 +795,22 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier195 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier195);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier195);
         }
         if (identifier196 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier196);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier196);
         }
         if (identifier197 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier197);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier197);
         }
         if (identifier198 != null && identifier198.Count > 0) {
           foreach (identifier105.identifier116 element in identifier198) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -819,7 +819,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier200 : identifier983 {
+    public class identifier200 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string extendedRoomId;
@@ -837,55 +837,55 @@ namespace PlayerIOClient.Internal {
         get { return closed; }
         set { closed = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier201 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier201);
         }
         if (identifier202 != 0) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt32(identifier202);
         }
         if (identifier203 != false) {
-          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteBool(identifier203);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier201 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "ExtendedRoomId");
+                throw new ProtoException.InvalidWireType(1, "ExtendedRoomId");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier202 = reader.ReadInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "NewPlayerCount");
+                throw new ProtoException.InvalidWireType(2, "NewPlayerCount");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier203 = reader.ReadBool();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "Closed");
+                throw new ProtoException.InvalidWireType(3, "Closed");
               }
               break;
             }
@@ -902,30 +902,30 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier201 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier201);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier201);
         }
         if (identifier202 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier202);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier202);
         }
         if (identifier203 != false) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier203);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier203);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier204 : identifier983 {
+    public class identifier204 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             default: {
@@ -945,7 +945,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier206 : identifier983 {
+    public class identifier206 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string source;
@@ -973,90 +973,90 @@ namespace PlayerIOClient.Internal {
         get { return extraData; }
         set { extraData = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier207 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier207);
         }
         if (identifier208 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier208);
         }
         if (identifier209 != null) {
-          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier209);
         }
         if (identifier210 != null) {
-          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier210);
         }
         if (identifier211 != null && identifier211.Count > 0) {
           foreach (identifier105.identifier116 element in identifier211) {
             if (element != null) {
-              writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier207 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Source");
+                throw new ProtoException.InvalidWireType(1, "Source");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier208 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Error");
+                throw new ProtoException.InvalidWireType(2, "Error");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier209 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "Details");
+                throw new ProtoException.InvalidWireType(3, "Details");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier210 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "Stacktrace");
+                throw new ProtoException.InvalidWireType(4, "Stacktrace");
               }
               break;
             }
             case 5: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier211 == null) identifier211 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier211.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(5, "ExtraData");
+                throw new ProtoException.InvalidWireType(5, "ExtraData");
               }
               break;
             }
@@ -1073,26 +1073,26 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier207 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier207);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier207);
         }
         if (identifier208 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier208);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier208);
         }
         if (identifier209 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier209);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier209);
         }
         if (identifier210 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier210);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier210);
         }
         if (identifier211 != null && identifier211.Count > 0) {
           foreach (identifier105.identifier116 element in identifier211) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -1101,14 +1101,14 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier212 : identifier983 {
+    public class identifier212 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             default: {
@@ -1128,7 +1128,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier214 : identifier983 {
+    public class identifier214 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string extendedRoomId;
@@ -1146,60 +1146,60 @@ namespace PlayerIOClient.Internal {
         get { return roomData; }
         set { roomData = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier215 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier215);
         }
         if (identifier216 != 0) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt32(identifier216);
         }
         if (identifier217 != null && identifier217.Count > 0) {
           foreach (identifier105.identifier116 element in identifier217) {
             if (element != null) {
-              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier215 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "ExtendedRoomId");
+                throw new ProtoException.InvalidWireType(1, "ExtendedRoomId");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier216 = reader.ReadInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Visible");
+                throw new ProtoException.InvalidWireType(2, "Visible");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier217 == null) identifier217 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier217.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "RoomData");
+                throw new ProtoException.InvalidWireType(3, "RoomData");
               }
               break;
             }
@@ -1216,18 +1216,18 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier215 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier215);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier215);
         }
         if (identifier216 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetInt32Size(identifier216);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier216);
         }
         if (identifier217 != null && identifier217.Count > 0) {
           foreach (identifier105.identifier116 element in identifier217) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -1236,14 +1236,14 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier218 : identifier983 {
+    public class identifier218 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             default: {
@@ -1263,7 +1263,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier220 : identifier983 {
+    public class identifier220 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<identifier105.identifier223> objects;
@@ -1276,45 +1276,45 @@ namespace PlayerIOClient.Internal {
         get { return loadExisting; }
         set { loadExisting = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier221 != null && identifier221.Count > 0) {
           foreach (identifier105.identifier223 element in identifier221) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
         if (identifier222 != false) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteBool(identifier222);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier221 == null) identifier221 = new System.Collections.Generic.List<identifier105.identifier223>();
                 identifier221.Add(reader.ReadMessage<identifier105.identifier223>(new identifier105.identifier223()));
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Objects");
+                throw new ProtoException.InvalidWireType(1, "Objects");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier222 = reader.ReadBool();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "LoadExisting");
+                throw new ProtoException.InvalidWireType(2, "LoadExisting");
               }
               break;
             }
@@ -1333,14 +1333,14 @@ namespace PlayerIOClient.Internal {
         if (identifier221 != null && identifier221.Count > 0) {
           foreach (identifier105.identifier223 element in identifier221) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier222 != false) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier222);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier222);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1350,7 +1350,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A new object for CreateObjects: table, key and its properties.
     /// </summary>
-    public class identifier223 : identifier983 {
+    public class identifier223 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string table;
@@ -1368,60 +1368,60 @@ namespace PlayerIOClient.Internal {
         get { return properties; }
         set { properties = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier224 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier224);
         }
         if (identifier225 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier225);
         }
         if (identifier226 != null && identifier226.Count > 0) {
           foreach (identifier105.identifier227 element in identifier226) {
             if (element != null) {
-              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier224 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Table");
+                throw new ProtoException.InvalidWireType(1, "Table");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier225 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Key");
+                throw new ProtoException.InvalidWireType(2, "Key");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier226 == null) identifier226 = new System.Collections.Generic.List<identifier105.identifier227>();
                 identifier226.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "Properties");
+                throw new ProtoException.InvalidWireType(3, "Properties");
               }
               break;
             }
@@ -1438,18 +1438,18 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier224 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier224);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier224);
         }
         if (identifier225 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier225);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier225);
         }
         if (identifier226 != null && identifier226.Count > 0) {
           foreach (identifier105.identifier227 element in identifier226) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -1461,7 +1461,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A named property holding an identifier230 value.
     /// </summary>
-    public class identifier227 : identifier983 {
+    public class identifier227 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string name;
@@ -1474,40 +1474,40 @@ namespace PlayerIOClient.Internal {
         get { return valueObject; }
         set { valueObject = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier228 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier228);
         }
         if (identifier229 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier229, sizeCacheId);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier228 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Name");
+                throw new ProtoException.InvalidWireType(1, "Name");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier229 = reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230());
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Value");
+                throw new ProtoException.InvalidWireType(2, "Value");
               }
               break;
             }
@@ -1524,19 +1524,19 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier228 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier228);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier228);
         }
         if (identifier229 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier229, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier229, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier337 : identifier983 {
+    public class identifier337 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<string> ids;
@@ -1544,30 +1544,30 @@ namespace PlayerIOClient.Internal {
         get { return ids; }
         set { ids = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier338 != null && identifier338.Count > 0) {
           foreach (string element in identifier338) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteString(element);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier338 == null) identifier338 = new System.Collections.Generic.List<string>();
                 identifier338.Add(reader.ReadString());
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Ids");
+                throw new ProtoException.InvalidWireType(1, "Ids");
               }
               break;
             }
@@ -1586,8 +1586,8 @@ namespace PlayerIOClient.Internal {
         if (identifier338 != null && identifier338.Count > 0) {
           foreach (string element in identifier338) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetStringSize(element);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(element);
             }
           }
         }
@@ -1596,7 +1596,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier339 : identifier983 {
+    public class identifier339 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private identifier105.identifier327 vaultContents;
@@ -1604,25 +1604,25 @@ namespace PlayerIOClient.Internal {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier340 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier340, sizeCacheId);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier340 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "VaultContents");
+                throw new ProtoException.InvalidWireType(1, "VaultContents");
               }
               break;
             }
@@ -1639,15 +1639,15 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier340 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier340, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier340, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier342 : identifier983 {
+    public class identifier342 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private uint amount;
@@ -1660,40 +1660,40 @@ namespace PlayerIOClient.Internal {
         get { return reason; }
         set { reason = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier343 != 0) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteUInt32(identifier343);
         }
         if (identifier344 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier344);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier343 = reader.ReadUInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Amount");
+                throw new ProtoException.InvalidWireType(1, "Amount");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier344 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Reason");
+                throw new ProtoException.InvalidWireType(2, "Reason");
               }
               break;
             }
@@ -1710,19 +1710,19 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier343 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetUInt32Size(identifier343);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(identifier343);
         }
         if (identifier344 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier344);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier344);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier345 : identifier983 {
+    public class identifier345 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private identifier105.identifier327 vaultContents;
@@ -1730,25 +1730,25 @@ namespace PlayerIOClient.Internal {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier346 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier346, sizeCacheId);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier346 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "VaultContents");
+                throw new ProtoException.InvalidWireType(1, "VaultContents");
               }
               break;
             }
@@ -1765,15 +1765,15 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier346 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier346, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier346, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier348 : identifier983 {
+    public class identifier348 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private uint amount;
@@ -1786,40 +1786,40 @@ namespace PlayerIOClient.Internal {
         get { return reason; }
         set { reason = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier349 != 0) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteUInt32(identifier349);
         }
         if (identifier350 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier350);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier349 = reader.ReadUInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Amount");
+                throw new ProtoException.InvalidWireType(1, "Amount");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier350 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Reason");
+                throw new ProtoException.InvalidWireType(2, "Reason");
               }
               break;
             }
@@ -1836,19 +1836,19 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier349 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetUInt32Size(identifier349);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(identifier349);
         }
         if (identifier350 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier350);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier350);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier351 : identifier983 {
+    public class identifier351 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private identifier105.identifier327 vaultContents;
@@ -1856,25 +1856,25 @@ namespace PlayerIOClient.Internal {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier352 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier352, sizeCacheId);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier352 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "VaultContents");
+                throw new ProtoException.InvalidWireType(1, "VaultContents");
               }
               break;
             }
@@ -1891,15 +1891,15 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier352 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier352, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier352, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier354 : identifier983 {
+    public class identifier354 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<identifier105.identifier357> items;
@@ -1912,45 +1912,45 @@ namespace PlayerIOClient.Internal {
         get { return storeItems; }
         set { storeItems = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier355 != null && identifier355.Count > 0) {
           foreach (identifier105.identifier357 element in identifier355) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
         if (identifier356 != false) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteBool(identifier356);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier355 == null) identifier355 = new System.Collections.Generic.List<identifier105.identifier357>();
                 identifier355.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Items");
+                throw new ProtoException.InvalidWireType(1, "Items");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier356 = reader.ReadBool();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "StoreItems");
+                throw new ProtoException.InvalidWireType(2, "StoreItems");
               }
               break;
             }
@@ -1969,14 +1969,14 @@ namespace PlayerIOClient.Internal {
         if (identifier355 != null && identifier355.Count > 0) {
           foreach (identifier105.identifier357 element in identifier355) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier356 != false) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier356);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier356);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1986,7 +1986,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// An item to buy or give: its key and a payload of properties.
     /// </summary>
-    public class identifier357 : identifier983 {
+    public class identifier357 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string itemKey;
@@ -1999,45 +1999,45 @@ namespace PlayerIOClient.Internal {
         get { return payload; }
         set { payload = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier358 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier358);
         }
         if (identifier359 != null && identifier359.Count > 0) {
           foreach (identifier105.identifier227 element in identifier359) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier358 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "ItemKey");
+                throw new ProtoException.InvalidWireType(1, "ItemKey");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier359 == null) identifier359 = new System.Collections.Generic.List<identifier105.identifier227>();
                 identifier359.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Payload");
+                throw new ProtoException.InvalidWireType(2, "Payload");
               }
               break;
             }
@@ -2054,14 +2054,14 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier358 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier358);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier358);
         }
         if (identifier359 != null && identifier359.Count > 0) {
           foreach (identifier105.identifier227 element in identifier359) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -2070,7 +2070,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier360 : identifier983 {
+    public class identifier360 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private identifier105.identifier327 vaultContents;
@@ -2078,25 +2078,25 @@ namespace PlayerIOClient.Internal {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier361 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier361, sizeCacheId);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier361 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "VaultContents");
+                throw new ProtoException.InvalidWireType(1, "VaultContents");
               }
               break;
             }
@@ -2113,15 +2113,15 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier361 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier361, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier361, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier363 : identifier983 {
+    public class identifier363 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<identifier105.identifier357> items;
@@ -2129,30 +2129,30 @@ namespace PlayerIOClient.Internal {
         get { return items; }
         set { items = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier364 != null && identifier364.Count > 0) {
           foreach (identifier105.identifier357 element in identifier364) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier364 == null) identifier364 = new System.Collections.Generic.List<identifier105.identifier357>();
                 identifier364.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Items");
+                throw new ProtoException.InvalidWireType(1, "Items");
               }
               break;
             }
@@ -2171,8 +2171,8 @@ namespace PlayerIOClient.Internal {
         if (identifier364 != null && identifier364.Count > 0) {
           foreach (identifier105.identifier357 element in identifier364) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -2181,7 +2181,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier365 : identifier983 {
+    public class identifier365 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private identifier105.identifier327 vaultContents;
@@ -2189,25 +2189,25 @@ namespace PlayerIOClient.Internal {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier366 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier366, sizeCacheId);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier366 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "VaultContents");
+                throw new ProtoException.InvalidWireType(1, "VaultContents");
               }
               break;
             }
@@ -2224,15 +2224,15 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier366 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier366, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier366, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier368 : identifier983 {
+    public class identifier368 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string provider;
@@ -2250,15 +2250,15 @@ namespace PlayerIOClient.Internal {
         get { return items; }
         set { items = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier369 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier369);
         }
         if (identifier370 != null && identifier370.Count > 0) {
           foreach (identifier105.identifier116 element in identifier370) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
@@ -2266,49 +2266,49 @@ namespace PlayerIOClient.Internal {
         if (identifier371 != null && identifier371.Count > 0) {
           foreach (identifier105.identifier357 element in identifier371) {
             if (element != null) {
-              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier369 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Provider");
+                throw new ProtoException.InvalidWireType(1, "Provider");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier370 == null) identifier370 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier370.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "PurchaseArguments");
+                throw new ProtoException.InvalidWireType(2, "PurchaseArguments");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier371 == null) identifier371 = new System.Collections.Generic.List<identifier105.identifier357>();
                 identifier371.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "Items");
+                throw new ProtoException.InvalidWireType(3, "Items");
               }
               break;
             }
@@ -2325,22 +2325,22 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier369 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier369);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier369);
         }
         if (identifier370 != null && identifier370.Count > 0) {
           foreach (identifier105.identifier116 element in identifier370) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier371 != null && identifier371.Count > 0) {
           foreach (identifier105.identifier357 element in identifier371) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -2349,7 +2349,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier372 : identifier983 {
+    public class identifier372 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<identifier105.identifier116> providerArguments;
@@ -2357,30 +2357,30 @@ namespace PlayerIOClient.Internal {
         get { return providerArguments; }
         set { providerArguments = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier373 != null && identifier373.Count > 0) {
           foreach (identifier105.identifier116 element in identifier373) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier373 == null) identifier373 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier373.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "ProviderArguments");
+                throw new ProtoException.InvalidWireType(1, "ProviderArguments");
               }
               break;
             }
@@ -2399,8 +2399,8 @@ namespace PlayerIOClient.Internal {
         if (identifier373 != null && identifier373.Count > 0) {
           foreach (identifier105.identifier116 element in identifier373) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -2409,7 +2409,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier375 : identifier983 {
+    public class identifier375 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string provider;
@@ -2422,45 +2422,45 @@ namespace PlayerIOClient.Internal {
         get { return providerArguments; }
         set { providerArguments = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier376 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier376);
         }
         if (identifier377 != null && identifier377.Count > 0) {
           foreach (identifier105.identifier116 element in identifier377) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier376 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Provider");
+                throw new ProtoException.InvalidWireType(1, "Provider");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier377 == null) identifier377 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier377.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "ProviderArguments");
+                throw new ProtoException.InvalidWireType(2, "ProviderArguments");
               }
               break;
             }
@@ -2477,14 +2477,14 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier376 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier376);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier376);
         }
         if (identifier377 != null && identifier377.Count > 0) {
           foreach (identifier105.identifier116 element in identifier377) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -2493,7 +2493,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier378 : identifier983 {
+    public class identifier378 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<identifier105.identifier116> providerResults;
@@ -2506,45 +2506,45 @@ namespace PlayerIOClient.Internal {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier379 != null && identifier379.Count > 0) {
           foreach (identifier105.identifier116 element in identifier379) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
         if (identifier380 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier380, sizeCacheId);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier379 == null) identifier379 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier379.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "ProviderResults");
+                throw new ProtoException.InvalidWireType(1, "ProviderResults");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier380 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "VaultContents");
+                throw new ProtoException.InvalidWireType(2, "VaultContents");
               }
               break;
             }
@@ -2563,21 +2563,21 @@ namespace PlayerIOClient.Internal {
         if (identifier379 != null && identifier379.Count > 0) {
           foreach (identifier105.identifier116 element in identifier379) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier380 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier380, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier380, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier382 : identifier983 {
+    public class identifier382 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string key;
@@ -2590,40 +2590,40 @@ namespace PlayerIOClient.Internal {
         get { return count; }
         set { count = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier383 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier383);
         }
         if (identifier384 != 0) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteUInt32(identifier384);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier383 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Key");
+                throw new ProtoException.InvalidWireType(1, "Key");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier384 = reader.ReadUInt32();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Count");
+                throw new ProtoException.InvalidWireType(2, "Count");
               }
               break;
             }
@@ -2640,26 +2640,26 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier383 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier383);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier383);
         }
         if (identifier384 != 0) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetUInt32Size(identifier384);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(identifier384);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier385 : identifier983 {
+    public class identifier385 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             default: {
@@ -2679,7 +2679,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier387 : identifier983 {
+    public class identifier387 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string partnerId;
@@ -2687,25 +2687,25 @@ namespace PlayerIOClient.Internal {
         get { return partnerId; }
         set { partnerId = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier388 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier388);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier388 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "PartnerId");
+                throw new ProtoException.InvalidWireType(1, "PartnerId");
               }
               break;
             }
@@ -2722,22 +2722,22 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier388 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier388);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier388);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier389 : identifier983 {
+    public class identifier389 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             default: {
@@ -2757,7 +2757,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier391 : identifier983 {
+    public class identifier391 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string lastVersion;
@@ -2765,25 +2765,25 @@ namespace PlayerIOClient.Internal {
         get { return lastVersion; }
         set { lastVersion = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier392 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier392);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier392 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "LastVersion");
+                throw new ProtoException.InvalidWireType(1, "LastVersion");
               }
               break;
             }
@@ -2800,8 +2800,8 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier392 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier392);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier392);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -2811,7 +2811,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// Notifications state: a version and the registered endpoints.
     /// </summary>
-    public class identifier393 : identifier983 {
+    public class identifier393 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string version;
@@ -2824,45 +2824,45 @@ namespace PlayerIOClient.Internal {
         get { return endpoints; }
         set { endpoints = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier394 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier394);
         }
         if (identifier395 != null && identifier395.Count > 0) {
           foreach (identifier105.identifier396 element in identifier395) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier394 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Version");
+                throw new ProtoException.InvalidWireType(1, "Version");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier395 == null) identifier395 = new System.Collections.Generic.List<identifier105.identifier396>();
                 identifier395.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Endpoints");
+                throw new ProtoException.InvalidWireType(2, "Endpoints");
               }
               break;
             }
@@ -2879,14 +2879,14 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier394 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier394);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier394);
         }
         if (identifier395 != null && identifier395.Count > 0) {
           foreach (identifier105.identifier396 element in identifier395) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -2898,7 +2898,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A notifications endpoint, as registered and as listed back.
     /// </summary>
-    public class identifier396 : identifier983 {
+    public class identifier396 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string type;
@@ -2921,75 +2921,75 @@ namespace PlayerIOClient.Internal {
         get { return enabled; }
         set { enabled = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier397 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier397);
         }
         if (identifier398 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier398);
         }
         if (identifier399 != null && identifier399.Count > 0) {
           foreach (identifier105.identifier116 element in identifier399) {
             if (element != null) {
-              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
         if (identifier400 != false) {
-          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteBool(identifier400);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier397 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Type");
+                throw new ProtoException.InvalidWireType(1, "Type");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier398 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Identifier");
+                throw new ProtoException.InvalidWireType(2, "Identifier");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier399 == null) identifier399 = new System.Collections.Generic.List<identifier105.identifier116>();
                 identifier399.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "Configuration");
+                throw new ProtoException.InvalidWireType(3, "Configuration");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier400 = reader.ReadBool();
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "Enabled");
+                throw new ProtoException.InvalidWireType(4, "Enabled");
               }
               break;
             }
@@ -3006,31 +3006,31 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier397 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier397);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier397);
         }
         if (identifier398 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier398);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier398);
         }
         if (identifier399 != null && identifier399.Count > 0) {
           foreach (identifier105.identifier116 element in identifier399) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier400 != false) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-          size += PlayerIOClient.Internal.identifier1008.GetBoolSize(identifier400);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier400);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier402 : identifier983 {
+    public class identifier402 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string lastVersion;
@@ -3043,45 +3043,45 @@ namespace PlayerIOClient.Internal {
         get { return endpoints; }
         set { endpoints = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier403 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier403);
         }
         if (identifier404 != null && identifier404.Count > 0) {
           foreach (identifier105.identifier396 element in identifier404) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier403 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "LastVersion");
+                throw new ProtoException.InvalidWireType(1, "LastVersion");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier404 == null) identifier404 = new System.Collections.Generic.List<identifier105.identifier396>();
                 identifier404.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Endpoints");
+                throw new ProtoException.InvalidWireType(2, "Endpoints");
               }
               break;
             }
@@ -3098,14 +3098,14 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier403 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier403);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier403);
         }
         if (identifier404 != null && identifier404.Count > 0) {
           foreach (identifier105.identifier396 element in identifier404) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -3114,7 +3114,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier405 : identifier983 {
+    public class identifier405 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string version;
@@ -3127,45 +3127,45 @@ namespace PlayerIOClient.Internal {
         get { return endpoints; }
         set { endpoints = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier406 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier406);
         }
         if (identifier407 != null && identifier407.Count > 0) {
           foreach (identifier105.identifier396 element in identifier407) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier406 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Version");
+                throw new ProtoException.InvalidWireType(1, "Version");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier407 == null) identifier407 = new System.Collections.Generic.List<identifier105.identifier396>();
                 identifier407.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Endpoints");
+                throw new ProtoException.InvalidWireType(2, "Endpoints");
               }
               break;
             }
@@ -3182,14 +3182,14 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier406 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier406);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier406);
         }
         if (identifier407 != null && identifier407.Count > 0) {
           foreach (identifier105.identifier396 element in identifier407) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -3198,14 +3198,14 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier737 : identifier983 {
+    public class identifier737 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             default: {
@@ -3225,7 +3225,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier738 : identifier983 {
+    public class identifier738 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private identifier105.identifier742 myProfile;
@@ -3243,15 +3243,15 @@ namespace PlayerIOClient.Internal {
         get { return blocked; }
         set { blocked = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier739 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteMessage(identifier739, sizeCacheId);
         }
         if (identifier740 != null && identifier740.Count > 0) {
           foreach (identifier105.identifier742 element in identifier740) {
             if (element != null) {
-              writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
@@ -3259,49 +3259,49 @@ namespace PlayerIOClient.Internal {
         if (identifier741 != null && identifier741.Count > 0) {
           foreach (string element in identifier741) {
             if (element != null) {
-              writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteString(element);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier739 = reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742());
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "MyProfile");
+                throw new ProtoException.InvalidWireType(1, "MyProfile");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier740 == null) identifier740 = new System.Collections.Generic.List<identifier105.identifier742>();
                 identifier740.Add(reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742()));
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "Friends");
+                throw new ProtoException.InvalidWireType(2, "Friends");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier741 == null) identifier741 = new System.Collections.Generic.List<string>();
                 identifier741.Add(reader.ReadString());
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "Blocked");
+                throw new ProtoException.InvalidWireType(3, "Blocked");
               }
               break;
             }
@@ -3318,22 +3318,22 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier739 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetMessageSize(identifier739, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier739, sizeCacheId);
         }
         if (identifier740 != null && identifier740.Count > 0) {
           foreach (identifier105.identifier742 element in identifier740) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
         if (identifier741 != null && identifier741.Count > 0) {
           foreach (string element in identifier741) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-              size += PlayerIOClient.Internal.identifier1008.GetStringSize(element);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(element);
             }
           }
         }
@@ -3345,7 +3345,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A social profile.
     /// </summary>
-    public class identifier742 : identifier983 {
+    public class identifier742 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string userId;
@@ -3373,85 +3373,85 @@ namespace PlayerIOClient.Internal {
         get { return countryCode; }
         set { countryCode = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier743 != null) {
-          writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier743);
         }
         if (identifier744 != null) {
-          writer.WriteTag(2, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier744);
         }
         if (identifier745 != null) {
-          writer.WriteTag(3, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier745);
         }
         if (identifier746 != 0L) {
-          writer.WriteTag(4, PlayerIOClient.Internal.identifier987.Varint);
+          writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.Varint);
           writer.WriteInt64(identifier746);
         }
         if (identifier747 != null) {
-          writer.WriteTag(5, PlayerIOClient.Internal.identifier987.LengthDelimited);
+          writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
           writer.WriteString(identifier747);
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier743 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "UserId");
+                throw new ProtoException.InvalidWireType(1, "UserId");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier744 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "DisplayName");
+                throw new ProtoException.InvalidWireType(2, "DisplayName");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier745 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "AvatarUrl");
+                throw new ProtoException.InvalidWireType(3, "AvatarUrl");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier746 = reader.ReadInt64();
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "LastOnline");
+                throw new ProtoException.InvalidWireType(4, "LastOnline");
               }
               break;
             }
             case 5: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier747 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(5, "CountryCode");
+                throw new ProtoException.InvalidWireType(5, "CountryCode");
               }
               break;
             }
@@ -3468,31 +3468,31 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier743 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier743);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier743);
         }
         if (identifier744 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier744);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier744);
         }
         if (identifier745 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier745);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier745);
         }
         if (identifier746 != 0L) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-          size += PlayerIOClient.Internal.identifier1008.GetInt64Size(identifier746);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt64Size(identifier746);
         }
         if (identifier747 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(5);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier747);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier747);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
         return size;
       }
     }
-    public class identifier749 : identifier983 {
+    public class identifier749 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<string> userIds;
@@ -3500,30 +3500,30 @@ namespace PlayerIOClient.Internal {
         get { return userIds; }
         set { userIds = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier750 != null && identifier750.Count > 0) {
           foreach (string element in identifier750) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteString(element);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier750 == null) identifier750 = new System.Collections.Generic.List<string>();
                 identifier750.Add(reader.ReadString());
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "UserIds");
+                throw new ProtoException.InvalidWireType(1, "UserIds");
               }
               break;
             }
@@ -3542,8 +3542,8 @@ namespace PlayerIOClient.Internal {
         if (identifier750 != null && identifier750.Count > 0) {
           foreach (string element in identifier750) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetStringSize(element);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(element);
             }
           }
         }
@@ -3552,7 +3552,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier751 : identifier983 {
+    public class identifier751 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<identifier105.identifier742> profiles;
@@ -3560,30 +3560,30 @@ namespace PlayerIOClient.Internal {
         get { return profiles; }
         set { profiles = value; }
       }
-      public void Serialize(PlayerIOClient.Internal.identifier1009 writer, object sizeCacheId) {
+      public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier752 != null && identifier752.Count > 0) {
           foreach (identifier105.identifier742 element in identifier752) {
             if (element != null) {
-              writer.WriteTag(1, PlayerIOClient.Internal.identifier987.LengthDelimited);
+              writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
       }
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier752 == null) identifier752 = new System.Collections.Generic.List<identifier105.identifier742>();
                 identifier752.Add(reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742()));
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Profiles");
+                throw new ProtoException.InvalidWireType(1, "Profiles");
               }
               break;
             }
@@ -3602,8 +3602,8 @@ namespace PlayerIOClient.Internal {
         if (identifier752 != null && identifier752.Count > 0) {
           foreach (identifier105.identifier742 element in identifier752) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
@@ -3677,53 +3677,53 @@ namespace PlayerIOClient.Internal {
       }
     }
     public partial class identifier331 {
-      public void Deserialize(PlayerIOClient.Internal.identifier1007 reader) {
+      public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           switch (field) {
             case 1: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier332 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(1, "Id");
+                throw new ProtoException.InvalidWireType(1, "Id");
               }
               break;
             }
             case 2: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 identifier333 = reader.ReadString();
               }
               else
               {
-                throw new identifier1002.identifier1003(2, "ItemKey");
+                throw new ProtoException.InvalidWireType(2, "ItemKey");
               }
               break;
             }
             case 3: {
-              if (tag == identifier987.Varint)
+              if (tag == ProtoWireType.Varint)
               {
                 identifier334 = reader.ReadInt64();
               }
               else
               {
-                throw new identifier1002.identifier1003(3, "PurchaseDate");
+                throw new ProtoException.InvalidWireType(3, "PurchaseDate");
               }
               break;
             }
             case 4: {
-              if (tag == identifier987.LengthDelimited)
+              if (tag == ProtoWireType.LengthDelimited)
               {
                 if (identifier335 == null) identifier335 = new System.Collections.Generic.List<identifier105.identifier227>();
                 identifier335.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
               }
               else
               {
-                throw new identifier1002.identifier1003(4, "Properties");
+                throw new ProtoException.InvalidWireType(4, "Properties");
               }
               break;
             }
@@ -3740,22 +3740,22 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier332 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(1);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier332);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier332);
         }
         if (identifier333 != null) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(2);
-          size += PlayerIOClient.Internal.identifier1008.GetStringSize(identifier333);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier333);
         }
         if (identifier334 != 0L) {
-          size += PlayerIOClient.Internal.identifier1008.GetTagSize(3);
-          size += PlayerIOClient.Internal.identifier1008.GetInt64Size(identifier334);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt64Size(identifier334);
         }
         if (identifier335 != null && identifier335.Count > 0) {
           foreach (identifier105.identifier227 element in identifier335) {
             if (element != null) {
-              size += PlayerIOClient.Internal.identifier1008.GetTagSize(4);
-              size += PlayerIOClient.Internal.identifier1008.GetMessageSize(element, sizeCacheId);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
+              size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }

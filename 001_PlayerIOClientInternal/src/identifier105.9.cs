@@ -9,29 +9,29 @@ namespace PlayerIOClient.Internal {
     public void NotificationsSend(List<Notification> notifications, Callback onSuccess, Callback<PlayerIOError> onError) {
       this.Call<NotificationsSendArgs, NotificationsSendOutput, PlayerIOError>(219, new NotificationsSendArgs { Notifications = notifications }, onSuccess == null ? null : new Callback<NotificationsSendOutput>(result => onSuccess()), onError);
     }
-    public class NotificationsSendArgs : identifier983 {
+    public class NotificationsSendArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       public List<Notification> Notifications;
-      public void Serialize(identifier1009 writer, object sizeCacheId) {
+      public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
         if (Notifications != null) {
           foreach (Notification element in Notifications) {
-            writer.WriteTag(1, identifier987.LengthDelimited);
+            writer.WriteTag(1, ProtoWireType.LengthDelimited);
             writer.WriteMessage(element, sizeCacheId);
           }
         }
       }
-      public void Deserialize(identifier1007 reader) {
+      public void Deserialize(ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           if (field != 1) {
             reader.Skip(field, tag);
-          } else if (tag == identifier987.LengthDelimited) {
+          } else if (tag == ProtoWireType.LengthDelimited) {
             if (Notifications == null) Notifications = new List<Notification>();
             Notifications.Add(reader.ReadMessage(new Notification()));
           } else {
-            throw new identifier1002.identifier1003(1, "Notifications");
+            throw new ProtoException.InvalidWireType(1, "Notifications");
           }
         }
       }
@@ -42,7 +42,7 @@ namespace PlayerIOClient.Internal {
         int size = 0;
         if (Notifications != null) {
           foreach (Notification element in Notifications) {
-            size += identifier1008.GetTagSize(1) + identifier1008.GetMessageSize(element, sizeCacheId);
+            size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
           }
         }
         this.cachedSizeId = sizeCacheId;
@@ -50,11 +50,11 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class NotificationsSendOutput : identifier983 {
-      public void Serialize(identifier1009 writer, object sizeCacheId) { }
-      public void Deserialize(identifier1007 reader) {
+    public class NotificationsSendOutput : IProtoMessage {
+      public void Serialize(ProtoStreamWriter writer, object sizeCacheId) { }
+      public void Deserialize(ProtoStreamReader reader) {
         int field;
-        identifier987 tag;
+        ProtoWireType tag;
         while (reader.ReadHeader(out field, out tag)) {
           reader.Skip(field, tag);
         }
@@ -68,7 +68,7 @@ namespace PlayerIOClient {
   using PlayerIOClient.Internal;
 
   /// <summary>A push notification for one user's endpoints of one type, with its data.</summary>
-  public class Notification : identifier983 {
+  public class Notification : IProtoMessage {
     private object cachedSizeId;
     private int cachedSize;
     public string Recipient;
@@ -86,28 +86,28 @@ namespace PlayerIOClient {
       return this;
     }
 
-    public void Serialize(identifier1009 writer, object sizeCacheId) {
+    public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
       if (Recipient != null) {
-        writer.WriteTag(1, identifier987.LengthDelimited);
+        writer.WriteTag(1, ProtoWireType.LengthDelimited);
         writer.WriteString(Recipient);
       }
       if (EndpointType != null) {
-        writer.WriteTag(2, identifier987.LengthDelimited);
+        writer.WriteTag(2, ProtoWireType.LengthDelimited);
         writer.WriteString(EndpointType);
       }
       foreach (identifier105.identifier116 element in identifier29.Convert(Data)) {
-        writer.WriteTag(3, identifier987.LengthDelimited);
+        writer.WriteTag(3, ProtoWireType.LengthDelimited);
         writer.WriteMessage(element, sizeCacheId);
       }
     }
-    public void Deserialize(identifier1007 reader) {
+    public void Deserialize(ProtoStreamReader reader) {
       int field;
-      identifier987 tag;
+      ProtoWireType tag;
       while (reader.ReadHeader(out field, out tag)) {
         if (field < 1 || field > 3) {
           reader.Skip(field, tag);
-        } else if (tag != identifier987.LengthDelimited) {
-          throw new identifier1002.identifier1003(field, field == 1 ? "Recipient" : field == 2 ? "EndpointType" : "Data");
+        } else if (tag != ProtoWireType.LengthDelimited) {
+          throw new ProtoException.InvalidWireType(field, field == 1 ? "Recipient" : field == 2 ? "EndpointType" : "Data");
         } else if (field == 1) {
           Recipient = reader.ReadString();
         } else if (field == 2) {
@@ -123,10 +123,10 @@ namespace PlayerIOClient {
         return cachedSize;
       }
       int size = 0;
-      if (Recipient != null) size += identifier1008.GetTagSize(1) + identifier1008.GetStringSize(Recipient);
-      if (EndpointType != null) size += identifier1008.GetTagSize(2) + identifier1008.GetStringSize(EndpointType);
+      if (Recipient != null) size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(Recipient);
+      if (EndpointType != null) size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(EndpointType);
       foreach (identifier105.identifier116 element in identifier29.Convert(Data)) {
-        size += identifier1008.GetTagSize(3) + identifier1008.GetMessageSize(element, sizeCacheId);
+        size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
       }
       this.cachedSizeId = sizeCacheId;
       this.cachedSize = size;

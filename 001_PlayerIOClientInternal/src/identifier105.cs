@@ -12,12 +12,12 @@ namespace PlayerIOClient.Internal
 		/// must pass the same id, request type and reply type. If they drifted apart, the blocking
 		/// and callback forms would reach different methods or read the reply as the wrong type.
 		/// </summary>
-		public abstract O Call<A, O, E>(int methodId, A args) where A : identifier983, new() where O : identifier983, new() where E : Exception;
+		public abstract O Call<A, O, E>(int methodId, A args) where A : IProtoMessage, new() where O : IProtoMessage, new() where E : Exception;
 		/// <summary>
 		/// Callback form of the same call. It takes the same id and request as the blocking form,
 		/// but hands the reply to success and a failure to error instead of returning.
 		/// </summary>
-		public abstract void Call<A, O, E>(int methodId, A args, Callback<O> success, Callback<E> error) where A : identifier983, new() where O : identifier983, new() where E : Exception;
+		public abstract void Call<A, O, E>(int methodId, A args, Callback<O> success, Callback<E> error) where A : IProtoMessage, new() where O : IProtoMessage, new() where E : Exception;
 		public abstract string identifier106 { get; set; }
 		
 		public identifier105.identifier119 Connect(string gameId, string connectionId, string userId, string auth, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo)

@@ -12,7 +12,7 @@ using M = PlayerIOClient.Internal.identifier105;
 namespace GameServer {
 	public partial class Backend {
 		private readonly HttpListener listener = new HttpListener();
-		private readonly Dictionary<int, Func<string, Stream, identifier983>> handlers = new Dictionary<int, Func<string, Stream, identifier983>>();
+		private readonly Dictionary<int, Func<string, Stream, IProtoMessage>> handlers = new Dictionary<int, Func<string, Stream, IProtoMessage>>();
 		private readonly Dictionary<string, string> tokens = new Dictionary<string, string>();
 		private readonly object sync = new object();
 		private readonly string usersFile;
@@ -47,8 +47,8 @@ namespace GameServer {
 		}
 
 		/// <summary>Registers the answer to a method: it gets the caller's user id (null before sign-in) and the request.</summary>
-		private void On<A, O>(int methodId, Func<string, A, O> handler) where A : identifier983, new() where O : identifier983 {
-			handlers[methodId] = (userId, body) => handler(userId, identifier1010.Deserialize<A>(body));
+		private void On<A, O>(int methodId, Func<string, A, O> handler) where A : IProtoMessage, new() where O : IProtoMessage {
+			handlers[methodId] = (userId, body) => handler(userId, ProtoSerializer.Deserialize<A>(body));
 		}
 
 		private void serve() {
@@ -67,25 +67,25 @@ namespace GameServer {
 			MemoryStream reply = new MemoryStream();
 			try {
 				int methodId = int.Parse(context.Request.Url.Segments[context.Request.Url.Segments.Length - 1]);
-				Func<string, Stream, identifier983> handler;
+				Func<string, Stream, IProtoMessage> handler;
 				if (!handlers.TryGetValue(methodId, out handler)) throw new PlayerIOError(ErrorCode.UnsupportedMethod, "Unknown method " + methodId);
-				identifier983 output;
+				IProtoMessage output;
 				lock (sync) {
 					string userId;
 					tokens.TryGetValue(context.Request.Headers["playertoken"] ?? "", out userId);
 					output = handler(userId, context.Request.InputStream);
 				}
 				reply.WriteByte(1);
-				identifier1010.Serialize(reply, output);
+				ProtoSerializer.Serialize(reply, output);
 			} catch (PlayerIORegistrationError e) {
 				reply.SetLength(0);
 				reply.WriteByte(0);
-				identifier1010.Serialize(reply, new M.identifier569 { identifier570 = (int)e.ErrorCode, identifier571 = e.Message, identifier572 = e.UsernameError, identifier573 = e.PasswordError, identifier574 = e.EmailError, identifier575 = e.CaptchaError });
+				ProtoSerializer.Serialize(reply, new M.identifier569 { identifier570 = (int)e.ErrorCode, identifier571 = e.Message, identifier572 = e.UsernameError, identifier573 = e.PasswordError, identifier574 = e.EmailError, identifier575 = e.CaptchaError });
 			} catch (Exception e) {
 				PlayerIOError error = e as PlayerIOError ?? new PlayerIOError(ErrorCode.InternalError, e.Message);
 				reply.SetLength(0);
 				reply.WriteByte(0);
-				identifier1010.Serialize(reply, new M.identifier129 { identifier130 = (int)error.ErrorCode, identifier131 = error.Message });
+				ProtoSerializer.Serialize(reply, new M.identifier129 { identifier130 = (int)error.ErrorCode, identifier131 = error.Message });
 			}
 			context.Response.OutputStream.Write(reply.ToArray(), 0, (int)reply.Length);
 			context.Response.Close();
