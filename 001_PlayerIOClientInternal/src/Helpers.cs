@@ -41,18 +41,18 @@ namespace PlayerIOClient.Internal {
 		}
 	}
 
-	class identifier939 {
+	class Framing {
 		/// <summary>A slice of a byte array waiting to be sent.</summary>
-		public class identifier945 {
+		public class Frame {
 			public readonly byte[] Array;
 			public readonly int Start;
 			public readonly int Count;
-			public identifier945(byte[] array, int start, int count) {
+			public Frame(byte[] array, int start, int count) {
 				this.Array = array;
 				this.Start = start;
 				this.Count = count;
 			}
-			public identifier945(byte[] array) : this(array, 0, array.Length) { }
+			public Frame(byte[] array) : this(array, 0, array.Length) { }
 		}
 	}
 }

@@ -14,12 +14,12 @@ namespace PlayerIOClient.Internal {
 	/// Base for one client connection. Subclasses get ReceivedBytes and Disconnected. Sends go
 	/// through sendQueue, and isSendPaused keeps at most one write in flight.
 	/// </summary>
-	public abstract class identifier923
+	public abstract class SocketConnection
 		: MarshalByRefObject {
 		private const int receiveBufferSize = 1024 * 64;
 		byte[] receiveBuffer = new byte[receiveBufferSize];
 
-		private Queue<identifier939.identifier945> sendQueue = new Queue<identifier939.identifier945>();
+		private Queue<Framing.Frame> sendQueue = new Queue<Framing.Frame>();
 		int MaxOutstandingPackets = 200;
 
 		bool isSendPaused;
@@ -58,20 +58,20 @@ namespace PlayerIOClient.Internal {
 		/// False only on the OSX web player, which uses blocking reads on a thread and blocking
 		/// writes instead of BeginRead/BeginWrite.
 		/// </summary>
-		public static bool identifier924 {
+		public static bool UsesAsyncIO {
 			get {
 				return Application.platform != RuntimePlatform.OSXWebPlayer;
 			}
 		}
 
         EndPoint remoteEndPoint;
-		public System.Net.EndPoint identifier925 {
+		public System.Net.EndPoint RemoteEndPoint {
 			get {
 				return remoteEndPoint;
 			}
 		}
 
-		public bool identifier926 {
+		public bool IsConnected {
 			get {
 				int isConnectedCopy = isConnected;
 				// The barrier makes a value set by shutdown on another thread through
@@ -127,7 +127,7 @@ namespace PlayerIOClient.Internal {
 
 			stream = new NetworkStream(this.socket);
 
-			identifier937.SetKeepAlive(socket);
+			SocketKeepAlive.SetKeepAlive(socket);
             
             socket.NoDelay = true;
 
@@ -154,10 +154,10 @@ namespace PlayerIOClient.Internal {
 		#region send and receive
 
 		private void startNextReceive() {
-			if (identifier926) {
+			if (IsConnected) {
 				if (!wasDisconnectCalled) {
 					try {
-						if (identifier924)
+						if (UsesAsyncIO)
 							stream.BeginRead(receiveBuffer, 0, receiveBuffer.Length, receiveCallback, null);
                         else{
                             int receivedBytes = stream.Read(receiveBuffer, 0, receiveBuffer.Length);
@@ -193,7 +193,7 @@ namespace PlayerIOClient.Internal {
 
 				if (error == null) {
 					// no exception from EndRead
-					if (identifier926) {
+					if (IsConnected) {
 						// and we are connected...
 						receiveError = SocketError.Success;
 						if (receivedBytes == 0) {
@@ -225,7 +225,7 @@ namespace PlayerIOClient.Internal {
 
 		private void receiveFinish(int read)
 		{
-			identifier927.Received(read, 0);
+			Bandwidth.Received(read, 0);
 			try {
 				// receiveBuffer is reused for the next read, so ReceivedBytes must copy any bytes
 				// it keeps.
@@ -250,7 +250,7 @@ namespace PlayerIOClient.Internal {
                 try { socket.Close(); } catch { }
 			}
 
-			identifier927.Closed();
+			Bandwidth.Closed();
 
 			try {
 				Disconnected(errorCode, message);
@@ -280,7 +280,7 @@ namespace PlayerIOClient.Internal {
 				LogDebug("SendBytes count = " + count);
 
 			lock (sendQueue) {
-				sendQueue.Enqueue(new identifier939.identifier945(bytes, start, count));
+				sendQueue.Enqueue(new Framing.Frame(bytes, start, count));
 			}
 			sendFromQueue();
 		}
@@ -288,12 +288,12 @@ namespace PlayerIOClient.Internal {
 		const int MaxSendSize = 1048576;
 
 		private void sendFromQueue() {
-			if (!identifier926)
+			if (!IsConnected)
 				return;
 
 			try {
 
-				List<identifier939.identifier945> framesToSend = new List<identifier939.identifier945>();
+				List<Framing.Frame> framesToSend = new List<Framing.Frame>();
 				int totalSize = 0;
 
 				lock (sendQueue) {
@@ -302,7 +302,7 @@ namespace PlayerIOClient.Internal {
 					// Set under the lock so a second caller returns above. It is cleared only when
 					// the write completes.
 					isSendPaused = true;
-					identifier939.identifier945 f;
+					Framing.Frame f;
 					// Batches up to the null marker. The size check runs after adding, so frames
 					// of 600 KB and 500 KB go out together as 1.1 MB.
 					do {
@@ -315,7 +315,7 @@ namespace PlayerIOClient.Internal {
 					} while (sendQueue.Count > 0 && totalSize < MaxSendSize);
 				}
 
-				identifier939.identifier945 frame = null;
+				Framing.Frame frame = null;
 
 				// A single frame is written as is, without copying.
 				if (framesToSend.Count == 1) {
@@ -327,7 +327,7 @@ namespace PlayerIOClient.Internal {
 						System.Buffer.BlockCopy(f.Array, f.Start, bytes, index, f.Count);
 						index += f.Count;
 					}
-					frame = new identifier939.identifier945(bytes);
+					frame = new Framing.Frame(bytes);
 				}
 
 
@@ -336,10 +336,10 @@ namespace PlayerIOClient.Internal {
 					// we got a null frame = disconnect
 					shutdown(SocketError.Disconnecting, "Disconnect");
 				} else {
-					if (!identifier924) {
+					if (!UsesAsyncIO) {
 						stream.Write(frame.Array, frame.Start, frame.Count);
 
-						identifier927.Sent(frame.Count, 0);
+						Bandwidth.Sent(frame.Count, 0);
 						isSendPaused = false;
 						// Recurses to drain the rest of the queue, one batch per call.
 						sendFromQueue();
@@ -354,17 +354,17 @@ namespace PlayerIOClient.Internal {
 
 		private void sentCallback(IAsyncResult ar) {
 			try {
-				identifier939.identifier945 frame = (identifier939.identifier945)ar.AsyncState;
+				Framing.Frame frame = (Framing.Frame)ar.AsyncState;
 				try {
 					stream.EndWrite(ar);
-					identifier927.Sent(frame.Count, 0);
+					Bandwidth.Sent(frame.Count, 0);
 				} catch (Exception e) {
 					shutdown(GetSocketError(e), "EndWrite failed. " + e.GetType().Name + " " + e.Message);
 				}
 
 				// After a failed write shutdown has cleared the connected flag, so sending stays
 				// paused.
-				if (identifier926) {
+				if (IsConnected) {
 					isSendPaused = false;
 					sendFromQueue();
 				}
@@ -374,20 +374,20 @@ namespace PlayerIOClient.Internal {
 		}
 		#endregion
 
-		private identifier929 _bandwidth;
-		public identifier929 identifier927 {
+		private BandwidthMeter _bandwidth;
+		public BandwidthMeter Bandwidth {
 			get {
 				// A 1-second window meter is created on first use unless one was set.
-				return _bandwidth ?? (_bandwidth = new identifier930(TimeSpan.FromSeconds(1)));
+				return _bandwidth ?? (_bandwidth = new WindowBandwidthMeter(TimeSpan.FromSeconds(1)));
 			}
 			set {
 				_bandwidth = value;
 			}
 		}
 
-		public identifier930.identifier931 GetBandwidthSnapshot() {
-			// Snapshots exist only for identifier930. Other meters give null.
-			var bandwidth = identifier927 as identifier930;
+		public WindowBandwidthMeter.Snapshot GetBandwidthSnapshot() {
+			// Snapshots exist only for WindowBandwidthMeter. Other meters give null.
+			var bandwidth = Bandwidth as WindowBandwidthMeter;
 			if (bandwidth == null)
 				return null;
 
@@ -404,7 +404,7 @@ namespace PlayerIOClient.Internal {
 
                 var newStream = new SslStream(stream, false, isValidCertificate);
 
-				if (identifier924) {
+				if (UsesAsyncIO) {
                     newStream.BeginAuthenticateAsClient(
                         serverName, 
                     authenticateAsClientComplete, newStream);
@@ -439,13 +439,13 @@ namespace PlayerIOClient.Internal {
         }
 
         private void startCommunicatingWithServerPostSslHandshake() {
-			if (!identifier926) return;
+			if (!IsConnected) return;
 			
 			// Unpauses sending so frames queued during setup go out now.
 			isSendPaused = false;
 
 			
-            if (identifier924) {
+            if (UsesAsyncIO) {
                 startNextReceive();
                 sendFromQueue();
             }
@@ -453,7 +453,7 @@ namespace PlayerIOClient.Internal {
                 // Blocking mode reads on its own thread. IsBackground keeps it from holding the
                 // process open.
                 var receiveThread = new Thread(() => {
-                    while(identifier926)
+                    while(IsConnected)
                         startNextReceive();
                 });
 
@@ -489,25 +489,25 @@ namespace PlayerIOClient.Internal {
 	/// <summary>
 	/// Receives byte counts for every send and receive on a connection, and a call when it closes.
 	/// </summary>
-	public abstract class identifier929
+	public abstract class BandwidthMeter
 	{
 		public abstract void Sent(int bytes, int messages);
 		public abstract void Received(int bytes, int messages);
 		public abstract void Closed();
 	}
 
-	public class identifier930 : identifier929
+	public class WindowBandwidthMeter : BandwidthMeter
 	{
 		[System.Serializable]
-		public class identifier931
+		public class Snapshot
 		{
-			public double identifier932 { get { return identifier933 + identifier934; } }
+			public double TotalBytesPerSecond { get { return SentBytesPerSecond + ReceivedBytesPerSecond; } }
 
 			private double sentBytesPerSecond;
-			public double identifier933 { get { return sentBytesPerSecond; } internal set { sentBytesPerSecond = value; } }
+			public double SentBytesPerSecond { get { return sentBytesPerSecond; } internal set { sentBytesPerSecond = value; } }
 
 			private double receivedBytesPerSecond;
-			public double identifier934 { get { return receivedBytesPerSecond; } internal set { receivedBytesPerSecond = value; } }
+			public double ReceivedBytesPerSecond { get { return receivedBytesPerSecond; } internal set { receivedBytesPerSecond = value; } }
 		}
 
 		private TimeSpan measureWindow;
@@ -520,9 +520,9 @@ namespace PlayerIOClient.Internal {
 		int sentBytes;
 		int receivedBytes;
 
-		identifier931 lastSnapshot;
+		Snapshot lastSnapshot;
 
-		public identifier931 GetSnapshot()
+		public Snapshot GetSnapshot()
 		{
 			var now = DateTime.UtcNow;
 			var timeSpan = (now - windowStart);
@@ -530,9 +530,9 @@ namespace PlayerIOClient.Internal {
 			// bytes sent over 1.5 s gives 2000 bytes per second.
 			if (timeSpan > measureWindow || lastSnapshot == null)
 			{
-				var s = new identifier931 {
-					identifier933 = sentBytesWindow / timeSpan.TotalSeconds,
-					identifier934 = receivedBytesWindow / timeSpan.TotalSeconds
+				var s = new Snapshot {
+					SentBytesPerSecond = sentBytesWindow / timeSpan.TotalSeconds,
+					ReceivedBytesPerSecond = receivedBytesWindow / timeSpan.TotalSeconds
 				};
 				// Resets the window. The running totals in sentBytes and receivedBytes are never
 				// reset.
@@ -549,7 +549,7 @@ namespace PlayerIOClient.Internal {
 			}
 		}
 
-		public identifier930(TimeSpan measureWindow)
+		public WindowBandwidthMeter(TimeSpan measureWindow)
 		{
 			this.measureWindow = measureWindow;
 			windowStart = DateTime.UtcNow;

@@ -13,12 +13,12 @@ namespace PlayerIOClient {
 	/// A connection to a room. It joins with the join key of the room call's reply, then carries
 	/// messages both ways; received messages reach OnMessage on the engine's frame loop.
 	/// </summary>
-	public class Connection : identifier923 {
+	public class Connection : SocketConnection {
 		public event MessageReceivedEventHandler OnMessage;
 		private readonly List<byte> received = new List<byte>();
 		private readonly Queue<Message> inbox = new Queue<Message>();
 
-		public bool Connected { get { return identifier926; } }
+		public bool Connected { get { return IsConnected; } }
 
 		public void Send(string type, params object[] parameters) {
 			Send(new Message(type, parameters));

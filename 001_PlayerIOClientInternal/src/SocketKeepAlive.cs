@@ -3,7 +3,7 @@ using System.Net.Sockets;
 using PlayerIOClient;
 
 namespace PlayerIOClient.Internal {
-	class identifier937
+	class SocketKeepAlive
 	{
 		static byte[] keepAliveValues;
 		public static void SetKeepAlive(Socket socket)

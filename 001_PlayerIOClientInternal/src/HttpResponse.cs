@@ -4,7 +4,7 @@ namespace PlayerIOClient.Internal {
 	/// <summary>
 	/// Defaults describe a 200 OK text response with no content.
 	/// </summary>
-	class identifier936 {
+	class HttpResponse {
 		public byte[] Content = null;
 		public int StatusCode = 200;
 		public string StatusText = "OK";

@@ -8,7 +8,7 @@ namespace PlayerIOClient.Internal {
 	/// Incremental HTTP request reader. AddBytes can be called once per read. It returns true once
 	/// the headers are complete, plus 8 body bytes when sec-websocket-key1 is present.
 	/// </summary>
-	class identifier935 {
+	class HttpRequestReader {
 		private bool done = false;
 		public string Resource;
 		public MemoryStream Body;

@@ -11,7 +11,7 @@ namespace PlayerIOClient.Internal
 	/// Locked pool of byte arrays of bytesPerBuffer length. Empty pools grow by growSize and
 	/// nothing ever removes buffers, so the pool never shrinks.
 	/// </summary>
-	class identifier919
+	class BufferPool
 	{
 		private bool isDebugEnabled = false;
 
@@ -34,7 +34,7 @@ namespace PlayerIOClient.Internal
 		int checkout;
 		int checkin;
 
-		public string identifier920
+		public string Status
 		{
 			get
 			{
@@ -45,7 +45,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public bool identifier921
+		public bool IsBalanced
 		{
 			get
 			{
@@ -55,13 +55,13 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public identifier919(int bytesPerBuffer, int bufferCount, int growSize, string id)
+		public BufferPool(int bytesPerBuffer, int bufferCount, int growSize, string id)
 			: this(bytesPerBuffer, bufferCount, growSize)
 		{
 			this.id = id;
 		}
 
-		public identifier919(int bytesPerBuffer, int bufferCount, int growSize)
+		public BufferPool(int bytesPerBuffer, int bufferCount, int growSize)
 		{
 			this.growSize = growSize;
 			this.bytesPerBuffer = bytesPerBuffer;
@@ -86,7 +86,7 @@ namespace PlayerIOClient.Internal
 				else
 				{
 					if (isDebugEnabled)
-						logDebug(id + " Allocating " + growSize + " more buffers of size " + bytesPerBuffer + ". Status: (Balanced: " + this.identifier921 + ") " + this.identifier920);
+						logDebug(id + " Allocating " + growSize + " more buffers of size " + bytesPerBuffer + ". Status: (Balanced: " + this.IsBalanced + ") " + this.Status);
 					// growSize must be at least 1, or the Pop below throws on an empty stack. With
 					// growSize 4, four arrays are made, one is returned and three stay pooled.
 					for (int i = 0; i < growSize; i++)
@@ -110,7 +110,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 	}
-	static class identifier922
+	static class DebugLog
 	{
 		private static object locker = new object();
 		private static StreamWriter log;

@@ -6,7 +6,7 @@ namespace PlayerIOClient.Internal {
 	/// Converts to and from big-endian by always reversing the bytes. BitConverter.IsLittleEndian
 	/// is not checked. GetBytes(1) gives 00 00 00 01.
 	/// </summary>
-	class identifier938 {
+	class BigEndian {
 
 		#region GetBytes
 		public static byte[] GetBytes(int value) { return swap(BitConverter.GetBytes(value), 4, 0); }
