@@ -7,10 +7,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public string identifier574 {
                 get {
-                    return oo;
+                    return emailError;
                 }
                 set {
-                    oo = value;
+                    emailError = value;
                 }
             }
             /// <summary>
@@ -18,10 +18,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public string identifier575 {
                 get {
-                    return op;
+                    return captchaError;
                 }
                 set {
-                    op = value;
+                    captchaError = value;
                 }
             }
             /// <summary>
@@ -1166,18 +1166,18 @@ namespace PlayerIOClient.Internal
         public partial class identifier604 : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
-            private string pk;
-            private string pl;
-            private string pm;
-            private System.Collections.Generic.List<string> pn;
-            private string po;
-            private System.Collections.Generic.List<identifier105.identifier116> pp;
+            private string gameId;
+            private string accessToken;
+            private string partnerId;
+            private System.Collections.Generic.List<string> playerInsightSegments;
+            private string clientAPI;
+            private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
             public string identifier605 {
                 get {
-                    return pk;
+                    return gameId;
                 }
                 set {
-                    pk = value;
+                    gameId = value;
                 }
             }
         }

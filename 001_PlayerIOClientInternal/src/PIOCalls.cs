@@ -17,26 +17,26 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public string Key
             {
-                get { return hl; }
-                set { hl = value; }
+                get { return key; }
+                set { key = value; }
             }
 
             public string OnlyIfVersion
             {
-                get { return hm; }
-                set { hm = value; }
+                get { return onlyIfVersion; }
+                set { onlyIfVersion = value; }
             }
 
             public System.Collections.Generic.List<identifier105.identifier227> Changes
             {
-                get { return hn; }
-                set { hn = value; }
+                get { return changes; }
+                set { changes = value; }
             }
 
             public bool FullOverwrite
             {
-                get { return ho; }
-                set { ho = value; }
+                get { return fullOverwrite; }
+                set { fullOverwrite = value; }
             }
 
             /// <summary>

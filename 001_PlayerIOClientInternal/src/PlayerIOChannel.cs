@@ -14,42 +14,42 @@ namespace PlayerIOClient.Internal {
     {
       public string AccessToken
       {
-        get { return pl; }
+        get { return accessToken; }
         set
         {
-          pl = value;
+          accessToken = value;
         }
       }
       public string PartnerId
       {
-        get { return pm; }
+        get { return partnerId; }
         set
         {
-          pm = value;
+          partnerId = value;
         }
       }
       public global::System.Collections.Generic.List<string> PlayerInsightSegments
       {
-        get { return pn; }
+        get { return playerInsightSegments; }
         set
         {
-          pn = value;
+          playerInsightSegments = value;
         }
       }
       public string ClientAPI
       {
-        get { return po; }
+        get { return clientAPI; }
         set
         {
-          po = value;
+          clientAPI = value;
         }
       }
       public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116> ClientInfo
       {
-        get { return pp; }
+        get { return clientInfo; }
         set
         {
-          pp = value;
+          clientInfo = value;
         }
       }
       /// <summary>
@@ -960,13 +960,13 @@ namespace PlayerIOClient.Internal {
       private string description_;
       private string source_;
       private string target_;
-      private string qq;
-      private uint qr;
-      private uint qs;
-      private uint qt;
-      private uint qu;
-      private uint qv;
-      private uint qw;
+      private string cpu_;
+      private uint cpuCores_;
+      private uint cpuLogicalCores_;
+      private uint cpuAddressWidth_;
+      private uint cpuMaxClockSpeed_;
+      private uint ramMegabytes_;
+      private uint ramSpeed_;
       public string ClusterAccessKey
       {
         get { return id_; }

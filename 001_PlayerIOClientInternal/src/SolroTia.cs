@@ -15,38 +15,38 @@ namespace PlayerIOClient.Internal {
             /// </summary>
             public string cpu
             {
-                get { return this.qq; }
-                set { this.qq = value; }
+                get { return this.cpu_; }
+                set { this.cpu_ = value; }
             }
             public uint cpuCores
             {
-                get { return this.qr; }
-                set { this.qr = value; }
+                get { return this.cpuCores_; }
+                set { this.cpuCores_ = value; }
             }
             public uint cpuLogicalCores
             {
-                get { return this.qs; }
-                set { this.qs = value; }
+                get { return this.cpuLogicalCores_; }
+                set { this.cpuLogicalCores_ = value; }
             }
             public uint cpuAddressWidth
             {
-                get { return this.qt; }
-                set { this.qt = value; }
+                get { return this.cpuAddressWidth_; }
+                set { this.cpuAddressWidth_ = value; }
             }
             public uint cpuMaxClockSpeed
             {
-                get { return this.qu; }
-                set { this.qu = value; }
+                get { return this.cpuMaxClockSpeed_; }
+                set { this.cpuMaxClockSpeed_ = value; }
             }
             public uint ramMegabytes
             {
-                get { return this.qv; }
-                set { this.qv = value; }
+                get { return this.ramMegabytes_; }
+                set { this.ramMegabytes_ = value; }
             }
             public uint ramSpeed
             {
-                get { return this.qw; }
-                set { this.qw = value; }
+                get { return this.ramSpeed_; }
+                set { this.ramSpeed_ = value; }
             }
             /// <summary>
             /// Writes present fields in ascending field-number order. The presence tests must stay
@@ -1041,57 +1041,57 @@ namespace PlayerIOClient.Internal {
             /// </summary>
             private object cachedSizeId;
             private int cachedSize;
-            private string ro;
-            private int rp;
-            private int rq;
-            private int rr;
-            private int rs;
-            private int rt;
-            private int ru;
-            private int rv;
-            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier687> rw;
-            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier693> rx;
-            private uint ry;
-            private uint rz;
-            private uint sa;
-            private uint sc;
-            private uint sd;
-            private uint se;
-            private long sf;
+            private string ServerId_;
+            private int AppDomains_;
+            private int ServerTypes_;
+            private int MachineCPU_;
+            private int ProcessCPU_;
+            private int MemoryUsage_;
+            private int AvaliableMemory_;
+            private int FreeMemory_;
+            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier687> RunningRooms_;
+            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier693> UsedResources_;
+            private uint APIRequests_;
+            private uint APIRequestsError_;
+            private uint APIRequestsFailed_;
+            private uint APIRequestsExecuting_;
+            private uint APIRequestsQueued_;
+            private uint APIRequestsTime_;
+            private long ServerUnixTimeUtc_;
             public string identifier670
             {
-                get { return this.ro; }
-                set { this.ro = value; }
+                get { return this.ServerId_; }
+                set { this.ServerId_ = value; }
             }
             public int identifier671
             {
-                get { return this.rp; }
-                set { this.rp = value; }
+                get { return this.AppDomains_; }
+                set { this.AppDomains_ = value; }
             }
             public int identifier672
             {
-                get { return this.rq; }
-                set { this.rq = value; }
+                get { return this.ServerTypes_; }
+                set { this.ServerTypes_ = value; }
             }
             public int identifier673
             {
-                get { return this.rr; }
-                set { this.rr = value; }
+                get { return this.MachineCPU_; }
+                set { this.MachineCPU_ = value; }
             }
             public int identifier674
             {
-                get { return this.rs; }
-                set { this.rs = value; }
+                get { return this.ProcessCPU_; }
+                set { this.ProcessCPU_ = value; }
             }
             public int identifier675
             {
-                get { return this.rt; }
-                set { this.rt = value; }
+                get { return this.MemoryUsage_; }
+                set { this.MemoryUsage_ = value; }
             }
             public int identifier676
             {
-                get { return this.ru; }
-                set { this.ru = value; }
+                get { return this.AvaliableMemory_; }
+                set { this.AvaliableMemory_ = value; }
             }
         }
     }

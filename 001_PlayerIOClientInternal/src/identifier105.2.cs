@@ -828,40 +828,40 @@ namespace PlayerIOClient.Internal {
     public partial class identifier133 : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private string du;
-      private string dv;
-      private System.Collections.Generic.List<identifier105.identifier116> dw;
-      private System.Collections.Generic.List<string> dx;
-      private string dy;
-      private System.Collections.Generic.List<identifier105.identifier116> dz;
-      private System.Collections.Generic.List<string> ea;
+      private string gameId;
+      private string connectionId;
+      private System.Collections.Generic.List<identifier105.identifier116> authenticationArguments;
+      private System.Collections.Generic.List<string> playerInsightSegments;
+      private string clientAPI;
+      private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+      private System.Collections.Generic.List<string> playCodes;
       public string identifier134 {
-        get { return du; }
-        set { du = value; }
+        get { return gameId; }
+        set { gameId = value; }
       }
       public string identifier135 {
-        get { return dv; }
-        set { dv = value; }
+        get { return connectionId; }
+        set { connectionId = value; }
       }
       public System.Collections.Generic.List<identifier105.identifier116> identifier136 {
-        get { return dw; }
-        set { dw = value; }
+        get { return authenticationArguments; }
+        set { authenticationArguments = value; }
       }
       public System.Collections.Generic.List<string> identifier137 {
-        get { return dx; }
-        set { dx = value; }
+        get { return playerInsightSegments; }
+        set { playerInsightSegments = value; }
       }
       public string identifier138 {
-        get { return dy; }
-        set { dy = value; }
+        get { return clientAPI; }
+        set { clientAPI = value; }
       }
       public System.Collections.Generic.List<identifier105.identifier116> identifier139 {
-        get { return dz; }
-        set { dz = value; }
+        get { return clientInfo; }
+        set { clientInfo = value; }
       }
       public System.Collections.Generic.List<string> identifier140 {
-        get { return ea; }
-        set { ea = value; }
+        get { return playCodes; }
+        set { playCodes = value; }
       }
     }
   }

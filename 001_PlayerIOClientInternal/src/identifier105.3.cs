@@ -11,12 +11,12 @@ namespace PlayerIOClient.Internal
             {
                 get
                 {
-                    return this.gs;
+                    return this.byteArray;
                 }
 
                 set
                 {
-                    this.gs = value;
+                    this.byteArray = value;
                 }
             }
 
@@ -24,12 +24,12 @@ namespace PlayerIOClient.Internal
             {
                 get
                 {
-                    return this.gt;
+                    return this.dateTime;
                 }
 
                 set
                 {
-                    this.gt = value;
+                    this.dateTime = value;
                 }
             }
 
@@ -37,12 +37,12 @@ namespace PlayerIOClient.Internal
             {
                 get
                 {
-                    return this.gu;
+                    return this.arrayProperties;
                 }
 
                 set
                 {
-                    this.gu = value;
+                    this.arrayProperties = value;
                 }
             }
 
@@ -50,12 +50,12 @@ namespace PlayerIOClient.Internal
             {
                 get
                 {
-                    return this.gv;
+                    return this.objectProperties;
                 }
 
                 set
                 {
-                    this.gv = value;
+                    this.objectProperties = value;
                 }
             }
 
@@ -1493,25 +1493,25 @@ namespace PlayerIOClient.Internal
             private object cachedSizeId;
             private int cachedSize;
 
-            private string hk;
+            private string table;
 
             public string identifier268
             {
                 get
                 {
-                    return this.hk;
+                    return this.table;
                 }
 
                 set
                 {
-                    this.hk = value;
+                    this.table = value;
                 }
             }
 
-            private string hl;
-            private string hm;
-            private List<identifier105.identifier227> hn;
-            private bool ho;
+            private string key;
+            private string onlyIfVersion;
+            private List<identifier105.identifier227> changes;
+            private bool fullOverwrite;
         }
     }
 }

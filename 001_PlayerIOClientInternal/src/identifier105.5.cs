@@ -12,11 +12,11 @@ namespace PlayerIOClient.Internal
 			{
 				get
 				{
-					return this.nj;
+					return this.playerInsightSegments;
 				}
 				set
 				{
-					this.nj = value;
+					this.playerInsightSegments = value;
 				}
 			}
 
@@ -24,11 +24,11 @@ namespace PlayerIOClient.Internal
 			{
 				get
 				{
-					return this.nk;
+					return this.clientAPI;
 				}
 				set
 				{
-					this.nk = value;
+					this.clientAPI = value;
 				}
 			}
 
@@ -36,11 +36,11 @@ namespace PlayerIOClient.Internal
 			{
 				get
 				{
-					return this.nl;
+					return this.clientInfo;
 				}
 				set
 				{
-					this.nl = value;
+					this.clientInfo = value;
 				}
 			}
 
@@ -1264,22 +1264,22 @@ namespace PlayerIOClient.Internal
 		{
 			private object cachedSizeId;
 			private int cachedSize;
-			private int oj;
-			private string ok;
-			private string ol;
-			private string om;
-			private string oo;
-			private string op;
+			private int errorCode;
+			private string message;
+			private string usernameError;
+			private string passwordError;
+			private string emailError;
+			private string captchaError;
 
 			public int identifier570
 			{
 				get
 				{
-					return this.oj;
+					return this.errorCode;
 				}
 				set
 				{
-					this.oj = value;
+					this.errorCode = value;
 				}
 			}
 
@@ -1287,11 +1287,11 @@ namespace PlayerIOClient.Internal
 			{
 				get
 				{
-					return this.ok;
+					return this.message;
 				}
 				set
 				{
-					this.ok = value;
+					this.message = value;
 				}
 			}
 
@@ -1299,11 +1299,11 @@ namespace PlayerIOClient.Internal
 			{
 				get
 				{
-					return this.ol;
+					return this.usernameError;
 				}
 				set
 				{
-					this.ol = value;
+					this.usernameError = value;
 				}
 			}
 
@@ -1311,11 +1311,11 @@ namespace PlayerIOClient.Internal
 			{
 				get
 				{
-					return this.om;
+					return this.passwordError;
 				}
 				set
 				{
-					this.om = value;
+					this.passwordError = value;
 				}
 			}
 		}

@@ -14,10 +14,10 @@ namespace PlayerIOClient.Internal {
 			
 			public System.Int32 identifier677 {
 				get {
-					return this.rv;
+					return this.FreeMemory_;
 				}
 				set {
-					this.rv = value;
+					this.FreeMemory_ = value;
 				}
 			}
 			
@@ -27,82 +27,82 @@ namespace PlayerIOClient.Internal {
 			/// </summary>
 			public System.Collections.Generic.List<identifier687> identifier678 {
 				get {
-					return this.rw;
+					return this.RunningRooms_;
 				}
 				set {
-					this.rw = value;
+					this.RunningRooms_ = value;
 				}
 			}
 
 			public System.Collections.Generic.List<identifier693> identifier679 {
 				get {
-					return this.rx;
+					return this.UsedResources_;
 				}
 				set {
-					this.rx = value;
+					this.UsedResources_ = value;
 				}
 			}
 			
 			public System.UInt32 identifier680 {
 				get {
-					return this.ry;
+					return this.APIRequests_;
 				}
 				set {
-					this.ry = value;
+					this.APIRequests_ = value;
 				}
 			}
 			
 			public System.UInt32 identifier681 {
 				get {
-					return this.rz;
+					return this.APIRequestsError_;
 				}
 				set {
-					this.rz = value;
+					this.APIRequestsError_ = value;
 				}
 			}
 
 			public System.UInt32 identifier682 {
 				get {
-					return this.sa;
+					return this.APIRequestsFailed_;
 				}
 				set {
-					this.sa = value;
+					this.APIRequestsFailed_ = value;
 				}
 			}
 
 			public System.UInt32 identifier683 {
 				get {
-					return this.sc;
+					return this.APIRequestsExecuting_;
 				}
 				set {
-					this.sc = value;
+					this.APIRequestsExecuting_ = value;
 				}
 			}
 
 			public System.UInt32 identifier684 {
 				get {
-					return this.sd;
+					return this.APIRequestsQueued_;
 				}
 				set {
-					this.sd = value;
+					this.APIRequestsQueued_ = value;
 				}
 			}
 
 			public System.UInt32 identifier685 {
 				get {
-					return this.se;
+					return this.APIRequestsTime_;
 				}
 				set {
-					this.se = value;
+					this.APIRequestsTime_ = value;
 				}
 			}
 			
 			public System.Int64 identifier686 {
 				get {
-					return this.sf;
+					return this.ServerUnixTimeUtc_;
 				}
 				set {
-					this.sf = value;
+					this.ServerUnixTimeUtc_ = value;
 				}
 			}
 			

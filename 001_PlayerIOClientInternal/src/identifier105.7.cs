@@ -3631,49 +3631,49 @@ namespace PlayerIOClient.Internal {
     public partial class identifier230 {
       private object cachedSizeId;
       private int cachedSize;
-      private identifier105.identifier253 gk;
-      private string gl;
-      private int gm;
-      private uint gn;
-      private long go;
-      private bool gp;
-      private float gq;
-      private double gr;
-      private byte[] gs;
-      private long gt;
-      private System.Collections.Generic.List<identifier105.identifier243> gu;
-      private System.Collections.Generic.List<identifier105.identifier227> gv;
+      private identifier105.identifier253 valueType;
+      private string stringValue;
+      private int intValue;
+      private uint uintValue;
+      private long longValue;
+      private bool boolValue;
+      private float floatValue;
+      private double doubleValue;
+      private byte[] byteArray;
+      private long dateTime;
+      private System.Collections.Generic.List<identifier105.identifier243> arrayProperties;
+      private System.Collections.Generic.List<identifier105.identifier227> objectProperties;
       public identifier105.identifier253 identifier231 {
-        get { return gk; }
-        set { gk = value; }
+        get { return valueType; }
+        set { valueType = value; }
       }
       public string identifier232 {
-        get { return gl; }
-        set { gl = value; }
+        get { return stringValue; }
+        set { stringValue = value; }
       }
       public int identifier233 {
-        get { return gm; }
-        set { gm = value; }
+        get { return intValue; }
+        set { intValue = value; }
       }
       public uint identifier234 {
-        get { return gn; }
-        set { gn = value; }
+        get { return uintValue; }
+        set { uintValue = value; }
       }
       public long identifier235 {
-        get { return go; }
-        set { go = value; }
+        get { return longValue; }
+        set { longValue = value; }
       }
       public bool identifier236 {
-        get { return gp; }
-        set { gp = value; }
+        get { return boolValue; }
+        set { boolValue = value; }
       }
       public float identifier237 {
-        get { return gq; }
-        set { gq = value; }
+        get { return floatValue; }
+        set { floatValue = value; }
       }
       public double identifier238 {
-        get { return gr; }
-        set { gr = value; }
+        get { return doubleValue; }
+        set { doubleValue = value; }
       }
     }
     public partial class identifier331 {
@@ -3767,23 +3767,23 @@ namespace PlayerIOClient.Internal {
     public partial class identifier535 {
       private object cachedSizeId;
       private int cachedSize;
-      private string ng;
-      private string nh;
-      private string ni;
-      private System.Collections.Generic.List<string> nj;
-      private string nk;
-      private System.Collections.Generic.List<identifier105.identifier116> nl;
+      private string gameId;
+      private string usernameOrEmail;
+      private string password;
+      private System.Collections.Generic.List<string> playerInsightSegments;
+      private string clientAPI;
+      private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
       public string identifier536 {
-        get { return ng; }
-        set { ng = value; }
+        get { return gameId; }
+        set { gameId = value; }
       }
       public string identifier537 {
-        get { return nh; }
-        set { nh = value; }
+        get { return usernameOrEmail; }
+        set { usernameOrEmail = value; }
       }
       public string identifier538 {
-        get { return ni; }
-        set { ni = value; }
+        get { return password; }
+        set { password = value; }
       }
     }
   }
