@@ -11,27 +11,27 @@ using PlayerIOClient.Internal;
 using Xunit;
 
 public class MessageTests {
-	static List<identifier105.identifier116> Pairs() {
-		return new List<identifier105.identifier116> {
-			new identifier105.identifier116 { identifier117 = "k1", identifier118 = "v1" },
-			new identifier105.identifier116 { identifier117 = "k2", identifier118 = "v2" } };
+	static List<ApiChannel.KeyValue> Pairs() {
+		return new List<ApiChannel.KeyValue> {
+			new ApiChannel.KeyValue { identifier117 = "k1", identifier118 = "v1" },
+			new ApiChannel.KeyValue { identifier117 = "k2", identifier118 = "v2" } };
 	}
-	static identifier105.identifier170 Endpoint(string host, int port) {
-		return new identifier105.identifier170 { identifier171 = host, identifier172 = port };
+	static ApiChannel.ServerEndpoint Endpoint(string host, int port) {
+		return new ApiChannel.ServerEndpoint { identifier171 = host, identifier172 = port };
 	}
 
 	// Family -> (a filled message, a nested value read back from the parsed copy, that value, the wire name of field 1).
 	// Field 1 is length-delimited in every sample.
 	static readonly Dictionary<string, (Func<IProtoMessage> Make, Func<IProtoMessage, object> Nested, object Expected, string Field1)> Samples =
 		new Dictionary<string, (Func<IProtoMessage>, Func<IProtoMessage, object>, object, string)> {
-		["identifier105"] = (() => new identifier105.identifier107 { identifier108 = "game", identifier110 = "user",
+		["ApiChannel"] = (() => new ApiChannel.ConnectArgs { identifier108 = "game", identifier110 = "user",
 				identifier113 = new List<string> { "s1", "s2" }, identifier114 = "api", identifier115 = Pairs() },
-			m => ((identifier105.identifier107)m).identifier115[1].identifier118, "v2", "GameId"),
-		["Core.Internal.generated"] = (() => new identifier105.identifier582 { identifier583 = "game", identifier585 = "token",
+			m => ((ApiChannel.ConnectArgs)m).identifier115[1].identifier118, "v2", "GameId"),
+		["Core.Internal.generated"] = (() => new ApiChannel.GameAuthTokenConnectArgs { identifier583 = "game", identifier585 = "token",
 				identifier586 = new List<string> { "a", "b" }, identifier588 = Pairs() },
-			m => ((identifier105.identifier582)m).identifier588[0].identifier117, "k1", "GameId"),
+			m => ((ApiChannel.GameAuthTokenConnectArgs)m).identifier588[0].identifier117, "k1", "GameId"),
 		["PlayerIO"] = (() => new PlayerIO.__PlayerIOAuthOutput { Token = "t", UserId = "u", ShowBranding = true,
-				PlayerInsightState = new identifier105.identifier126 { identifier127 = 7 },
+				PlayerInsightState = new ApiChannel.PlayerInsightState { identifier127 = 7 },
 				StartDialogs = new List<PlayerIO.__DialogRequest> {
 					new PlayerIO.__DialogRequest { Name = "d1", Arguments = Pairs() },
 					new PlayerIO.__DialogRequest { Name = "d2" } },
@@ -40,19 +40,19 @@ public class MessageTests {
 		["PlayerIOChannel"] = (() => new PlayerIOChannel.SteamConnectArgs { GameId = "g", SteamAppId = "app", SteamSessionTicket = "ticket",
 				PlayerInsightSegments = new List<string> { "x" }, ClientInfo = Pairs() },
 			m => ((PlayerIOChannel.SteamConnectArgs)m).ClientInfo[1].identifier118, "v2", "GameId"),
-		["PlayerIOChannel.2"] = (() => new PlayerIOChannel.RelocationOutput { Destination = Endpoint("a", 8184),
-				AdditionalChoices = new List<identifier105.identifier170> { Endpoint("b", 1), Endpoint("c", 300) },
+		["PlayerIOChannel.Cluster"] = (() => new PlayerIOChannel.RelocationOutput { Destination = Endpoint("a", 8184),
+				AdditionalChoices = new List<ApiChannel.ServerEndpoint> { Endpoint("b", 1), Endpoint("c", 300) },
 				RelocatedRoomIds = new List<string> { "r1", "r2" } },
 			m => ((PlayerIOChannel.RelocationOutput)m).AdditionalChoices[1].identifier172, 300, "Destination"),
 		["PIOCalls"] = (() => new PIOCalls.LoadFromTableIndexAndIndexValue { identifier282 = "table", identifier283 = "index", identifier285 = 10,
-				identifier284 = new List<identifier105.identifier230> {
-					new identifier105.identifier230 { identifier231 = identifier105.identifier253.Int, identifier233 = -5 },
-					new identifier105.identifier230 { identifier232 = "s", identifier237 = 1.5f, identifier238 = 2.25, identifier239 = new byte[] { 1, 2 },
-						identifier241 = new List<identifier105.identifier243> { new identifier105.identifier243 { identifier244 = 3,
-							identifier245 = new identifier105.identifier230 { identifier235 = 1L << 40 } } } } } },
+				identifier284 = new List<ApiChannel.ValueObject> {
+					new ApiChannel.ValueObject { identifier231 = ApiChannel.ValueObjectType.Int, identifier233 = -5 },
+					new ApiChannel.ValueObject { identifier232 = "s", identifier237 = 1.5f, identifier238 = 2.25, identifier239 = new byte[] { 1, 2 },
+						identifier241 = new List<ApiChannel.ArrayProperty> { new ApiChannel.ArrayProperty { identifier244 = 3,
+							identifier245 = new ApiChannel.ValueObject { identifier235 = 1L << 40 } } } } } },
 			m => ((PIOCalls.LoadFromTableIndexAndIndexValue)m).identifier284[1].identifier241[0].identifier245.identifier235, 1L << 40, "Table"),
 		["SolroTia"] = (() => new SolroTia.GetPayVaultBalanceResponse { InstanceId = "i", MaxPlayersPerRoom = 45, CodescanGameCode = true,
-				EncryptionKey = new byte[] { 9, 8, 7 }, ValidEndpoints = new List<identifier105.identifier170> { Endpoint("h1", 80), Endpoint("h2", 443) },
+				EncryptionKey = new byte[] { 9, 8, 7 }, ValidEndpoints = new List<ApiChannel.ServerEndpoint> { Endpoint("h1", 80), Endpoint("h2", 443) },
 				APIEndpoints = new List<string> { "e1", "e2" }, ActivityLog = "log" },
 			m => ((SolroTia.GetPayVaultBalanceResponse)m).ValidEndpoints[1].identifier171, "h2", "InstanceId"),
 		["PlayerIOMessages"] = (() => new PlayerIOMessages.WatchForEventsMessage { Events = new List<PlayerIOMessages.Event> {
@@ -74,11 +74,11 @@ public class MessageTests {
 	}
 
 	[Theory]
-	[InlineData("identifier105")]
+	[InlineData("ApiChannel")]
 	[InlineData("Core.Internal.generated")]
 	[InlineData("PlayerIO")]
 	[InlineData("PlayerIOChannel")]
-	[InlineData("PlayerIOChannel.2")]
+	[InlineData("PlayerIOChannel.Cluster")]
 	[InlineData("PIOCalls")]
 	[InlineData("SolroTia")]
 	[InlineData("PlayerIOMessages")]

@@ -8,7 +8,7 @@ using PlayerIOClient;
 using PlayerIOClient.Internal;
 using Xunit;
 using static TestServer;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 using Message = PlayerIOClient.Message;
 
 /// <summary>Job 21: the room calls, and a joined room's connection against the room server stand-in.</summary>

@@ -4,13 +4,13 @@ using GameServer;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
 using Xunit;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 using P = PlayerIOClient.Internal.PlayerIOMessages;
 using C = PlayerIOClient.Internal.PlayerIOChannel;
 
 /// <summary>Jobs 23, 26 and 27: PayVault and PartnerPay answered unpaid, the social and player services, and the development and cluster calls.</summary>
 public class ServicesTests {
-	class History : M.identifier322<int> { public override int Convert(M.identifier312 o) { return o.identifier313 == null ? 0 : o.identifier313.Count; } }
+	class History : M.PayVaultReadHistoryCaller<int> { public override int Convert(M.PayVaultReadHistoryOutput o) { return o.identifier313 == null ? 0 : o.identifier313.Count; } }
 	class Award : P.AwardAchievementCaller<bool> { public override bool Convert(P.AwardAchievementOutput o) { return o.completedNow; } }
 	class Complete : P.CompleteAchievementCaller<bool> { public override bool Convert(P.CompleteAchievementOutput o) { return o.completedNow; } }
 	class CreateTable : P.CreateTableCaller<bool> { public override bool Convert(P.CreateTableOutput o) { return o.Table != null; } }
@@ -51,19 +51,19 @@ public class ServicesTests {
 		return Assert.Throws<PlayerIOError>(call).ErrorCode;
 	}
 
-	static List<M.identifier357> Sword() {
-		return new List<M.identifier357> { new M.identifier357 { identifier358 = "sword" } };
+	static List<M.PayVaultBuyItemInfo> Sword() {
+		return new List<M.PayVaultBuyItemInfo> { new M.PayVaultBuyItemInfo { identifier358 = "sword" } };
 	}
 
 	[Fact]
 	public void PayVaultAndPartnerPayAnswerUnpaid() {
 		HttpChannel channel = TestServer.SignedIn("payer");
-		M.identifier327 vault = channel.PayVaultRefresh(null);
+		M.PayVaultContents vault = channel.PayVaultRefresh(null);
 		Assert.Equal(0, vault.identifier329);
 		Assert.Null(vault.identifier330);
-		Assert.Equal(0, Async<M.identifier327>(done => channel.PayVaultRefresh("0", done, null)).identifier329);
+		Assert.Equal(0, Async<M.PayVaultContents>(done => channel.PayVaultRefresh("0", done, null)).identifier329);
 		Assert.Null(channel.PayVaultReadHistory(0, 10));
-		Assert.Null(Async<List<M.identifier314>>(done => channel.PayVaultReadHistory(0, 10, done, null)));
+		Assert.Null(Async<List<M.PayVaultHistoryEntry>>(done => channel.PayVaultReadHistory(0, 10, done, null)));
 		Assert.Equal(0, new History { Channel = channel, PageSize = 10 }.Call());
 		Assert.Equal(0, channel.PayVaultConsume(new List<string>()).identifier329);
 		Assert.Equal(ErrorCode.PaymentRefused, Refused(() => channel.PayVaultPaymentInfo("paypal", new Dictionary<string, string>(), Sword())));
@@ -99,9 +99,9 @@ public class ServicesTests {
 		backend.SetCoins("rich", 10);
 		Assert.Equal(6, channel.PayVaultDebit(4, "hat").identifier329);
 		Assert.Equal(ErrorCode.NotEnoughCoins, Refused(() => channel.PayVaultDebit(7, "boat")));
-		Assert.Equal(1, Async<M.identifier327>(done => channel.PayVaultDebit(5, "cap", done, null)).identifier329);
+		Assert.Equal(1, Async<M.PayVaultContents>(done => channel.PayVaultDebit(5, "cap", done, null)).identifier329);
 		Assert.Equal(ErrorCode.PaymentRefused, Refused(() => channel.PayVaultCredit(5, "gift")));
-		M.identifier314 last = channel.PayVaultReadHistory(0, 1)[0];
+		M.PayVaultHistoryEntry last = channel.PayVaultReadHistory(0, 1)[0];
 		Assert.Equal(5, last.identifier315);
 		Assert.Equal("cap", last.identifier319);
 		Assert.Equal(2, new History { Channel = channel }.Call());
@@ -111,12 +111,12 @@ public class ServicesTests {
 	[Fact]
 	public void SocialAchievementsTablesInvitationsEventsAndCurrency() {
 		HttpChannel channel = TestServer.SignedIn("fb1");
-		M.identifier738 social = channel.SocialRefresh();
+		M.SocialRefreshOutput social = channel.SocialRefresh();
 		Assert.Equal("Ann Long-Name", social.identifier739.identifier744);
 		Assert.Equal(new[] { "Bob", "Cid" }, social.identifier740.ConvertAll(p => p.identifier744));
-		Assert.Equal("plain", Async<M.identifier738>(done => TestServer.SignedIn("plain").SocialRefresh(done, null)).identifier739.identifier744);
+		Assert.Equal("plain", Async<M.SocialRefreshOutput>(done => TestServer.SignedIn("plain").SocialRefresh(done, null)).identifier739.identifier744);
 		Assert.Equal(new[] { "Bob", "x" }, channel.SocialLoadProfiles(new List<string> { "fb2", "x" }).ConvertAll(p => p.identifier744));
-		Assert.Equal("fb3", Assert.Single(Async<List<M.identifier742>>(done => channel.SocialLoadProfiles(new List<string> { "fb3" }, done, null))).identifier743);
+		Assert.Equal("fb3", Assert.Single(Async<List<M.SocialProfile>>(done => channel.SocialLoadProfiles(new List<string> { "fb3" }, done, null))).identifier743);
 
 		Assert.False(new Award { Channel = channel, AchievementId = "runner", Progress = 40 }.Call());
 		Assert.True(Async<bool>(done => new Award { Channel = channel, AchievementId = "runner", Progress = Backend.AchievementGoal }.CallAsync(done, null)));
@@ -135,7 +135,7 @@ public class ServicesTests {
 
 	[Fact]
 	public void DevelopmentAndClusterCalls() {
-		identifier105 channel = PlayerIOClient.Internal.PlayerIO.GetChannel();
+		ApiChannel channel = PlayerIOClient.Internal.PlayerIO.GetChannel();
 		string key = channel.DevServerLogin(Backend.DevUsername, Backend.DevPassword).ClusterAccessKey;
 		Assert.Equal(ErrorCode.AccessDenied, Refused(() => new DevLogin { Channel = channel, Username = Backend.DevUsername, Password = "wrong" }.Call()));
 		Assert.StartsWith("instance", new JoinCluster { Channel = channel, ClusterAccessKey = key, MachineName = "m1" }.Call());

@@ -86,7 +86,7 @@ public abstract partial class PlayerIOMessages{
 	/// or CallAsync.
 	/// </summary>
 	public abstract class AwardAchievementCaller<T> {
-		public identifier105 Channel;
+		public ApiChannel Channel;
 		private bool _internal_inUse;
 		private Callback<T> _internal_onSuccess;
 		public string AchievementId;
@@ -139,7 +139,7 @@ public abstract partial class PlayerIOMessages{
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
 	public abstract class CompleteAchievementCaller<T> {
-		public identifier105 Channel;
+		public ApiChannel Channel;
 		private bool _internal_inUse;
 		private Callback<T> _internal_onSuccess;
 		public string AchievementId;
@@ -378,7 +378,7 @@ public abstract partial class PlayerIOMessages{
 	/// null if the reply has no field 1.
 	/// </summary>
 	public abstract class CreateTableCaller<T> {
-		public identifier105 Channel;
+		public ApiChannel Channel;
 		private bool _internal_inUse;
 		private Callback<T> _internal_onSuccess;
 		
@@ -525,7 +525,7 @@ public abstract partial class PlayerIOMessages{
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
 	public abstract class EditorCreateTableCaller<T> {
-		public identifier105 Channel;
+		public ApiChannel Channel;
 		private bool _internal_inUse;
 		private Callback<T> _internal_onSuccess;
 		/// <summary>
@@ -664,7 +664,7 @@ public abstract partial class PlayerIOMessages{
 	/// signalled only by invoking the callback.
 	/// </summary>
 	public class ShowInvitationDialogCaller {
-		public identifier105 Channel;
+		public ApiChannel Channel;
 		private bool _internal_inUse;
 		private Callback _internal_onSuccess;
 		public string InvitingUserId;
@@ -861,7 +861,7 @@ public abstract partial class PlayerIOMessages{
 namespace PlayerIOClient.Internal{
 public abstract partial class PlayerIOMessages{
 	public class WatchForEventsCaller {
-		public identifier105 Channel;
+		public ApiChannel Channel;
 		private bool _internal_inUse;
 		private Callback _internal_onSuccess;
 		/// <summary>
@@ -995,7 +995,7 @@ public abstract partial class PlayerIOMessages{
 	/// Single-use for CallAsync in the same way as the other callers. The reply carries no fields.
 	/// </summary>
 	public class WithdrawCurrencyCaller {
-		public identifier105 Channel;
+		public ApiChannel Channel;
 		private bool _internal_inUse;
 		private Callback _internal_onSuccess;
 		public string Currency;

@@ -1,7 +1,7 @@
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier105 {
-        public partial class identifier569 : IProtoMessage {
+    public abstract partial class ApiChannel {
+        public partial class RegistrationErrorOutput : IProtoMessage {
             /// <summary>
             /// Written under tag 5. A wire-type mismatch on decode is reported as EmailError.
             /// </summary>
@@ -179,12 +179,12 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// Sends identifier550 and expects identifier562. Subclasses turn the response into T
+        /// Sends SimpleRegisterArgs and expects SimpleRegisterOutput. Subclasses turn the response into T
         /// through Convert. Failures arrive as PlayerIORegistrationError rather than the
         /// PlayerIOError used by the other wrappers here.
         /// </summary>
-        public abstract class identifier576<T> {
-            public identifier105 Channel;
+        public abstract class SimpleRegisterCaller<T> {
+            public ApiChannel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string GameId;
@@ -194,7 +194,7 @@ namespace PlayerIOClient.Internal
             public string CaptchaKey;
             public string CaptchaValue;
             /// <summary>
-            /// Passed through identifier29.Convert when the request is built. The dictionary itself
+            /// Passed through Converter.Convert when the request is built. The dictionary itself
             /// is never placed in the message.
             /// </summary>
             public System.Collections.Generic.Dictionary<string, string> ExtraData;
@@ -209,9 +209,9 @@ namespace PlayerIOClient.Internal
             
             /// <summary>
             /// Called for every successful response, from both Call and success. It receives the
-            /// decoded identifier562 and produces T.
+            /// decoded SimpleRegisterOutput and produces T.
             /// </summary>
-            public abstract T Convert(identifier562 output);
+            public abstract T Convert(SimpleRegisterOutput output);
             /// <summary>
             /// Blocking path. It neither reads nor sets inUse, so it can run any number of times,
             /// even while a CallAsync is pending.
@@ -220,18 +220,18 @@ namespace PlayerIOClient.Internal
             {
                 // The request is rebuilt from the public fields on every call, so edits made
                 // between calls are picked up.
-                return Convert(Channel.Call<identifier550, identifier562, PlayerIORegistrationError>(403, new identifier550() {
+                return Convert(Channel.Call<SimpleRegisterArgs, SimpleRegisterOutput, PlayerIORegistrationError>(403, new SimpleRegisterArgs() {
                                     identifier551 = GameId,
                                     identifier552 = Username,
                                     identifier553 = Password,
                                     identifier554 = Email,
                                     identifier555 = CaptchaKey,
                                     identifier556 = CaptchaValue,
-                                    identifier557 = identifier29.Convert(ExtraData),
+                                    identifier557 = Converter.Convert(ExtraData),
                                     identifier558 = PartnerId,
                                     identifier559 = PlayerInsightSegments,
                                     identifier560 = ClientAPI,
-                                    identifier561 = identifier29.Convert(ClientInfo)}));
+                                    identifier561 = Converter.Convert(ClientInfo)}));
             }
             
             /// <summary>
@@ -246,18 +246,18 @@ namespace PlayerIOClient.Internal
                     // Stored before Channel.Call, so it is already in place if the channel reports
                     // success before returning.
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier550, identifier562, PlayerIORegistrationError>(403, new identifier550() {
+                    Channel.Call<SimpleRegisterArgs, SimpleRegisterOutput, PlayerIORegistrationError>(403, new SimpleRegisterArgs() {
                                         identifier551 = GameId,
                                         identifier552 = Username,
                                         identifier553 = Password,
                                         identifier554 = Email,
                                         identifier555 = CaptchaKey,
                                         identifier556 = CaptchaValue,
-                                        identifier557 = identifier29.Convert(ExtraData),
+                                        identifier557 = Converter.Convert(ExtraData),
                                         identifier558 = PartnerId,
                                         identifier559 = PlayerInsightSegments,
                                         identifier560 = ClientAPI,
-                                        identifier561 = identifier29.Convert(ClientInfo)}, success, onError);
+                                        identifier561 = Converter.Convert(ClientInfo)}, success, onError);
                 } else {
                     throw new System.Exception("Caller already in use");
                 }
@@ -267,7 +267,7 @@ namespace PlayerIOClient.Internal
             /// Convert runs even when no success callback was given. A null onSuccess just drops
             /// the converted result.
             /// </summary>
-            private void success(identifier562 output)
+            private void success(SimpleRegisterOutput output)
             {
                 T retval = Convert(output);
                 if (onSuccess != null) {
@@ -278,7 +278,7 @@ namespace PlayerIOClient.Internal
         /// <summary>
         /// Request holding a game id under tag 1 and a username-or-email string under tag 2.
         /// </summary>
-        public class identifier577 : IProtoMessage {
+        public class SimpleRecoverPasswordArgs : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -372,7 +372,7 @@ namespace PlayerIOClient.Internal
         /// Empty response. Nothing is written, every incoming field is skipped, and the size is
         /// always zero.
         /// </summary>
-        public class identifier580 : IProtoMessage {
+        public class SimpleRecoverPasswordOutput : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
@@ -403,20 +403,20 @@ namespace PlayerIOClient.Internal
         /// <summary>
         /// Wrapper for a call with no result, so there is no Convert and success carries no value.
         /// </summary>
-        public class identifier581 {
-            public identifier105 Channel;
+        public class SimpleRecoverPasswordCaller {
+            public ApiChannel Channel;
             private bool inUse;
             private Callback onSuccess;
             public string GameId;
             public string UsernameOrEmail;
             
             /// <summary>
-            /// Blocking call. The identifier580 response is discarded because it holds no fields,
+            /// Blocking call. The SimpleRecoverPasswordOutput response is discarded because it holds no fields,
             /// and inUse is not consulted.
             /// </summary>
             public void Call()
             {
-                Channel.Call<identifier577, identifier580, PlayerIOError>(406, new identifier577() {
+                Channel.Call<SimpleRecoverPasswordArgs, SimpleRecoverPasswordOutput, PlayerIOError>(406, new SimpleRecoverPasswordArgs() {
                                     identifier578 = GameId,
                                     identifier579 = UsernameOrEmail});
             }
@@ -429,7 +429,7 @@ namespace PlayerIOClient.Internal
                 if (!inUse) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier577, identifier580, PlayerIOError>(406, new identifier577() {
+                    Channel.Call<SimpleRecoverPasswordArgs, SimpleRecoverPasswordOutput, PlayerIOError>(406, new SimpleRecoverPasswordArgs() {
                                         identifier578 = GameId,
                                         identifier579 = UsernameOrEmail}, success, onError);
                 } else {
@@ -440,7 +440,7 @@ namespace PlayerIOClient.Internal
             /// <summary>
             /// output is ignored, and only the fact of success is passed on.
             /// </summary>
-            private void success(identifier580 output)
+            private void success(SimpleRecoverPasswordOutput output)
             {
                 if (onSuccess != null) {
                     onSuccess();
@@ -449,9 +449,9 @@ namespace PlayerIOClient.Internal
         }
         /// <summary>
         /// Request with game id, user id and auth token, repeated segment strings under tag 4,
-        /// client API, and repeated identifier116 entries under tag 6.
+        /// client API, and repeated KeyValue entries under tag 6.
         /// </summary>
-        public class identifier582 : IProtoMessage {
+        public class GameAuthTokenConnectArgs : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -459,7 +459,7 @@ namespace PlayerIOClient.Internal
             private string gameAuthToken;
             private System.Collections.Generic.List<string> playerInsightSegments;
             private string clientAPI;
-            private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+            private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
             public string identifier583 {
                 get {
                     return gameId;
@@ -500,7 +500,7 @@ namespace PlayerIOClient.Internal
                     clientAPI = value;
                 }
             }
-            public System.Collections.Generic.List<identifier105.identifier116> identifier588 {
+            public System.Collections.Generic.List<ApiChannel.KeyValue> identifier588 {
                 get {
                     return clientInfo;
                 }
@@ -540,7 +540,7 @@ namespace PlayerIOClient.Internal
                 // Each entry is written as a nested message. sizeCacheId is passed on so a nested
                 // size cached under the same id in CalculateSize can be reused.
                 if (identifier588 != null && 0 < identifier588.Count) {
-                    foreach (identifier105.identifier116 _iter607 in identifier588) {
+                    foreach (ApiChannel.KeyValue _iter607 in identifier588) {
                         if ((object)_iter607 != null) {
                             writer.WriteTag(6, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(_iter607, sizeCacheId);
@@ -617,12 +617,12 @@ namespace PlayerIOClient.Internal
                                 // The same lazy creation and append rule as tag 4 applies to the
                                 // nested entries.
                                 if (identifier588 == null) {
-                                    identifier588 = new System.Collections.Generic.List<identifier105.identifier116>();
+                                    identifier588 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
                                 }
-                                identifier116 _elem609;
-                                // A fresh identifier116 is handed to ReadMessage for each entry,
+                                KeyValue _elem609;
+                                // A fresh KeyValue is handed to ReadMessage for each entry,
                                 // so entries never share an instance.
-                                _elem609 = reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116());
+                                _elem609 = reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue());
                                 identifier588.Add(_elem609);
                             }
                             else
@@ -668,7 +668,7 @@ namespace PlayerIOClient.Internal
                 // GetMessageSize takes the same sizeCacheId, so the id given to Serialize must be
                 // the one used here.
                 if (identifier588 != null && 0 < identifier588.Count) {
-                    foreach (identifier105.identifier116 _iter611 in identifier588) {
+                    foreach (ApiChannel.KeyValue _iter611 in identifier588) {
                         if ((object)_iter611 != null) {
                             size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(_iter611, sizeCacheId);
                         }
@@ -681,16 +681,16 @@ namespace PlayerIOClient.Internal
         }
         /// <summary>
         /// Response with a token, user id, branding flag, redirect map string and an optional
-        /// nested identifier126.
+        /// nested PlayerInsightState.
         /// </summary>
-        public class identifier589 : IProtoMessage {
+        public class GameAuthTokenConnectOutput : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string token;
             private string userId;
             private bool showBranding;
             private string gameFSRedirectMap;
-            private identifier105.identifier126 playerInsightState;
+            private ApiChannel.PlayerInsightState playerInsightState;
             public string identifier590 {
                 get {
                     return token;
@@ -723,7 +723,7 @@ namespace PlayerIOClient.Internal
                     gameFSRedirectMap = value;
                 }
             }
-            public identifier105.identifier126 identifier594 {
+            public ApiChannel.PlayerInsightState identifier594 {
                 get {
                     return playerInsightState;
                 }
@@ -806,10 +806,10 @@ namespace PlayerIOClient.Internal
                         }
                         case 5: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                // A new identifier126 is read each time tag 5 appears, so a
+                                // A new PlayerInsightState is read each time tag 5 appears, so a
                                 // repeated tag 5 replaces the earlier state instead of merging
                                 // into it.
-                                identifier594 = reader.ReadMessage<identifier105.identifier126>(new identifier105.identifier126());
+                                identifier594 = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
                             }
                             else
                             {
@@ -853,10 +853,10 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// Sends identifier582 and converts the identifier589 response to T through Convert.
+        /// Sends GameAuthTokenConnectArgs and converts the GameAuthTokenConnectOutput response to T through Convert.
         /// </summary>
-        public abstract class identifier595<T> {
-            public identifier105 Channel;
+        public abstract class GameAuthTokenConnectCaller<T> {
+            public ApiChannel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string GameId;
@@ -865,24 +865,24 @@ namespace PlayerIOClient.Internal
             public System.Collections.Generic.List<string> PlayerInsightSegments;
             public string ClientAPI;
             /// <summary>
-            /// Passed through identifier29.Convert to fill identifier588, which holds a List of
-            /// identifier116.
+            /// Passed through Converter.Convert to fill identifier588, which holds a List of
+            /// KeyValue.
             /// </summary>
             public System.Collections.Generic.Dictionary<string, string> ClientInfo;
             
-            public abstract T Convert(identifier589 output);
+            public abstract T Convert(GameAuthTokenConnectOutput output);
             /// <summary>
             /// Blocking and does not consult inUse, like the other Call methods.
             /// </summary>
             public T Call()
             {
-                return Convert(Channel.Call<identifier582, identifier589, PlayerIOError>(412, new identifier582() {
+                return Convert(Channel.Call<GameAuthTokenConnectArgs, GameAuthTokenConnectOutput, PlayerIOError>(412, new GameAuthTokenConnectArgs() {
                                     identifier583 = GameId,
                                     identifier584 = UserId,
                                     identifier585 = GameAuthToken,
                                     identifier586 = PlayerInsightSegments,
                                     identifier587 = ClientAPI,
-                                    identifier588 = identifier29.Convert(ClientInfo)}));
+                                    identifier588 = Converter.Convert(ClientInfo)}));
             }
             
             /// <summary>
@@ -893,19 +893,19 @@ namespace PlayerIOClient.Internal
                 if (!inUse) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier582, identifier589, PlayerIOError>(412, new identifier582() {
+                    Channel.Call<GameAuthTokenConnectArgs, GameAuthTokenConnectOutput, PlayerIOError>(412, new GameAuthTokenConnectArgs() {
                                         identifier583 = GameId,
                                         identifier584 = UserId,
                                         identifier585 = GameAuthToken,
                                         identifier586 = PlayerInsightSegments,
                                         identifier587 = ClientAPI,
-                                        identifier588 = identifier29.Convert(ClientInfo)}, success, onError);
+                                        identifier588 = Converter.Convert(ClientInfo)}, success, onError);
                 } else {
                     throw new System.Exception("Caller already in use");
                 }
             }
             
-            private void success(identifier589 output)
+            private void success(GameAuthTokenConnectOutput output)
             {
                 T retval = Convert(output);
                 if (onSuccess != null) {
@@ -916,7 +916,7 @@ namespace PlayerIOClient.Internal
         /// <summary>
         /// Request with a game id and two int32 values under tags 2 and 3.
         /// </summary>
-        public class identifier596 : IProtoMessage {
+        public class SimpleGetCaptchaArgs : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -1030,7 +1030,7 @@ namespace PlayerIOClient.Internal
         /// Response with two strings under tags 1 and 2. Either may be null if the field was
         /// absent.
         /// </summary>
-        public class identifier600 : IProtoMessage {
+        public class SimpleGetCaptchaOutput : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string captchaKey;
@@ -1114,21 +1114,21 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// Sends identifier596 and converts the identifier600 response to T. Width and Height are
+        /// Sends SimpleGetCaptchaArgs and converts the SimpleGetCaptchaOutput response to T. Width and Height are
         /// copied unchanged, so 0 is not sent.
         /// </summary>
-        public abstract class identifier603<T> {
-            public identifier105 Channel;
+        public abstract class SimpleGetCaptchaCaller<T> {
+            public ApiChannel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string GameId;
             public int Width;
             public int Height;
             
-            public abstract T Convert(identifier600 output);
+            public abstract T Convert(SimpleGetCaptchaOutput output);
             public T Call()
             {
-                return Convert(Channel.Call<identifier596, identifier600, PlayerIOError>(415, new identifier596() {
+                return Convert(Channel.Call<SimpleGetCaptchaArgs, SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs() {
                                     identifier597 = GameId,
                                     identifier598 = Width,
                                     identifier599 = Height}));
@@ -1142,7 +1142,7 @@ namespace PlayerIOClient.Internal
                 if (!inUse) {
                     inUse = true;
                     this.onSuccess = onSuccess;
-                    Channel.Call<identifier596, identifier600, PlayerIOError>(415, new identifier596() {
+                    Channel.Call<SimpleGetCaptchaArgs, SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs() {
                                         identifier597 = GameId,
                                         identifier598 = Width,
                                         identifier599 = Height}, success, onError);
@@ -1154,7 +1154,7 @@ namespace PlayerIOClient.Internal
             /// <summary>
             /// Convert runs before the null check, so it executes even without a callback.
             /// </summary>
-            private void success(identifier600 output)
+            private void success(SimpleGetCaptchaOutput output)
             {
                 T retval = Convert(output);
                 if (onSuccess != null) {
@@ -1163,7 +1163,7 @@ namespace PlayerIOClient.Internal
             }
         }
     
-        public partial class identifier604 : IProtoMessage {
+        public partial class FacebookOAuthConnectArgs : IProtoMessage {
             private object cachedSizeId;
             private int cachedSize;
             private string gameId;
@@ -1171,7 +1171,7 @@ namespace PlayerIOClient.Internal
             private string partnerId;
             private System.Collections.Generic.List<string> playerInsightSegments;
             private string clientAPI;
-            private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+            private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
             public string identifier605 {
                 get {
                     return gameId;

@@ -10,7 +10,7 @@ namespace PlayerIOClient.Internal {
 	/// method id, with the player's token once signed in. The reply's first byte says success (1,
 	/// then the output) or failure (0, then the error that GetError decodes).
 	/// </summary>
-	public class HttpChannel : identifier105 {
+	public class HttpChannel : ApiChannel {
 		private static readonly HttpClient http = new HttpClient();
 		private string token;
 
@@ -20,7 +20,7 @@ namespace PlayerIOClient.Internal {
 		}
 
 		/// <summary>The player's token, sent with every call once signed in.</summary>
-		public override string identifier106 {
+		public override string Token {
 			get { return token; }
 			set { token = value; }
 		}
@@ -70,10 +70,10 @@ namespace PlayerIOClient.Internal {
 	}
 
 	public abstract partial class PlayerIO {
-		private static identifier105 channel;
+		private static ApiChannel channel;
 
 		/// <summary>The channel that callers outside a client's session use, such as the error log.</summary>
-		public static identifier105 GetChannel() {
+		public static ApiChannel GetChannel() {
 			return channel ?? (channel = new HttpChannel());
 		}
 	}

@@ -6,9 +6,9 @@ using SizeCalculator = PlayerIOClient.Internal.ProtoSizeCalculator;
 using ValidationException = PlayerIOClient.Internal.ProtoException.InvalidWireType;
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier105
+    public abstract partial class ApiChannel
     {
-        public partial class identifier267 : MessageBase
+        public partial class InsertTableKeyChanges : MessageBase
         {
             /// <summary>
             /// One changeset of the insert call. Table is field 1, Key field 2, OnlyIfVersion field
@@ -27,7 +27,7 @@ namespace PlayerIOClient.Internal
                 set { onlyIfVersion = value; }
             }
 
-            public System.Collections.Generic.List<identifier105.identifier227> Changes
+            public System.Collections.Generic.List<ApiChannel.ObjectProperty> Changes
             {
                 get { return changes; }
                 set { changes = value; }
@@ -67,7 +67,7 @@ namespace PlayerIOClient.Internal
 
                 if (Changes != null && Changes.Count > 0)
                 {
-                    foreach (identifier105.identifier227 element in Changes)
+                    foreach (ApiChannel.ObjectProperty element in Changes)
                     {
                         // Null entries are dropped without notice, so the receiver can get fewer
                         // changes than Changes.Count.
@@ -156,8 +156,8 @@ namespace PlayerIOClient.Internal
                                     // a message with no field 4 leaves Changes null rather than
                                     // empty. Elements are appended to any list already there, so
                                     // reading into a reused instance adds to the old entries.
-                                    if (Changes == null) Changes = new System.Collections.Generic.List<identifier105.identifier227>();
-                                    Changes.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
+                                    if (Changes == null) Changes = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
+                                    Changes.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
                                 }
 
                                 else
@@ -222,7 +222,7 @@ namespace PlayerIOClient.Internal
 
                 if (Changes != null && Changes.Count > 0)
                 {
-                    foreach (identifier105.identifier227 element in Changes)
+                    foreach (ApiChannel.ObjectProperty element in Changes)
                     {
                         if (element != null)
                         {
@@ -347,11 +347,11 @@ namespace PlayerIOClient.Internal
             /// <summary>
             /// Must be set before Call or CallAsync, because it is used without a null check.
             /// </summary>
-            public identifier105 Channel;
+            public ApiChannel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
-            public identifier105.identifier275 LockType;
-            public System.Collections.Generic.List<identifier105.identifier267> Changesets;
+            public ApiChannel.LockType LockType;
+            public System.Collections.Generic.List<ApiChannel.InsertTableKeyChanges> Changesets;
             public bool CreateIfMissing;
 
             /// <summary>
@@ -365,7 +365,7 @@ namespace PlayerIOClient.Internal
                 // Blocking call to method 88, whose number must match the server's handler for
                 // this request. The raw response goes through the subclass's Convert before it is
                 // returned.
-                return Convert(Channel.Call<identifier105.identifier263, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new identifier105.identifier263() { identifier264 = LockType, identifier265 = Changesets, identifier266 = CreateIfMissing }));
+                return Convert(Channel.Call<ApiChannel.InsertTableKeyChangesRequest, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest() { identifier264 = LockType, identifier265 = Changesets, identifier266 = CreateIfMissing }));
             }
 
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -376,7 +376,7 @@ namespace PlayerIOClient.Internal
                 if (inUse) throw new System.Exception("Caller already in use");
                 inUse = true;
                 this.onSuccess = onSuccess;
-                Channel.Call<identifier105.identifier263, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new identifier105.identifier263() { identifier264 = LockType, identifier265 = Changesets, identifier266 = CreateIfMissing }, success, onError);
+                Channel.Call<ApiChannel.InsertTableKeyChangesRequest, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest() { identifier264 = LockType, identifier265 = Changesets, identifier266 = CreateIfMissing }, success, onError);
             }
 
             private void success(PIOCalls.InsertTableKeyChangesInput output)
@@ -396,9 +396,9 @@ namespace PlayerIOClient.Internal
         {
             private object cachedSizeId;
             private int cachedSize;
-            private System.Collections.Generic.List<identifier105.identifier257> _ObjectIds_ = default;
+            private System.Collections.Generic.List<ApiChannel.BigDBObjectIds> _ObjectIds_ = default;
 
-            public System.Collections.Generic.List<identifier105.identifier257> identifier278
+            public System.Collections.Generic.List<ApiChannel.BigDBObjectIds> identifier278
             {
                 get { return _ObjectIds_; }
                 set { _ObjectIds_ = value; }
@@ -408,7 +408,7 @@ namespace PlayerIOClient.Internal
             {
                 if (identifier278 != null && identifier278.Count > 0)
                 {
-                    foreach (identifier105.identifier257 element in identifier278)
+                    foreach (ApiChannel.BigDBObjectIds element in identifier278)
                     {
                         if (element != null)
                         {
@@ -432,8 +432,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier278 == null) identifier278 = new System.Collections.Generic.List<identifier105.identifier257>();
-                                    identifier278.Add(reader.ReadMessage<identifier105.identifier257>(new identifier105.identifier257()));
+                                    if (identifier278 == null) identifier278 = new System.Collections.Generic.List<ApiChannel.BigDBObjectIds>();
+                                    identifier278.Add(reader.ReadMessage<ApiChannel.BigDBObjectIds>(new ApiChannel.BigDBObjectIds()));
                                 }
 
                                 else
@@ -460,7 +460,7 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier278 != null && identifier278.Count > 0)
                 {
-                    foreach (identifier105.identifier257 element in identifier278)
+                    foreach (ApiChannel.BigDBObjectIds element in identifier278)
                     {
                         if (element != null)
                         {
@@ -526,10 +526,10 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public class PlayerInsightDeleteTablesCaller
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             private bool inUse;
             private Callback onSuccess;
-            public System.Collections.Generic.List<identifier105.identifier257> ObjectIds;
+            public System.Collections.Generic.List<ApiChannel.BigDBObjectIds> ObjectIds;
 
             /// <summary>
             /// The response has no fields, so nothing is returned.
@@ -566,7 +566,7 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private string _Table_ = default;
             private string _Index_ = default;
-            private System.Collections.Generic.List<identifier105.identifier230> _IndexValue_ = default;
+            private System.Collections.Generic.List<ApiChannel.ValueObject> _IndexValue_ = default;
             private int _Limit_ = default(int);
 
             public string identifier282
@@ -581,7 +581,7 @@ namespace PlayerIOClient.Internal
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<identifier105.identifier230> identifier284
+            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier284
             {
                 get { return _IndexValue_; }
                 set { _IndexValue_ = value; }
@@ -609,7 +609,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier284 != null && identifier284.Count > 0)
                 {
-                    foreach (identifier105.identifier230 element in identifier284)
+                    foreach (ApiChannel.ValueObject element in identifier284)
                     {
                         if (element != null)
                         {
@@ -670,8 +670,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier284 == null) identifier284 = new System.Collections.Generic.List<identifier105.identifier230>();
-                                    identifier284.Add(reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230()));
+                                    if (identifier284 == null) identifier284 = new System.Collections.Generic.List<ApiChannel.ValueObject>();
+                                    identifier284.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
                                 }
 
                                 else
@@ -723,7 +723,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier284 != null && identifier284.Count > 0)
                 {
-                    foreach (identifier105.identifier230 element in identifier284)
+                    foreach (ApiChannel.ValueObject element in identifier284)
                     {
                         if (element != null)
                         {
@@ -750,9 +750,9 @@ namespace PlayerIOClient.Internal
         {
             private object cachedSizeId;
             private int cachedSize;
-            private System.Collections.Generic.List<identifier105.identifier248> _Objects_ = default;
+            private System.Collections.Generic.List<ApiChannel.BigDBObject> _Objects_ = default;
 
-            public System.Collections.Generic.List<identifier105.identifier248> identifier287
+            public System.Collections.Generic.List<ApiChannel.BigDBObject> identifier287
             {
                 get { return _Objects_; }
                 set { _Objects_ = value; }
@@ -762,7 +762,7 @@ namespace PlayerIOClient.Internal
             {
                 if (identifier287 != null && identifier287.Count > 0)
                 {
-                    foreach (identifier105.identifier248 element in identifier287)
+                    foreach (ApiChannel.BigDBObject element in identifier287)
                     {
                         if (element != null)
                         {
@@ -786,8 +786,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier287 == null) identifier287 = new System.Collections.Generic.List<identifier105.identifier248>();
-                                    identifier287.Add(reader.ReadMessage<identifier105.identifier248>(new identifier105.identifier248()));
+                                    if (identifier287 == null) identifier287 = new System.Collections.Generic.List<ApiChannel.BigDBObject>();
+                                    identifier287.Add(reader.ReadMessage<ApiChannel.BigDBObject>(new ApiChannel.BigDBObject()));
                                 }
 
                                 else
@@ -814,7 +814,7 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier287 != null && identifier287.Count > 0)
                 {
-                    foreach (identifier105.identifier248 element in identifier287)
+                    foreach (ApiChannel.BigDBObject element in identifier287)
                     {
                         if (element != null)
                         {
@@ -836,12 +836,12 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class LoadFromTableIndexAndIndexValueCaller<T>
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string Table;
             public string Index;
-            public System.Collections.Generic.List<identifier105.identifier230> IndexValue;
+            public System.Collections.Generic.List<ApiChannel.ValueObject> IndexValue;
             public int Limit;
 
             public abstract T Convert(PIOCalls.LoadFromTableIndexAndIndexValueOutput output);
@@ -879,8 +879,8 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private string _Table_ = default;
             private string _Index_ = default;
-            private System.Collections.Generic.List<identifier105.identifier230> _StartIndexValue_ = default;
-            private System.Collections.Generic.List<identifier105.identifier230> _StopIndexValue_ = default;
+            private System.Collections.Generic.List<ApiChannel.ValueObject> _StartIndexValue_ = default;
+            private System.Collections.Generic.List<ApiChannel.ValueObject> _StopIndexValue_ = default;
             private int _Limit_ = default(int);
 
             public string identifier290
@@ -895,13 +895,13 @@ namespace PlayerIOClient.Internal
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<identifier105.identifier230> identifier292
+            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier292
             {
                 get { return _StartIndexValue_; }
                 set { _StartIndexValue_ = value; }
             }
 
-            public System.Collections.Generic.List<identifier105.identifier230> identifier293
+            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier293
             {
                 get { return _StopIndexValue_; }
                 set { _StopIndexValue_ = value; }
@@ -929,7 +929,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier292 != null && identifier292.Count > 0)
                 {
-                    foreach (identifier105.identifier230 element in identifier292)
+                    foreach (ApiChannel.ValueObject element in identifier292)
                     {
                         if (element != null)
                         {
@@ -943,7 +943,7 @@ namespace PlayerIOClient.Internal
                 // number, not by position.
                 if (identifier293 != null && identifier293.Count > 0)
                 {
-                    foreach (identifier105.identifier230 element in identifier293)
+                    foreach (ApiChannel.ValueObject element in identifier293)
                     {
                         if (element != null)
                         {
@@ -1005,8 +1005,8 @@ namespace PlayerIOClient.Internal
                                 {
                                     // Each bound list is created on its own first element. A
                                     // message carrying only one bound leaves the other null.
-                                    if (identifier292 == null) identifier292 = new System.Collections.Generic.List<identifier105.identifier230>();
-                                    identifier292.Add(reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230()));
+                                    if (identifier292 == null) identifier292 = new System.Collections.Generic.List<ApiChannel.ValueObject>();
+                                    identifier292.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
                                 }
 
                                 else
@@ -1021,8 +1021,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier293 == null) identifier293 = new System.Collections.Generic.List<identifier105.identifier230>();
-                                    identifier293.Add(reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230()));
+                                    if (identifier293 == null) identifier293 = new System.Collections.Generic.List<ApiChannel.ValueObject>();
+                                    identifier293.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
                                 }
 
                                 else
@@ -1074,7 +1074,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier292 != null && identifier292.Count > 0)
                 {
-                    foreach (identifier105.identifier230 element in identifier292)
+                    foreach (ApiChannel.ValueObject element in identifier292)
                     {
                         if (element != null)
                         {
@@ -1085,7 +1085,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier293 != null && identifier293.Count > 0)
                 {
-                    foreach (identifier105.identifier230 element in identifier293)
+                    foreach (ApiChannel.ValueObject element in identifier293)
                     {
                         if (element != null)
                         {
@@ -1116,9 +1116,9 @@ namespace PlayerIOClient.Internal
         {
             private object cachedSizeId;
             private int cachedSize;
-            private System.Collections.Generic.List<identifier105.identifier248> _Objects_ = default;
+            private System.Collections.Generic.List<ApiChannel.BigDBObject> _Objects_ = default;
 
-            public System.Collections.Generic.List<identifier105.identifier248> identifier296
+            public System.Collections.Generic.List<ApiChannel.BigDBObject> identifier296
             {
                 get { return _Objects_; }
                 set { _Objects_ = value; }
@@ -1128,7 +1128,7 @@ namespace PlayerIOClient.Internal
             {
                 if (identifier296 != null && identifier296.Count > 0)
                 {
-                    foreach (identifier105.identifier248 element in identifier296)
+                    foreach (ApiChannel.BigDBObject element in identifier296)
                     {
                         if (element != null)
                         {
@@ -1152,8 +1152,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier296 == null) identifier296 = new System.Collections.Generic.List<identifier105.identifier248>();
-                                    identifier296.Add(reader.ReadMessage<identifier105.identifier248>(new identifier105.identifier248()));
+                                    if (identifier296 == null) identifier296 = new System.Collections.Generic.List<ApiChannel.BigDBObject>();
+                                    identifier296.Add(reader.ReadMessage<ApiChannel.BigDBObject>(new ApiChannel.BigDBObject()));
                                 }
 
                                 else
@@ -1180,7 +1180,7 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier296 != null && identifier296.Count > 0)
                 {
-                    foreach (identifier105.identifier248 element in identifier296)
+                    foreach (ApiChannel.BigDBObject element in identifier296)
                     {
                         if (element != null)
                         {
@@ -1201,13 +1201,13 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class LoadFromTableIndexBetweenIndexValueCaller<T>
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             private bool inUse;
             private Callback<T> onSuccess;
             public string Table;
             public string Index;
-            public System.Collections.Generic.List<identifier105.identifier230> StartIndexValue;
-            public System.Collections.Generic.List<identifier105.identifier230> StopIndexValue;
+            public System.Collections.Generic.List<ApiChannel.ValueObject> StartIndexValue;
+            public System.Collections.Generic.List<ApiChannel.ValueObject> StopIndexValue;
             public int Limit;
 
             public abstract T Convert(PIOCalls.LoadFromTableIndexBetweenIndexValueOutput output);
@@ -1232,10 +1232,10 @@ namespace PlayerIOClient.Internal
             }
         }
     }
-    public abstract partial class identifier105
+    public abstract partial class ApiChannel
     {
 
-        public partial class identifier298 : MessageBase
+        public partial class DeleteFromTableIndexBetweenIndexValue : MessageBase
         {
             /// <summary>
             /// Holds the Table, Index and two bound lists of the load-between request, with no
@@ -1245,8 +1245,8 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private string _Table_ = default;
             private string _Index_ = default;
-            private System.Collections.Generic.List<identifier105.identifier230> _StartIndexValue_ = default;
-            private System.Collections.Generic.List<identifier105.identifier230> _StopIndexValue_ = default;
+            private System.Collections.Generic.List<ApiChannel.ValueObject> _StartIndexValue_ = default;
+            private System.Collections.Generic.List<ApiChannel.ValueObject> _StopIndexValue_ = default;
 
             public string identifier299
             {
@@ -1260,13 +1260,13 @@ namespace PlayerIOClient.Internal
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<identifier105.identifier230> identifier301
+            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier301
             {
                 get { return _StartIndexValue_; }
                 set { _StartIndexValue_ = value; }
             }
 
-            public System.Collections.Generic.List<identifier105.identifier230> identifier302
+            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier302
             {
                 get { return _StopIndexValue_; }
                 set { _StopIndexValue_ = value; }

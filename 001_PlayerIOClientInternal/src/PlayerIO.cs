@@ -7,8 +7,8 @@ using System;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
-	public abstract partial class identifier105 {
-		public partial class identifier133 : IProtoMessage {
+	public abstract partial class ApiChannel {
+		public partial class AuthenticateArgs : IProtoMessage {
 			/// <summary>
 			/// Must emit exactly the fields CalculateSize counts, under the same null, empty and
 			/// default checks. If the two disagree, the length prefix written for this message no
@@ -27,7 +27,7 @@ namespace PlayerIOClient.Internal {
 				// skipped. The number of field 3 entries sent can therefore be smaller than the
 				// list's Count.
 				if (identifier136 != null && identifier136.Count > 0) {
-					foreach (identifier105.identifier116 element in identifier136) {
+					foreach (ApiChannel.KeyValue element in identifier136) {
 						if (element != null) {
 							writer.WriteTag(3, WireType.LengthDelimited);
 							// Passing the same sizeCacheId lets the nested message reuse the size
@@ -49,7 +49,7 @@ namespace PlayerIOClient.Internal {
 					writer.WriteString(identifier138);
 				}
 				if (identifier139 != null && identifier139.Count > 0) {
-					foreach (identifier105.identifier116 element in identifier139) {
+					foreach (ApiChannel.KeyValue element in identifier139) {
 						if (element != null) {
 							writer.WriteTag(6, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
@@ -93,12 +93,12 @@ namespace PlayerIOClient.Internal {
 						case 3: {
 							if (wireType == WireType.LengthDelimited) {
 								if (identifier136 == null) {
-									identifier136 = new List<identifier105.identifier116>();
+									identifier136 = new List<ApiChannel.KeyValue>();
 								}
 								// Repeated fields append to any list already present.
 								// Deserializing twice into the same instance accumulates entries
 								// rather than replacing them.
-								identifier136.Add(reader.ReadMessage(new identifier105.identifier116()));
+								identifier136.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
 							} else {
 								throw new InvalidProtocolBufferException(3, "AuthenticationArguments");
 							}
@@ -126,9 +126,9 @@ namespace PlayerIOClient.Internal {
 						case 6: {
 							if (wireType == WireType.LengthDelimited) {
 								if (identifier139 == null) {
-									identifier139 = new List<identifier105.identifier116>();
+									identifier139 = new List<ApiChannel.KeyValue>();
 								}
-								identifier139.Add(reader.ReadMessage(new identifier105.identifier116()));
+								identifier139.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
 							} else {
 								throw new InvalidProtocolBufferException(6, "ClientInfo");
 							}
@@ -170,7 +170,7 @@ namespace PlayerIOClient.Internal {
 					size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(identifier135);
 				}
 				if (identifier136 != null && identifier136.Count > 0) {
-					foreach (identifier105.identifier116 element in identifier136) {	
+					foreach (ApiChannel.KeyValue element in identifier136) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
@@ -187,7 +187,7 @@ namespace PlayerIOClient.Internal {
 					size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetStringSize(identifier138);
 				}
 				if (identifier139 != null && identifier139.Count > 0) {
-					foreach (identifier105.identifier116 element in identifier139) {	
+					foreach (ApiChannel.KeyValue element in identifier139) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(6) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
@@ -224,7 +224,7 @@ namespace PlayerIOClient.Internal {
 			private string _UserId;
 			private bool _ShowBranding;
 			private string _GameFSRedirectMap;
-			private identifier105.identifier126 _PlayerInsightState;
+			private ApiChannel.PlayerInsightState _PlayerInsightState;
 			private List<PlayerIO.__DialogRequest> _StartDialogs;
 			private bool _IsSocialNetworkUser;
 			private List<string> _NewPlayCodes;
@@ -244,7 +244,7 @@ namespace PlayerIOClient.Internal {
 				get { return _GameFSRedirectMap; }
 				set { _GameFSRedirectMap = value; }
 			}
-			public identifier105.identifier126 PlayerInsightState {
+			public ApiChannel.PlayerInsightState PlayerInsightState {
 				get { return _PlayerInsightState; }
 				set { _PlayerInsightState = value; }
 			}
@@ -351,7 +351,7 @@ namespace PlayerIOClient.Internal {
 							if (wireType == WireType.LengthDelimited) {
 								// Each occurrence of field 5 builds a new state object, so the
 								// last occurrence wins and earlier ones are dropped, not merged.
-								_PlayerInsightState = reader.ReadMessage(new identifier105.identifier126());
+								_PlayerInsightState = reader.ReadMessage(new ApiChannel.PlayerInsightState());
 							} else {
 								throw new InvalidProtocolBufferException(5, "PlayerInsightState");
 							}
@@ -447,12 +447,12 @@ namespace PlayerIOClient.Internal {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _Name;
-			private List<identifier105.identifier116> _Arguments;
+			private List<ApiChannel.KeyValue> _Arguments;
 			public string Name {
 				get { return _Name; }
 				set { _Name = value; }
 			}
-			public List<identifier105.identifier116> Arguments {
+			public List<ApiChannel.KeyValue> Arguments {
 				get { return _Arguments; }
 				set { _Arguments = value; }
 			}
@@ -462,7 +462,7 @@ namespace PlayerIOClient.Internal {
 					writer.WriteString(_Name);
 				}
 				if (_Arguments != null && _Arguments.Count > 0) {
-					foreach (identifier105.identifier116 element in _Arguments) {
+					foreach (ApiChannel.KeyValue element in _Arguments) {
 						if (element != null) {
 							writer.WriteTag(2, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
@@ -486,11 +486,11 @@ namespace PlayerIOClient.Internal {
 						case 2: {
 							if (wireType == WireType.LengthDelimited) {
 								if (_Arguments == null) {
-									_Arguments = new List<identifier105.identifier116>();
+									_Arguments = new List<ApiChannel.KeyValue>();
 								}
 								// Arguments append in wire order, so their order on the wire is
 								// their order in the list.
-								_Arguments.Add(reader.ReadMessage(new identifier105.identifier116()));
+								_Arguments.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
 							} else {
 								throw new InvalidProtocolBufferException(2, "Arguments");
 							}
@@ -511,7 +511,7 @@ namespace PlayerIOClient.Internal {
 					size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(_Name);
 				}
 				if (_Arguments != null && _Arguments.Count > 0) {
-					foreach (identifier105.identifier116 element in _Arguments) {	
+					foreach (ApiChannel.KeyValue element in _Arguments) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
@@ -527,7 +527,7 @@ namespace PlayerIOClient.Internal {
 		/// the wire message on each call, and subclasses turn the reply into T.
 		/// </summary>
 		public abstract class __PlayerIOAuthCaller<T> {
-			public identifier105 Channel;
+			public ApiChannel Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			public string GameId;
@@ -541,7 +541,7 @@ namespace PlayerIOClient.Internal {
 			public T Call() {
 				// Call does not check or set inUse, so it can be repeated and can run alongside a
 				// pending CallAsync. The 13 passed here must stay equal to the one in CallAsync.
-				return Convert(Channel.Call<identifier105.identifier133, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new identifier105.identifier133{identifier134 = GameId, identifier135 = ConnectionId, identifier136 = identifier29.Convert(AuthenticationArguments), identifier137 = PlayerInsightSegments, identifier138 = ClientAPI, identifier139 = identifier29.Convert(ClientInfo), identifier140 = PlayCodes}));
+				return Convert(Channel.Call<ApiChannel.AuthenticateArgs, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs{identifier134 = GameId, identifier135 = ConnectionId, identifier136 = Converter.Convert(AuthenticationArguments), identifier137 = PlayerInsightSegments, identifier138 = ClientAPI, identifier139 = Converter.Convert(ClientInfo), identifier140 = PlayCodes}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
 				// Nothing shown clears inUse, so an instance accepts only one CallAsync. A second
@@ -549,7 +549,7 @@ namespace PlayerIOClient.Internal {
 				if (inUse) { throw new Exception("Caller already in use"); } inUse = true; this.onSuccess = onSuccess;
 				// PlayerInsightSegments and PlayCodes are handed over by reference. Edits to those
 				// lists before the message is written change what is sent.
-				Channel.Call<identifier105.identifier133, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new identifier105.identifier133{identifier134 = GameId, identifier135 = ConnectionId, identifier136 = identifier29.Convert(AuthenticationArguments), identifier137 = PlayerInsightSegments, identifier138 = ClientAPI, identifier139 = identifier29.Convert(ClientInfo), identifier140 = PlayCodes}, success, onError);
+				Channel.Call<ApiChannel.AuthenticateArgs, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs{identifier134 = GameId, identifier135 = ConnectionId, identifier136 = Converter.Convert(AuthenticationArguments), identifier137 = PlayerInsightSegments, identifier138 = ClientAPI, identifier139 = Converter.Convert(ClientInfo), identifier140 = PlayCodes}, success, onError);
 			}
 			/// <summary>
 			/// Convert runs even when onSuccess is null, so any exception it throws still surfaces
@@ -572,7 +572,7 @@ namespace PlayerIOClient.Internal {
 			private string _RoomId;
 			private string _RoomType;
 			private bool _Visible;
-			private List<identifier105.identifier116> _RoomData;
+			private List<ApiChannel.KeyValue> _RoomData;
 			private bool _IsDevRoom;
 			public string identifier155 {
 				get { return _RoomId; }
@@ -586,7 +586,7 @@ namespace PlayerIOClient.Internal {
 				get { return _Visible; }
 				set { _Visible = value; }
 			}
-			public List<identifier105.identifier116> identifier158 {
+			public List<ApiChannel.KeyValue> identifier158 {
 				get { return _RoomData; }
 				set { _RoomData = value; }
 			}
@@ -612,7 +612,7 @@ namespace PlayerIOClient.Internal {
 				// RoomData entries keep list order on the wire. Null entries are dropped, as in
 				// every repeated field here.
 				if (_RoomData != null && _RoomData.Count > 0) {
-					foreach (identifier105.identifier116 element in _RoomData) {
+					foreach (ApiChannel.KeyValue element in _RoomData) {
 						if (element != null) {
 							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
@@ -656,9 +656,9 @@ namespace PlayerIOClient.Internal {
 						case 4: {
 							if (wireType == WireType.LengthDelimited) {
 								if (_RoomData == null) {
-									_RoomData = new List<identifier105.identifier116>();
+									_RoomData = new List<ApiChannel.KeyValue>();
 								}
-								_RoomData.Add(reader.ReadMessage(new identifier105.identifier116()));
+								_RoomData.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
 							} else {
 								throw new InvalidProtocolBufferException(4, "RoomData");
 							}
@@ -693,7 +693,7 @@ namespace PlayerIOClient.Internal {
 					size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetBoolSize(_Visible);
 				}
 				if (_RoomData != null && _RoomData.Count > 0) {
-					foreach (identifier105.identifier116 element in _RoomData) {	
+					foreach (ApiChannel.KeyValue element in _RoomData) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(4) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
@@ -762,7 +762,7 @@ namespace PlayerIOClient.Internal {
 		/// every call, so later dictionary edits affect only later calls.
 		/// </summary>
 		public abstract class __CreateRoomCaller<T> {
-			public identifier105 Channel;
+			public ApiChannel Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			public string RoomId;
@@ -774,13 +774,13 @@ namespace PlayerIOClient.Internal {
 			public T Call() {
 				// The 21 passed here must stay equal to the one in CallAsync, since both send the
 				// same message and output types.
-				return Convert(Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{identifier155 = RoomId, identifier156 = RoomType, identifier157 = Visible, identifier158 = identifier29.Convert(RoomData), identifier159 = IsDevRoom}));
+				return Convert(Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{identifier155 = RoomId, identifier156 = RoomType, identifier157 = Visible, identifier158 = Converter.Convert(RoomData), identifier159 = IsDevRoom}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
 				// As in the authentication caller, one CallAsync per instance. Synchronous Call is
 				// not guarded.
 				if (inUse) { throw new Exception("Caller already in use"); } inUse = true; this.onSuccess = onSuccess;
-				Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{identifier155 = RoomId, identifier156 = RoomType, identifier157 = Visible, identifier158 = identifier29.Convert(RoomData), identifier159 = IsDevRoom}, success, onError);
+				Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{identifier155 = RoomId, identifier156 = RoomType, identifier157 = Visible, identifier158 = Converter.Convert(RoomData), identifier159 = IsDevRoom}, success, onError);
 			}
 			/// <summary>
 			/// Convert runs before the callback check, so conversion happens even without an
@@ -801,13 +801,13 @@ namespace PlayerIOClient.Internal {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _RoomId;
-			private List<identifier105.identifier116> _JoinData;
+			private List<ApiChannel.KeyValue> _JoinData;
 			private bool _IsDevRoom;
 			public string identifier164 {
 				get { return _RoomId; }
 				set { _RoomId = value; }
 			}
-			public List<identifier105.identifier116> identifier165 {
+			public List<ApiChannel.KeyValue> identifier165 {
 				get { return _JoinData; }
 				set { _JoinData = value; }
 			}
@@ -822,7 +822,7 @@ namespace PlayerIOClient.Internal {
 				}
 				// JoinData null or empty writes nothing, and null entries are skipped.
 				if (_JoinData != null && _JoinData.Count > 0) {
-					foreach (identifier105.identifier116 element in _JoinData) {
+					foreach (ApiChannel.KeyValue element in _JoinData) {
 						if (element != null) {
 							writer.WriteTag(2, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
@@ -851,11 +851,11 @@ namespace PlayerIOClient.Internal {
 						case 2: {
 							if (wireType == WireType.LengthDelimited) {
 								if (_JoinData == null) {
-									_JoinData = new List<identifier105.identifier116>();
+									_JoinData = new List<ApiChannel.KeyValue>();
 								}
 								// JoinData entries append, so reading into a reused instance keeps
 								// earlier entries.
-								_JoinData.Add(reader.ReadMessage(new identifier105.identifier116()));
+								_JoinData.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
 							} else {
 								throw new InvalidProtocolBufferException(2, "JoinData");
 							}
@@ -886,7 +886,7 @@ namespace PlayerIOClient.Internal {
 				// Must count the same entries Serialize writes, including skipping null elements,
 				// or the enclosing length prefix will be wrong.
 				if (_JoinData != null && _JoinData.Count > 0) {
-					foreach (identifier105.identifier116 element in _JoinData) {	
+					foreach (ApiChannel.KeyValue element in _JoinData) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}

@@ -7,10 +7,10 @@ using InvalidWireTypeException = PlayerIOClient.Internal.ProtoException.InvalidW
 #pragma warning disable 0612, 1591
 
 namespace PlayerIOClient.Internal {
-  public abstract partial class identifier105
+  public abstract partial class ApiChannel
   {
     #region Messages
-    public partial class identifier604 : IMessage
+    public partial class FacebookOAuthConnectArgs : IMessage
     {
       public string AccessToken
       {
@@ -44,7 +44,7 @@ namespace PlayerIOClient.Internal {
           clientAPI = value;
         }
       }
-      public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116> ClientInfo
+      public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.KeyValue> ClientInfo
       {
         get { return clientInfo; }
         set
@@ -88,7 +88,7 @@ namespace PlayerIOClient.Internal {
           output.WriteString(ClientAPI);
         }
         if (ClientInfo != null && ClientInfo.Count > 0) {
-          foreach (global::PlayerIOClient.Internal.identifier105.identifier116 element in ClientInfo) {
+          foreach (global::PlayerIOClient.Internal.ApiChannel.KeyValue element in ClientInfo) {
             if (element != null) {
               output.WriteTag(6, WireType.LengthDelimited);
               output.WriteMessage(element, sizeCacheId);
@@ -156,11 +156,11 @@ namespace PlayerIOClient.Internal {
             case 6: {
               if (wiretype == WireType.LengthDelimited) {
                 if (ClientInfo == null) {
-                  ClientInfo = new global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116>();
+                  ClientInfo = new global::System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.KeyValue>();
                 }
                 // Each tag 6 holds one whole Pair message, and a fresh Pair is filled for every
                 // occurrence.
-                ClientInfo.Add(input.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier116()));
+                ClientInfo.Add(input.ReadMessage(new global::PlayerIOClient.Internal.ApiChannel.KeyValue()));
               } else {
                 throw new InvalidWireTypeException(6, "ClientInfo");
               }
@@ -212,7 +212,7 @@ namespace PlayerIOClient.Internal {
         // Each Pair is sized with the same sizeCacheId, so its own cache lines up with the id used
         // when Serialize writes it.
         if (ClientInfo != null && ClientInfo.Count > 0) {
-          foreach (global::PlayerIOClient.Internal.identifier105.identifier116 element in ClientInfo) {
+          foreach (global::PlayerIOClient.Internal.ApiChannel.KeyValue element in ClientInfo) {
             if (element != null) {
               size += SizeCalculator.GetTagSize(6) + SizeCalculator.GetMessageSize(element, sizeCacheId);
             }
@@ -244,7 +244,7 @@ namespace PlayerIOClient.Internal {
       private string gameFSRedirectMap_;
       private string facebookUserId_;
       private string partnerId_;
-      private global::PlayerIOClient.Internal.identifier105.identifier126 playerInsightState_;
+      private global::PlayerIOClient.Internal.ApiChannel.PlayerInsightState playerInsightState_;
       public string Token
       {
         get { return token_; }
@@ -293,7 +293,7 @@ namespace PlayerIOClient.Internal {
           partnerId_ = value;
         }
       }
-      public global::PlayerIOClient.Internal.identifier105.identifier126 PlayerInsightState
+      public global::PlayerIOClient.Internal.ApiChannel.PlayerInsightState PlayerInsightState
       {
         get { return playerInsightState_; }
         set
@@ -395,7 +395,7 @@ namespace PlayerIOClient.Internal {
               if (wiretype == WireType.LengthDelimited) {
                 // A second tag 7 replaces the earlier state with a new instance; the two are not
                 // merged.
-                PlayerInsightState = input.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier126());
+                PlayerInsightState = input.ReadMessage(new global::PlayerIOClient.Internal.ApiChannel.PlayerInsightState());
               } else {
                 throw new InvalidWireTypeException(7, "PlayerInsightState");
               }
@@ -450,7 +450,7 @@ namespace PlayerIOClient.Internal {
     /// </summary>
     public abstract class FacebookOAuthConnectCall<T> {
 
-      public global::PlayerIOClient.Internal.identifier105 Channel;
+      public global::PlayerIOClient.Internal.ApiChannel Channel;
       bool callActive;
       Callback<T> onSuccess;
       public string GameId;
@@ -468,13 +468,13 @@ namespace PlayerIOClient.Internal {
       public T Call () {
         // The 418 passed here must stay equal to the one in CallAsync. The ClientInfo dictionary
         // is turned into the Pair list that the args message carries.
-        return Convert(Channel.Call<identifier105.identifier604, FacebookOAuthConnectOutput, PlayerIOError>(418, new identifier105.identifier604 {
+        return Convert(Channel.Call<ApiChannel.FacebookOAuthConnectArgs, FacebookOAuthConnectOutput, PlayerIOError>(418, new ApiChannel.FacebookOAuthConnectArgs {
           identifier605 = GameId,
           AccessToken = AccessToken,
           PartnerId = PartnerId,
           PlayerInsightSegments = PlayerInsightSegments,
           ClientAPI = ClientAPI,
-          ClientInfo = identifier29.Convert(ClientInfo),
+          ClientInfo = Converter.Convert(ClientInfo),
         }));
       }
 
@@ -485,13 +485,13 @@ namespace PlayerIOClient.Internal {
         callActive = true;
         // Stored on the instance because Success reads it when the reply arrives.
         this.onSuccess = onSuccess;
-        Channel.Call<identifier105.identifier604, FacebookOAuthConnectOutput, PlayerIOError>(418, new identifier105.identifier604 {
+        Channel.Call<ApiChannel.FacebookOAuthConnectArgs, FacebookOAuthConnectOutput, PlayerIOError>(418, new ApiChannel.FacebookOAuthConnectArgs {
           identifier605 = GameId,
           AccessToken = AccessToken,
           PartnerId = PartnerId,
           PlayerInsightSegments = PlayerInsightSegments,
           ClientAPI = ClientAPI,
-          ClientInfo = identifier29.Convert(ClientInfo),
+          ClientInfo = Converter.Convert(ClientInfo),
         }, new Callback<FacebookOAuthConnectOutput>(Success), onError);
       }
 
@@ -518,7 +518,7 @@ namespace PlayerIOClient.Internal {
       private string steamsessionticket_;
       private global::System.Collections.Generic.List<string> playerInsightSegments_;
       private string clientAPI_;
-      private global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116> clientInfo_;
+      private global::System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.KeyValue> clientInfo_;
       public string GameId
       {
         get { return gameId_; }
@@ -559,7 +559,7 @@ namespace PlayerIOClient.Internal {
           clientAPI_ = value;
         }
       }
-      public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116> ClientInfo
+      public global::System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.KeyValue> ClientInfo
       {
         get { return clientInfo_; }
         set
@@ -594,7 +594,7 @@ namespace PlayerIOClient.Internal {
           output.WriteString(ClientAPI);
         }
         if (clientInfo_ != null && clientInfo_.Count > 0) {
-          foreach (global::PlayerIOClient.Internal.identifier105.identifier116 element in clientInfo_) {
+          foreach (global::PlayerIOClient.Internal.ApiChannel.KeyValue element in clientInfo_) {
             if (element != null) {
               output.WriteTag(6, WireType.LengthDelimited);
               output.WriteMessage(element, sizeCacheId);
@@ -655,9 +655,9 @@ namespace PlayerIOClient.Internal {
             case 6: {
               if (wiretype == WireType.LengthDelimited) {
                 if (clientInfo_ == null) {
-                  clientInfo_ = new global::System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier116>();
+                  clientInfo_ = new global::System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.KeyValue>();
                 }
-                clientInfo_.Add(input.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier116()));
+                clientInfo_.Add(input.ReadMessage(new global::PlayerIOClient.Internal.ApiChannel.KeyValue()));
               } else {
                 throw new InvalidWireTypeException(6, "ClientInfo");
               }
@@ -697,7 +697,7 @@ namespace PlayerIOClient.Internal {
           size += SizeCalculator.GetTagSize(5) + SizeCalculator.GetStringSize(ClientAPI);
         }
         if (clientInfo_ != null && clientInfo_.Count > 0) {
-          foreach (global::PlayerIOClient.Internal.identifier105.identifier116 element in clientInfo_) {
+          foreach (global::PlayerIOClient.Internal.ApiChannel.KeyValue element in clientInfo_) {
             if (element != null) {
               size += SizeCalculator.GetTagSize(6) + SizeCalculator.GetMessageSize(element, sizeCacheId);
             }
@@ -724,7 +724,7 @@ namespace PlayerIOClient.Internal {
       private bool showBranding_;
       private string gameFSRedirectMap_;
       private string partnerId_;
-      private global::PlayerIOClient.Internal.identifier105.identifier126 playerInsightState_;
+      private global::PlayerIOClient.Internal.ApiChannel.PlayerInsightState playerInsightState_;
       public string Token
       {
         get { return token_; }
@@ -765,7 +765,7 @@ namespace PlayerIOClient.Internal {
           partnerId_ = value;
         }
       }
-      public global::PlayerIOClient.Internal.identifier105.identifier126 PlayerInsightState
+      public global::PlayerIOClient.Internal.ApiChannel.PlayerInsightState PlayerInsightState
       {
         get { return playerInsightState_; }
         set
@@ -849,7 +849,7 @@ namespace PlayerIOClient.Internal {
             }
             case 6: {
               if (wiretype == WireType.LengthDelimited) {
-                PlayerInsightState = input.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier126());
+                PlayerInsightState = input.ReadMessage(new global::PlayerIOClient.Internal.ApiChannel.PlayerInsightState());
               } else {
                 throw new InvalidWireTypeException(6, "PlayerInsightState");
               }
@@ -900,7 +900,7 @@ namespace PlayerIOClient.Internal {
     /// </summary>
     public abstract class SteamConnectCall<T> {
 
-      public global::PlayerIOClient.Internal.identifier105 Channel;
+      public global::PlayerIOClient.Internal.ApiChannel Channel;
       bool callActive;
       Callback<T> onSuccess;
       public string GameId;
@@ -920,7 +920,7 @@ namespace PlayerIOClient.Internal {
           SteamSessionTicket = SteamSessionTicket,
           PlayerInsightSegments = PlayerInsightSegments,
           ClientAPI = ClientAPI,
-          ClientInfo = identifier29.Convert(ClientInfo),
+          ClientInfo = Converter.Convert(ClientInfo),
         }));
       }
 
@@ -935,7 +935,7 @@ namespace PlayerIOClient.Internal {
           SteamSessionTicket = SteamSessionTicket,
           PlayerInsightSegments = PlayerInsightSegments,
           ClientAPI = ClientAPI,
-          ClientInfo = identifier29.Convert(ClientInfo),
+          ClientInfo = Converter.Convert(ClientInfo),
         }, new Callback<SteamConnectOutput>(Success), onError);
       }
 

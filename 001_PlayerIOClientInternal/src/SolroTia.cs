@@ -450,8 +450,8 @@ namespace PlayerIOClient.Internal {
                 get { return this.EncryptionKey_; }
                 set { this.EncryptionKey_ = value; }
             }
-            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier170> ValidEndpoints_;
-            public System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier170> ValidEndpoints
+            private System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.ServerEndpoint> ValidEndpoints_;
+            public System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.ServerEndpoint> ValidEndpoints
             {
                 get { return this.ValidEndpoints_; }
                 set { this.ValidEndpoints_ = value; }
@@ -552,7 +552,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (this.ValidEndpoints != null && this.ValidEndpoints.Count > 0)
                 {
-                    foreach (global::PlayerIOClient.Internal.identifier105.identifier170 m in this.ValidEndpoints)
+                    foreach (global::PlayerIOClient.Internal.ApiChannel.ServerEndpoint m in this.ValidEndpoints)
                     {
                         // Null entries are skipped here and in CalculateSize. A list holding nulls
                         // comes back shorter after a round trip, and positions are not preserved.
@@ -711,13 +711,13 @@ namespace PlayerIOClient.Internal {
                             {
                                 if (this.ValidEndpoints == null)
                                 {
-                                    this.ValidEndpoints = new System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier170>();
+                                    this.ValidEndpoints = new System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.ServerEndpoint>();
                                 }
 
                                 // Each occurrence of field 8 decodes into a new ServerEndpoint
                                 // appended to the list. On a reused instance an existing list is
                                 // extended, not replaced.
-                                this.ValidEndpoints.Add(reader.ReadMessage(new global::PlayerIOClient.Internal.identifier105.identifier170()));
+                                this.ValidEndpoints.Add(reader.ReadMessage(new global::PlayerIOClient.Internal.ApiChannel.ServerEndpoint()));
                             }
                             else
                             {
@@ -868,7 +868,7 @@ namespace PlayerIOClient.Internal {
                 }
                 if (this.ValidEndpoints != null && this.ValidEndpoints.Count > 0)
                 {
-                    foreach (global::PlayerIOClient.Internal.identifier105.identifier170 m in this.ValidEndpoints)
+                    foreach (global::PlayerIOClient.Internal.ApiChannel.ServerEndpoint m in this.ValidEndpoints)
                     {
                         if (m != null)
                         {
@@ -935,7 +935,7 @@ namespace PlayerIOClient.Internal {
         /// </summary>
         public abstract class GetPayVaultBalance<OutputType_>
         {
-            public global::PlayerIOClient.Internal.identifier105 Channel;
+            public global::PlayerIOClient.Internal.ApiChannel Channel;
             private bool inUse;
             private Callback<OutputType_> onSuccess;
             public string ClusterAccessKey;
@@ -1031,9 +1031,9 @@ namespace PlayerIOClient.Internal {
             }
         }
     }
-    public abstract partial class identifier105
+    public abstract partial class ApiChannel
     {
-        public partial class identifier669 : IMessage
+        public partial class ServerHeartbeatRequest : IMessage
         {
             /// <summary>
             /// Status report fields. The properties below store values unchecked, so negative
@@ -1049,8 +1049,8 @@ namespace PlayerIOClient.Internal {
             private int MemoryUsage_;
             private int AvaliableMemory_;
             private int FreeMemory_;
-            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier687> RunningRooms_;
-            private System.Collections.Generic.List<global::PlayerIOClient.Internal.identifier105.identifier693> UsedResources_;
+            private System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.RunningRoomSummary> RunningRooms_;
+            private System.Collections.Generic.List<global::PlayerIOClient.Internal.ApiChannel.ResourceUsage> UsedResources_;
             private uint APIRequests_;
             private uint APIRequestsError_;
             private uint APIRequestsFailed_;

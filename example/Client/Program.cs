@@ -4,15 +4,15 @@ using System.Threading;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
 using UnityEngine;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 
 /// <summary>
 /// Signs in to the backend (PLAYERIO_API_URL) and makes one call of each kind, printing the
 /// replies. The first argument is a Facebook access token from the backend's users file.
 /// </summary>
 public static class Program {
-	class Register : M.identifier576<string> { public override string Convert(M.identifier562 o) { return o.identifier564; } }
-	class SimpleConnect : M.identifier549<string> { public override string Convert(M.identifier542 o) { return o.identifier544; } }
+	class Register : M.SimpleRegisterCaller<string> { public override string Convert(M.SimpleRegisterOutput o) { return o.identifier564; } }
+	class SimpleConnect : M.SimpleConnectCaller<string> { public override string Convert(M.SimpleConnectOutput o) { return o.identifier544; } }
 	class FacebookToken : PlayerIOChannel.FacebookOAuthConnectCall<string> { public override string Convert(PlayerIOChannel.FacebookOAuthConnectOutput o) { return o.Token; } }
 	class Award : PlayerIOMessages.AwardAchievementCaller<bool> { public override bool Convert(PlayerIOMessages.AwardAchievementOutput o) { return o.completedNow; } }
 	class Complete : PlayerIOMessages.CompleteAchievementCaller<bool> { public override bool Convert(PlayerIOMessages.CompleteAchievementOutput o) { return o.completedNow; } }
@@ -25,8 +25,8 @@ public static class Program {
 	public static void Main(string[] args) {
 		string accessToken = args.Length > 0 ? args[0] : "tok1";
 		HttpChannel channel = new HttpChannel();
-		M.identifier119 connected = channel.Connect("game", null, "alice", "auth", null, null, "csharp", null);
-		channel.identifier106 = connected.identifier120;
+		M.ConnectOutput connected = channel.Connect("game", null, "alice", "auth", null, null, "csharp", null);
+		channel.Token = connected.identifier120;
 		Show("Connect", connected.identifier121);
 		string name = "user" + DateTime.Now.Ticks;
 		Show("SimpleRegister", new Register { Channel = channel, Username = name, Password = "secret", Email = name + "@example.com" }.Call());
@@ -37,12 +37,12 @@ public static class Program {
 			Show("SimpleConnect, wrong password", e);
 		}
 
-		List<M.identifier227> properties = new List<M.identifier227> { new M.identifier227 { identifier228 = "points", identifier229 = new M.identifier230 { identifier231 = M.identifier253.Int, identifier233 = 42 } } };
-		List<M.identifier248> created = channel.CreateObjects(new List<M.identifier223> { new M.identifier223 { identifier224 = "Scores", identifier225 = name, identifier226 = properties } }, false);
+		List<M.ObjectProperty> properties = new List<M.ObjectProperty> { new M.ObjectProperty { identifier228 = "points", identifier229 = new M.ValueObject { identifier231 = M.ValueObjectType.Int, identifier233 = 42 } } };
+		List<M.BigDBObject> created = channel.CreateObjects(new List<M.NewBigDBObject> { new M.NewBigDBObject { identifier224 = "Scores", identifier225 = name, identifier226 = properties } }, false);
 		Show("CreateObjects", created[0].identifier249 + " version " + created[0].identifier250);
-		List<string> versions = channel.SaveObjectChanges(M.identifier275.identifier276, new List<M.identifier267> { new M.identifier267 { identifier268 = "Scores", Key = name, Changes = properties } }, false);
+		List<string> versions = channel.SaveObjectChanges(M.LockType.NoLocks, new List<M.InsertTableKeyChanges> { new M.InsertTableKeyChanges { identifier268 = "Scores", Key = name, Changes = properties } }, false);
 		Show("SaveObjectChanges", "version " + versions[0]);
-		Show("LoadObjects", channel.LoadObjects(new List<M.identifier257> { new M.identifier257 { identifier258 = "Scores", identifier259 = new List<string> { name } } }).Count + " object(s)");
+		Show("LoadObjects", channel.LoadObjects(new List<M.BigDBObjectIds> { new M.BigDBObjectIds { identifier258 = "Scores", identifier259 = new List<string> { name } } }).Count + " object(s)");
 		Show("LoadMyPlayerObject", channel.LoadMyPlayerObject().identifier249);
 		channel.WriteError("example/Client", "a test error", "details", "stack", null);
 		Show("WriteError", "sent");
@@ -79,11 +79,11 @@ public static class Program {
 		Show("Disconnect", "connected " + connection.Connected);
 
 		HttpChannel fb = new HttpChannel();
-		fb.identifier106 = new FacebookToken { Channel = fb, GameId = "game", AccessToken = accessToken }.Call();
-		M.identifier327 vault = fb.PayVaultRefresh(null);
-		Show("PayVaultRefresh", vault.identifier329 + " coin(s), " + (vault.identifier330 ?? new List<M.identifier331>()).Count + " item(s)");
-		Show("PayVaultReadHistory", (fb.PayVaultReadHistory(0, 10) ?? new List<M.identifier314>()).Count + " entry(ies)");
-		List<M.identifier357> sword = new List<M.identifier357> { new M.identifier357 { identifier358 = "sword" } };
+		fb.Token = new FacebookToken { Channel = fb, GameId = "game", AccessToken = accessToken }.Call();
+		M.PayVaultContents vault = fb.PayVaultRefresh(null);
+		Show("PayVaultRefresh", vault.identifier329 + " coin(s), " + (vault.identifier330 ?? new List<M.PayVaultItem>()).Count + " item(s)");
+		Show("PayVaultReadHistory", (fb.PayVaultReadHistory(0, 10) ?? new List<M.PayVaultHistoryEntry>()).Count + " entry(ies)");
+		List<M.PayVaultBuyItemInfo> sword = new List<M.PayVaultBuyItemInfo> { new M.PayVaultBuyItemInfo { identifier358 = "sword" } };
 		Show("PayVaultBuy", Try(() => fb.PayVaultBuy(sword, true)));
 		Show("PayVaultDebit", Try(() => fb.PayVaultDebit(5, "hat")));
 		Show("PayVaultCredit", Try(() => fb.PayVaultCredit(5, "gift")));
@@ -96,8 +96,8 @@ public static class Program {
 		fb.PartnerPaySetTag("partner1", () => done = true, e => Show("PartnerPaySetTag", e));
 		Wait(() => done);
 		Show("PartnerPayTrigger, PartnerPaySetTag", "recorded");
-		M.identifier738 social = fb.SocialRefresh();
-		Show("SocialRefresh", social.identifier739.identifier744 + ", friends: " + string.Join(", ", (social.identifier740 ?? new List<M.identifier742>()).ConvertAll(p => p.identifier744)));
+		M.SocialRefreshOutput social = fb.SocialRefresh();
+		Show("SocialRefresh", social.identifier739.identifier744 + ", friends: " + string.Join(", ", (social.identifier740 ?? new List<M.SocialProfile>()).ConvertAll(p => p.identifier744)));
 		Show("SocialLoadProfiles", string.Join(", ", fb.SocialLoadProfiles(new List<string> { "fb2", "alice" }).ConvertAll(p => p.identifier743 + " " + p.identifier744)));
 		Show("AwardAchievement", "completed now " + new Award { Channel = fb, AchievementId = "runner", Progress = 40 }.Call());
 		Show("CompleteAchievement", "completed now " + new Complete { Channel = fb, AchievementId = "runner" }.Call());
@@ -108,7 +108,7 @@ public static class Program {
 		Show("WatchForEvents", "recorded");
 		Show("WithdrawCurrency", Try(() => { new PlayerIOMessages.WithdrawCurrencyCaller { Channel = fb, Currency = "coins", Amount = 5 }.Call(); return "done"; }));
 
-		identifier105 dev = PlayerIOClient.Internal.PlayerIO.GetChannel();
+		ApiChannel dev = PlayerIOClient.Internal.PlayerIO.GetChannel();
 		string key = new DevLogin { Channel = dev, Username = "dev", Password = "devpass" }.Call();
 		Show("AuthenticateDownload", key);
 		Show("JoinCluster", new JoinCluster { Channel = dev, ClusterAccessKey = key, MachineName = Environment.MachineName }.Call());

@@ -5,51 +5,51 @@ using System;
 using System.Collections.Generic;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 
 namespace GameServer {
 	public partial class Backend {
 		private class Vault {
 			public int Coins, Version;
-			public readonly List<M.identifier331> Items = new List<M.identifier331>();
-			public readonly List<M.identifier314> History = new List<M.identifier314>();
+			public readonly List<M.PayVaultItem> Items = new List<M.PayVaultItem>();
+			public readonly List<M.PayVaultHistoryEntry> History = new List<M.PayVaultHistoryEntry>();
 		}
 		private readonly Dictionary<string, Vault> vaults = new Dictionary<string, Vault>();
 		public readonly List<string> PartnerPayTriggers = new List<string>();
 		public readonly Dictionary<string, string> PartnerTags = new Dictionary<string, string>();
 
 		private void Billing() {
-			On<M.identifier309, M.identifier312>(160, (u, a) => {
-				List<M.identifier314> history = VaultOf(Require(u)).History;
+			On<M.PayVaultReadHistoryArgs, M.PayVaultReadHistoryOutput>(160, (u, a) => {
+				List<M.PayVaultHistoryEntry> history = VaultOf(Require(u)).History;
 				long size = a.identifier311 == 0 ? history.Count : a.identifier311, start = Math.Min(a.identifier310 * size, history.Count);
-				return new M.identifier312 { identifier313 = history.GetRange((int)start, (int)Math.Min(size, history.Count - start)) };
+				return new M.PayVaultReadHistoryOutput { identifier313 = history.GetRange((int)start, (int)Math.Min(size, history.Count - start)) };
 			});
-			On<M.identifier323, M.identifier325>(163, (u, a) => new M.identifier325 { identifier326 = Contents(Require(u)) });
-			On<M.identifier337, M.identifier339>(166, (u, a) => {
+			On<M.PayVaultRefreshArgs, M.PayVaultRefreshOutput>(163, (u, a) => new M.PayVaultRefreshOutput { identifier326 = Contents(Require(u)) });
+			On<M.PayVaultConsumeArgs, M.PayVaultConsumeOutput>(166, (u, a) => {
 				Vault vault = VaultOf(Require(u));
 				List<string> ids = a.identifier338 ?? new List<string>();
 				foreach (string id in ids) {
 					if (!vault.Items.Exists(i => i.identifier332 == id)) throw new PlayerIOError(ErrorCode.NotFound, "The item " + id + " is not in the vault");
 				}
 				if (vault.Items.RemoveAll(i => ids.Contains(i.identifier332)) > 0) vault.Version++;
-				return new M.identifier339 { identifier340 = Contents(u) };
+				return new M.PayVaultConsumeOutput { identifier340 = Contents(u) };
 			});
-			On<M.identifier342, M.identifier345>(169, (u, a) => throw Unpaid(u, "Crediting coins"));
-			On<M.identifier348, M.identifier351>(172, (u, a) => {
+			On<M.PayVaultCreditArgs, M.PayVaultCreditOutput>(169, (u, a) => throw Unpaid(u, "Crediting coins"));
+			On<M.PayVaultDebitArgs, M.PayVaultDebitOutput>(172, (u, a) => {
 				Draw(Require(u), a.identifier349, "debit", a.identifier350);
-				return new M.identifier351 { identifier352 = Contents(u) };
+				return new M.PayVaultDebitOutput { identifier352 = Contents(u) };
 			});
-			On<M.identifier354, M.identifier360>(175, (u, a) => throw Unpaid(u, "Buying items"));
-			On<M.identifier363, M.identifier365>(178, (u, a) => throw Unpaid(u, "Giving items"));
-			On<M.identifier368, M.identifier372>(181, (u, a) => throw Unpaid(u, "A payment with " + a.identifier369));
-			On<M.identifier375, M.identifier378>(184, (u, a) => throw Unpaid(u, "A payment with " + a.identifier376));
-			On<M.identifier382, M.identifier385>(200, (u, a) => {
+			On<M.PayVaultBuyArgs, M.PayVaultBuyOutput>(175, (u, a) => throw Unpaid(u, "Buying items"));
+			On<M.PayVaultGiveArgs, M.PayVaultGiveOutput>(178, (u, a) => throw Unpaid(u, "Giving items"));
+			On<M.PayVaultPaymentInfoArgs, M.PayVaultPaymentInfoOutput>(181, (u, a) => throw Unpaid(u, "A payment with " + a.identifier369));
+			On<M.PayVaultUsePaymentInfoArgs, M.PayVaultUsePaymentInfoOutput>(184, (u, a) => throw Unpaid(u, "A payment with " + a.identifier376));
+			On<M.PartnerPayTriggerArgs, M.PartnerPayTriggerOutput>(200, (u, a) => {
 				PartnerPayTriggers.Add(Require(u) + ": " + a.identifier383 + " x" + a.identifier384);
-				return new M.identifier385();
+				return new M.PartnerPayTriggerOutput();
 			});
-			On<M.identifier387, M.identifier389>(203, (u, a) => {
+			On<M.PartnerPaySetTagArgs, M.PartnerPaySetTagOutput>(203, (u, a) => {
 				PartnerTags[Require(u)] = a.identifier388;
-				return new M.identifier389();
+				return new M.PartnerPaySetTagOutput();
 			});
 			On<PlayerIOMessages.WithdrawCurrencyMessage, PlayerIOMessages.WithdrawCurrencyOutput>(314, (u, a) => {
 				if (a.amount < 0) throw new PlayerIOError(ErrorCode.InvalidArgument, "A withdrawal cannot be negative");
@@ -72,9 +72,9 @@ namespace GameServer {
 			return vault;
 		}
 
-		private M.identifier327 Contents(string userId) {
+		private M.PayVaultContents Contents(string userId) {
 			Vault vault = VaultOf(userId);
-			return new M.identifier327 { identifier328 = vault.Version.ToString(), identifier329 = vault.Coins, identifier330 = vault.Items };
+			return new M.PayVaultContents { identifier328 = vault.Version.ToString(), identifier329 = vault.Coins, identifier330 = vault.Items };
 		}
 
 		/// <summary>Takes coins within the balance, recording it in the history; more than the balance is refused.</summary>
@@ -83,7 +83,7 @@ namespace GameServer {
 			if (amount > vault.Coins) throw new PlayerIOError(ErrorCode.NotEnoughCoins, "Not enough coins: " + vault.Coins + " in the vault, " + amount + " asked");
 			vault.Coins -= (int)amount;
 			vault.Version++;
-			vault.History.Insert(0, new M.identifier314 { identifier315 = (int)amount, identifier316 = type, identifier317 = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), identifier319 = reason });
+			vault.History.Insert(0, new M.PayVaultHistoryEntry { identifier315 = (int)amount, identifier316 = type, identifier317 = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), identifier319 = reason });
 		}
 
 		private static PlayerIOError Unpaid(string userId, string what) {

@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 using C = PlayerIOClient.Internal.PlayerIOChannel;
 
 namespace GameServer {
@@ -14,20 +14,20 @@ namespace GameServer {
 		private int nextInstance;
 
 		private void Cluster() {
-			On<C.AuthenticateDownloadInput, M.identifier724>(524, (u, a) => {
+			On<C.AuthenticateDownloadInput, M.DevServerLoginOutput>(524, (u, a) => {
 				if (a.identifier722 != DevUsername || a.identifier723 != DevPassword) throw new PlayerIOError(ErrorCode.AccessDenied, "Unknown development account or wrong password");
 				string key = "cluster-" + System.Guid.NewGuid().ToString("N");
 				clusterKeys.Add(key);
-				return new M.identifier724 { ClusterAccessKey = key, Username = a.identifier722 };
+				return new M.DevServerLoginOutput { ClusterAccessKey = key, Username = a.identifier722 };
 			});
 			On<SolroTia.GetPayVaultBalanceRequest, SolroTia.GetPayVaultBalanceResponse>(504, (u, a) => {
 				if (a.ClusterAccessKey == null || !clusterKeys.Contains(a.ClusterAccessKey)) throw new PlayerIOError(ErrorCode.AccessDenied, "Unknown cluster access key");
 				return new SolroTia.GetPayVaultBalanceResponse { InstanceId = "instance" + nextInstance++, JoinedClusterName = "local" };
 			});
-			On<M.identifier669, C.MembershipOutput>(510, (u, a) => new C.MembershipOutput { State = "OK" });
+			On<M.ServerHeartbeatRequest, C.MembershipOutput>(510, (u, a) => new C.MembershipOutput { State = "OK" });
 			On<C.MembershipInput, C.ListDownloadServersOutput>(513, (u, a) => new C.ListDownloadServersOutput { FileUrls = new List<string>() });
-			On<C.ListServersInput, M.identifier729>(533, (u, a) => new M.identifier729 { identifier730 = "online" });
-			On<C.ListPortsForMachineInput, M.identifier734>(540, (u, a) => new M.identifier734 { identifier735 = new List<int> { Rooms.Port } });
+			On<C.ListServersInput, M.WebserviceOnlineTestOutput>(533, (u, a) => new M.WebserviceOnlineTestOutput { identifier730 = "online" });
+			On<C.ListPortsForMachineInput, M.GetServerInfoOutput>(540, (u, a) => new M.GetServerInfoOutput { identifier735 = new List<int> { Rooms.Port } });
 		}
 	}
 }

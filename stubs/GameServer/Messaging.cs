@@ -3,22 +3,22 @@ using System.Collections.Generic;
 using System.Linq;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 
 namespace GameServer {
 	public partial class Backend {
-		private readonly Dictionary<string, List<M.identifier396>> endpoints = new Dictionary<string, List<M.identifier396>>();
+		private readonly Dictionary<string, List<M.NotificationsEndpoint>> endpoints = new Dictionary<string, List<M.NotificationsEndpoint>>();
 
 		private void Messaging() {
-			On<M.identifier391, M.identifier393>(213, (u, a) => new M.identifier393 { identifier394 = Endpoints(Require(u)).Count.ToString(), identifier395 = Endpoints(u) });
-			On<M.identifier402, M.identifier405>(216, (u, a) => {
-				List<M.identifier396> mine = Endpoints(Require(u));
-				foreach (M.identifier396 endpoint in a.identifier404 ?? new List<M.identifier396>()) {
+			On<M.NotificationsRefreshArgs, M.NotificationsRefreshOutput>(213, (u, a) => new M.NotificationsRefreshOutput { identifier394 = Endpoints(Require(u)).Count.ToString(), identifier395 = Endpoints(u) });
+			On<M.NotificationsRegisterEndpointsArgs, M.NotificationsRegisterEndpointsOutput>(216, (u, a) => {
+				List<M.NotificationsEndpoint> mine = Endpoints(Require(u));
+				foreach (M.NotificationsEndpoint endpoint in a.identifier404 ?? new List<M.NotificationsEndpoint>()) {
 					mine.RemoveAll(e => e.identifier397 == endpoint.identifier397 && e.identifier398 == endpoint.identifier398);
 					mine.Add(endpoint);
 					if (Log != null) Log.WriteLine("endpoint registered: " + u + " " + endpoint.identifier397 + " " + endpoint.identifier398);
 				}
-				return new M.identifier405 { identifier406 = mine.Count.ToString(), identifier407 = mine };
+				return new M.NotificationsRegisterEndpointsOutput { identifier406 = mine.Count.ToString(), identifier407 = mine };
 			});
 			On<M.NotificationsSendArgs, M.NotificationsSendOutput>(219, (u, a) => {
 				Require(u);
@@ -28,15 +28,15 @@ namespace GameServer {
 				}
 				return new M.NotificationsSendOutput();
 			});
-			On<M.identifier206, M.identifier212>(50, (u, a) => {
+			On<M.WriteErrorArgs, M.WriteErrorOutput>(50, (u, a) => {
 				ErrorLog.Add(a.identifier207 + ": " + a.identifier208 + " (" + a.identifier209 + ")");
-				return new M.identifier212();
+				return new M.WriteErrorOutput();
 			});
 		}
 
-		private List<M.identifier396> Endpoints(string userId) {
-			List<M.identifier396> mine;
-			if (!endpoints.TryGetValue(userId, out mine)) endpoints[userId] = mine = new List<M.identifier396>();
+		private List<M.NotificationsEndpoint> Endpoints(string userId) {
+			List<M.NotificationsEndpoint> mine;
+			if (!endpoints.TryGetValue(userId, out mine)) endpoints[userId] = mine = new List<M.NotificationsEndpoint>();
 			return mine;
 		}
 	}

@@ -6,7 +6,7 @@ using System.Net.Sockets;
 using System.Threading;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 
 namespace GameServer {
 	public partial class Backend {
@@ -21,42 +21,42 @@ namespace GameServer {
 		private int nextRoom;
 
 		private void RoomCalls() {
-			On<M.identifier154, M.identifier160>(21, (u, a) => new M.identifier160 { identifier161 = CreateRoom(Require(u), a.identifier155, a.identifier156, a.identifier157, a.identifier158).Id });
-			On<M.identifier163, M.identifier167>(24, (u, a) => {
+			On<M.CreateRoomArgs, M.CreateRoomOutput>(21, (u, a) => new M.CreateRoomOutput { identifier161 = CreateRoom(Require(u), a.identifier155, a.identifier156, a.identifier157, a.identifier158).Id });
+			On<M.JoinRoomArgs, M.JoinRoomOutput>(24, (u, a) => {
 				Room room;
 				if (!rooms.TryGetValue(a.identifier164 ?? "", out room)) throw new PlayerIOError(ErrorCode.NotFound, "No room " + a.identifier164);
-				return new M.identifier167 { identifier168 = JoinKey(Require(u)), identifier169 = Endpoints() };
+				return new M.JoinRoomOutput { identifier168 = JoinKey(Require(u)), identifier169 = Endpoints() };
 			});
-			On<M.identifier174, M.identifier181>(27, (u, a) => {
+			On<M.CreateJoinRoomArgs, M.CreateJoinRoomOutput>(27, (u, a) => {
 				Room room;
 				if (a.identifier175 == null || !rooms.TryGetValue(a.identifier175, out room)) room = CreateRoom(Require(u), a.identifier175, a.identifier176, a.identifier177, a.identifier178);
-				return new M.identifier181 { identifier182 = room.Id, identifier183 = JoinKey(Require(u)), identifier184 = Endpoints() };
+				return new M.CreateJoinRoomOutput { identifier182 = room.Id, identifier183 = JoinKey(Require(u)), identifier184 = Endpoints() };
 			});
-			On<M.identifier186, M.identifier192>(30, (u, a) => {
-				List<M.identifier194> found = new List<M.identifier194>();
+			On<M.ListRoomsArgs, M.ListRoomsOutput>(30, (u, a) => {
+				List<M.RoomInfoEntry> found = new List<M.RoomInfoEntry>();
 				foreach (Room room in rooms.Values) {
-					if (room.Visible && room.RoomType == a.identifier187) found.Add(new M.identifier194 { identifier195 = room.Id, identifier196 = room.RoomType, identifier197 = room.OnlineUsers, identifier198 = identifier29.Convert(room.Data) });
+					if (room.Visible && room.RoomType == a.identifier187) found.Add(new M.RoomInfoEntry { identifier195 = room.Id, identifier196 = room.RoomType, identifier197 = room.OnlineUsers, identifier198 = Converter.Convert(room.Data) });
 				}
 				found = found.GetRange(Math.Min(a.identifier190, found.Count), Math.Max(0, found.Count - a.identifier190));
-				return new M.identifier192 { identifier193 = a.identifier189 > 0 && found.Count > a.identifier189 ? found.GetRange(0, a.identifier189) : found };
+				return new M.ListRoomsOutput { identifier193 = a.identifier189 > 0 && found.Count > a.identifier189 ? found.GetRange(0, a.identifier189) : found };
 			});
-			On<M.identifier200, M.identifier204>(40, (u, a) => {
+			On<M.UserLeftRoomArgs, M.UserLeftRoomOutput>(40, (u, a) => {
 				Room room = FindRoom(a.identifier201);
 				room.OnlineUsers = a.identifier202;
 				if (a.identifier203) rooms.Remove(room.Id);
-				return new M.identifier204();
+				return new M.UserLeftRoomOutput();
 			});
-			On<M.identifier214, M.identifier218>(53, (u, a) => {
+			On<M.UpdateRoomArgs, M.UpdateRoomOutput>(53, (u, a) => {
 				Room room = FindRoom(a.identifier215);
 				room.Visible = a.identifier216 != 0;
-				if (a.identifier217 != null) room.Data = identifier29.Convert(a.identifier217);
-				return new M.identifier218();
+				if (a.identifier217 != null) room.Data = Converter.Convert(a.identifier217);
+				return new M.UpdateRoomOutput();
 			});
 		}
 
-		private Room CreateRoom(string userId, string id, string roomType, bool visible, List<M.identifier116> data) {
+		private Room CreateRoom(string userId, string id, string roomType, bool visible, List<M.KeyValue> data) {
 			if (id != null && rooms.ContainsKey(id)) throw new PlayerIOError(ErrorCode.InvalidArgument, "The room " + id + " exists");
-			Room room = new Room { Id = id ?? ("room" + nextRoom++), RoomType = roomType, Visible = visible, Data = identifier29.Convert(data) };
+			Room room = new Room { Id = id ?? ("room" + nextRoom++), RoomType = roomType, Visible = visible, Data = Converter.Convert(data) };
 			return rooms[room.Id] = room;
 		}
 
@@ -72,8 +72,8 @@ namespace GameServer {
 			return key;
 		}
 
-		private List<M.identifier170> Endpoints() {
-			return new List<M.identifier170> { new M.identifier170 { identifier171 = "127.0.0.1", identifier172 = Rooms.Port } };
+		private List<M.ServerEndpoint> Endpoints() {
+			return new List<M.ServerEndpoint> { new M.ServerEndpoint { identifier171 = "127.0.0.1", identifier172 = Rooms.Port } };
 		}
 
 		/// <summary>The user a join key was given to; each key serves one join.</summary>
@@ -89,8 +89,8 @@ namespace GameServer {
 		/// <summary>Stores one level's result fields in the player's object under "levels" / "level".</summary>
 		public void SaveLevel(string userId, int level, Dictionary<string, object> fields) {
 			lock (sync) {
-				M.identifier248 o = PlayerObject(userId);
-				M.identifier227 levels = o.identifier251.Find(p => p.identifier228 == "levels");
+				M.BigDBObject o = PlayerObject(userId);
+				M.ObjectProperty levels = o.identifier251.Find(p => p.identifier228 == "levels");
 				Dictionary<string, object> all = levels == null ? new Dictionary<string, object>() : (Dictionary<string, object>)Plain(levels.identifier229);
 				all[level.ToString()] = fields;
 				Set(o, "levels", Stored(all));
@@ -101,8 +101,8 @@ namespace GameServer {
 		/// <summary>The result fields a player stored, by level.</summary>
 		public Dictionary<string, object> LoadLevels(string userId) {
 			lock (sync) {
-				M.identifier248 o = Find(PlayerObjects, userId);
-				M.identifier227 levels = o == null ? null : o.identifier251.Find(p => p.identifier228 == "levels");
+				M.BigDBObject o = Find(PlayerObjects, userId);
+				M.ObjectProperty levels = o == null ? null : o.identifier251.Find(p => p.identifier228 == "levels");
 				return levels == null ? new Dictionary<string, object>() : (Dictionary<string, object>)Plain(levels.identifier229);
 			}
 		}

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 
 namespace GameServer {
 	public partial class Backend {
@@ -15,21 +15,21 @@ namespace GameServer {
 		private readonly Dictionary<string, string> captchas = new Dictionary<string, string>();
 
 		private void SignIn() {
-			On<M.identifier107, M.identifier119>(10, (u, a) => {
+			On<M.ConnectArgs, M.ConnectOutput>(10, (u, a) => {
 				if (string.IsNullOrEmpty(a.identifier110)) throw new PlayerIOError(ErrorCode.InvalidArgument, "A user id is needed");
-				return new M.identifier119 { identifier120 = NewToken(a.identifier110), identifier121 = a.identifier110 };
+				return new M.ConnectOutput { identifier120 = NewToken(a.identifier110), identifier121 = a.identifier110 };
 			});
-			On<M.identifier133, M.identifier141>(13, (u, a) => {
+			On<M.AuthenticateArgs, M.AuthenticateOutput>(13, (u, a) => {
 				string userId;
-				if (!identifier29.Convert(a.identifier136).TryGetValue("userId", out userId)) throw new PlayerIOError(ErrorCode.InvalidArgument, "The userId argument is needed");
-				return new M.identifier141 { Token = NewToken(userId), UserId = userId };
+				if (!Converter.Convert(a.identifier136).TryGetValue("userId", out userId)) throw new PlayerIOError(ErrorCode.InvalidArgument, "The userId argument is needed");
+				return new M.AuthenticateOutput { Token = NewToken(userId), UserId = userId };
 			});
-			On<M.identifier535, M.identifier542>(400, (u, a) => {
+			On<M.SimpleConnectArgs, M.SimpleConnectOutput>(400, (u, a) => {
 				Account account = find(a.identifier537);
 				if (account == null || account.Password != a.identifier538) throw new PlayerIOError(ErrorCode.UnknownUser, "Unknown user or wrong password");
-				return new M.identifier542 { identifier543 = NewToken(account.Username), identifier544 = account.Username };
+				return new M.SimpleConnectOutput { identifier543 = NewToken(account.Username), identifier544 = account.Username };
 			});
-			On<M.identifier550, M.identifier562>(403, (u, a) => {
+			On<M.SimpleRegisterArgs, M.SimpleRegisterOutput>(403, (u, a) => {
 				string usernameError = string.IsNullOrEmpty(a.identifier552) ? "A username is needed" : accounts.ContainsKey(a.identifier552) ? "The username is taken" : null;
 				string passwordError = string.IsNullOrEmpty(a.identifier553) ? "A password is needed" : null;
 				string emailError = a.identifier554 != null && !a.identifier554.Contains("@") ? "The email is not valid" : null;
@@ -39,22 +39,22 @@ namespace GameServer {
 					throw new PlayerIORegistrationError(ErrorCode.InvalidRegistrationData, "The registration data is not valid", usernameError, passwordError, emailError, captchaError);
 				}
 				accounts[a.identifier552] = new Account { Username = a.identifier552, Password = a.identifier553, Email = a.identifier554 };
-				return new M.identifier562 { identifier563 = NewToken(a.identifier552), identifier564 = a.identifier552 };
+				return new M.SimpleRegisterOutput { identifier563 = NewToken(a.identifier552), identifier564 = a.identifier552 };
 			});
-			On<M.identifier577, M.identifier580>(406, (u, a) => {
+			On<M.SimpleRecoverPasswordArgs, M.SimpleRecoverPasswordOutput>(406, (u, a) => {
 				if (find(a.identifier579) == null) throw new PlayerIOError(ErrorCode.UnknownUser, "Unknown user");
-				return new M.identifier580();
+				return new M.SimpleRecoverPasswordOutput();
 			});
-			On<M.identifier582, M.identifier589>(412, (u, a) => {
+			On<M.GameAuthTokenConnectArgs, M.GameAuthTokenConnectOutput>(412, (u, a) => {
 				if (string.IsNullOrEmpty(a.identifier584) || string.IsNullOrEmpty(a.identifier585)) throw new PlayerIOError(ErrorCode.InvalidArgument, "A user id and a game auth token are needed");
-				return new M.identifier589 { identifier590 = NewToken(a.identifier584), identifier591 = a.identifier584 };
+				return new M.GameAuthTokenConnectOutput { identifier590 = NewToken(a.identifier584), identifier591 = a.identifier584 };
 			});
-			On<M.identifier596, M.identifier600>(415, (u, a) => {
+			On<M.SimpleGetCaptchaArgs, M.SimpleGetCaptchaOutput>(415, (u, a) => {
 				string key = Guid.NewGuid().ToString("N");
 				captchas[key] = new Random().Next(1000, 10000).ToString();
-				return new M.identifier600 { identifier601 = key, identifier602 = "http://127.0.0.1/captcha/" + key + "?w=" + a.identifier598 + "&h=" + a.identifier599 };
+				return new M.SimpleGetCaptchaOutput { identifier601 = key, identifier602 = "http://127.0.0.1/captcha/" + key + "?w=" + a.identifier598 + "&h=" + a.identifier599 };
 			});
-			On<M.identifier604, PlayerIOChannel.FacebookOAuthConnectOutput>(418, (u, a) => {
+			On<M.FacebookOAuthConnectArgs, PlayerIOChannel.FacebookOAuthConnectOutput>(418, (u, a) => {
 				JsonNode user = FacebookUser("token", a.AccessToken);
 				if (user == null) throw new PlayerIOError(ErrorCode.AccessDenied, "Unknown Facebook access token");
 				string userId = "fb" + (string)user["id"];

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Text.Json.Nodes;
 using PlayerIOClient;
 using PlayerIOClient.Internal;
-using M = PlayerIOClient.Internal.identifier105;
+using M = PlayerIOClient.Internal.ApiChannel;
 using P = PlayerIOClient.Internal.PlayerIOMessages;
 
 namespace GameServer {
@@ -17,15 +17,15 @@ namespace GameServer {
 		public readonly List<string> Events = new List<string>();
 
 		private void Social() {
-			On<M.identifier737, M.identifier738>(601, (u, a) => {
+			On<M.SocialRefreshArgs, M.SocialRefreshOutput>(601, (u, a) => {
 				JsonNode user = FacebookUserById(Require(u));
-				List<M.identifier742> friends = new List<M.identifier742>();
+				List<M.SocialProfile> friends = new List<M.SocialProfile>();
 				foreach (JsonNode id in user == null ? new JsonArray() : user["friends"].AsArray()) friends.Add(Profile("fb" + (string)id));
-				return new M.identifier738 { identifier739 = Profile(u), identifier740 = friends };
+				return new M.SocialRefreshOutput { identifier739 = Profile(u), identifier740 = friends };
 			});
-			On<M.identifier749, M.identifier751>(604, (u, a) => {
+			On<M.SocialLoadProfilesArgs, M.SocialLoadProfilesOutput>(604, (u, a) => {
 				Require(u);
-				return new M.identifier751 { identifier752 = (a.identifier750 ?? new List<string>()).ConvertAll(Profile) };
+				return new M.SocialLoadProfilesOutput { identifier752 = (a.identifier750 ?? new List<string>()).ConvertAll(Profile) };
 			});
 			On<P.AwardAchievementInput, P.AwardAchievementOutput>(283, (u, a) => new P.AwardAchievementOutput { achievement = new P.Achievement(), completedNow = Progress(Require(u), a.achievementId, a.progress) });
 			On<P.CompleteAchievementInput, P.CompleteAchievementOutput>(286, (u, a) => new P.CompleteAchievementOutput { achievement = new P.Achievement(), completedNow = Progress(Require(u), a.achievementId, AchievementGoal) });
@@ -58,9 +58,9 @@ namespace GameServer {
 		}
 
 		/// <summary>A user's profile: name and picture from the users file for an "fb" user, else the user id.</summary>
-		private M.identifier742 Profile(string userId) {
+		private M.SocialProfile Profile(string userId) {
 			JsonNode user = FacebookUserById(userId);
-			return new M.identifier742 { identifier743 = userId, identifier744 = user == null ? userId : (string)user["name"], identifier745 = user == null ? null : (string)user["picture"] };
+			return new M.SocialProfile { identifier743 = userId, identifier744 = user == null ? userId : (string)user["name"], identifier745 = user == null ? null : (string)user["picture"] };
 		}
 
 		/// <summary>The users file's user behind an "fb" + Facebook id user id, or null.</summary>

@@ -16,7 +16,7 @@ namespace PlayerIOClient {
 
 		private class FacebookConnect : Internal.PlayerIOChannel.FacebookOAuthConnectCall<Client> {
 			public override Client Convert(Internal.PlayerIOChannel.FacebookOAuthConnectOutput output) {
-				Channel.identifier106 = output.Token;
+				Channel.Token = output.Token;
 				return new Client(Channel, output.UserId);
 			}
 		}
@@ -29,7 +29,7 @@ namespace PlayerIOClient {
 		public readonly Notifications Notifications;
 		public readonly Multiplayer Multiplayer;
 
-		internal Client(identifier105 channel, string userId) {
+		internal Client(ApiChannel channel, string userId) {
 			this.ConnectUserId = userId;
 			this.BigDB = new BigDB(channel);
 			this.Notifications = new Notifications(channel);
@@ -38,11 +38,11 @@ namespace PlayerIOClient {
 	}
 
 	public class BigDB {
-		private readonly identifier105 channel;
-		internal BigDB(identifier105 channel) { this.channel = channel; }
+		private readonly ApiChannel channel;
+		internal BigDB(ApiChannel channel) { this.channel = channel; }
 
 		public void LoadMyPlayerObject(Callback<DatabaseObject> successCallback, Callback<PlayerIOError> errorCallback = null) {
-			channel.LoadMyPlayerObject(delegate(identifier105.identifier248 o) { successCallback(new DatabaseObject(o.identifier251)); }, errorCallback);
+			channel.LoadMyPlayerObject(delegate(ApiChannel.BigDBObject o) { successCallback(new DatabaseObject(o.identifier251)); }, errorCallback);
 		}
 	}
 
@@ -50,9 +50,9 @@ namespace PlayerIOClient {
 	public class DatabaseObject : IEnumerable<KeyValuePair<string, object>> {
 		private readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 
-		internal DatabaseObject(List<identifier105.identifier227> list) {
+		internal DatabaseObject(List<ApiChannel.ObjectProperty> list) {
 			if (list != null) {
-				foreach (identifier105.identifier227 p in list) properties[p.identifier228] = valueOf(p.identifier229);
+				foreach (ApiChannel.ObjectProperty p in list) properties[p.identifier228] = valueOf(p.identifier229);
 			}
 		}
 
@@ -67,21 +67,21 @@ namespace PlayerIOClient {
 		public IEnumerator<KeyValuePair<string, object>> GetEnumerator() { return properties.GetEnumerator(); }
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
-		private static object valueOf(identifier105.identifier230 v) {
+		private static object valueOf(ApiChannel.ValueObject v) {
 			switch (v.identifier231) {
-				case identifier105.identifier253.String: return v.identifier232;
-				case identifier105.identifier253.Int: return v.identifier233;
-				case identifier105.identifier253.UInt: return v.identifier234;
-				case identifier105.identifier253.Long: return v.identifier235;
-				case identifier105.identifier253.Bool: return v.identifier236;
-				case identifier105.identifier253.Float: return v.identifier237;
-				case identifier105.identifier253.Double: return v.identifier238;
-				case identifier105.identifier253.ByteArray: return v.identifier239;
-				case identifier105.identifier253.DateTime: return DateTimeOffset.FromUnixTimeMilliseconds(v.identifier240).UtcDateTime;
-				case identifier105.identifier253.Array:
-					List<identifier105.identifier243> items = v.identifier241 ?? new List<identifier105.identifier243>();
+				case ApiChannel.ValueObjectType.String: return v.identifier232;
+				case ApiChannel.ValueObjectType.Int: return v.identifier233;
+				case ApiChannel.ValueObjectType.UInt: return v.identifier234;
+				case ApiChannel.ValueObjectType.Long: return v.identifier235;
+				case ApiChannel.ValueObjectType.Bool: return v.identifier236;
+				case ApiChannel.ValueObjectType.Float: return v.identifier237;
+				case ApiChannel.ValueObjectType.Double: return v.identifier238;
+				case ApiChannel.ValueObjectType.ByteArray: return v.identifier239;
+				case ApiChannel.ValueObjectType.DateTime: return DateTimeOffset.FromUnixTimeMilliseconds(v.identifier240).UtcDateTime;
+				case ApiChannel.ValueObjectType.Array:
+					List<ApiChannel.ArrayProperty> items = v.identifier241 ?? new List<ApiChannel.ArrayProperty>();
 					object[] array = new object[items.Count];
-					foreach (identifier105.identifier243 e in items) array[e.identifier244] = valueOf(e.identifier245);
+					foreach (ApiChannel.ArrayProperty e in items) array[e.identifier244] = valueOf(e.identifier245);
 					return array;
 				default: return new DatabaseObject(v.identifier242);
 			}
@@ -96,32 +96,32 @@ namespace PlayerIOClient {
 	}
 
 	public class Notifications {
-		private readonly identifier105 channel;
+		private readonly ApiChannel channel;
 		private string version;
 		public NotificationEndpoint[] MyEndpoints = new NotificationEndpoint[0];
 
-		internal Notifications(identifier105 channel) { this.channel = channel; }
+		internal Notifications(ApiChannel channel) { this.channel = channel; }
 
 		public void Refresh(Callback successCallback, Callback<PlayerIOError> errorCallback) {
-			channel.NotificationsRefresh(version, delegate(identifier105.identifier393 r) { update(r.identifier394, r.identifier395, successCallback); }, errorCallback);
+			channel.NotificationsRefresh(version, delegate(ApiChannel.NotificationsRefreshOutput r) { update(r.identifier394, r.identifier395, successCallback); }, errorCallback);
 		}
 
 		public void RegisterEndpoint(string endpointType, string identifier, Dictionary<string, string> configuration, bool enabled, Callback successCallback, Callback<PlayerIOError> errorCallback) {
-			identifier105.identifier396 endpoint = new identifier105.identifier396 { identifier397 = endpointType, identifier398 = identifier, identifier399 = identifier29.Convert(configuration), identifier400 = enabled };
-			channel.Call<identifier105.identifier402, identifier105.identifier405, PlayerIOError>(216, new identifier105.identifier402 { identifier403 = version, identifier404 = new List<identifier105.identifier396> { endpoint } },
-				delegate(identifier105.identifier405 r) { update(r.identifier406, r.identifier407, successCallback); }, errorCallback);
+			ApiChannel.NotificationsEndpoint endpoint = new ApiChannel.NotificationsEndpoint { identifier397 = endpointType, identifier398 = identifier, identifier399 = Converter.Convert(configuration), identifier400 = enabled };
+			channel.Call<ApiChannel.NotificationsRegisterEndpointsArgs, ApiChannel.NotificationsRegisterEndpointsOutput, PlayerIOError>(216, new ApiChannel.NotificationsRegisterEndpointsArgs { identifier403 = version, identifier404 = new List<ApiChannel.NotificationsEndpoint> { endpoint } },
+				delegate(ApiChannel.NotificationsRegisterEndpointsOutput r) { update(r.identifier406, r.identifier407, successCallback); }, errorCallback);
 		}
 
 		public void Send(Notification[] notifications, Callback successCallback, Callback<PlayerIOError> errorCallback) {
 			channel.NotificationsSend(new List<Notification>(notifications), successCallback, errorCallback);
 		}
 
-		private void update(string newVersion, List<identifier105.identifier396> endpoints, Callback successCallback) {
+		private void update(string newVersion, List<ApiChannel.NotificationsEndpoint> endpoints, Callback successCallback) {
 			version = newVersion;
 			List<NotificationEndpoint> mine = new List<NotificationEndpoint>();
 			if (endpoints != null) {
-				foreach (identifier105.identifier396 e in endpoints) {
-					mine.Add(new NotificationEndpoint { Type = e.identifier397, Identifier = e.identifier398, Configuration = identifier29.Convert(e.identifier399), Enabled = e.identifier400 });
+				foreach (ApiChannel.NotificationsEndpoint e in endpoints) {
+					mine.Add(new NotificationEndpoint { Type = e.identifier397, Identifier = e.identifier398, Configuration = Converter.Convert(e.identifier399), Enabled = e.identifier400 });
 				}
 			}
 			MyEndpoints = mine.ToArray();
@@ -130,15 +130,15 @@ namespace PlayerIOClient {
 	}
 
 	public class Multiplayer {
-		private readonly identifier105 channel;
+		private readonly ApiChannel channel;
 		/// <summary>When set, rooms are joined on this server instead of the one the reply names.</summary>
 		public ServerEndpoint DevelopmentServer;
 
-		internal Multiplayer(identifier105 channel) { this.channel = channel; }
+		internal Multiplayer(ApiChannel channel) { this.channel = channel; }
 
 		public void CreateJoinRoom(string roomId, string roomType, bool visible, Dictionary<string, string> roomData, Dictionary<string, string> joinData, Callback<Connection> successCallback, Callback<PlayerIOError> errorCallback) {
 			ServerEndpoint development = DevelopmentServer;
-			channel.CreateJoinRoom(roomId, roomType, visible, roomData, joinData, development != null, delegate(identifier105.identifier181 r) {
+			channel.CreateJoinRoom(roomId, roomType, visible, roomData, joinData, development != null, delegate(ApiChannel.CreateJoinRoomOutput r) {
 				ServerEndpoint endpoint = development ?? new ServerEndpoint(r.identifier184[0].identifier171, r.identifier184[0].identifier172);
 				Connection.Join(endpoint, r.identifier183, successCallback, errorCallback);
 			}, errorCallback);

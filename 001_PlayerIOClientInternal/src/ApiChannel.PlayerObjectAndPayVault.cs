@@ -2,8 +2,8 @@ using System;
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
-	public abstract partial class identifier105 {
-		public partial class identifier298 : IProtoMessage {
+	public abstract partial class ApiChannel {
+		public partial class DeleteFromTableIndexBetweenIndexValue : IProtoMessage {
 			/// <summary>
 			/// Writes fields in tag order 1 to 4. Every skip rule here (null strings, null lists,
 			/// empty lists, null list items) must match CalculateSize exactly, or the enclosing
@@ -19,7 +19,7 @@ namespace PlayerIOClient.Internal {
 					writer.WriteString(identifier300);
 				}
 				if (identifier301 != null && identifier301.Count > 0) {
-					foreach (identifier230 item in identifier301) {
+					foreach (ValueObject item in identifier301) {
 						// A null entry is dropped rather than written, so reading the message back
 						// gives a shorter list than the one sent. For example, three
 						// StartIndexValue items with the middle one null come back as two.
@@ -29,7 +29,7 @@ namespace PlayerIOClient.Internal {
 					}
 				}
 				if (identifier302 != null && identifier302.Count > 0) {
-					foreach (identifier230 item1 in identifier302) {
+					foreach (ValueObject item1 in identifier302) {
 						if (item1 == null) continue;
 						writer.WriteTag(4, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item1, sizeCacheId);
@@ -44,8 +44,8 @@ namespace PlayerIOClient.Internal {
 			/// </summary>
 			public void Deserialize(ProtoStreamReader reader) {
 				// Repeated fields:
-				// 3: StartIndexValue identifier230
-				// 4: StopIndexValue identifier230
+				// 3: StartIndexValue ValueObject
+				// 4: StopIndexValue ValueObject
 				int fieldID;
 				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
@@ -76,9 +76,9 @@ namespace PlayerIOClient.Internal {
 							// any list already set on this object, so deserializing into a reused
 							// instance accumulates items.
 							if (identifier301 == null) {
-								identifier301 = new List<identifier230>();
+								identifier301 = new List<ValueObject>();
 							}
-							identifier301.Add(reader.ReadMessage(new identifier230()));
+							identifier301.Add(reader.ReadMessage(new ValueObject()));
 							break;
 						}
 
@@ -87,9 +87,9 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(4, "StopIndexValue");
 							}
 							if (identifier302 == null) {
-								identifier302 = new List<identifier230>();
+								identifier302 = new List<ValueObject>();
 							}
-							identifier302.Add(reader.ReadMessage(new identifier230()));
+							identifier302.Add(reader.ReadMessage(new ValueObject()));
 							break;
 						}
 
@@ -122,13 +122,13 @@ namespace PlayerIOClient.Internal {
 					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier300);
 				}
 				if (identifier301 != null && identifier301.Count > 0) {
-					foreach (identifier230 item in identifier301) {
+					foreach (ValueObject item in identifier301) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
 				}
 				if (identifier302 != null && identifier302.Count > 0) {
-					foreach (identifier230 item in identifier302) {
+					foreach (ValueObject item in identifier302) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
@@ -147,7 +147,7 @@ namespace PlayerIOClient.Internal {
 		/// Empty message with no fields. Serialize writes nothing, the size is always 0, and
 		/// Deserialize discards every field it meets.
 		/// </summary>
-		public class identifier303 : IProtoMessage {
+		public class DeleteIndexRangeOutput : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 
@@ -181,21 +181,21 @@ namespace PlayerIOClient.Internal {
 		/// lists are assigned by reference, so the request shares the same List objects as this
 		/// caller.
 		/// </summary>
-		public class identifier304 {
-			public identifier105 Channel;
+		public class DeleteIndexRangeCaller {
+			public ApiChannel Channel;
 			private bool inUse;
 			private Callback onSuccess;
 			public string Table;
 			public string Index;
-			public List<identifier230> StartIndexValue;
-			public List<identifier230> StopIndexValue;
+			public List<ValueObject> StartIndexValue;
+			public List<ValueObject> StopIndexValue;
 
 			/// <summary>
 			/// The synchronous path does not check or set inUse, so it can be used on an instance
 			/// whose CallAsync has already run.
 			/// </summary>
 			public void Call() {
-				Channel.Call<identifier298, identifier303, PlayerIOError>(100, new identifier298 {
+				Channel.Call<DeleteFromTableIndexBetweenIndexValue, DeleteIndexRangeOutput, PlayerIOError>(100, new DeleteFromTableIndexBetweenIndexValue {
 					identifier299 = this.Table,
 					identifier300 = this.Index,
 					identifier301 = this.StartIndexValue,
@@ -218,7 +218,7 @@ namespace PlayerIOClient.Internal {
 				// onSuccess is stored before the call is issued, so a response delivered during
 				// Channel.Call still finds it.
 				this.onSuccess = onSuccess;
-				Channel.Call<identifier298, identifier303, PlayerIOError>(100, new identifier298 {
+				Channel.Call<DeleteFromTableIndexBetweenIndexValue, DeleteIndexRangeOutput, PlayerIOError>(100, new DeleteFromTableIndexBetweenIndexValue {
 					identifier299 = this.Table,
 					identifier300 = this.Index,
 					identifier301 = this.StartIndexValue,
@@ -230,14 +230,14 @@ namespace PlayerIOClient.Internal {
 			/// The response carries no fields, so only the fact of success is passed on. A null
 			/// onSuccess is allowed and simply ignored.
 			/// </summary>
-			private void success(identifier303 output) {
+			private void success(DeleteIndexRangeOutput output) {
 				if (onSuccess != null) {
 					onSuccess();
 				}
 			}
 		}
 
-		public class identifier305 : IProtoMessage {
+		public class LoadMyPlayerObjectArgs : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 
@@ -269,11 +269,11 @@ namespace PlayerIOClient.Internal {
 		/// <summary>
 		/// Response for request 103, holding a single PlayerObject in field 1.
 		/// </summary>
-		public class identifier306 : IProtoMessage {
+		public class LoadMyPlayerObjectOutput : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
-			private identifier248 playerObject;
-			public identifier248 identifier307 {
+			private BigDBObject playerObject;
+			public BigDBObject identifier307 {
 				get { return playerObject; }
 				set { playerObject = value; }
 			}
@@ -298,7 +298,7 @@ namespace PlayerIOClient.Internal {
 							// Each occurrence of field 1 replaces the object with a freshly read
 							// one, so the last copy on the wire wins and earlier ones are not
 							// merged.
-							identifier307 = reader.ReadMessage(new identifier248());
+							identifier307 = reader.ReadMessage(new BigDBObject());
 							break;
 						}
 
@@ -331,12 +331,12 @@ namespace PlayerIOClient.Internal {
 		/// Caller for request 103. The subclass decides the result type through Convert, and both
 		/// the sync and async paths pass through it.
 		/// </summary>
-		public abstract class identifier308<T> {
-			public identifier105 Channel;
+		public abstract class LoadMyPlayerObjectCaller<T> {
+			public ApiChannel Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			public T Call() {
-				return Convert(Channel.Call<identifier305, identifier306, PlayerIOError>(103, new identifier305 {
+				return Convert(Channel.Call<LoadMyPlayerObjectArgs, LoadMyPlayerObjectOutput, PlayerIOError>(103, new LoadMyPlayerObjectArgs {
 				}));
 			}
 
@@ -348,11 +348,11 @@ namespace PlayerIOClient.Internal {
 				inUse = true;
 
 				this.onSuccess = onSuccess;
-				Channel.Call<identifier305, identifier306, PlayerIOError>(103, new identifier305 {
+				Channel.Call<LoadMyPlayerObjectArgs, LoadMyPlayerObjectOutput, PlayerIOError>(103, new LoadMyPlayerObjectArgs {
 				}, success, onError);
 			}
 
-			private void success(identifier306 output) {
+			private void success(LoadMyPlayerObjectOutput output) {
 				// Convert runs even when onSuccess is null. An exception it throws happens inside
 				// the success handler before any callback is reached.
 				T __data = Convert(output);
@@ -361,14 +361,14 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public abstract T Convert(identifier306 output);
+			public abstract T Convert(LoadMyPlayerObjectOutput output);
 		}
 
 		/// <summary>
 		/// Paging request. A value of 0 is never written, so an explicit Page or PageSize of 0
 		/// cannot be told apart from an unset one on the wire.
 		/// </summary>
-		public class identifier309 : IProtoMessage {
+		public class PayVaultReadHistoryArgs : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private uint page;
@@ -447,20 +447,20 @@ namespace PlayerIOClient.Internal {
 		} 
 
 		/// <summary>
-		/// Response holding one page of entries, each an identifier314 under repeated field 1.
+		/// Response holding one page of entries, each a PayVaultHistoryEntry under repeated field 1.
 		/// </summary>
-		public class identifier312 : IProtoMessage {
+		public class PayVaultReadHistoryOutput : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
-			private List<identifier314> entries;
-			public List<identifier314> identifier313 {
+			private List<PayVaultHistoryEntry> entries;
+			public List<PayVaultHistoryEntry> identifier313 {
 				get { return entries; }
 				set { entries = value; }
 			}
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				if (identifier313 != null && identifier313.Count > 0) {
-					foreach (identifier314 item in identifier313) {
+					foreach (PayVaultHistoryEntry item in identifier313) {
 						if (item == null) continue;
 						writer.WriteTag(1, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);
@@ -470,7 +470,7 @@ namespace PlayerIOClient.Internal {
 
 			public void Deserialize(ProtoStreamReader reader) {
 				// Repeated fields:
-				// 1: Entries identifier314
+				// 1: Entries PayVaultHistoryEntry
 				int fieldID;
 				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
@@ -480,9 +480,9 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(1, "Entries");
 							}
 							if (identifier313 == null) {
-								identifier313 = new List<identifier314>();
+								identifier313 = new List<PayVaultHistoryEntry>();
 							}
-							identifier313.Add(reader.ReadMessage(new identifier314()));
+							identifier313.Add(reader.ReadMessage(new PayVaultHistoryEntry()));
 							break;
 						}
 
@@ -501,7 +501,7 @@ namespace PlayerIOClient.Internal {
 
 				int size = 0;
 				if (identifier313 != null && identifier313.Count > 0) {
-					foreach (identifier314 item in identifier313) {
+					foreach (PayVaultHistoryEntry item in identifier313) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
@@ -518,7 +518,7 @@ namespace PlayerIOClient.Internal {
 		/// One entry of the payment history. Numeric fields equal to 0 and null strings are omitted
 		/// on write. Reading such a message back leaves them at 0 or null.
 		/// </summary>
-		public class identifier314 : IProtoMessage {
+		public class PayVaultHistoryEntry : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private int amount;
@@ -718,14 +718,14 @@ namespace PlayerIOClient.Internal {
 		/// Caller for request 160, sending Page and PageSize. It follows the same single-use
 		/// CallAsync rule as the other callers.
 		/// </summary>
-		public abstract class identifier322<T> {
-			public identifier105 Channel;
+		public abstract class PayVaultReadHistoryCaller<T> {
+			public ApiChannel Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			public uint Page;
 			public uint PageSize;
 			public T Call() {
-				return Convert(Channel.Call<identifier309, identifier312, PlayerIOError>(160, new identifier309 {
+				return Convert(Channel.Call<PayVaultReadHistoryArgs, PayVaultReadHistoryOutput, PlayerIOError>(160, new PayVaultReadHistoryArgs {
 					identifier310 = this.Page,
 					identifier311 = this.PageSize
 				}));
@@ -739,7 +739,7 @@ namespace PlayerIOClient.Internal {
 				inUse = true;
 
 				this.onSuccess = onSuccess;
-				Channel.Call<identifier309, identifier312, PlayerIOError>(160, new identifier309 {
+				Channel.Call<PayVaultReadHistoryArgs, PayVaultReadHistoryOutput, PlayerIOError>(160, new PayVaultReadHistoryArgs {
 					identifier310 = this.Page,
 					identifier311 = this.PageSize
 				}, success, onError);
@@ -749,20 +749,20 @@ namespace PlayerIOClient.Internal {
 			/// The output is converted before the null check, so conversion errors surface even
 			/// when there is no success callback.
 			/// </summary>
-			private void success(identifier312 output) {
+			private void success(PayVaultReadHistoryOutput output) {
 				T __data = Convert(output);
 				if (onSuccess != null) {
 					onSuccess(__data);
 				}
 			}
 
-			public abstract T Convert(identifier312 output);
+			public abstract T Convert(PayVaultReadHistoryOutput output);
 		}
 
 		/// <summary>
 		/// Request message carrying only LastVersion in field 1. It is omitted when null.
 		/// </summary>
-		public class identifier323 : IProtoMessage {
+		public class PayVaultRefreshArgs : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string lastVersion;
@@ -821,11 +821,11 @@ namespace PlayerIOClient.Internal {
 		/// Response wrapping the vault contents in field 1. A missing field leaves the contents
 		/// null.
 		/// </summary>
-		public class identifier325 : IProtoMessage {
+		public class PayVaultRefreshOutput : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
-			private identifier327 vaultContents;
-			public identifier327 identifier326 {
+			private PayVaultContents vaultContents;
+			public PayVaultContents identifier326 {
 				get { return vaultContents; }
 				set { vaultContents = value; }
 			}
@@ -847,7 +847,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(1, "VaultContents");
 							}
 
-							identifier326 = reader.ReadMessage(new identifier327());
+							identifier326 = reader.ReadMessage(new PayVaultContents());
 							break;
 						}
 
@@ -880,12 +880,12 @@ namespace PlayerIOClient.Internal {
 		/// Vault contents: Version (1), Coins (2) and repeated Items (3). Coins equal to 0 is not
 		/// written, and a negative value costs ten varint bytes plus the tag.
 		/// </summary>
-		public class identifier327 : IProtoMessage {
+		public class PayVaultContents : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string version;
 			private int coins;
-			private List<identifier331> items;
+			private List<PayVaultItem> items;
 			public string identifier328 {
 				get { return version; }
 				set { version = value; }
@@ -894,7 +894,7 @@ namespace PlayerIOClient.Internal {
 				get { return coins; }
 				set { coins = value; }
 			}
-			public List<identifier331> identifier330 {
+			public List<PayVaultItem> identifier330 {
 				get { return items; }
 				set { items = value; }
 			}
@@ -909,7 +909,7 @@ namespace PlayerIOClient.Internal {
 					writer.WriteInt32(identifier329);
 				}
 				if (identifier330 != null && identifier330.Count > 0) {
-					foreach (identifier331 item in identifier330) {
+					foreach (PayVaultItem item in identifier330) {
 						if (item == null) continue;
 						writer.WriteTag(3, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);
@@ -919,7 +919,7 @@ namespace PlayerIOClient.Internal {
 
 			public void Deserialize(ProtoStreamReader reader) {
 				// Repeated fields:
-				// 3: Items identifier331
+				// 3: Items PayVaultItem
 				int fieldID;
 				ProtoWireType fieldType;
 				while (reader.ReadHeader(out fieldID, out fieldType)) {
@@ -949,9 +949,9 @@ namespace PlayerIOClient.Internal {
 							// Items is left null when no item tag is read, so callers must handle
 							// null as well as an empty list.
 							if (identifier330 == null) {
-								identifier330 = new List<identifier331>();
+								identifier330 = new List<PayVaultItem>();
 							}
-							identifier330.Add(reader.ReadMessage(new identifier331()));
+							identifier330.Add(reader.ReadMessage(new PayVaultItem()));
 							break;
 						}
 
@@ -976,7 +976,7 @@ namespace PlayerIOClient.Internal {
 					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(identifier329);
 				}
 				if (identifier330 != null && identifier330.Count > 0) {
-					foreach (identifier331 item in identifier330) {
+					foreach (PayVaultItem item in identifier330) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
@@ -989,13 +989,13 @@ namespace PlayerIOClient.Internal {
 			}
 		} 
 
-		public partial class identifier331 : IProtoMessage {
+		public partial class PayVaultItem : IProtoMessage {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string firstText;
 			private string secondText;
 			private long longValue;
-			private List<identifier227> objects;
+			private List<ObjectProperty> objects;
 			public string identifier332 {
 				get { return firstText; }
 				set { firstText = value; }
@@ -1008,7 +1008,7 @@ namespace PlayerIOClient.Internal {
 				get { return longValue; }
 				set { longValue = value; }
 			}
-			public List<identifier227> identifier335 {
+			public List<ObjectProperty> identifier335 {
 				get { return objects; }
 				set { objects = value; }
 			}
@@ -1032,7 +1032,7 @@ namespace PlayerIOClient.Internal {
 					writer.WriteInt64(identifier334);
 				}
 				if (identifier335 != null && identifier335.Count > 0) {
-					foreach (identifier227 item in identifier335) {
+					foreach (ObjectProperty item in identifier335) {
 						if (item == null) continue;
 						writer.WriteTag(4, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);

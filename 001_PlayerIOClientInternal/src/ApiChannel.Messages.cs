@@ -2,15 +2,15 @@ using System.Collections.Generic;
 using PlayerIOClient.Internal;
 
 namespace PlayerIOClient.Internal {
-  public abstract partial class identifier105 {
-    public class identifier174 : IProtoMessage {
+  public abstract partial class ApiChannel {
+    public class CreateJoinRoomArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string roomId;
       private string roomType;
       private bool visible;
-      private System.Collections.Generic.List<identifier105.identifier116> roomData;
-      private System.Collections.Generic.List<identifier105.identifier116> joinData;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> roomData;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> joinData;
       private bool isDevRoom;
       public string identifier175 {
         get { return roomId; }
@@ -24,11 +24,11 @@ namespace PlayerIOClient.Internal {
         get { return visible; }
         set { visible = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier178 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier178 {
         get { return roomData; }
         set { roomData = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier179 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier179 {
         get { return joinData; }
         set { joinData = value; }
       }
@@ -50,7 +50,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteBool(identifier177);
         }
         if (identifier178 != null && identifier178.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier178) {
+          foreach (ApiChannel.KeyValue element in identifier178) {
             if (element != null) {
               writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -58,7 +58,7 @@ namespace PlayerIOClient.Internal {
           }
         }
         if (identifier179 != null && identifier179.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier179) {
+          foreach (ApiChannel.KeyValue element in identifier179) {
             if (element != null) {
               writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -111,8 +111,8 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier178 == null) identifier178 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier178.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier178 == null) identifier178 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier178.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -123,8 +123,8 @@ namespace PlayerIOClient.Internal {
             case 5: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier179 == null) identifier179 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier179.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier179 == null) identifier179 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier179.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -168,7 +168,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier177);
         }
         if (identifier178 != null && identifier178.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier178) {
+          foreach (ApiChannel.KeyValue element in identifier178) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -176,7 +176,7 @@ namespace PlayerIOClient.Internal {
           }
         }
         if (identifier179 != null && identifier179.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier179) {
+          foreach (ApiChannel.KeyValue element in identifier179) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -195,16 +195,16 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// Join reply: the key the room server takes and the endpoints it listens on.
     /// </summary>
-    public class identifier167 : IProtoMessage {
+    public class JoinRoomOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string joinKey;
-      private System.Collections.Generic.List<identifier105.identifier170> endpoints;
+      private System.Collections.Generic.List<ApiChannel.ServerEndpoint> endpoints;
       public string identifier168 {
         get { return joinKey; }
         set { joinKey = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier170> identifier169 {
+      public System.Collections.Generic.List<ApiChannel.ServerEndpoint> identifier169 {
         get { return endpoints; }
         set { endpoints = value; }
       }
@@ -214,7 +214,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier168);
         }
         if (identifier169 != null && identifier169.Count > 0) {
-          foreach (identifier105.identifier170 element in identifier169) {
+          foreach (ApiChannel.ServerEndpoint element in identifier169) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -241,8 +241,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier169 == null) identifier169 = new System.Collections.Generic.List<identifier105.identifier170>();
-                identifier169.Add(reader.ReadMessage<identifier105.identifier170>(new identifier105.identifier170()));
+                if (identifier169 == null) identifier169 = new System.Collections.Generic.List<ApiChannel.ServerEndpoint>();
+                identifier169.Add(reader.ReadMessage<ApiChannel.ServerEndpoint>(new ApiChannel.ServerEndpoint()));
               }
               else
               {
@@ -267,7 +267,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier168);
         }
         if (identifier169 != null && identifier169.Count > 0) {
-          foreach (identifier105.identifier170 element in identifier169) {
+          foreach (ApiChannel.ServerEndpoint element in identifier169) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -282,7 +282,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A room server endpoint.
     /// </summary>
-    public class identifier170 : IProtoMessage {
+    public class ServerEndpoint : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string address;
@@ -358,14 +358,14 @@ namespace PlayerIOClient.Internal {
       }
     }
     /// <summary>
-    /// Create-or-join reply: identifier167 plus the id of the room that was joined.
+    /// Create-or-join reply: JoinRoomOutput plus the id of the room that was joined.
     /// </summary>
-    public class identifier181 : IProtoMessage {
+    public class CreateJoinRoomOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string roomId;
       private string joinKey;
-      private System.Collections.Generic.List<identifier105.identifier170> endpoints;
+      private System.Collections.Generic.List<ApiChannel.ServerEndpoint> endpoints;
       public string identifier182 {
         get { return roomId; }
         set { roomId = value; }
@@ -374,7 +374,7 @@ namespace PlayerIOClient.Internal {
         get { return joinKey; }
         set { joinKey = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier170> identifier184 {
+      public System.Collections.Generic.List<ApiChannel.ServerEndpoint> identifier184 {
         get { return endpoints; }
         set { endpoints = value; }
       }
@@ -388,7 +388,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier183);
         }
         if (identifier184 != null && identifier184.Count > 0) {
-          foreach (identifier105.identifier170 element in identifier184) {
+          foreach (ApiChannel.ServerEndpoint element in identifier184) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -426,8 +426,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier184 == null) identifier184 = new System.Collections.Generic.List<identifier105.identifier170>();
-                identifier184.Add(reader.ReadMessage<identifier105.identifier170>(new identifier105.identifier170()));
+                if (identifier184 == null) identifier184 = new System.Collections.Generic.List<ApiChannel.ServerEndpoint>();
+                identifier184.Add(reader.ReadMessage<ApiChannel.ServerEndpoint>(new ApiChannel.ServerEndpoint()));
               }
               else
               {
@@ -456,7 +456,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier183);
         }
         if (identifier184 != null && identifier184.Count > 0) {
-          foreach (identifier105.identifier170 element in identifier184) {
+          foreach (ApiChannel.ServerEndpoint element in identifier184) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -468,11 +468,11 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier186 : IProtoMessage {
+    public class ListRoomsArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string roomType;
-      private System.Collections.Generic.List<identifier105.identifier116> searchCriteria;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> searchCriteria;
       private int resultLimit;
       private int resultOffset;
       private bool onlyDevRooms;
@@ -480,7 +480,7 @@ namespace PlayerIOClient.Internal {
         get { return roomType; }
         set { roomType = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier188 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier188 {
         get { return searchCriteria; }
         set { searchCriteria = value; }
       }
@@ -502,7 +502,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier187);
         }
         if (identifier188 != null && identifier188.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier188) {
+          foreach (ApiChannel.KeyValue element in identifier188) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -541,8 +541,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier188 == null) identifier188 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier188.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier188 == null) identifier188 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier188.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -600,7 +600,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier187);
         }
         if (identifier188 != null && identifier188.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier188) {
+          foreach (ApiChannel.KeyValue element in identifier188) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -624,17 +624,17 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier192 : IProtoMessage {
+    public class ListRoomsOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private System.Collections.Generic.List<identifier105.identifier194> rooms;
-      public System.Collections.Generic.List<identifier105.identifier194> identifier193 {
+      private System.Collections.Generic.List<ApiChannel.RoomInfoEntry> rooms;
+      public System.Collections.Generic.List<ApiChannel.RoomInfoEntry> identifier193 {
         get { return rooms; }
         set { rooms = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier193 != null && identifier193.Count > 0) {
-          foreach (identifier105.identifier194 element in identifier193) {
+          foreach (ApiChannel.RoomInfoEntry element in identifier193) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -650,8 +650,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier193 == null) identifier193 = new System.Collections.Generic.List<identifier105.identifier194>();
-                identifier193.Add(reader.ReadMessage<identifier105.identifier194>(new identifier105.identifier194()));
+                if (identifier193 == null) identifier193 = new System.Collections.Generic.List<ApiChannel.RoomInfoEntry>();
+                identifier193.Add(reader.ReadMessage<ApiChannel.RoomInfoEntry>(new ApiChannel.RoomInfoEntry()));
               }
               else
               {
@@ -672,7 +672,7 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier193 != null && identifier193.Count > 0) {
-          foreach (identifier105.identifier194 element in identifier193) {
+          foreach (ApiChannel.RoomInfoEntry element in identifier193) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -685,15 +685,15 @@ namespace PlayerIOClient.Internal {
       }
     }
     /// <summary>
-    /// One listed room; identifier29.Convert turns a list of these into RoomInfo[].
+    /// One listed room; Converter.Convert turns a list of these into RoomInfo[].
     /// </summary>
-    public class identifier194 : IProtoMessage {
+    public class RoomInfoEntry : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string id;
       private string roomType;
       private int onlineUsers;
-      private System.Collections.Generic.List<identifier105.identifier116> roomData;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> roomData;
       public string identifier195 {
         get { return id; }
         set { id = value; }
@@ -706,7 +706,7 @@ namespace PlayerIOClient.Internal {
         get { return onlineUsers; }
         set { onlineUsers = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier198 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier198 {
         get { return roomData; }
         set { roomData = value; }
       }
@@ -724,7 +724,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteInt32(identifier197);
         }
         if (identifier198 != null && identifier198.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier198) {
+          foreach (ApiChannel.KeyValue element in identifier198) {
             if (element != null) {
               writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -773,8 +773,8 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier198 == null) identifier198 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier198.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier198 == null) identifier198 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier198.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -807,7 +807,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier197);
         }
         if (identifier198 != null && identifier198.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier198) {
+          foreach (ApiChannel.KeyValue element in identifier198) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -819,7 +819,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier200 : IProtoMessage {
+    public class UserLeftRoomArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string extendedRoomId;
@@ -918,7 +918,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier204 : IProtoMessage {
+    public class UserLeftRoomOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
@@ -945,14 +945,14 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier206 : IProtoMessage {
+    public class WriteErrorArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string source;
       private string error;
       private string details;
       private string stacktrace;
-      private System.Collections.Generic.List<identifier105.identifier116> extraData;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> extraData;
       public string identifier207 {
         get { return source; }
         set { source = value; }
@@ -969,7 +969,7 @@ namespace PlayerIOClient.Internal {
         get { return stacktrace; }
         set { stacktrace = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier211 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier211 {
         get { return extraData; }
         set { extraData = value; }
       }
@@ -991,7 +991,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier210);
         }
         if (identifier211 != null && identifier211.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier211) {
+          foreach (ApiChannel.KeyValue element in identifier211) {
             if (element != null) {
               writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -1051,8 +1051,8 @@ namespace PlayerIOClient.Internal {
             case 5: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier211 == null) identifier211 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier211.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier211 == null) identifier211 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier211.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -1089,7 +1089,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier210);
         }
         if (identifier211 != null && identifier211.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier211) {
+          foreach (ApiChannel.KeyValue element in identifier211) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -1101,7 +1101,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier212 : IProtoMessage {
+    public class WriteErrorOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
@@ -1128,12 +1128,12 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier214 : IProtoMessage {
+    public class UpdateRoomArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string extendedRoomId;
       private int visible;
-      private System.Collections.Generic.List<identifier105.identifier116> roomData;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> roomData;
       public string identifier215 {
         get { return extendedRoomId; }
         set { extendedRoomId = value; }
@@ -1142,7 +1142,7 @@ namespace PlayerIOClient.Internal {
         get { return visible; }
         set { visible = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier217 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier217 {
         get { return roomData; }
         set { roomData = value; }
       }
@@ -1156,7 +1156,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteInt32(identifier216);
         }
         if (identifier217 != null && identifier217.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier217) {
+          foreach (ApiChannel.KeyValue element in identifier217) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -1194,8 +1194,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier217 == null) identifier217 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier217.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier217 == null) identifier217 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier217.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -1224,7 +1224,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier216);
         }
         if (identifier217 != null && identifier217.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier217) {
+          foreach (ApiChannel.KeyValue element in identifier217) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -1236,7 +1236,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier218 : IProtoMessage {
+    public class UpdateRoomOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
@@ -1263,12 +1263,12 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier220 : IProtoMessage {
+    public class CreateObjectsArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private System.Collections.Generic.List<identifier105.identifier223> objects;
+      private System.Collections.Generic.List<ApiChannel.NewBigDBObject> objects;
       private bool loadExisting;
-      public System.Collections.Generic.List<identifier105.identifier223> identifier221 {
+      public System.Collections.Generic.List<ApiChannel.NewBigDBObject> identifier221 {
         get { return objects; }
         set { objects = value; }
       }
@@ -1278,7 +1278,7 @@ namespace PlayerIOClient.Internal {
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier221 != null && identifier221.Count > 0) {
-          foreach (identifier105.identifier223 element in identifier221) {
+          foreach (ApiChannel.NewBigDBObject element in identifier221) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -1298,8 +1298,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier221 == null) identifier221 = new System.Collections.Generic.List<identifier105.identifier223>();
-                identifier221.Add(reader.ReadMessage<identifier105.identifier223>(new identifier105.identifier223()));
+                if (identifier221 == null) identifier221 = new System.Collections.Generic.List<ApiChannel.NewBigDBObject>();
+                identifier221.Add(reader.ReadMessage<ApiChannel.NewBigDBObject>(new ApiChannel.NewBigDBObject()));
               }
               else
               {
@@ -1331,7 +1331,7 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier221 != null && identifier221.Count > 0) {
-          foreach (identifier105.identifier223 element in identifier221) {
+          foreach (ApiChannel.NewBigDBObject element in identifier221) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -1350,12 +1350,12 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A new object for CreateObjects: table, key and its properties.
     /// </summary>
-    public class identifier223 : IProtoMessage {
+    public class NewBigDBObject : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string table;
       private string key;
-      private System.Collections.Generic.List<identifier105.identifier227> properties;
+      private System.Collections.Generic.List<ApiChannel.ObjectProperty> properties;
       public string identifier224 {
         get { return table; }
         set { table = value; }
@@ -1364,7 +1364,7 @@ namespace PlayerIOClient.Internal {
         get { return key; }
         set { key = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier227> identifier226 {
+      public System.Collections.Generic.List<ApiChannel.ObjectProperty> identifier226 {
         get { return properties; }
         set { properties = value; }
       }
@@ -1378,7 +1378,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier225);
         }
         if (identifier226 != null && identifier226.Count > 0) {
-          foreach (identifier105.identifier227 element in identifier226) {
+          foreach (ApiChannel.ObjectProperty element in identifier226) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -1416,8 +1416,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier226 == null) identifier226 = new System.Collections.Generic.List<identifier105.identifier227>();
-                identifier226.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
+                if (identifier226 == null) identifier226 = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
+                identifier226.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
               }
               else
               {
@@ -1446,7 +1446,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier225);
         }
         if (identifier226 != null && identifier226.Count > 0) {
-          foreach (identifier105.identifier227 element in identifier226) {
+          foreach (ApiChannel.ObjectProperty element in identifier226) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -1459,18 +1459,18 @@ namespace PlayerIOClient.Internal {
       }
     }
     /// <summary>
-    /// A named property holding an identifier230 value.
+    /// A named property holding a ValueObject value.
     /// </summary>
-    public class identifier227 : IProtoMessage {
+    public class ObjectProperty : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string name;
-      private identifier105.identifier230 valueObject;
+      private ApiChannel.ValueObject valueObject;
       public string identifier228 {
         get { return name; }
         set { name = value; }
       }
-      public identifier105.identifier230 identifier229 {
+      public ApiChannel.ValueObject identifier229 {
         get { return valueObject; }
         set { valueObject = value; }
       }
@@ -1503,7 +1503,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier229 = reader.ReadMessage<identifier105.identifier230>(new identifier105.identifier230());
+                identifier229 = reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject());
               }
               else
               {
@@ -1536,7 +1536,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier337 : IProtoMessage {
+    public class PayVaultConsumeArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<string> ids;
@@ -1596,11 +1596,11 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier339 : IProtoMessage {
+    public class PayVaultConsumeOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private identifier105.identifier327 vaultContents;
-      public identifier105.identifier327 identifier340 {
+      private ApiChannel.PayVaultContents vaultContents;
+      public ApiChannel.PayVaultContents identifier340 {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
@@ -1618,7 +1618,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier340 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+                identifier340 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -1647,7 +1647,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier342 : IProtoMessage {
+    public class PayVaultCreditArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private uint amount;
@@ -1722,11 +1722,11 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier345 : IProtoMessage {
+    public class PayVaultCreditOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private identifier105.identifier327 vaultContents;
-      public identifier105.identifier327 identifier346 {
+      private ApiChannel.PayVaultContents vaultContents;
+      public ApiChannel.PayVaultContents identifier346 {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
@@ -1744,7 +1744,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier346 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+                identifier346 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -1773,7 +1773,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier348 : IProtoMessage {
+    public class PayVaultDebitArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private uint amount;
@@ -1848,11 +1848,11 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier351 : IProtoMessage {
+    public class PayVaultDebitOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private identifier105.identifier327 vaultContents;
-      public identifier105.identifier327 identifier352 {
+      private ApiChannel.PayVaultContents vaultContents;
+      public ApiChannel.PayVaultContents identifier352 {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
@@ -1870,7 +1870,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier352 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+                identifier352 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -1899,12 +1899,12 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier354 : IProtoMessage {
+    public class PayVaultBuyArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private System.Collections.Generic.List<identifier105.identifier357> items;
+      private System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> items;
       private bool storeItems;
-      public System.Collections.Generic.List<identifier105.identifier357> identifier355 {
+      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> identifier355 {
         get { return items; }
         set { items = value; }
       }
@@ -1914,7 +1914,7 @@ namespace PlayerIOClient.Internal {
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier355 != null && identifier355.Count > 0) {
-          foreach (identifier105.identifier357 element in identifier355) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier355) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -1934,8 +1934,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier355 == null) identifier355 = new System.Collections.Generic.List<identifier105.identifier357>();
-                identifier355.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
+                if (identifier355 == null) identifier355 = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
+                identifier355.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
               }
               else
               {
@@ -1967,7 +1967,7 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier355 != null && identifier355.Count > 0) {
-          foreach (identifier105.identifier357 element in identifier355) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier355) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -1986,16 +1986,16 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// An item to buy or give: its key and a payload of properties.
     /// </summary>
-    public class identifier357 : IProtoMessage {
+    public class PayVaultBuyItemInfo : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string itemKey;
-      private System.Collections.Generic.List<identifier105.identifier227> payload;
+      private System.Collections.Generic.List<ApiChannel.ObjectProperty> payload;
       public string identifier358 {
         get { return itemKey; }
         set { itemKey = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier227> identifier359 {
+      public System.Collections.Generic.List<ApiChannel.ObjectProperty> identifier359 {
         get { return payload; }
         set { payload = value; }
       }
@@ -2005,7 +2005,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier358);
         }
         if (identifier359 != null && identifier359.Count > 0) {
-          foreach (identifier105.identifier227 element in identifier359) {
+          foreach (ApiChannel.ObjectProperty element in identifier359) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2032,8 +2032,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier359 == null) identifier359 = new System.Collections.Generic.List<identifier105.identifier227>();
-                identifier359.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
+                if (identifier359 == null) identifier359 = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
+                identifier359.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
               }
               else
               {
@@ -2058,7 +2058,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier358);
         }
         if (identifier359 != null && identifier359.Count > 0) {
-          foreach (identifier105.identifier227 element in identifier359) {
+          foreach (ApiChannel.ObjectProperty element in identifier359) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2070,11 +2070,11 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier360 : IProtoMessage {
+    public class PayVaultBuyOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private identifier105.identifier327 vaultContents;
-      public identifier105.identifier327 identifier361 {
+      private ApiChannel.PayVaultContents vaultContents;
+      public ApiChannel.PayVaultContents identifier361 {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
@@ -2092,7 +2092,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier361 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+                identifier361 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -2121,17 +2121,17 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier363 : IProtoMessage {
+    public class PayVaultGiveArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private System.Collections.Generic.List<identifier105.identifier357> items;
-      public System.Collections.Generic.List<identifier105.identifier357> identifier364 {
+      private System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> items;
+      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> identifier364 {
         get { return items; }
         set { items = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier364 != null && identifier364.Count > 0) {
-          foreach (identifier105.identifier357 element in identifier364) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier364) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2147,8 +2147,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier364 == null) identifier364 = new System.Collections.Generic.List<identifier105.identifier357>();
-                identifier364.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
+                if (identifier364 == null) identifier364 = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
+                identifier364.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
               }
               else
               {
@@ -2169,7 +2169,7 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier364 != null && identifier364.Count > 0) {
-          foreach (identifier105.identifier357 element in identifier364) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier364) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2181,11 +2181,11 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier365 : IProtoMessage {
+    public class PayVaultGiveOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private identifier105.identifier327 vaultContents;
-      public identifier105.identifier327 identifier366 {
+      private ApiChannel.PayVaultContents vaultContents;
+      public ApiChannel.PayVaultContents identifier366 {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
@@ -2203,7 +2203,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier366 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+                identifier366 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -2232,21 +2232,21 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier368 : IProtoMessage {
+    public class PayVaultPaymentInfoArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string provider;
-      private System.Collections.Generic.List<identifier105.identifier116> purchaseArguments;
-      private System.Collections.Generic.List<identifier105.identifier357> items;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> purchaseArguments;
+      private System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> items;
       public string identifier369 {
         get { return provider; }
         set { provider = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier370 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier370 {
         get { return purchaseArguments; }
         set { purchaseArguments = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier357> identifier371 {
+      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> identifier371 {
         get { return items; }
         set { items = value; }
       }
@@ -2256,7 +2256,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier369);
         }
         if (identifier370 != null && identifier370.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier370) {
+          foreach (ApiChannel.KeyValue element in identifier370) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2264,7 +2264,7 @@ namespace PlayerIOClient.Internal {
           }
         }
         if (identifier371 != null && identifier371.Count > 0) {
-          foreach (identifier105.identifier357 element in identifier371) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier371) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2291,8 +2291,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier370 == null) identifier370 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier370.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier370 == null) identifier370 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier370.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2303,8 +2303,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier371 == null) identifier371 = new System.Collections.Generic.List<identifier105.identifier357>();
-                identifier371.Add(reader.ReadMessage<identifier105.identifier357>(new identifier105.identifier357()));
+                if (identifier371 == null) identifier371 = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
+                identifier371.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
               }
               else
               {
@@ -2329,7 +2329,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier369);
         }
         if (identifier370 != null && identifier370.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier370) {
+          foreach (ApiChannel.KeyValue element in identifier370) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2337,7 +2337,7 @@ namespace PlayerIOClient.Internal {
           }
         }
         if (identifier371 != null && identifier371.Count > 0) {
-          foreach (identifier105.identifier357 element in identifier371) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier371) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2349,17 +2349,17 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier372 : IProtoMessage {
+    public class PayVaultPaymentInfoOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private System.Collections.Generic.List<identifier105.identifier116> providerArguments;
-      public System.Collections.Generic.List<identifier105.identifier116> identifier373 {
+      private System.Collections.Generic.List<ApiChannel.KeyValue> providerArguments;
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier373 {
         get { return providerArguments; }
         set { providerArguments = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier373 != null && identifier373.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier373) {
+          foreach (ApiChannel.KeyValue element in identifier373) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2375,8 +2375,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier373 == null) identifier373 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier373.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier373 == null) identifier373 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier373.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2397,7 +2397,7 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier373 != null && identifier373.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier373) {
+          foreach (ApiChannel.KeyValue element in identifier373) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2409,16 +2409,16 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier375 : IProtoMessage {
+    public class PayVaultUsePaymentInfoArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string provider;
-      private System.Collections.Generic.List<identifier105.identifier116> providerArguments;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> providerArguments;
       public string identifier376 {
         get { return provider; }
         set { provider = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier377 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier377 {
         get { return providerArguments; }
         set { providerArguments = value; }
       }
@@ -2428,7 +2428,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier376);
         }
         if (identifier377 != null && identifier377.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier377) {
+          foreach (ApiChannel.KeyValue element in identifier377) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2455,8 +2455,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier377 == null) identifier377 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier377.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier377 == null) identifier377 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier377.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2481,7 +2481,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier376);
         }
         if (identifier377 != null && identifier377.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier377) {
+          foreach (ApiChannel.KeyValue element in identifier377) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2493,22 +2493,22 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier378 : IProtoMessage {
+    public class PayVaultUsePaymentInfoOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private System.Collections.Generic.List<identifier105.identifier116> providerResults;
-      private identifier105.identifier327 vaultContents;
-      public System.Collections.Generic.List<identifier105.identifier116> identifier379 {
+      private System.Collections.Generic.List<ApiChannel.KeyValue> providerResults;
+      private ApiChannel.PayVaultContents vaultContents;
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier379 {
         get { return providerResults; }
         set { providerResults = value; }
       }
-      public identifier105.identifier327 identifier380 {
+      public ApiChannel.PayVaultContents identifier380 {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier379 != null && identifier379.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier379) {
+          foreach (ApiChannel.KeyValue element in identifier379) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2528,8 +2528,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier379 == null) identifier379 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier379.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier379 == null) identifier379 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier379.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2540,7 +2540,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier380 = reader.ReadMessage<identifier105.identifier327>(new identifier105.identifier327());
+                identifier380 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -2561,7 +2561,7 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier379 != null && identifier379.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier379) {
+          foreach (ApiChannel.KeyValue element in identifier379) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2577,7 +2577,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier382 : IProtoMessage {
+    public class PartnerPayTriggerArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string key;
@@ -2652,7 +2652,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier385 : IProtoMessage {
+    public class PartnerPayTriggerOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
@@ -2679,7 +2679,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier387 : IProtoMessage {
+    public class PartnerPaySetTagArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string partnerId;
@@ -2730,7 +2730,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier389 : IProtoMessage {
+    public class PartnerPaySetTagOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
@@ -2757,7 +2757,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier391 : IProtoMessage {
+    public class NotificationsRefreshArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string lastVersion;
@@ -2811,16 +2811,16 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// Notifications state: a version and the registered endpoints.
     /// </summary>
-    public class identifier393 : IProtoMessage {
+    public class NotificationsRefreshOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string version;
-      private System.Collections.Generic.List<identifier105.identifier396> endpoints;
+      private System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> endpoints;
       public string identifier394 {
         get { return version; }
         set { version = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier396> identifier395 {
+      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> identifier395 {
         get { return endpoints; }
         set { endpoints = value; }
       }
@@ -2830,7 +2830,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier394);
         }
         if (identifier395 != null && identifier395.Count > 0) {
-          foreach (identifier105.identifier396 element in identifier395) {
+          foreach (ApiChannel.NotificationsEndpoint element in identifier395) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2857,8 +2857,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier395 == null) identifier395 = new System.Collections.Generic.List<identifier105.identifier396>();
-                identifier395.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
+                if (identifier395 == null) identifier395 = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
+                identifier395.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
               }
               else
               {
@@ -2883,7 +2883,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier394);
         }
         if (identifier395 != null && identifier395.Count > 0) {
-          foreach (identifier105.identifier396 element in identifier395) {
+          foreach (ApiChannel.NotificationsEndpoint element in identifier395) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2898,12 +2898,12 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A notifications endpoint, as registered and as listed back.
     /// </summary>
-    public class identifier396 : IProtoMessage {
+    public class NotificationsEndpoint : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string type;
       private string identifier;
-      private System.Collections.Generic.List<identifier105.identifier116> configuration;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> configuration;
       private bool enabled;
       public string identifier397 {
         get { return type; }
@@ -2913,7 +2913,7 @@ namespace PlayerIOClient.Internal {
         get { return identifier; }
         set { identifier = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier399 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier399 {
         get { return configuration; }
         set { configuration = value; }
       }
@@ -2931,7 +2931,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier398);
         }
         if (identifier399 != null && identifier399.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier399) {
+          foreach (ApiChannel.KeyValue element in identifier399) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2973,8 +2973,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier399 == null) identifier399 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier399.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier399 == null) identifier399 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier399.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -3014,7 +3014,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier398);
         }
         if (identifier399 != null && identifier399.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier399) {
+          foreach (ApiChannel.KeyValue element in identifier399) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3030,16 +3030,16 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier402 : IProtoMessage {
+    public class NotificationsRegisterEndpointsArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string lastVersion;
-      private System.Collections.Generic.List<identifier105.identifier396> endpoints;
+      private System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> endpoints;
       public string identifier403 {
         get { return lastVersion; }
         set { lastVersion = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier396> identifier404 {
+      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> identifier404 {
         get { return endpoints; }
         set { endpoints = value; }
       }
@@ -3049,7 +3049,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier403);
         }
         if (identifier404 != null && identifier404.Count > 0) {
-          foreach (identifier105.identifier396 element in identifier404) {
+          foreach (ApiChannel.NotificationsEndpoint element in identifier404) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -3076,8 +3076,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier404 == null) identifier404 = new System.Collections.Generic.List<identifier105.identifier396>();
-                identifier404.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
+                if (identifier404 == null) identifier404 = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
+                identifier404.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
               }
               else
               {
@@ -3102,7 +3102,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier403);
         }
         if (identifier404 != null && identifier404.Count > 0) {
-          foreach (identifier105.identifier396 element in identifier404) {
+          foreach (ApiChannel.NotificationsEndpoint element in identifier404) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3114,16 +3114,16 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier405 : IProtoMessage {
+    public class NotificationsRegisterEndpointsOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string version;
-      private System.Collections.Generic.List<identifier105.identifier396> endpoints;
+      private System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> endpoints;
       public string identifier406 {
         get { return version; }
         set { version = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier396> identifier407 {
+      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> identifier407 {
         get { return endpoints; }
         set { endpoints = value; }
       }
@@ -3133,7 +3133,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteString(identifier406);
         }
         if (identifier407 != null && identifier407.Count > 0) {
-          foreach (identifier105.identifier396 element in identifier407) {
+          foreach (ApiChannel.NotificationsEndpoint element in identifier407) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -3160,8 +3160,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier407 == null) identifier407 = new System.Collections.Generic.List<identifier105.identifier396>();
-                identifier407.Add(reader.ReadMessage<identifier105.identifier396>(new identifier105.identifier396()));
+                if (identifier407 == null) identifier407 = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
+                identifier407.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
               }
               else
               {
@@ -3186,7 +3186,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier406);
         }
         if (identifier407 != null && identifier407.Count > 0) {
-          foreach (identifier105.identifier396 element in identifier407) {
+          foreach (ApiChannel.NotificationsEndpoint element in identifier407) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3198,7 +3198,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier737 : IProtoMessage {
+    public class SocialRefreshArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
@@ -3225,17 +3225,17 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier738 : IProtoMessage {
+    public class SocialRefreshOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private identifier105.identifier742 myProfile;
-      private System.Collections.Generic.List<identifier105.identifier742> friends;
+      private ApiChannel.SocialProfile myProfile;
+      private System.Collections.Generic.List<ApiChannel.SocialProfile> friends;
       private System.Collections.Generic.List<string> blocked;
-      public identifier105.identifier742 identifier739 {
+      public ApiChannel.SocialProfile identifier739 {
         get { return myProfile; }
         set { myProfile = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier742> identifier740 {
+      public System.Collections.Generic.List<ApiChannel.SocialProfile> identifier740 {
         get { return friends; }
         set { friends = value; }
       }
@@ -3249,7 +3249,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteMessage(identifier739, sizeCacheId);
         }
         if (identifier740 != null && identifier740.Count > 0) {
-          foreach (identifier105.identifier742 element in identifier740) {
+          foreach (ApiChannel.SocialProfile element in identifier740) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -3273,7 +3273,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier739 = reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742());
+                identifier739 = reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile());
               }
               else
               {
@@ -3284,8 +3284,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier740 == null) identifier740 = new System.Collections.Generic.List<identifier105.identifier742>();
-                identifier740.Add(reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742()));
+                if (identifier740 == null) identifier740 = new System.Collections.Generic.List<ApiChannel.SocialProfile>();
+                identifier740.Add(reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile()));
               }
               else
               {
@@ -3322,7 +3322,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier739, sizeCacheId);
         }
         if (identifier740 != null && identifier740.Count > 0) {
-          foreach (identifier105.identifier742 element in identifier740) {
+          foreach (ApiChannel.SocialProfile element in identifier740) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3345,7 +3345,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// A social profile.
     /// </summary>
-    public class identifier742 : IProtoMessage {
+    public class SocialProfile : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string userId;
@@ -3492,7 +3492,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier749 : IProtoMessage {
+    public class SocialLoadProfilesArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<string> userIds;
@@ -3552,17 +3552,17 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public class identifier751 : IProtoMessage {
+    public class SocialLoadProfilesOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
-      private System.Collections.Generic.List<identifier105.identifier742> profiles;
-      public System.Collections.Generic.List<identifier105.identifier742> identifier752 {
+      private System.Collections.Generic.List<ApiChannel.SocialProfile> profiles;
+      public System.Collections.Generic.List<ApiChannel.SocialProfile> identifier752 {
         get { return profiles; }
         set { profiles = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         if (identifier752 != null && identifier752.Count > 0) {
-          foreach (identifier105.identifier742 element in identifier752) {
+          foreach (ApiChannel.SocialProfile element in identifier752) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -3578,8 +3578,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier752 == null) identifier752 = new System.Collections.Generic.List<identifier105.identifier742>();
-                identifier752.Add(reader.ReadMessage<identifier105.identifier742>(new identifier105.identifier742()));
+                if (identifier752 == null) identifier752 = new System.Collections.Generic.List<ApiChannel.SocialProfile>();
+                identifier752.Add(reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile()));
               }
               else
               {
@@ -3600,7 +3600,7 @@ namespace PlayerIOClient.Internal {
         }
         int size = 0;
         if (identifier752 != null && identifier752.Count > 0) {
-          foreach (identifier105.identifier742 element in identifier752) {
+          foreach (ApiChannel.SocialProfile element in identifier752) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3613,9 +3613,9 @@ namespace PlayerIOClient.Internal {
       }
     }
     /// <summary>
-    /// The kind of value an identifier230 holds.
+    /// The kind of value a ValueObject holds.
     /// </summary>
-    public enum identifier253 {
+    public enum ValueObjectType {
       String = 0,
       Int = 1,
       UInt = 2,
@@ -3628,10 +3628,10 @@ namespace PlayerIOClient.Internal {
       Array = 9,
       Object = 10
     }
-    public partial class identifier230 {
+    public partial class ValueObject {
       private object cachedSizeId;
       private int cachedSize;
-      private identifier105.identifier253 valueType;
+      private ApiChannel.ValueObjectType valueType;
       private string stringValue;
       private int intValue;
       private uint uintValue;
@@ -3641,9 +3641,9 @@ namespace PlayerIOClient.Internal {
       private double doubleValue;
       private byte[] byteArray;
       private long dateTime;
-      private System.Collections.Generic.List<identifier105.identifier243> arrayProperties;
-      private System.Collections.Generic.List<identifier105.identifier227> objectProperties;
-      public identifier105.identifier253 identifier231 {
+      private System.Collections.Generic.List<ApiChannel.ArrayProperty> arrayProperties;
+      private System.Collections.Generic.List<ApiChannel.ObjectProperty> objectProperties;
+      public ApiChannel.ValueObjectType identifier231 {
         get { return valueType; }
         set { valueType = value; }
       }
@@ -3676,7 +3676,7 @@ namespace PlayerIOClient.Internal {
         set { doubleValue = value; }
       }
     }
-    public partial class identifier331 {
+    public partial class PayVaultItem {
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
         int field;
         ProtoWireType tag;
@@ -3718,8 +3718,8 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier335 == null) identifier335 = new System.Collections.Generic.List<identifier105.identifier227>();
-                identifier335.Add(reader.ReadMessage<identifier105.identifier227>(new identifier105.identifier227()));
+                if (identifier335 == null) identifier335 = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
+                identifier335.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
               }
               else
               {
@@ -3752,7 +3752,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt64Size(identifier334);
         }
         if (identifier335 != null && identifier335.Count > 0) {
-          foreach (identifier105.identifier227 element in identifier335) {
+          foreach (ApiChannel.ObjectProperty element in identifier335) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3764,7 +3764,7 @@ namespace PlayerIOClient.Internal {
         return size;
       }
     }
-    public partial class identifier535 {
+    public partial class SimpleConnectArgs {
       private object cachedSizeId;
       private int cachedSize;
       private string gameId;
@@ -3772,7 +3772,7 @@ namespace PlayerIOClient.Internal {
       private string password;
       private System.Collections.Generic.List<string> playerInsightSegments;
       private string clientAPI;
-      private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
       public string identifier536 {
         get { return gameId; }
         set { gameId = value; }

@@ -2,12 +2,12 @@ using System.Collections.Generic;
 using PlayerIOClient.Internal;
 
 namespace PlayerIOClient.Internal {
-  public abstract partial class identifier105 {
+  public abstract partial class ApiChannel {
     /// <summary>
     /// Sign-in request. Every field is optional: a null string or a null or empty list writes
     /// nothing. Repeated fields 6 and 8 write one tag per element.
     /// </summary>
-    public class identifier107 : IProtoMessage {
+    public class ConnectArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string gameId;
@@ -17,7 +17,7 @@ namespace PlayerIOClient.Internal {
       private string partnerId;
       private System.Collections.Generic.List<string> playerInsightSegments;
       private string clientApi;
-      private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
       public string identifier108 {
         get { return gameId; }
         set { gameId = value; }
@@ -46,7 +46,7 @@ namespace PlayerIOClient.Internal {
         get { return clientApi; }
         set { clientApi = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier115 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier115 {
         get { return clientInfo; }
         set { clientInfo = value; }
       }
@@ -93,7 +93,7 @@ namespace PlayerIOClient.Internal {
         // Each nested entry gets the same sizeCacheId, so its own cached size is reused when the
         // writer asks for its length.
         if (identifier115 != null && identifier115.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier115) {
+          foreach (ApiChannel.KeyValue element in identifier115) {
             if (element != null) {
               writer.WriteTag(8, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -199,8 +199,8 @@ namespace PlayerIOClient.Internal {
               {
                 // Appends to any list already assigned before Deserialize, so reusing an instance
                 // merges old and new entries.
-                if (identifier115 == null) identifier115 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier115.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier115 == null) identifier115 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier115.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -259,7 +259,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier114);
         }
         if (identifier115 != null && identifier115.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier115) {
+          foreach (ApiChannel.KeyValue element in identifier115) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(8);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -277,7 +277,7 @@ namespace PlayerIOClient.Internal {
     /// Key-value pair used for client info and segments. Either side may be null and is then
     /// omitted. For example, with both null the size is 0 and nothing is written.
     /// </summary>
-    public class identifier116 : IProtoMessage {
+    public class KeyValue : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string keyText;
@@ -356,7 +356,7 @@ namespace PlayerIOClient.Internal {
     /// Sign-in reply. Field 6 nests the state message, which is encoded length-delimited like the
     /// strings.
     /// </summary>
-    public class identifier119 : IProtoMessage {
+    public class ConnectOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string token;
@@ -364,7 +364,7 @@ namespace PlayerIOClient.Internal {
       private bool showBranding;
       private string gameFsRedirectMap;
       private string partnerId;
-      private identifier105.identifier126 playerInsightState;
+      private ApiChannel.PlayerInsightState playerInsightState;
       public string identifier120 {
         get { return token; }
         set { token = value; }
@@ -385,7 +385,7 @@ namespace PlayerIOClient.Internal {
         get { return partnerId; }
         set { partnerId = value; }
       }
-      public identifier105.identifier126 identifier125 {
+      public ApiChannel.PlayerInsightState identifier125 {
         get { return playerInsightState; }
         set { playerInsightState = value; }
       }
@@ -485,7 +485,7 @@ namespace PlayerIOClient.Internal {
               {
                 // Unlike the repeated fields, a second field 6 replaces the earlier nested message
                 // instead of merging into it.
-                identifier125 = reader.ReadMessage<identifier105.identifier126>(new identifier105.identifier126());
+                identifier125 = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
               }
               else
               {
@@ -537,16 +537,16 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// State message nested in the sign-in reply: a player count and repeated key-value segments.
     /// </summary>
-    public class identifier126 : IProtoMessage {
+    public class PlayerInsightState : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private int playersOnline;
-      private System.Collections.Generic.List<identifier105.identifier116> segments;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> segments;
       public int identifier127 {
         get { return playersOnline; }
         set { playersOnline = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier128 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier128 {
         get { return segments; }
         set { segments = value; }
       }
@@ -558,7 +558,7 @@ namespace PlayerIOClient.Internal {
           writer.WriteInt32(identifier127);
         }
         if (identifier128 != null && identifier128.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier128) {
+          foreach (ApiChannel.KeyValue element in identifier128) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -585,8 +585,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier128 == null) identifier128 = new System.Collections.Generic.List<identifier105.identifier116>();
-                identifier128.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+                if (identifier128 == null) identifier128 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                identifier128.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -611,7 +611,7 @@ namespace PlayerIOClient.Internal {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier127);
         }
         if (identifier128 != null && identifier128.Count > 0) {
-          foreach (identifier105.identifier116 element in identifier128) {
+          foreach (ApiChannel.KeyValue element in identifier128) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -626,7 +626,7 @@ namespace PlayerIOClient.Internal {
     /// <summary>
     /// Server error reply, decoded by GetError when the expected error type is PlayerIOError.
     /// </summary>
-    public class identifier129 : IProtoMessage {
+    public class ErrorOutput : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private int errorCode;
@@ -707,42 +707,42 @@ namespace PlayerIOClient.Internal {
     /// The blocking and callback overloads of each stub must use the same method id and message
     /// types. Only the return or callback shape differs.
     /// </summary>
-    public PlayerIOClient.Internal.identifier105.identifier724 DevServerLogin(string username, string password) {
-      PlayerIOClient.Internal.identifier105.identifier724 result = this.Call<PlayerIOClient.Internal.identifier105.identifier721, PlayerIOClient.Internal.identifier105.identifier724, PlayerIOError>(524, new PlayerIOClient.Internal.identifier105.identifier721 { identifier722 = username, identifier723 = password });
+    public PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput DevServerLogin(string username, string password) {
+      PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { identifier722 = username, identifier723 = password });
       return result;
     }
-    public void DevServerLogin(string username, string password, Callback<PlayerIOClient.Internal.identifier105.identifier724> onSuccess, Callback<PlayerIOError> onError) {
-      this.Call<PlayerIOClient.Internal.identifier105.identifier721, PlayerIOClient.Internal.identifier105.identifier724, PlayerIOError>(524, new PlayerIOClient.Internal.identifier105.identifier721 { identifier722 = username, identifier723 = password }, onSuccess, onError);
+    public void DevServerLogin(string username, string password, Callback<PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput> onSuccess, Callback<PlayerIOError> onError) {
+      this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { identifier722 = username, identifier723 = password }, onSuccess, onError);
     }
     public string WebserviceOnlineTest() {
-      PlayerIOClient.Internal.identifier105.identifier729 result = this.Call<PlayerIOClient.Internal.identifier105.identifier728, PlayerIOClient.Internal.identifier105.identifier729, PlayerIOError>(533, new PlayerIOClient.Internal.identifier105.identifier728 {  });
+      PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs, PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput, PlayerIOError>(533, new PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs {  });
       return result.identifier730;
     }
     public void WebserviceOnlineTest(Callback<string> onSuccess, Callback<PlayerIOError> onError) {
       // The reply message is unwrapped to its single field before the caller sees it. A null
       // onSuccess stays null, so no wrapper lambda is built and the result is dropped.
-      this.Call<PlayerIOClient.Internal.identifier105.identifier728, PlayerIOClient.Internal.identifier105.identifier729, PlayerIOError>(533, new PlayerIOClient.Internal.identifier105.identifier728 {  }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.identifier105.identifier729>(result => onSuccess(result.identifier730)), onError);
+      this.Call<PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs, PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput, PlayerIOError>(533, new PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs {  }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput>(result => onSuccess(result.identifier730)), onError);
     }
     public System.Collections.Generic.List<System.Int32> GetServerInfo(string machineId) {
-      PlayerIOClient.Internal.identifier105.identifier734 result = this.Call<PlayerIOClient.Internal.identifier105.identifier732, PlayerIOClient.Internal.identifier105.identifier734, PlayerIOError>(540, new PlayerIOClient.Internal.identifier105.identifier732 { identifier733 = machineId });
+      PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs, PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput, PlayerIOError>(540, new PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs { identifier733 = machineId });
       return result.identifier735;
     }
     public void GetServerInfo(string machineId, Callback<System.Collections.Generic.List<System.Int32>> onSuccess, Callback<PlayerIOError> onError) {
-      this.Call<PlayerIOClient.Internal.identifier105.identifier732, PlayerIOClient.Internal.identifier105.identifier734, PlayerIOError>(540, new PlayerIOClient.Internal.identifier105.identifier732 { identifier733 = machineId }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.identifier105.identifier734>(result => onSuccess(result.identifier735)), onError);
+      this.Call<PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs, PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput, PlayerIOError>(540, new PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs { identifier733 = machineId }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput>(result => onSuccess(result.identifier735)), onError);
     }
-    public PlayerIOClient.Internal.identifier105.identifier738 SocialRefresh() {
-      PlayerIOClient.Internal.identifier105.identifier738 result = this.Call<PlayerIOClient.Internal.identifier105.identifier737, PlayerIOClient.Internal.identifier105.identifier738, PlayerIOError>(601, new PlayerIOClient.Internal.identifier105.identifier737 {  });
+    public PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput SocialRefresh() {
+      PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs, PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput, PlayerIOError>(601, new PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs {  });
       return result;
     }
-    public void SocialRefresh(Callback<PlayerIOClient.Internal.identifier105.identifier738> onSuccess, Callback<PlayerIOError> onError) {
-      this.Call<PlayerIOClient.Internal.identifier105.identifier737, PlayerIOClient.Internal.identifier105.identifier738, PlayerIOError>(601, new PlayerIOClient.Internal.identifier105.identifier737 {  }, onSuccess, onError);
+    public void SocialRefresh(Callback<PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput> onSuccess, Callback<PlayerIOError> onError) {
+      this.Call<PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs, PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput, PlayerIOError>(601, new PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs {  }, onSuccess, onError);
     }
-    public System.Collections.Generic.List<PlayerIOClient.Internal.identifier105.identifier742> SocialLoadProfiles(System.Collections.Generic.List<System.String> userIds) {
-      PlayerIOClient.Internal.identifier105.identifier751 result = this.Call<PlayerIOClient.Internal.identifier105.identifier749, PlayerIOClient.Internal.identifier105.identifier751, PlayerIOError>(604, new PlayerIOClient.Internal.identifier105.identifier749 { identifier750 = userIds });
+    public System.Collections.Generic.List<PlayerIOClient.Internal.ApiChannel.SocialProfile> SocialLoadProfiles(System.Collections.Generic.List<System.String> userIds) {
+      PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs, PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput, PlayerIOError>(604, new PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs { identifier750 = userIds });
       return result.identifier752;
     }
-    public void SocialLoadProfiles(System.Collections.Generic.List<System.String> userIds, Callback<System.Collections.Generic.List<PlayerIOClient.Internal.identifier105.identifier742>> onSuccess, Callback<PlayerIOError> onError) {
-      this.Call<PlayerIOClient.Internal.identifier105.identifier749, PlayerIOClient.Internal.identifier105.identifier751, PlayerIOError>(604, new PlayerIOClient.Internal.identifier105.identifier749 { identifier750 = userIds }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.identifier105.identifier751>(result => onSuccess(result.identifier752)), onError);
+    public void SocialLoadProfiles(System.Collections.Generic.List<System.String> userIds, Callback<System.Collections.Generic.List<PlayerIOClient.Internal.ApiChannel.SocialProfile>> onSuccess, Callback<PlayerIOError> onError) {
+      this.Call<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs, PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput, PlayerIOError>(604, new PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs { identifier750 = userIds }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput>(result => onSuccess(result.identifier752)), onError);
     }
     /// <summary>
     /// Chooses the error decoder from E alone. The stream is read only for the two known error
@@ -752,14 +752,14 @@ namespace PlayerIOClient.Internal {
     where E:System.Exception {
       if (typeof(E) == typeof(PlayerIOError))
       {
-        PlayerIOClient.Internal.identifier105.identifier129 pb = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.identifier105.identifier129>(errorStream);
+        PlayerIOClient.Internal.ApiChannel.ErrorOutput pb = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.ApiChannel.ErrorOutput>(errorStream);
         // The int code is cast straight to ErrorCode. A value with no named member still converts
         // and is kept as that number.
         return new PlayerIOError((ErrorCode)pb.identifier130, pb.identifier131) as E;
       }
       if (typeof(E) == typeof(PlayerIORegistrationError))
       {
-        PlayerIOClient.Internal.identifier105.identifier569 pb1 = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.identifier105.identifier569>(errorStream);
+        PlayerIOClient.Internal.ApiChannel.RegistrationErrorOutput pb1 = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.ApiChannel.RegistrationErrorOutput>(errorStream);
         return new PlayerIORegistrationError((ErrorCode)pb1.identifier570, pb1.identifier571, pb1.identifier572, pb1.identifier573, pb1.identifier574, pb1.identifier575) as E;
       }
       else {
@@ -773,8 +773,8 @@ namespace PlayerIOClient.Internal {
     /// Convert to turn the reply into T. Set Channel before calling; it is used without a null
     /// check.
     /// </summary>
-    public abstract class identifier132<T> {
-      public PlayerIOClient.Internal.identifier105 Channel;
+    public abstract class ConnectCaller<T> {
+      public PlayerIOClient.Internal.ApiChannel Channel;
       /// <summary>
       /// Set on the first CallAsync and never cleared, so each instance can start at most one
       /// asynchronous call. A second attempt throws, even after the first has finished.
@@ -789,14 +789,14 @@ namespace PlayerIOClient.Internal {
       public System.Collections.Generic.List<System.String> PlayerInsightSegments;
       public string ClientAPI;
       public System.Collections.Generic.Dictionary<string,string> ClientInfo;
-      public abstract T Convert(PlayerIOClient.Internal.identifier105.identifier119 output);
+      public abstract T Convert(PlayerIOClient.Internal.ApiChannel.ConnectOutput output);
       /// <summary>
       /// Does not check or set inUse, so the blocking form can be called repeatedly and alongside a
       /// pending CallAsync.
       /// </summary>
       public T Call() {
         return Convert(
-          Channel.Call<PlayerIOClient.Internal.identifier105.identifier107, PlayerIOClient.Internal.identifier105.identifier119, PlayerIOError>(10, new PlayerIOClient.Internal.identifier105.identifier107 { identifier108 = GameId, identifier109 = ConnectionId, identifier110 = UserId, identifier111 = Auth, identifier112 = PartnerId, identifier113 = PlayerInsightSegments, identifier114 = ClientAPI, identifier115 = identifier29.Convert(ClientInfo) })
+          Channel.Call<PlayerIOClient.Internal.ApiChannel.ConnectArgs, PlayerIOClient.Internal.ApiChannel.ConnectOutput, PlayerIOError>(10, new PlayerIOClient.Internal.ApiChannel.ConnectArgs { identifier108 = GameId, identifier109 = ConnectionId, identifier110 = UserId, identifier111 = Auth, identifier112 = PartnerId, identifier113 = PlayerInsightSegments, identifier114 = ClientAPI, identifier115 = Converter.Convert(ClientInfo) })
         );
       }
       public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -807,7 +807,7 @@ namespace PlayerIOClient.Internal {
           this.onSuccess = onSuccess;
           // Passes the private success method instead of the caller's callback, so the reply is
           // converted to T before the caller sees it. onError goes straight through unchanged.
-          Channel.Call<PlayerIOClient.Internal.identifier105.identifier107, PlayerIOClient.Internal.identifier105.identifier119, PlayerIOError>(10, new PlayerIOClient.Internal.identifier105.identifier107 { identifier108 = GameId, identifier109 = ConnectionId, identifier110 = UserId, identifier111 = Auth, identifier112 = PartnerId, identifier113 = PlayerInsightSegments, identifier114 = ClientAPI, identifier115 = identifier29.Convert(ClientInfo) }, success, onError);
+          Channel.Call<PlayerIOClient.Internal.ApiChannel.ConnectArgs, PlayerIOClient.Internal.ApiChannel.ConnectOutput, PlayerIOError>(10, new PlayerIOClient.Internal.ApiChannel.ConnectArgs { identifier108 = GameId, identifier109 = ConnectionId, identifier110 = UserId, identifier111 = Auth, identifier112 = PartnerId, identifier113 = PlayerInsightSegments, identifier114 = ClientAPI, identifier115 = Converter.Convert(ClientInfo) }, success, onError);
         }
         else
         {
@@ -818,22 +818,22 @@ namespace PlayerIOClient.Internal {
       /// Convert always runs on a successful reply, even when no success callback was given. Any
       /// exception it throws surfaces from here instead of reaching onError.
       /// </summary>
-      void success(PlayerIOClient.Internal.identifier105.identifier119 output) {
+      void success(PlayerIOClient.Internal.ApiChannel.ConnectOutput output) {
         T result = Convert(output);
         // Uses the callback stored at the time of the call. Because inUse blocks a second
         // CallAsync, this field is never overwritten while a call is pending.
         if (onSuccess != null) onSuccess(result);
       }
     }
-    public partial class identifier133 : IProtoMessage {
+    public partial class AuthenticateArgs : IProtoMessage {
       private object cachedSizeId;
       private int cachedSize;
       private string gameId;
       private string connectionId;
-      private System.Collections.Generic.List<identifier105.identifier116> authenticationArguments;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> authenticationArguments;
       private System.Collections.Generic.List<string> playerInsightSegments;
       private string clientAPI;
-      private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+      private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
       private System.Collections.Generic.List<string> playCodes;
       public string identifier134 {
         get { return gameId; }
@@ -843,7 +843,7 @@ namespace PlayerIOClient.Internal {
         get { return connectionId; }
         set { connectionId = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier136 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier136 {
         get { return authenticationArguments; }
         set { authenticationArguments = value; }
       }
@@ -855,7 +855,7 @@ namespace PlayerIOClient.Internal {
         get { return clientAPI; }
         set { clientAPI = value; }
       }
-      public System.Collections.Generic.List<identifier105.identifier116> identifier139 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier139 {
         get { return clientInfo; }
         set { clientInfo = value; }
       }

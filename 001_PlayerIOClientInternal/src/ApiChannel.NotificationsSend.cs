@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal {
-  public abstract partial class identifier105 {
+  public abstract partial class ApiChannel {
     /// <summary>Sends push notifications (method 219): the request lists them, the reply is empty.</summary>
     public void NotificationsSend(List<Notification> notifications) {
       this.Call<NotificationsSendArgs, NotificationsSendOutput, PlayerIOError>(219, new NotificationsSendArgs { Notifications = notifications });
@@ -95,7 +95,7 @@ namespace PlayerIOClient {
         writer.WriteTag(2, ProtoWireType.LengthDelimited);
         writer.WriteString(EndpointType);
       }
-      foreach (identifier105.identifier116 element in identifier29.Convert(Data)) {
+      foreach (ApiChannel.KeyValue element in Converter.Convert(Data)) {
         writer.WriteTag(3, ProtoWireType.LengthDelimited);
         writer.WriteMessage(element, sizeCacheId);
       }
@@ -113,7 +113,7 @@ namespace PlayerIOClient {
         } else if (field == 2) {
           EndpointType = reader.ReadString();
         } else {
-          identifier105.identifier116 pair = reader.ReadMessage(new identifier105.identifier116());
+          ApiChannel.KeyValue pair = reader.ReadMessage(new ApiChannel.KeyValue());
           Data[pair.identifier117] = pair.identifier118;
         }
       }
@@ -125,7 +125,7 @@ namespace PlayerIOClient {
       int size = 0;
       if (Recipient != null) size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(Recipient);
       if (EndpointType != null) size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(EndpointType);
-      foreach (identifier105.identifier116 element in identifier29.Convert(Data)) {
+      foreach (ApiChannel.KeyValue element in Converter.Convert(Data)) {
         size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
       }
       this.cachedSizeId = sizeCacheId;

@@ -3,9 +3,9 @@ namespace PlayerIOClient.Internal
     using System;
     using System.Collections.Generic;
 
-    public abstract partial class identifier105
+    public abstract partial class ApiChannel
     {
-        public partial class identifier230 : IProtoMessage
+        public partial class ValueObject : IProtoMessage
         {
             public byte[] identifier239
             {
@@ -33,7 +33,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public List<identifier105.identifier243> identifier241
+            public List<ApiChannel.ArrayProperty> identifier241
             {
                 get
                 {
@@ -46,7 +46,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public List<identifier105.identifier227> identifier242
+            public List<ApiChannel.ObjectProperty> identifier242
             {
                 get
                 {
@@ -69,7 +69,7 @@ namespace PlayerIOClient.Internal
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 // The enum travels as its int value in a varint; its zero member is never written.
-                if (identifier231 != default(identifier105.identifier253))
+                if (identifier231 != default(ApiChannel.ValueObjectType))
                 {
                     writer.WriteTag(1, ProtoWireType.Varint);
                     writer.WriteInt32((int)identifier231);
@@ -145,7 +145,7 @@ namespace PlayerIOClient.Internal
                 // null, b] reads back as [a, b] and positions after the null shift down by one.
                 if (identifier241 != null && identifier241.Count > 0)
                 {
-                    foreach (identifier105.identifier243 element in identifier241)
+                    foreach (ApiChannel.ArrayProperty element in identifier241)
                     {
                         if (element != null)
                         {
@@ -159,7 +159,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier242 != null && identifier242.Count > 0)
                 {
-                    foreach (identifier105.identifier227 element in identifier242)
+                    foreach (ApiChannel.ObjectProperty element in identifier242)
                     {
                         if (element != null)
                         {
@@ -190,7 +190,7 @@ namespace PlayerIOClient.Internal
                             {
                                 // The cast does no range check, so an int outside the enum's
                                 // declared members still becomes an enum value.
-                                identifier231 = (identifier105.identifier253)reader.ReadInt32();
+                                identifier231 = (ApiChannel.ValueObjectType)reader.ReadInt32();
                             }
                             else
                             {
@@ -309,10 +309,10 @@ namespace PlayerIOClient.Internal
                                 // to it rather than replacing it.
                                 if (identifier241 == null)
                                 {
-                                    identifier241 = new List<identifier105.identifier243>();
+                                    identifier241 = new List<ApiChannel.ArrayProperty>();
                                 }
 
-                                identifier241.Add(reader.ReadMessage(new identifier105.identifier243()));
+                                identifier241.Add(reader.ReadMessage(new ApiChannel.ArrayProperty()));
                             }
                             else
                             {
@@ -325,10 +325,10 @@ namespace PlayerIOClient.Internal
                             {
                                 if (identifier242 == null)
                                 {
-                                    identifier242 = new List<identifier105.identifier227>();
+                                    identifier242 = new List<ApiChannel.ObjectProperty>();
                                 }
 
-                                identifier242.Add(reader.ReadMessage(new identifier105.identifier227()));
+                                identifier242.Add(reader.ReadMessage(new ApiChannel.ObjectProperty()));
                             }
                             else
                             {
@@ -360,7 +360,7 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier231 != default(identifier105.identifier253))
+                if (identifier231 != default(ApiChannel.ValueObjectType))
                 {
                     size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size((int)identifier231);
                 }
@@ -412,7 +412,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier241 != null && identifier241.Count > 0)
                 {
-                    foreach (identifier105.identifier243 element in identifier241)
+                    foreach (ApiChannel.ArrayProperty element in identifier241)
                     {
                         if (element != null)
                         {
@@ -423,7 +423,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier242 != null && identifier242.Count > 0)
                 {
-                    foreach (identifier105.identifier227 element in identifier242)
+                    foreach (ApiChannel.ObjectProperty element in identifier242)
                     {
                         if (element != null)
                         {
@@ -441,10 +441,10 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// One array entry, made of an int position and a nested identifier230 value. The value can
+        /// One array entry, made of an int position and a nested ValueObject value. The value can
         /// itself carry identifier241 entries, so arrays nest to any depth the input holds.
         /// </summary>
-        public class identifier243 : IProtoMessage
+        public class ArrayProperty : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -464,9 +464,9 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            private identifier105.identifier230 value;
+            private ApiChannel.ValueObject value;
 
-            public identifier105.identifier230 identifier245
+            public ApiChannel.ValueObject identifier245
             {
                 get
                 {
@@ -520,7 +520,7 @@ namespace PlayerIOClient.Internal
                             {
                                 // A repeated field 2 replaces the earlier value instead of merging
                                 // into it.
-                                identifier245 = reader.ReadMessage(new identifier105.identifier230());
+                                identifier245 = reader.ReadMessage(new ApiChannel.ValueObject());
                             }
                             else
                             {
@@ -565,17 +565,17 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// Reply of the method 82 call: the stored objects as identifier248 entries, each under
+        /// Reply of the method 82 call: the stored objects as BigDBObject entries, each under
         /// field 1. Null entries are not written.
         /// </summary>
-        public class identifier246 : IProtoMessage
+        public class CreateObjectsOutput : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
 
-            private List<identifier105.identifier248> objects;
+            private List<ApiChannel.BigDBObject> objects;
 
-            public List<identifier105.identifier248> identifier247
+            public List<ApiChannel.BigDBObject> identifier247
             {
                 get
                 {
@@ -592,7 +592,7 @@ namespace PlayerIOClient.Internal
             {
                 if (identifier247 != null && identifier247.Count > 0)
                 {
-                    foreach (identifier105.identifier248 element in identifier247)
+                    foreach (ApiChannel.BigDBObject element in identifier247)
                     {
                         if (element != null)
                         {
@@ -616,10 +616,10 @@ namespace PlayerIOClient.Internal
                             {
                                 if (identifier247 == null)
                                 {
-                                    identifier247 = new List<identifier105.identifier248>();
+                                    identifier247 = new List<ApiChannel.BigDBObject>();
                                 }
 
-                                identifier247.Add(reader.ReadMessage(new identifier105.identifier248()));
+                                identifier247.Add(reader.ReadMessage(new ApiChannel.BigDBObject()));
                             }
                             else
                             {
@@ -644,7 +644,7 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier247 != null && identifier247.Count > 0)
                 {
-                    foreach (identifier105.identifier248 element in identifier247)
+                    foreach (ApiChannel.BigDBObject element in identifier247)
                     {
                         if (element != null)
                         {
@@ -660,11 +660,11 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// One stored object, holding a key, a version string, its properties as identifier227
+        /// One stored object, holding a key, a version string, its properties as ObjectProperty
         /// entries, and a creator number. Empty key or version strings are still written; creator 0
         /// is not.
         /// </summary>
-        public class identifier248 : IProtoMessage
+        public class BigDBObject : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -699,9 +699,9 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            private List<identifier105.identifier227> properties;
+            private List<ApiChannel.ObjectProperty> properties;
 
-            public List<identifier105.identifier227> identifier251
+            public List<ApiChannel.ObjectProperty> identifier251
             {
                 get
                 {
@@ -745,7 +745,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier251 != null && identifier251.Count > 0)
                 {
-                    foreach (identifier105.identifier227 element in identifier251)
+                    foreach (ApiChannel.ObjectProperty element in identifier251)
                     {
                         if (element != null)
                         {
@@ -799,10 +799,10 @@ namespace PlayerIOClient.Internal
                             {
                                 if (identifier251 == null)
                                 {
-                                    identifier251 = new List<identifier105.identifier227>();
+                                    identifier251 = new List<ApiChannel.ObjectProperty>();
                                 }
 
-                                identifier251.Add(reader.ReadMessage(new identifier105.identifier227()));
+                                identifier251.Add(reader.ReadMessage(new ApiChannel.ObjectProperty()));
                             }
                             else
                             {
@@ -848,7 +848,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier251 != null && identifier251.Count > 0)
                 {
-                    foreach (identifier105.identifier227 element in identifier251)
+                    foreach (ApiChannel.ObjectProperty element in identifier251)
                     {
                         if (element != null)
                         {
@@ -869,20 +869,20 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// Base for the method 82 call. It sends Objects and LoadExisting in an identifier220 and
-        /// hands the identifier246 reply to the subclass's Convert, which shapes the result type T.
+        /// Base for the method 82 call. It sends Objects and LoadExisting in a CreateObjectsArgs and
+        /// hands the CreateObjectsOutput reply to the subclass's Convert, which shapes the result type T.
         /// </summary>
-        public abstract class identifier254<T>
+        public abstract class CreateObjectsCaller<T>
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             private bool inUse = false;
             private PlayerIOClient.Callback<T> onSuccess;
 
-            public List<identifier105.identifier223> Objects;
+            public List<ApiChannel.NewBigDBObject> Objects;
 
             public bool LoadExisting;
 
-            public abstract T Convert(identifier105.identifier246 output);
+            public abstract T Convert(ApiChannel.CreateObjectsOutput output);
 
             /// <summary>
             /// The blocking form neither checks nor sets inUse. It can be called any number of
@@ -890,9 +890,9 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public T Call()
             {
-                return Convert(Channel.Call<identifier105.identifier220, identifier105.identifier246, PlayerIOError>(
+                return Convert(Channel.Call<ApiChannel.CreateObjectsArgs, ApiChannel.CreateObjectsOutput, PlayerIOError>(
                 82,
-                new identifier105.identifier220
+                new ApiChannel.CreateObjectsArgs
                 {identifier221 = Objects, identifier222 = LoadExisting}));
             }
 
@@ -910,9 +910,9 @@ namespace PlayerIOClient.Internal
                     // Objects.
                     Channel.Call(
                         82,
-                        new identifier105.identifier220
+                        new ApiChannel.CreateObjectsArgs
                         {identifier221 = Objects, identifier222 = LoadExisting},
-                        new PlayerIOClient.Callback<identifier105.identifier246>(success),
+                        new PlayerIOClient.Callback<ApiChannel.CreateObjectsOutput>(success),
                         onError);
                 }
                 else
@@ -925,7 +925,7 @@ namespace PlayerIOClient.Internal
             /// Convert runs even when no success callback was given. If Convert throws, onSuccess
             /// is not called.
             /// </summary>
-            private void success(identifier105.identifier246 output)
+            private void success(ApiChannel.CreateObjectsOutput output)
             {
                 T result = Convert(output);
                 if (onSuccess != null)
@@ -936,17 +936,17 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// Request for the method 85 call, with one identifier257 per table to look up. Null
+        /// Request for the method 85 call, with one BigDBObjectIds per table to look up. Null
         /// entries are dropped.
         /// </summary>
-        public class identifier255 : IProtoMessage
+        public class LoadObjectsArgs : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
 
-            private List<identifier105.identifier257> objectIds;
+            private List<ApiChannel.BigDBObjectIds> objectIds;
 
-            public List<identifier105.identifier257> identifier256
+            public List<ApiChannel.BigDBObjectIds> identifier256
             {
                 get
                 {
@@ -963,7 +963,7 @@ namespace PlayerIOClient.Internal
             {
                 if (identifier256 != null && identifier256.Count > 0)
                 {
-                    foreach (identifier105.identifier257 element in identifier256)
+                    foreach (ApiChannel.BigDBObjectIds element in identifier256)
                     {
                         if (element != null)
                         {
@@ -987,10 +987,10 @@ namespace PlayerIOClient.Internal
                             {
                                 if (identifier256 == null)
                                 {
-                                    identifier256 = new List<identifier105.identifier257>();
+                                    identifier256 = new List<ApiChannel.BigDBObjectIds>();
                                 }
 
-                                identifier256.Add(reader.ReadMessage(new identifier105.identifier257()));
+                                identifier256.Add(reader.ReadMessage(new ApiChannel.BigDBObjectIds()));
                             }
                             else
                             {
@@ -1015,7 +1015,7 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier256 != null && identifier256.Count > 0)
                 {
-                    foreach (identifier105.identifier257 element in identifier256)
+                    foreach (ApiChannel.BigDBObjectIds element in identifier256)
                     {
                         if (element != null)
                         {
@@ -1035,7 +1035,7 @@ namespace PlayerIOClient.Internal
         /// written. Worked size under the standard encoding: table "ab" with keys ["x", null] gives
         /// (1 tag + 1 length + 2) + (1 tag + 1 length + 1) = 7 bytes.
         /// </summary>
-        public class identifier257 : IProtoMessage
+        public class BigDBObjectIds : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -1168,17 +1168,17 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// Reply of the method 85 call: the found objects as identifier248 entries under field 1,
-        /// with the same null and append rules as identifier246.
+        /// Reply of the method 85 call: the found objects as BigDBObject entries under field 1,
+        /// with the same null and append rules as CreateObjectsOutput.
         /// </summary>
-        public class identifier260 : IProtoMessage
+        public class LoadObjectsOutput : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
 
-            private List<identifier105.identifier248> objects;
+            private List<ApiChannel.BigDBObject> objects;
 
-            public List<identifier105.identifier248> identifier261
+            public List<ApiChannel.BigDBObject> identifier261
             {
                 get
                 {
@@ -1195,7 +1195,7 @@ namespace PlayerIOClient.Internal
             {
                 if (identifier261 != null && identifier261.Count > 0)
                 {
-                    foreach (identifier105.identifier248 element in identifier261)
+                    foreach (ApiChannel.BigDBObject element in identifier261)
                     {
                         if (element != null)
                         {
@@ -1219,10 +1219,10 @@ namespace PlayerIOClient.Internal
                             {
                                 if (identifier261 == null)
                                 {
-                                    identifier261 = new List<identifier105.identifier248>();
+                                    identifier261 = new List<ApiChannel.BigDBObject>();
                                 }
 
-                                identifier261.Add(reader.ReadMessage(new identifier105.identifier248()));
+                                identifier261.Add(reader.ReadMessage(new ApiChannel.BigDBObject()));
                             }
                             else
                             {
@@ -1247,7 +1247,7 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 if (identifier261 != null && identifier261.Count > 0)
                 {
-                    foreach (identifier105.identifier248 element in identifier261)
+                    foreach (ApiChannel.BigDBObject element in identifier261)
                     {
                         if (element != null)
                         {
@@ -1263,26 +1263,26 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// Base for the method 85 call. It sends ObjectIds in an identifier255 and passes the
-        /// identifier260 reply to Convert. CallAsync has the same single-use rule as identifier254,
+        /// Base for the method 85 call. It sends ObjectIds in a LoadObjectsArgs and passes the
+        /// LoadObjectsOutput reply to Convert. CallAsync has the same single-use rule as CreateObjectsCaller,
         /// and Call does not check it.
         /// </summary>
-        public abstract class identifier262<T>
+        public abstract class LoadObjectsCaller<T>
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             private bool inUse = false;
             private PlayerIOClient.Callback<T> onSuccess;
 
-            public List<identifier105.identifier257> ObjectIds;
+            public List<ApiChannel.BigDBObjectIds> ObjectIds;
 
-            public abstract T Convert(identifier105.identifier260 output);
+            public abstract T Convert(ApiChannel.LoadObjectsOutput output);
 
             public T Call()
             {
                 return Convert(
-                Channel.Call<identifier105.identifier255, identifier105.identifier260, PlayerIOError>(
+                Channel.Call<ApiChannel.LoadObjectsArgs, ApiChannel.LoadObjectsOutput, PlayerIOError>(
                 85,
-                new identifier105.identifier255 {identifier256 = ObjectIds}));
+                new ApiChannel.LoadObjectsArgs {identifier256 = ObjectIds}));
             }
 
             public void CallAsync(PlayerIOClient.Callback<T> onSuccess, PlayerIOClient.Callback<PlayerIOError> onError)
@@ -1293,8 +1293,8 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     Channel.Call(
                         85,
-                        new identifier105.identifier255 {identifier256 = ObjectIds},
-                        new PlayerIOClient.Callback<identifier105.identifier260>(success),
+                        new ApiChannel.LoadObjectsArgs {identifier256 = ObjectIds},
+                        new PlayerIOClient.Callback<ApiChannel.LoadObjectsOutput>(success),
                         onError);
                 }
                 else
@@ -1303,7 +1303,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            private void success(identifier105.identifier260 output)
+            private void success(ApiChannel.LoadObjectsOutput output)
             {
                 T result = Convert(output);
                 if (onSuccess != null)
@@ -1314,17 +1314,17 @@ namespace PlayerIOClient.Internal
         }
 
         /// <summary>
-        /// A change request made of a lock kind, a list of identifier267 change sets, and a flag.
+        /// A change request made of a lock kind, a list of InsertTableKeyChanges change sets, and a flag.
         /// Each field is written only when it differs from its default.
         /// </summary>
-        public class identifier263 : IProtoMessage
+        public class InsertTableKeyChangesRequest : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
 
-            private identifier105.identifier275 lockType;
+            private ApiChannel.LockType lockType;
 
-            public identifier105.identifier275 identifier264
+            public ApiChannel.LockType identifier264
             {
                 get
                 {
@@ -1337,9 +1337,9 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            private List<identifier105.identifier267> changesets;
+            private List<ApiChannel.InsertTableKeyChanges> changesets;
 
-            public List<identifier105.identifier267> identifier265
+            public List<ApiChannel.InsertTableKeyChanges> identifier265
             {
                 get
                 {
@@ -1369,10 +1369,10 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                // Field 1 is omitted when it equals identifier276, not when it equals the enum's
+                // Field 1 is omitted when it equals NoLocks, not when it equals the enum's
                 // zero value. A reader that sees no field 1 keeps what it held, so on a fresh
-                // instance the value round-trips only if identifier276 is the zero member.
-                if (identifier264 != identifier105.identifier275.identifier276)
+                // instance the value round-trips only if NoLocks is the zero member.
+                if (identifier264 != ApiChannel.LockType.NoLocks)
                 {
                     writer.WriteTag(1, ProtoWireType.Varint);
                     writer.WriteInt32((int)identifier264);
@@ -1380,7 +1380,7 @@ namespace PlayerIOClient.Internal
 
                 if (identifier265 != null && identifier265.Count > 0)
                 {
-                    foreach (identifier105.identifier267 element in identifier265)
+                    foreach (ApiChannel.InsertTableKeyChanges element in identifier265)
                     {
                         if (element != null)
                         {
@@ -1409,7 +1409,7 @@ namespace PlayerIOClient.Internal
                         case 1:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier264 = (identifier105.identifier275)reader.ReadInt32();
+                                identifier264 = (ApiChannel.LockType)reader.ReadInt32();
                             }
                             else
                             {
@@ -1422,12 +1422,12 @@ namespace PlayerIOClient.Internal
                             {
                                 if (identifier265 == null)
                                 {
-                                    identifier265 = new List<identifier105.identifier267>();
+                                    identifier265 = new List<ApiChannel.InsertTableKeyChanges>();
                                 }
 
                                 // Change sets are appended in arrival order, and an existing list
                                 // is extended, not replaced.
-                                identifier265.Add(reader.ReadMessage(new identifier105.identifier267()));
+                                identifier265.Add(reader.ReadMessage(new ApiChannel.InsertTableKeyChanges()));
                             }
                             else
                             {
@@ -1461,14 +1461,14 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier264 != identifier105.identifier275.identifier276)
+                if (identifier264 != ApiChannel.LockType.NoLocks)
                 {
                     size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size((int)identifier264);
                 }
 
                 if (identifier265 != null && identifier265.Count > 0)
                 {
-                    foreach (identifier105.identifier267 element in identifier265)
+                    foreach (ApiChannel.InsertTableKeyChanges element in identifier265)
                     {
                         if (element != null)
                         {
@@ -1488,7 +1488,7 @@ namespace PlayerIOClient.Internal
             }
         }
 
-        public partial class identifier267 : IProtoMessage
+        public partial class InsertTableKeyChanges : IProtoMessage
         {
             private object cachedSizeId;
             private int cachedSize;
@@ -1510,7 +1510,7 @@ namespace PlayerIOClient.Internal
 
             private string key;
             private string onlyIfVersion;
-            private List<identifier105.identifier227> changes;
+            private List<ApiChannel.ObjectProperty> changes;
             private bool fullOverwrite;
         }
     }

@@ -6,24 +6,24 @@ using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier105
+    public abstract partial class ApiChannel
     {
-        public class identifier721 : PlayerIOChannel.AuthenticateDownloadInput
+        public class DevServerLoginArgs : PlayerIOChannel.AuthenticateDownloadInput
         {
         }
-        public class identifier724 : PlayerIOChannel.AuthenticateDownloadOutput
+        public class DevServerLoginOutput : PlayerIOChannel.AuthenticateDownloadOutput
         {
         }
-        public class identifier728 : PlayerIOChannel.ListServersInput
+        public class WebserviceOnlineTestArgs : PlayerIOChannel.ListServersInput
         {
         }
-        public class identifier729 : PlayerIOChannel.ListServersOutput
+        public class WebserviceOnlineTestOutput : PlayerIOChannel.ListServersOutput
         {
         }
-        public class identifier732 : PlayerIOChannel.ListPortsForMachineInput
+        public class GetServerInfoArgs : PlayerIOChannel.ListPortsForMachineInput
         {
         }
-        public class identifier734 : PlayerIOChannel.ListPortsForMachineOutput
+        public class GetServerInfoOutput : PlayerIOChannel.ListPortsForMachineOutput
         {
         }
     }
@@ -44,7 +44,7 @@ namespace PlayerIOClient.Internal
                         {
                             if (wireType == WireType.LengthDelimited)
                             {
-                                Destination = reader.ReadMessage(new identifier105.identifier170());
+                                Destination = reader.ReadMessage(new ApiChannel.ServerEndpoint());
                             }
                             else
                             {
@@ -58,9 +58,9 @@ namespace PlayerIOClient.Internal
                             {
                                 if (additionalChoices_ == null)
                                 {
-                                    additionalChoices_ = new List<identifier105.identifier170>();
+                                    additionalChoices_ = new List<ApiChannel.ServerEndpoint>();
                                 }
-                                additionalChoices_.Add(reader.ReadMessage(new identifier105.identifier170()));
+                                additionalChoices_.Add(reader.ReadMessage(new ApiChannel.ServerEndpoint()));
                             }
                             else
                             {
@@ -104,7 +104,7 @@ namespace PlayerIOClient.Internal
                 }
                 if (additionalChoices_ != null && additionalChoices_.Count > 0)
                 {
-                    foreach (identifier105.identifier170 element in additionalChoices_)
+                    foreach (ApiChannel.ServerEndpoint element in additionalChoices_)
                     {
                         if (element != null)
                         {

@@ -1,8 +1,8 @@
 namespace PlayerIOClient.Internal
 {
-	public abstract partial class identifier105
+	public abstract partial class ApiChannel
 	{
-		public partial class identifier535 : IProtoMessage
+		public partial class SimpleConnectArgs : IProtoMessage
 		{
 			/// <summary>
 			/// Request for the login call. It carries game id, username or email, password, insight
@@ -32,7 +32,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public System.Collections.Generic.List<identifier105.identifier116> identifier541
+			public System.Collections.Generic.List<ApiChannel.KeyValue> identifier541
 			{
 				get
 				{
@@ -98,7 +98,7 @@ namespace PlayerIOClient.Internal
 				bool flag7 = this.identifier541 != null && this.identifier541.Count > 0;
 				if (flag7)
 				{
-					foreach (identifier105.identifier116 current2 in this.identifier541)
+					foreach (ApiChannel.KeyValue current2 in this.identifier541)
 					{
 						bool flag8 = current2 != null;
 						if (flag8)
@@ -176,9 +176,9 @@ namespace PlayerIOClient.Internal
 						}
 						if (this.identifier541 == null)
 						{
-							this.identifier541 = new System.Collections.Generic.List<identifier105.identifier116>();
+							this.identifier541 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
 						}
-						this.identifier541.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+						this.identifier541.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
 						break;
 					// Unknown field numbers are skipped, so a sender with extra fields still
 					// decodes.
@@ -244,7 +244,7 @@ namespace PlayerIOClient.Internal
 					bool flag8 = this.identifier541 != null && this.identifier541.Count > 0;
 					if (flag8)
 					{
-						foreach (identifier105.identifier116 current2 in this.identifier541)
+						foreach (ApiChannel.KeyValue current2 in this.identifier541)
 						{
 							bool flag9 = current2 != null;
 							if (flag9)
@@ -265,9 +265,9 @@ namespace PlayerIOClient.Internal
 
 		/// <summary>
 		/// Reply to the login call: token, user id, branding flag, redirect map, partner id and
-		/// insight state. It uses the same field numbers and wire types as identifier562.
+		/// insight state. It uses the same field numbers and wire types as SimpleRegisterOutput.
 		/// </summary>
-		public class identifier542 : IProtoMessage
+		public class SimpleConnectOutput : IProtoMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -276,7 +276,7 @@ namespace PlayerIOClient.Internal
 			private bool showBranding;
 			private string gameFSRedirectMap;
 			private string partnerId;
-			private identifier105.identifier126 playerInsightState;
+			private ApiChannel.PlayerInsightState playerInsightState;
 
 			public string identifier543
 			{
@@ -338,7 +338,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public identifier105.identifier126 identifier548
+			public ApiChannel.PlayerInsightState identifier548
 			{
 				get
 				{
@@ -445,7 +445,7 @@ namespace PlayerIOClient.Internal
 						}
 						// A second field 6 replaces the earlier insight state. It is not merged
 						// into it.
-						this.identifier548 = reader.ReadMessage<identifier105.identifier126>(new identifier105.identifier126());
+						this.identifier548 = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
 						break;
 					default:
 						reader.Skip(fieldNumber, wireType);
@@ -508,9 +508,9 @@ namespace PlayerIOClient.Internal
 		/// The public fields are read when a call is made, so changes made later affect only later
 		/// calls. PlayerInsightSegments is handed over as the same list object, not a new one.
 		/// </summary>
-		public abstract class identifier549<T>
+		public abstract class SimpleConnectCaller<T>
 		{
-			public identifier105 Channel;
+			public ApiChannel Channel;
 			private bool inUse;
 			private Callback<T> onSuccess;
 			public string GameId;
@@ -526,14 +526,14 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public T Call()
 			{
-				return this.Convert(this.Channel.Call<identifier105.identifier535, identifier105.identifier542, PlayerIOError>(400, new identifier105.identifier535
+				return this.Convert(this.Channel.Call<ApiChannel.SimpleConnectArgs, ApiChannel.SimpleConnectOutput, PlayerIOError>(400, new ApiChannel.SimpleConnectArgs
 				{
 					identifier536 = this.GameId,
 					identifier537 = this.UsernameOrEmail,
 					identifier538 = this.Password,
 					identifier539 = this.PlayerInsightSegments,
 					identifier540 = this.ClientAPI,
-					identifier541 = identifier29.Convert(this.ClientInfo)
+					identifier541 = Converter.Convert(this.ClientInfo)
 				}));
 			}
 
@@ -552,24 +552,24 @@ namespace PlayerIOClient.Internal
 				// onSuccess must be stored before the call, because success reads it. The error
 				// callback goes straight to the channel and is never stored here.
 				this.onSuccess = onSuccess;
-				this.Channel.Call<identifier105.identifier535, identifier105.identifier542, PlayerIOError>(400, new identifier105.identifier535
+				this.Channel.Call<ApiChannel.SimpleConnectArgs, ApiChannel.SimpleConnectOutput, PlayerIOError>(400, new ApiChannel.SimpleConnectArgs
 				{
 					identifier536 = this.GameId,
 					identifier537 = this.UsernameOrEmail,
 					identifier538 = this.Password,
 					identifier539 = this.PlayerInsightSegments,
 					identifier540 = this.ClientAPI,
-					identifier541 = identifier29.Convert(this.ClientInfo)
-				}, new Callback<identifier105.identifier542>(this.success), onError);
+					identifier541 = Converter.Convert(this.ClientInfo)
+				}, new Callback<ApiChannel.SimpleConnectOutput>(this.success), onError);
 			}
 
-			public abstract T Convert(identifier105.identifier542 output);
+			public abstract T Convert(ApiChannel.SimpleConnectOutput output);
 
 			/// <summary>
 			/// Convert runs even when no success callback was given. Its side effects and
 			/// exceptions happen either way.
 			/// </summary>
-			private void success(identifier105.identifier542 output)
+			private void success(ApiChannel.SimpleConnectOutput output)
 			{
 				T t = this.Convert(output);
 				bool flag = this.onSuccess != null;
@@ -584,7 +584,7 @@ namespace PlayerIOClient.Internal
 		/// Request for the registration call. Field numbers do not follow declaration order:
 		/// captcha key and value are 6 and 7, extra data is 5, and the later fields run 8 to 11.
 		/// </summary>
-		public class identifier550 : IProtoMessage
+		public class SimpleRegisterArgs : IProtoMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -594,11 +594,11 @@ namespace PlayerIOClient.Internal
 			private string email;
 			private string captchaKey;
 			private string captchaValue;
-			private System.Collections.Generic.List<identifier105.identifier116> extraData;
+			private System.Collections.Generic.List<ApiChannel.KeyValue> extraData;
 			private string partnerId;
 			private System.Collections.Generic.List<string> playerInsightSegments;
 			private string clientAPI;
-			private System.Collections.Generic.List<identifier105.identifier116> clientInfo;
+			private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
 
 			public string identifier551
 			{
@@ -672,7 +672,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public System.Collections.Generic.List<identifier105.identifier116> identifier557
+			public System.Collections.Generic.List<ApiChannel.KeyValue> identifier557
 			{
 				get
 				{
@@ -720,7 +720,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public System.Collections.Generic.List<identifier105.identifier116> identifier561
+			public System.Collections.Generic.List<ApiChannel.KeyValue> identifier561
 			{
 				get
 				{
@@ -776,7 +776,7 @@ namespace PlayerIOClient.Internal
 				bool flag7 = this.identifier557 != null && this.identifier557.Count > 0;
 				if (flag7)
 				{
-					foreach (identifier105.identifier116 current in this.identifier557)
+					foreach (ApiChannel.KeyValue current in this.identifier557)
 					{
 						bool flag8 = current != null;
 						if (flag8)
@@ -814,7 +814,7 @@ namespace PlayerIOClient.Internal
 				bool flag13 = this.identifier561 != null && this.identifier561.Count > 0;
 				if (flag13)
 				{
-					foreach (identifier105.identifier116 current3 in this.identifier561)
+					foreach (ApiChannel.KeyValue current3 in this.identifier561)
 					{
 						bool flag14 = current3 != null;
 						if (flag14)
@@ -885,9 +885,9 @@ namespace PlayerIOClient.Internal
 						}
 						if (this.identifier557 == null)
 						{
-							this.identifier557 = new System.Collections.Generic.List<identifier105.identifier116>();
+							this.identifier557 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
 						}
-						this.identifier557.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+						this.identifier557.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
 						break;
 					case 8:
 						if (wireType != ProtoWireType.LengthDelimited)
@@ -921,9 +921,9 @@ namespace PlayerIOClient.Internal
 						}
 						if (this.identifier561 == null)
 						{
-							this.identifier561 = new System.Collections.Generic.List<identifier105.identifier116>();
+							this.identifier561 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
 						}
-						this.identifier561.Add(reader.ReadMessage<identifier105.identifier116>(new identifier105.identifier116()));
+						this.identifier561.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
 						break;
 					default:
 						reader.Skip(fieldNumber, wireType);
@@ -976,7 +976,7 @@ namespace PlayerIOClient.Internal
 					bool flag8 = this.identifier557 != null && this.identifier557.Count > 0;
 					if (flag8)
 					{
-						foreach (identifier105.identifier116 current in this.identifier557)
+						foreach (ApiChannel.KeyValue current in this.identifier557)
 						{
 							bool flag9 = current != null;
 							if (flag9)
@@ -1010,7 +1010,7 @@ namespace PlayerIOClient.Internal
 					bool flag14 = this.identifier561 != null && this.identifier561.Count > 0;
 					if (flag14)
 					{
-						foreach (identifier105.identifier116 current3 in this.identifier561)
+						foreach (ApiChannel.KeyValue current3 in this.identifier561)
 						{
 							bool flag15 = current3 != null;
 							if (flag15)
@@ -1028,10 +1028,10 @@ namespace PlayerIOClient.Internal
 		}
 
 		/// <summary>
-		/// Reply message with the same field numbers and wire types as identifier542. It is a
+		/// Reply message with the same field numbers and wire types as SimpleConnectOutput. It is a
 		/// separate type, so a change to one does not carry over to the other.
 		/// </summary>
-		public class identifier562 : IProtoMessage
+		public class SimpleRegisterOutput : IProtoMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;
@@ -1040,7 +1040,7 @@ namespace PlayerIOClient.Internal
 			private bool showBranding;
 			private string gameFSRedirectMap;
 			private string partnerId;
-			private identifier105.identifier126 playerInsightState;
+			private ApiChannel.PlayerInsightState playerInsightState;
 
 			public string identifier563
 			{
@@ -1102,7 +1102,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public identifier105.identifier126 identifier568
+			public ApiChannel.PlayerInsightState identifier568
 			{
 				get
 				{
@@ -1202,7 +1202,7 @@ namespace PlayerIOClient.Internal
 						{
 							throw new ProtoException.InvalidWireType(6, "PlayerInsightState");
 						}
-						this.identifier568 = reader.ReadMessage<identifier105.identifier126>(new identifier105.identifier126());
+						this.identifier568 = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
 						break;
 					default:
 						reader.Skip(fieldNumber, wireType);
@@ -1260,7 +1260,7 @@ namespace PlayerIOClient.Internal
 			}
 		}
 
-		public partial class identifier569 : IProtoMessage
+		public partial class RegistrationErrorOutput : IProtoMessage
 		{
 			private object cachedSizeId;
 			private int cachedSize;

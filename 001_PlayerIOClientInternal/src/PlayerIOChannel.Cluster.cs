@@ -9,9 +9,9 @@ using System.Collections.Generic;
 
 namespace PlayerIOClient.Internal
 {
-    public abstract partial class identifier105
+    public abstract partial class ApiChannel
     {
-        public partial class identifier693 : IMessageLite
+        public partial class ResourceUsage : IMessageLite
         {
             /// <summary>
             /// The field numbers here are not in numeric order: 10 and 11 follow 4, and 9 comes
@@ -258,7 +258,7 @@ namespace PlayerIOClient.Internal
             /// Each public field is copied into a new HeartbeatArgs on every call. Set them before
             /// calling Call or CallAsync.
             /// </summary>
-            public identifier105 Channel;
+            public ApiChannel Channel;
             bool inUse;
             Callback<T> onSuccess;
 
@@ -270,8 +270,8 @@ namespace PlayerIOClient.Internal
             public int MemoryUsage;
             public int AvaliableMemory;
             public int FreeMemory;
-            public List<identifier105.identifier687> RunningRooms;
-            public List<identifier105.identifier693> UsedResources;
+            public List<ApiChannel.RunningRoomSummary> RunningRooms;
+            public List<ApiChannel.ResourceUsage> UsedResources;
             public uint APIRequests;
             public uint APIRequestsError;
             public uint APIRequestsFailed;
@@ -292,7 +292,7 @@ namespace PlayerIOClient.Internal
                 // handed straight to Convert. Int and long values are copied into the request, but
                 // RunningRooms and UsedResources are passed as the same list references, not
                 // copies.
-                return Convert(Channel.Call<identifier105.identifier669, MembershipOutput, PlayerIOError>(510, new identifier105.identifier669
+                return Convert(Channel.Call<ApiChannel.ServerHeartbeatRequest, MembershipOutput, PlayerIOError>(510, new ApiChannel.ServerHeartbeatRequest
                 {
                     identifier670 = ServerId,
                     identifier671 = AppDomains,
@@ -328,7 +328,7 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     // The request is built from the field values at the moment of this call.
                     // success runs on a reply, and onError is passed to the channel unchanged.
-                    Channel.Call<identifier105.identifier669, MembershipOutput, PlayerIOError>(510, new identifier105.identifier669
+                    Channel.Call<ApiChannel.ServerHeartbeatRequest, MembershipOutput, PlayerIOError>(510, new ApiChannel.ServerHeartbeatRequest
                     {
                         identifier670 = ServerId,
                         identifier671 = AppDomains,
@@ -604,7 +604,7 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class ListDownloadServersCaller<T>
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             bool inUse;
             Callback<T> onSuccess;
             public string ClusterAccessKey;
@@ -877,7 +877,7 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class AuthenticateDownloadCaller<T>
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             bool inUse;
             Callback<T> onSuccess;
             public string Username;
@@ -1044,7 +1044,7 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class ListServersCaller<T>
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             bool inUse;
             Callback<T> onSuccess;
 
@@ -1254,7 +1254,7 @@ namespace PlayerIOClient.Internal
         /// </summary>
         public abstract class ListPortsForMachineCaller<T>
         {
-            public identifier105 Channel;
+            public ApiChannel Channel;
             bool inUse;
             Callback<T> onSuccess;
             public string MachineId;
@@ -1341,12 +1341,12 @@ namespace PlayerIOClient.Internal
             /// Destination is a single nested message in field 1. AdditionalChoices (field 2) and
             /// RelocatedRoomIds (field 3) are repeated.
             /// </summary>
-            private identifier105.identifier170 destination_;
+            private ApiChannel.ServerEndpoint destination_;
 
-            private System.Collections.Generic.List<identifier105.identifier170> additionalChoices_;
+            private System.Collections.Generic.List<ApiChannel.ServerEndpoint> additionalChoices_;
             private System.Collections.Generic.List<string> relocatedRoomIds_;
 
-            public identifier105.identifier170 Destination
+            public ApiChannel.ServerEndpoint Destination
             {
                 get { return destination_; }
                 set
@@ -1359,7 +1359,7 @@ namespace PlayerIOClient.Internal
             /// Gets the additional choices.
             /// </summary>
             /// <value>The additional choices.</value>
-            public System.Collections.Generic.List<identifier105.identifier170> AdditionalChoices
+            public System.Collections.Generic.List<ApiChannel.ServerEndpoint> AdditionalChoices
             {
                 get { return additionalChoices_; }
                 set
@@ -1393,7 +1393,7 @@ namespace PlayerIOClient.Internal
                 // each.
                 if (additionalChoices_ != null && additionalChoices_.Count > 0)
                 {
-                    foreach (identifier105.identifier170 element in additionalChoices_)
+                    foreach (ApiChannel.ServerEndpoint element in additionalChoices_)
                     {
                         if (element != null)
                         {

@@ -1,7 +1,7 @@
 namespace PlayerIOClient.Internal {
-	public abstract partial class identifier105 {
+	public abstract partial class ApiChannel {
 		
-		public partial class identifier669 : IProtoMessage {
+		public partial class ServerHeartbeatRequest : IProtoMessage {
 			
 			/// <summary>
 			/// This is the server report message. Every scalar field is written only when it is
@@ -9,7 +9,7 @@ namespace PlayerIOClient.Internal {
 			/// the default. Field numbers 1 and 10 are never written here, and on read they are
 			/// skipped like any unknown tag.
 			/// </summary>
-			public identifier669() {
+			public ServerHeartbeatRequest() {
 			}
 			
 			public System.Int32 identifier677 {
@@ -25,7 +25,7 @@ namespace PlayerIOClient.Internal {
 			/// A null list and an empty list both write nothing, and both read back as null, not as
 			/// an empty list.
 			/// </summary>
-			public System.Collections.Generic.List<identifier687> identifier678 {
+			public System.Collections.Generic.List<RunningRoomSummary> identifier678 {
 				get {
 					return this.RunningRooms_;
 				}
@@ -34,7 +34,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.Collections.Generic.List<identifier693> identifier679 {
+			public System.Collections.Generic.List<ResourceUsage> identifier679 {
 				get {
 					return this.UsedResources_;
 				}
@@ -147,7 +147,7 @@ namespace PlayerIOClient.Internal {
 				// list of three with one null reads back as two elements.
 				if (((this.identifier678 != null) 
 							&& (0 < this.identifier678.Count))) {
-					foreach (identifier105.identifier687 i in this.identifier678) {
+					foreach (ApiChannel.RunningRoomSummary i in this.identifier678) {
 						if ((i != null)) {
 							writer.WriteTag(11, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(i, sizeCacheId);
@@ -158,7 +158,7 @@ namespace PlayerIOClient.Internal {
 				// null or empty list writes nothing.
 				if (((this.identifier679 != null) 
 							&& (0 < this.identifier679.Count))) {
-					foreach (identifier105.identifier693 o in this.identifier679) {
+					foreach (ApiChannel.ResourceUsage o in this.identifier679) {
 						if ((o != null)) {
 							writer.WriteTag(12, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(o, sizeCacheId);
@@ -277,11 +277,11 @@ namespace PlayerIOClient.Internal {
 								// instance that already holds a list adds to that list instead of
 								// replacing it.
 								if ((this.identifier678 == null)) {
-									this.identifier678 = new System.Collections.Generic.List<identifier687>();
+									this.identifier678 = new System.Collections.Generic.List<RunningRoomSummary>();
 								}
 								// Each element is read into a fresh instance, so list elements
 								// never share state with one another.
-								this.identifier678.Add(reader.ReadMessage<identifier687>(new identifier687()));
+								this.identifier678.Add(reader.ReadMessage<RunningRoomSummary>(new RunningRoomSummary()));
 								break;
 							}
 							throw new ProtoException.InvalidWireType(11, "RunningRooms");
@@ -289,9 +289,9 @@ namespace PlayerIOClient.Internal {
 						case 12: {
 							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								if ((this.identifier679 == null)) {
-									this.identifier679 = new System.Collections.Generic.List<identifier693>();
+									this.identifier679 = new System.Collections.Generic.List<ResourceUsage>();
 								}
-								this.identifier679.Add(reader.ReadMessage<identifier693>(new identifier693()));
+								this.identifier679.Add(reader.ReadMessage<ResourceUsage>(new ResourceUsage()));
 								break;
 							}
 							throw new ProtoException.InvalidWireType(12, "UsedResources");
@@ -398,7 +398,7 @@ namespace PlayerIOClient.Internal {
 				// counted, makes this total differ from the bytes Serialize emits.
 				if (((this.identifier678 != null) 
 							&& (0 < this.identifier678.Count))) {
-					foreach (identifier105.identifier687 i in this.identifier678) {
+					foreach (ApiChannel.RunningRoomSummary i in this.identifier678) {
 						if ((i != null)) {
 							// Each nested message is sized under the same sizeCacheId, so a later
 							// Serialize with that id can reuse the nested totals.
@@ -408,7 +408,7 @@ namespace PlayerIOClient.Internal {
 				}
 				if (((this.identifier679 != null) 
 							&& (0 < this.identifier679.Count))) {
-					foreach (identifier105.identifier693 o in this.identifier679) {
+					foreach (ApiChannel.ResourceUsage o in this.identifier679) {
 						if ((o != null)) {
 							size += (ProtoSizeCalculator.GetTagSize(12) + ProtoSizeCalculator.GetMessageSize(o, sizeCacheId));
 						}
@@ -449,9 +449,9 @@ namespace PlayerIOClient.Internal {
 		/// of unsigned ids and a list of strings. Scalars are omitted when null or zero. Lists are
 		/// written as one tagged record per entry.
 		/// </summary>
-		public class identifier687 : IProtoMessage {
+		public class RunningRoomSummary : IProtoMessage {
 			
-			public identifier687() {
+			public RunningRoomSummary() {
 			}
 
 			private System.Object cachedSizeId;
@@ -489,13 +489,13 @@ namespace PlayerIOClient.Internal {
 			/// <summary>
 			/// Holds state for field: identifier690.
 			/// </summary>
-			private System.Collections.Generic.List<identifier116> roomData;
+			private System.Collections.Generic.List<KeyValue> roomData;
 			
 			/// <summary>
 			/// This list is written as one tag-3 record per non-null element. A null or empty list
 			/// writes nothing and reads back as null.
 			/// </summary>
-			public System.Collections.Generic.List<identifier116> identifier690 {
+			public System.Collections.Generic.List<KeyValue> identifier690 {
 				get {
 					return this.roomData;
 				}
@@ -546,7 +546,7 @@ namespace PlayerIOClient.Internal {
 				}
 				if (((this.identifier690 != null) 
 							&& (0 < this.identifier690.Count))) {
-					foreach (identifier105.identifier116 i in this.identifier690) {
+					foreach (ApiChannel.KeyValue i in this.identifier690) {
 						if ((i != null)) {
 							writer.WriteTag(3, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(i, sizeCacheId);
@@ -602,9 +602,9 @@ namespace PlayerIOClient.Internal {
 						case 3: {
 							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								if ((this.identifier690 == null)) {
-									this.identifier690 = new System.Collections.Generic.List<identifier116>();
+									this.identifier690 = new System.Collections.Generic.List<KeyValue>();
 								}
-								this.identifier690.Add(reader.ReadMessage<identifier116>(new identifier116()));
+								this.identifier690.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 								break;
 							}
 							throw new ProtoException.InvalidWireType(3, "RoomData");
@@ -662,7 +662,7 @@ namespace PlayerIOClient.Internal {
 				}
 				if (((this.identifier690 != null) 
 							&& (0 < this.identifier690.Count))) {
-					foreach (identifier105.identifier116 i in this.identifier690) {
+					foreach (ApiChannel.KeyValue i in this.identifier690) {
 						if ((i != null)) {
 							size += (ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(i, sizeCacheId));
 						}
@@ -689,13 +689,13 @@ namespace PlayerIOClient.Internal {
 			}
 		}
 		
-		public partial class identifier693 : IProtoMessage {
+		public partial class ResourceUsage : IProtoMessage {
 
 			/// <summary>
 			/// This is the per-game usage message, made of an unsigned id, an Int64 and unsigned
 			/// counters. Every field is omitted when zero, so zero and absent read back alike.
 			/// </summary>
-			public identifier693() {
+			public ResourceUsage() {
 			}
 
 			private System.Object cachedSizeId;

@@ -1,0 +1,217 @@
+using System.Collections.Generic;
+using PlayerIOClient.Internal;
+
+namespace PlayerIOClient.Internal {
+  public abstract partial class ApiChannel {
+    // Handlers of the callback forms in ApiChannel.cs: each passes on what the blocking form returns.
+    public class ConnectHandler {
+      public Callback<ApiChannel.ConnectOutput> onSuccess;
+      public void ud(ApiChannel.ConnectOutput r) {
+        onSuccess(r);
+      }
+    }
+    public class AuthenticateHandler {
+      public Callback<ApiChannel.AuthenticateOutput> onSuccess;
+      public void ue(ApiChannel.AuthenticateOutput r) {
+        onSuccess(r);
+      }
+    }
+    public class CreateRoomHandler {
+      public Callback<string> onSuccess;
+      public void uf(ApiChannel.CreateRoomOutput r) {
+        onSuccess(r.identifier161);
+      }
+    }
+    public class JoinRoomHandler {
+      public Callback<ApiChannel.JoinRoomOutput> onSuccess;
+      public void ug(ApiChannel.JoinRoomOutput r) {
+        onSuccess(r);
+      }
+    }
+    public class CreateJoinRoomHandler {
+      public Callback<ApiChannel.CreateJoinRoomOutput> onSuccess;
+      public void uh(ApiChannel.CreateJoinRoomOutput r) {
+        onSuccess(r);
+      }
+    }
+    public class ListRoomsHandler {
+      public Callback<RoomInfo[]> onSuccess;
+      public void ui(ApiChannel.ListRoomsOutput r) {
+        onSuccess(Converter.Convert(r.identifier193));
+      }
+    }
+    public class UserLeftRoomHandler {
+      public Callback onSuccess;
+      public void uj(ApiChannel.UserLeftRoomOutput r) {
+        onSuccess();
+      }
+    }
+    public class WriteErrorHandler {
+      public Callback onSuccess;
+      public void uk(ApiChannel.WriteErrorOutput r) {
+        onSuccess();
+      }
+    }
+    public class UpdateRoomHandler {
+      public Callback onSuccess;
+      public void ul(ApiChannel.UpdateRoomOutput r) {
+        onSuccess();
+      }
+    }
+    public class CreateObjectsHandler {
+      public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
+      public void um(ApiChannel.CreateObjectsOutput r) {
+        onSuccess(r.identifier247);
+      }
+    }
+    public class LoadObjectsHandler {
+      public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
+      public void un(ApiChannel.LoadObjectsOutput r) {
+        onSuccess(r.identifier261);
+      }
+    }
+    public class SaveObjectChangesHandler {
+      public Callback<System.Collections.Generic.List<string>> onSuccess;
+      public void uo(ApiChannel.SaveObjectChangesOutput r) {
+        onSuccess(r.identifier274);
+      }
+    }
+    public class DeleteObjectsHandler {
+      public Callback onSuccess;
+      public void up(ApiChannel.DeleteObjectsOutput r) {
+        onSuccess();
+      }
+    }
+    public class LoadMatchingObjectsHandler {
+      public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
+      public void uq(ApiChannel.LoadMatchingObjectsOutput r) {
+        onSuccess(r.identifier287);
+      }
+    }
+    public class LoadIndexRangeHandler {
+      public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
+      public void ur(ApiChannel.LoadIndexRangeOutput r) {
+        onSuccess(r.identifier296);
+      }
+    }
+    public class DeleteIndexRangeHandler {
+      public Callback onSuccess;
+      public void us(ApiChannel.DeleteIndexRangeOutput r) {
+        onSuccess();
+      }
+    }
+    public class LoadMyPlayerObjectHandler {
+      public Callback<ApiChannel.BigDBObject> onSuccess;
+      public void ut(ApiChannel.LoadMyPlayerObjectOutput r) {
+        onSuccess(r.identifier307);
+      }
+    }
+    public class PayVaultReadHistoryHandler {
+      public Callback<System.Collections.Generic.List<ApiChannel.PayVaultHistoryEntry>> onSuccess;
+      public void uu(ApiChannel.PayVaultReadHistoryOutput r) {
+        onSuccess(r.identifier313);
+      }
+    }
+    public class PayVaultRefreshHandler {
+      public Callback<ApiChannel.PayVaultContents> onSuccess;
+      public void uv(ApiChannel.PayVaultRefreshOutput r) {
+        onSuccess(r.identifier326);
+      }
+    }
+    public class PayVaultConsumeHandler {
+      public Callback<ApiChannel.PayVaultContents> onSuccess;
+      public void uw(ApiChannel.PayVaultConsumeOutput r) {
+        onSuccess(r.identifier340);
+      }
+    }
+    public class PayVaultCreditHandler {
+      public Callback<ApiChannel.PayVaultContents> onSuccess;
+      public void ux(ApiChannel.PayVaultCreditOutput r) {
+        onSuccess(r.identifier346);
+      }
+    }
+    public class PayVaultDebitHandler {
+      public Callback<ApiChannel.PayVaultContents> onSuccess;
+      public void uy(ApiChannel.PayVaultDebitOutput r) {
+        onSuccess(r.identifier352);
+      }
+    }
+    public class PayVaultBuyHandler {
+      public Callback<ApiChannel.PayVaultContents> onSuccess;
+      public void uz(ApiChannel.PayVaultBuyOutput r) {
+        onSuccess(r.identifier361);
+      }
+    }
+    public class PayVaultGiveHandler {
+      public Callback<ApiChannel.PayVaultContents> onSuccess;
+      public void va(ApiChannel.PayVaultGiveOutput r) {
+        onSuccess(r.identifier366);
+      }
+    }
+    public class PayVaultPaymentInfoHandler {
+      public Callback<System.Collections.Generic.Dictionary<string, string>> onSuccess;
+      public void vb(ApiChannel.PayVaultPaymentInfoOutput r) {
+        onSuccess(Converter.Convert(r.identifier373));
+      }
+    }
+    public class PayVaultUsePaymentInfoHandler {
+      public Callback<ApiChannel.PayVaultUsePaymentInfoOutput> onSuccess;
+      public void vc(ApiChannel.PayVaultUsePaymentInfoOutput r) {
+        onSuccess(r);
+      }
+    }
+    public class PartnerPayTriggerHandler {
+      public Callback onSuccess;
+      public void vd(ApiChannel.PartnerPayTriggerOutput r) {
+        onSuccess();
+      }
+    }
+    public class PartnerPaySetTagHandler {
+      public Callback onSuccess;
+      public void ve(ApiChannel.PartnerPaySetTagOutput r) {
+        onSuccess();
+      }
+    }
+    public class NotificationsRefreshHandler {
+      public Callback<ApiChannel.NotificationsRefreshOutput> onSuccess;
+      public void vf(ApiChannel.NotificationsRefreshOutput r) {
+        onSuccess(r);
+      }
+    }
+  }
+  /// <summary>
+  /// Converters between the callers' dictionaries and room list and the message lists. A null
+  /// input gives an empty result, never null.
+  /// </summary>
+  public static class Converter {
+    public static System.Collections.Generic.List<ApiChannel.KeyValue> Convert(System.Collections.Generic.Dictionary<string, string> dictionary) {
+      System.Collections.Generic.List<ApiChannel.KeyValue> result = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+      if (dictionary != null) {
+        foreach (System.Collections.Generic.KeyValuePair<string, string> pair in dictionary) {
+          result.Add(new ApiChannel.KeyValue { identifier117 = pair.Key, identifier118 = pair.Value });
+        }
+      }
+      return result;
+    }
+    public static System.Collections.Generic.Dictionary<string, string> Convert(System.Collections.Generic.List<ApiChannel.KeyValue> pairs) {
+      System.Collections.Generic.Dictionary<string, string> result = new System.Collections.Generic.Dictionary<string, string>();
+      if (pairs != null) {
+        foreach (ApiChannel.KeyValue pair in pairs) {
+          // A later pair with the same key wins; a pair without a key cannot be a dictionary key.
+          if (pair != null && pair.identifier117 != null) result[pair.identifier117] = pair.identifier118;
+        }
+      }
+      return result;
+    }
+    public static PlayerIOClient.RoomInfo[] Convert(System.Collections.Generic.List<ApiChannel.RoomInfoEntry> rooms) {
+      System.Collections.Generic.List<PlayerIOClient.RoomInfo> result = new System.Collections.Generic.List<PlayerIOClient.RoomInfo>();
+      if (rooms != null) {
+        foreach (ApiChannel.RoomInfoEntry room in rooms) {
+          if (room == null) continue;
+          result.Add(new PlayerIOClient.RoomInfo { Id = room.identifier195, RoomType = room.identifier196, OnlineUsers = room.identifier197, RoomData = Convert(room.identifier198) });
+        }
+      }
+      return result.ToArray();
+    }
+  }
+}
