@@ -11,24 +11,24 @@ using M = PlayerIOClient.Internal.ApiChannel;
 
 /// <summary>Jobs 20, 22, 24 and 25: the library's calls through the channel to the backend stand-in.</summary>
 public class BackendTests {
-	class Register : M.SimpleRegisterCaller<string> { public override string Convert(M.SimpleRegisterOutput o) { return o.identifier564; } }
-	class SimpleConnect : M.SimpleConnectCaller<string> { public override string Convert(M.SimpleConnectOutput o) { return o.identifier544; } }
-	class Captcha : M.SimpleGetCaptchaCaller<string> { public override string Convert(M.SimpleGetCaptchaOutput o) { return o.identifier601; } }
-	class Kongregate : M.GameAuthTokenConnectCaller<string> { public override string Convert(M.GameAuthTokenConnectOutput o) { return o.identifier591; } }
+	class Register : M.SimpleRegisterCaller<string> { public override string Convert(M.SimpleRegisterOutput o) { return o.UserId; } }
+	class SimpleConnect : M.SimpleConnectCaller<string> { public override string Convert(M.SimpleConnectOutput o) { return o.UserId; } }
+	class Captcha : M.SimpleGetCaptchaCaller<string> { public override string Convert(M.SimpleGetCaptchaOutput o) { return o.CaptchaKey; } }
+	class Kongregate : M.GameAuthTokenConnectCaller<string> { public override string Convert(M.GameAuthTokenConnectOutput o) { return o.UserId; } }
 	class Steam : PlayerIOChannel.SteamConnectCall<string> { public override string Convert(PlayerIOChannel.SteamConnectOutput o) { return o.UserId; } }
-	class Matching : PIOCalls.LoadFromTableIndexAndIndexValueCaller<int> { public override int Convert(PIOCalls.LoadFromTableIndexAndIndexValueOutput o) { return o.identifier287.Count; } }
-	class Between : PIOCalls.LoadFromTableIndexBetweenIndexValueCaller<int> { public override int Convert(PIOCalls.LoadFromTableIndexBetweenIndexValueOutput o) { return o.identifier296.Count; } }
-	class Insert : PIOCalls.InsertTableKeyChangesCaller<List<string>> { public override List<string> Convert(PIOCalls.InsertTableKeyChangesInput o) { return o.identifier274; } }
+	class Matching : PIOCalls.LoadFromTableIndexAndIndexValueCaller<int> { public override int Convert(PIOCalls.LoadFromTableIndexAndIndexValueOutput o) { return o.Objects.Count; } }
+	class Between : PIOCalls.LoadFromTableIndexBetweenIndexValueCaller<int> { public override int Convert(PIOCalls.LoadFromTableIndexBetweenIndexValueOutput o) { return o.Objects.Count; } }
+	class Insert : PIOCalls.InsertTableKeyChangesCaller<List<string>> { public override List<string> Convert(PIOCalls.InsertTableKeyChangesInput o) { return o.Versions; } }
 
 	readonly Backend backend = TestServer.Backend;
 
-	static M.ValueObject Int(int v) { return new M.ValueObject { identifier231 = M.ValueObjectType.Int, identifier233 = v }; }
-	static M.ObjectProperty Prop(string name, int v) { return new M.ObjectProperty { identifier228 = name, identifier229 = Int(v) }; }
+	static M.ValueObject Int(int v) { return new M.ValueObject { ValueType = M.ValueObjectType.Int, Int = v }; }
+	static M.ObjectProperty Prop(string name, int v) { return new M.ObjectProperty { Name = name, Value = Int(v) }; }
 
 	[Fact]
 	public void SignInOfEveryKind() {
 		HttpChannel channel = new HttpChannel();
-		Assert.Equal("alice", channel.Connect("game", null, "alice", "auth", null, null, "csharp", null).identifier121);
+		Assert.Equal("alice", channel.Connect("game", null, "alice", "auth", null, null, "csharp", null).UserId);
 		M.AuthenticateOutput auth = null;
 		channel.Authenticate("game", null, new Dictionary<string, string> { { "userId", "bob" } }, null, "csharp", null, null, r => auth = r, null);
 		FramesUntil(() => auth != null);
@@ -83,24 +83,24 @@ public class BackendTests {
 	public void BigDBStoresLoadsQueriesAndDeletes() {
 		HttpChannel channel = SignedIn("dave");
 		List<M.NewBigDBObject> objects = new List<M.NewBigDBObject>();
-		for (int i = 1; i <= 3; i++) objects.Add(new M.NewBigDBObject { identifier224 = "Scores", identifier225 = "s" + i, identifier226 = new List<M.ObjectProperty> { Prop("points", i * 10) } });
+		for (int i = 1; i <= 3; i++) objects.Add(new M.NewBigDBObject { Table = "Scores", Key = "s" + i, Properties = new List<M.ObjectProperty> { Prop("points", i * 10) } });
 		Assert.Equal(3, channel.CreateObjects(objects, false).Count);
-		List<M.BigDBObjectIds> ids = new List<M.BigDBObjectIds> { new M.BigDBObjectIds { identifier258 = "Scores", identifier259 = new List<string> { "s1", "s2" } } };
+		List<M.BigDBObjectIds> ids = new List<M.BigDBObjectIds> { new M.BigDBObjectIds { Table = "Scores", Keys = new List<string> { "s1", "s2" } } };
 		Assert.Equal(2, channel.LoadObjects(ids).Count);
-		List<M.InsertTableKeyChanges> change = new List<M.InsertTableKeyChanges> { new M.InsertTableKeyChanges { identifier268 = "Scores", Key = "s1", OnlyIfVersion = "1", Changes = new List<M.ObjectProperty> { Prop("points", 15) } } };
+		List<M.InsertTableKeyChanges> change = new List<M.InsertTableKeyChanges> { new M.InsertTableKeyChanges { Table = "Scores", Key = "s1", OnlyIfVersion = "1", Changes = new List<M.ObjectProperty> { Prop("points", 15) } } };
 		Assert.Equal(new List<string> { "2" }, channel.SaveObjectChanges(M.LockType.NoLocks, change, false));
 		Assert.Equal(ErrorCode.StaleVersion, Assert.Throws<PlayerIOError>(() => channel.SaveObjectChanges(M.LockType.NoLocks, change, false)).ErrorCode);
-		Assert.Equal("2", new Insert { Channel = channel, Changesets = new List<M.InsertTableKeyChanges> { new M.InsertTableKeyChanges { identifier268 = "Scores", Key = "s4", Changes = new List<M.ObjectProperty> { Prop("points", 40) } } }, CreateIfMissing = true }.Call()[0]);
+		Assert.Equal("2", new Insert { Channel = channel, Changesets = new List<M.InsertTableKeyChanges> { new M.InsertTableKeyChanges { Table = "Scores", Key = "s4", Changes = new List<M.ObjectProperty> { Prop("points", 40) } } }, CreateIfMissing = true }.Call()[0]);
 		Assert.Single(channel.LoadMatchingObjects("Scores", "points", new List<M.ValueObject> { Int(15) }, 0));
 		Assert.Equal(1, new Matching { Channel = channel, Table = "Scores", Index = "points", IndexValue = new List<M.ValueObject> { Int(40) } }.Call());
 		List<M.BigDBObject> range = channel.LoadIndexRange("Scores", "points", new List<M.ValueObject> { Int(15) }, new List<M.ValueObject> { Int(30) }, 0);
-		Assert.Equal(new[] { "s1", "s2", "s3" }, range.ConvertAll(o => o.identifier249));
+		Assert.Equal(new[] { "s1", "s2", "s3" }, range.ConvertAll(o => o.Key));
 		Assert.Equal(2, new Between { Channel = channel, Table = "Scores", Index = "points", StartIndexValue = new List<M.ValueObject> { Int(20) }, Limit = 2 }.Call());
 		channel.DeleteIndexRange("Scores", "points", new List<M.ValueObject> { Int(30) }, new List<M.ValueObject> { Int(40) });
-		channel.DeleteObjects(new List<M.BigDBObjectIds> { new M.BigDBObjectIds { identifier258 = "Scores", identifier259 = new List<string> { "s2" } } });
+		channel.DeleteObjects(new List<M.BigDBObjectIds> { new M.BigDBObjectIds { Table = "Scores", Keys = new List<string> { "s2" } } });
 		new PIOCalls.PlayerInsightDeleteTablesCaller { Channel = channel, ObjectIds = ids }.Call();
 		Assert.Null(channel.LoadIndexRange("Scores", "points", null, null, 0));
-		Assert.Equal("dave", channel.LoadMyPlayerObject().identifier249);
+		Assert.Equal("dave", channel.LoadMyPlayerObject().Key);
 		DatabaseObject mine = null;
 		new BigDB(channel).LoadMyPlayerObject(o => mine = o);
 		FramesUntil(() => mine != null);

@@ -13,48 +13,48 @@ using Xunit;
 public class MessageTests {
 	static List<ApiChannel.KeyValue> Pairs() {
 		return new List<ApiChannel.KeyValue> {
-			new ApiChannel.KeyValue { identifier117 = "k1", identifier118 = "v1" },
-			new ApiChannel.KeyValue { identifier117 = "k2", identifier118 = "v2" } };
+			new ApiChannel.KeyValue { Key = "k1", Value = "v1" },
+			new ApiChannel.KeyValue { Key = "k2", Value = "v2" } };
 	}
 	static ApiChannel.ServerEndpoint Endpoint(string host, int port) {
-		return new ApiChannel.ServerEndpoint { identifier171 = host, identifier172 = port };
+		return new ApiChannel.ServerEndpoint { Address = host, Port = port };
 	}
 
 	// Family -> (a filled message, a nested value read back from the parsed copy, that value, the wire name of field 1).
 	// Field 1 is length-delimited in every sample.
 	static readonly Dictionary<string, (Func<IProtoMessage> Make, Func<IProtoMessage, object> Nested, object Expected, string Field1)> Samples =
 		new Dictionary<string, (Func<IProtoMessage>, Func<IProtoMessage, object>, object, string)> {
-		["ApiChannel"] = (() => new ApiChannel.ConnectArgs { identifier108 = "game", identifier110 = "user",
-				identifier113 = new List<string> { "s1", "s2" }, identifier114 = "api", identifier115 = Pairs() },
-			m => ((ApiChannel.ConnectArgs)m).identifier115[1].identifier118, "v2", "GameId"),
-		["Core.Internal.generated"] = (() => new ApiChannel.GameAuthTokenConnectArgs { identifier583 = "game", identifier585 = "token",
-				identifier586 = new List<string> { "a", "b" }, identifier588 = Pairs() },
-			m => ((ApiChannel.GameAuthTokenConnectArgs)m).identifier588[0].identifier117, "k1", "GameId"),
+		["ApiChannel"] = (() => new ApiChannel.ConnectArgs { GameId = "game", UserId = "user",
+				PlayerInsightSegments = new List<string> { "s1", "s2" }, ClientAPI = "api", ClientInfo = Pairs() },
+			m => ((ApiChannel.ConnectArgs)m).ClientInfo[1].Value, "v2", "GameId"),
+		["Core.Internal.generated"] = (() => new ApiChannel.GameAuthTokenConnectArgs { GameId = "game", GameAuthToken = "token",
+				PlayerInsightSegments = new List<string> { "a", "b" }, ClientInfo = Pairs() },
+			m => ((ApiChannel.GameAuthTokenConnectArgs)m).ClientInfo[0].Key, "k1", "GameId"),
 		["PlayerIO"] = (() => new PlayerIO.__PlayerIOAuthOutput { Token = "t", UserId = "u", ShowBranding = true,
-				PlayerInsightState = new ApiChannel.PlayerInsightState { identifier127 = 7 },
+				PlayerInsightState = new ApiChannel.PlayerInsightState { PlayersOnline = 7 },
 				StartDialogs = new List<PlayerIO.__DialogRequest> {
 					new PlayerIO.__DialogRequest { Name = "d1", Arguments = Pairs() },
 					new PlayerIO.__DialogRequest { Name = "d2" } },
 				NewPlayCodes = new List<string> { "p" } },
-			m => ((PlayerIO.__PlayerIOAuthOutput)m).StartDialogs[0].Arguments[1].identifier117, "k2", "Token"),
+			m => ((PlayerIO.__PlayerIOAuthOutput)m).StartDialogs[0].Arguments[1].Key, "k2", "Token"),
 		["PlayerIOChannel"] = (() => new PlayerIOChannel.SteamConnectArgs { GameId = "g", SteamAppId = "app", SteamSessionTicket = "ticket",
 				PlayerInsightSegments = new List<string> { "x" }, ClientInfo = Pairs() },
-			m => ((PlayerIOChannel.SteamConnectArgs)m).ClientInfo[1].identifier118, "v2", "GameId"),
+			m => ((PlayerIOChannel.SteamConnectArgs)m).ClientInfo[1].Value, "v2", "GameId"),
 		["PlayerIOChannel.Cluster"] = (() => new PlayerIOChannel.RelocationOutput { Destination = Endpoint("a", 8184),
 				AdditionalChoices = new List<ApiChannel.ServerEndpoint> { Endpoint("b", 1), Endpoint("c", 300) },
 				RelocatedRoomIds = new List<string> { "r1", "r2" } },
-			m => ((PlayerIOChannel.RelocationOutput)m).AdditionalChoices[1].identifier172, 300, "Destination"),
-		["PIOCalls"] = (() => new PIOCalls.LoadFromTableIndexAndIndexValue { identifier282 = "table", identifier283 = "index", identifier285 = 10,
-				identifier284 = new List<ApiChannel.ValueObject> {
-					new ApiChannel.ValueObject { identifier231 = ApiChannel.ValueObjectType.Int, identifier233 = -5 },
-					new ApiChannel.ValueObject { identifier232 = "s", identifier237 = 1.5f, identifier238 = 2.25, identifier239 = new byte[] { 1, 2 },
-						identifier241 = new List<ApiChannel.ArrayProperty> { new ApiChannel.ArrayProperty { identifier244 = 3,
-							identifier245 = new ApiChannel.ValueObject { identifier235 = 1L << 40 } } } } } },
-			m => ((PIOCalls.LoadFromTableIndexAndIndexValue)m).identifier284[1].identifier241[0].identifier245.identifier235, 1L << 40, "Table"),
+			m => ((PlayerIOChannel.RelocationOutput)m).AdditionalChoices[1].Port, 300, "Destination"),
+		["PIOCalls"] = (() => new PIOCalls.LoadFromTableIndexAndIndexValue { Table = "table", Index = "index", Limit = 10,
+				IndexValue = new List<ApiChannel.ValueObject> {
+					new ApiChannel.ValueObject { ValueType = ApiChannel.ValueObjectType.Int, Int = -5 },
+					new ApiChannel.ValueObject { String = "s", Float = 1.5f, Double = 2.25, ByteArray = new byte[] { 1, 2 },
+						ArrayProperties = new List<ApiChannel.ArrayProperty> { new ApiChannel.ArrayProperty { Index = 3,
+							Value = new ApiChannel.ValueObject { Long = 1L << 40 } } } } } },
+			m => ((PIOCalls.LoadFromTableIndexAndIndexValue)m).IndexValue[1].ArrayProperties[0].Value.Long, 1L << 40, "Table"),
 		["SolroTia"] = (() => new SolroTia.GetPayVaultBalanceResponse { InstanceId = "i", MaxPlayersPerRoom = 45, CodescanGameCode = true,
 				EncryptionKey = new byte[] { 9, 8, 7 }, ValidEndpoints = new List<ApiChannel.ServerEndpoint> { Endpoint("h1", 80), Endpoint("h2", 443) },
 				APIEndpoints = new List<string> { "e1", "e2" }, ActivityLog = "log" },
-			m => ((SolroTia.GetPayVaultBalanceResponse)m).ValidEndpoints[1].identifier171, "h2", "InstanceId"),
+			m => ((SolroTia.GetPayVaultBalanceResponse)m).ValidEndpoints[1].Address, "h2", "InstanceId"),
 		["PlayerIOMessages"] = (() => new PlayerIOMessages.WatchForEventsMessage { Events = new List<PlayerIOMessages.Event> {
 				new PlayerIOMessages.Event { EventType = "a", Value = 1 }, new PlayerIOMessages.Event { EventType = "b", Value = -2 } } },
 			m => ((PlayerIOMessages.WatchForEventsMessage)m).Events[1].Value, -2, "Events"),

@@ -13,7 +13,7 @@ using Message = PlayerIOClient.Message;
 
 /// <summary>Job 21: the room calls, and a joined room's connection against the room server stand-in.</summary>
 public class RoomTests {
-	class CreateRoom : PlayerIOClient.Internal.PlayerIO.__CreateRoomCaller<string> { public override string Convert(PlayerIOClient.Internal.PlayerIO.__CreateRoomOutput o) { return o.identifier161; } }
+	class CreateRoom : PlayerIOClient.Internal.PlayerIO.__CreateRoomCaller<string> { public override string Convert(PlayerIOClient.Internal.PlayerIO.__CreateRoomOutput o) { return o.RoomId; } }
 
 	readonly Backend backend = TestServer.Backend;
 
@@ -36,9 +36,9 @@ public class RoomTests {
 		HttpChannel channel = SignedIn("erin");
 		Assert.Equal("lobby", channel.CreateRoom("lobby", "chat", true, new Dictionary<string, string> { { "topic", "a" } }, false));
 		Assert.Equal("hall", new CreateRoom { Channel = channel, RoomId = "hall", RoomType = "chat", Visible = false }.Call());
-		Assert.NotNull(channel.JoinRoom("lobby", null, false).identifier168);
+		Assert.NotNull(channel.JoinRoom("lobby", null, false).JoinKey);
 		Assert.Equal(ErrorCode.NotFound, Assert.Throws<PlayerIOError>(() => channel.JoinRoom("nowhere", null, false)).ErrorCode);
-		Assert.Equal("lobby", channel.CreateJoinRoom("lobby", "chat", true, null, null, false).identifier182);
+		Assert.Equal("lobby", channel.CreateJoinRoom("lobby", "chat", true, null, null, false).RoomId);
 		RoomInfo room = Assert.Single(channel.ListRooms("chat", null, 0, 0, false));
 		Assert.Equal("a", room.RoomData["topic"]);
 		channel.UpdateRoom("lobby", 1, new Dictionary<string, string> { { "topic", "b" } });

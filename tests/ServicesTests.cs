@@ -10,7 +10,7 @@ using C = PlayerIOClient.Internal.PlayerIOChannel;
 
 /// <summary>Jobs 23, 26 and 27: PayVault and PartnerPay answered unpaid, the social and player services, and the development and cluster calls.</summary>
 public class ServicesTests {
-	class History : M.PayVaultReadHistoryCaller<int> { public override int Convert(M.PayVaultReadHistoryOutput o) { return o.identifier313 == null ? 0 : o.identifier313.Count; } }
+	class History : M.PayVaultReadHistoryCaller<int> { public override int Convert(M.PayVaultReadHistoryOutput o) { return o.Entries == null ? 0 : o.Entries.Count; } }
 	class Award : P.AwardAchievementCaller<bool> { public override bool Convert(P.AwardAchievementOutput o) { return o.completedNow; } }
 	class Complete : P.CompleteAchievementCaller<bool> { public override bool Convert(P.CompleteAchievementOutput o) { return o.completedNow; } }
 	class CreateTable : P.CreateTableCaller<bool> { public override bool Convert(P.CreateTableOutput o) { return o.Table != null; } }
@@ -19,8 +19,8 @@ public class ServicesTests {
 	class Heartbeat : C.HeartbeatCaller<string> { public override string Convert(C.MembershipOutput o) { return o.State; } }
 	class Downloads : C.ListDownloadServersCaller<int> { public override int Convert(C.ListDownloadServersOutput o) { return o.FileUrls == null ? 0 : o.FileUrls.Count; } }
 	class DevLogin : C.AuthenticateDownloadCaller<string> { public override string Convert(C.AuthenticateDownloadOutput o) { return o.ClusterAccessKey; } }
-	class Online : C.ListServersCaller<string> { public override string Convert(C.ListServersOutput o) { return o.identifier730; } }
-	class Ports : C.ListPortsForMachineCaller<List<int>> { public override List<int> Convert(C.ListPortsForMachineOutput o) { return o.identifier735; } }
+	class Online : C.ListServersCaller<string> { public override string Convert(C.ListServersOutput o) { return o.Message; } }
+	class Ports : C.ListPortsForMachineCaller<List<int>> { public override List<int> Convert(C.ListPortsForMachineOutput o) { return o.ListenPorts; } }
 
 	readonly Backend backend = TestServer.Backend;
 
@@ -52,20 +52,20 @@ public class ServicesTests {
 	}
 
 	static List<M.PayVaultBuyItemInfo> Sword() {
-		return new List<M.PayVaultBuyItemInfo> { new M.PayVaultBuyItemInfo { identifier358 = "sword" } };
+		return new List<M.PayVaultBuyItemInfo> { new M.PayVaultBuyItemInfo { ItemKey = "sword" } };
 	}
 
 	[Fact]
 	public void PayVaultAndPartnerPayAnswerUnpaid() {
 		HttpChannel channel = TestServer.SignedIn("payer");
 		M.PayVaultContents vault = channel.PayVaultRefresh(null);
-		Assert.Equal(0, vault.identifier329);
-		Assert.Null(vault.identifier330);
-		Assert.Equal(0, Async<M.PayVaultContents>(done => channel.PayVaultRefresh("0", done, null)).identifier329);
+		Assert.Equal(0, vault.Coins);
+		Assert.Null(vault.Items);
+		Assert.Equal(0, Async<M.PayVaultContents>(done => channel.PayVaultRefresh("0", done, null)).Coins);
 		Assert.Null(channel.PayVaultReadHistory(0, 10));
 		Assert.Null(Async<List<M.PayVaultHistoryEntry>>(done => channel.PayVaultReadHistory(0, 10, done, null)));
 		Assert.Equal(0, new History { Channel = channel, PageSize = 10 }.Call());
-		Assert.Equal(0, channel.PayVaultConsume(new List<string>()).identifier329);
+		Assert.Equal(0, channel.PayVaultConsume(new List<string>()).Coins);
 		Assert.Equal(ErrorCode.PaymentRefused, Refused(() => channel.PayVaultPaymentInfo("paypal", new Dictionary<string, string>(), Sword())));
 		Assert.Equal(ErrorCode.PaymentRefused, Refused(error => channel.PayVaultUsePaymentInfo("paypal", new Dictionary<string, string>(), null, error)));
 		channel.PartnerPayTrigger("levelup", 2);
@@ -97,26 +97,26 @@ public class ServicesTests {
 	public void ADebitWithinATestsBalanceSucceedsAndOneBeyondItIsRefused() {
 		HttpChannel channel = TestServer.SignedIn("rich");
 		backend.SetCoins("rich", 10);
-		Assert.Equal(6, channel.PayVaultDebit(4, "hat").identifier329);
+		Assert.Equal(6, channel.PayVaultDebit(4, "hat").Coins);
 		Assert.Equal(ErrorCode.NotEnoughCoins, Refused(() => channel.PayVaultDebit(7, "boat")));
-		Assert.Equal(1, Async<M.PayVaultContents>(done => channel.PayVaultDebit(5, "cap", done, null)).identifier329);
+		Assert.Equal(1, Async<M.PayVaultContents>(done => channel.PayVaultDebit(5, "cap", done, null)).Coins);
 		Assert.Equal(ErrorCode.PaymentRefused, Refused(() => channel.PayVaultCredit(5, "gift")));
 		M.PayVaultHistoryEntry last = channel.PayVaultReadHistory(0, 1)[0];
-		Assert.Equal(5, last.identifier315);
-		Assert.Equal("cap", last.identifier319);
+		Assert.Equal(5, last.Amount);
+		Assert.Equal("cap", last.Reason);
 		Assert.Equal(2, new History { Channel = channel }.Call());
-		Assert.Equal(1, channel.PayVaultRefresh(null).identifier329);
+		Assert.Equal(1, channel.PayVaultRefresh(null).Coins);
 	}
 
 	[Fact]
 	public void SocialAchievementsTablesInvitationsEventsAndCurrency() {
 		HttpChannel channel = TestServer.SignedIn("fb1");
 		M.SocialRefreshOutput social = channel.SocialRefresh();
-		Assert.Equal("Ann Long-Name", social.identifier739.identifier744);
-		Assert.Equal(new[] { "Bob", "Cid" }, social.identifier740.ConvertAll(p => p.identifier744));
-		Assert.Equal("plain", Async<M.SocialRefreshOutput>(done => TestServer.SignedIn("plain").SocialRefresh(done, null)).identifier739.identifier744);
-		Assert.Equal(new[] { "Bob", "x" }, channel.SocialLoadProfiles(new List<string> { "fb2", "x" }).ConvertAll(p => p.identifier744));
-		Assert.Equal("fb3", Assert.Single(Async<List<M.SocialProfile>>(done => channel.SocialLoadProfiles(new List<string> { "fb3" }, done, null))).identifier743);
+		Assert.Equal("Ann Long-Name", social.MyProfile.DisplayName);
+		Assert.Equal(new[] { "Bob", "Cid" }, social.Friends.ConvertAll(p => p.DisplayName));
+		Assert.Equal("plain", Async<M.SocialRefreshOutput>(done => TestServer.SignedIn("plain").SocialRefresh(done, null)).MyProfile.DisplayName);
+		Assert.Equal(new[] { "Bob", "x" }, channel.SocialLoadProfiles(new List<string> { "fb2", "x" }).ConvertAll(p => p.DisplayName));
+		Assert.Equal("fb3", Assert.Single(Async<List<M.SocialProfile>>(done => channel.SocialLoadProfiles(new List<string> { "fb3" }, done, null))).UserId);
 
 		Assert.False(new Award { Channel = channel, AchievementId = "runner", Progress = 40 }.Call());
 		Assert.True(Async<bool>(done => new Award { Channel = channel, AchievementId = "runner", Progress = Backend.AchievementGoal }.CallAsync(done, null)));

@@ -36,7 +36,7 @@ public static class TestServer {
 	/// <summary>A channel signed in (Connect) as this user.</summary>
 	public static HttpChannel SignedIn(string userId) {
 		HttpChannel channel = new HttpChannel();
-		channel.Token = channel.Connect("game", null, userId, "auth", null, null, "csharp", null).identifier120;
+		channel.Token = channel.Connect("game", null, userId, "auth", null, null, "csharp", null).Token;
 		return channel;
 	}
 

@@ -7,7 +7,7 @@ namespace PlayerIOClient.Internal
     {
         public partial class ValueObject : IProtoMessage
         {
-            public byte[] identifier239
+            public byte[] ByteArray
             {
                 get
                 {
@@ -20,7 +20,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public long identifier240
+            public long DateTime
             {
                 get
                 {
@@ -33,7 +33,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public List<ApiChannel.ArrayProperty> identifier241
+            public List<ApiChannel.ArrayProperty> ArrayProperties
             {
                 get
                 {
@@ -46,7 +46,7 @@ namespace PlayerIOClient.Internal
                 }
             }
 
-            public List<ApiChannel.ObjectProperty> identifier242
+            public List<ApiChannel.ObjectProperty> ObjectProperties
             {
                 get
                 {
@@ -69,83 +69,83 @@ namespace PlayerIOClient.Internal
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
                 // The enum travels as its int value in a varint; its zero member is never written.
-                if (identifier231 != default(ApiChannel.ValueObjectType))
+                if (ValueType != default(ApiChannel.ValueObjectType))
                 {
                     writer.WriteTag(1, ProtoWireType.Varint);
-                    writer.WriteInt32((int)identifier231);
+                    writer.WriteInt32((int)ValueType);
                 }
 
                 // Only null is skipped. An empty string is still written as a tag plus a zero
                 // length and reads back as empty, not null.
-                if (identifier232 != null)
+                if (String != null)
                 {
                     writer.WriteTag(2, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier232);
+                    writer.WriteString(String);
                 }
 
-                if (identifier233 != 0)
+                if (Int != 0)
                 {
                     writer.WriteTag(3, ProtoWireType.Varint);
-                    writer.WriteInt32(identifier233);
+                    writer.WriteInt32(Int);
                 }
 
-                if (identifier234 != 0)
+                if (UInt != 0)
                 {
                     writer.WriteTag(4, ProtoWireType.Varint);
-                    writer.WriteUInt32(identifier234);
+                    writer.WriteUInt32(UInt);
                 }
 
-                if (identifier235 != 0)
+                if (Long != 0)
                 {
                     writer.WriteTag(5, ProtoWireType.Varint);
-                    writer.WriteInt64(identifier235);
+                    writer.WriteInt64(Long);
                 }
 
                 // Only true is written. A missing field 6 reads back as false on a fresh instance.
-                if (identifier236)
+                if (Bool)
                 {
                     writer.WriteTag(6, ProtoWireType.Varint);
-                    writer.WriteBool(identifier236);
+                    writer.WriteBool(Bool);
                 }
 
                 // -0.0f compares equal to 0, so negative zero is not written and reads back as
                 // positive zero. NaN compares unequal to 0 and is written. Fixed32 always takes
                 // four bytes.
-                if (identifier237 != (float)0)
+                if (Float != (float)0)
                 {
                     writer.WriteTag(7, ProtoWireType.Fixed32);
-                    writer.WriteFloat(identifier237);
+                    writer.WriteFloat(Float);
                 }
 
                 // Same rule as the float field, with eight bytes on the wire.
-                if (identifier238 != 0)
+                if (Double != 0)
                 {
                     writer.WriteTag(8, ProtoWireType.Fixed64);
-                    writer.WriteDouble(identifier238);
+                    writer.WriteDouble(Double);
                 }
 
                 // An empty array is written as a tag plus a zero length and reads back as an empty
                 // array. Only null is omitted.
-                if (identifier239 != null)
+                if (ByteArray != null)
                 {
                     writer.WriteTag(9, ProtoWireType.LengthDelimited);
-                    writer.WriteBytes(identifier239);
+                    writer.WriteBytes(ByteArray);
                 }
 
                 // 0 is omitted in the same way as field 5, so 0 round-trips only into a fresh
                 // instance.
-                if (identifier240 != 0L)
+                if (DateTime != 0L)
                 {
                     writer.WriteTag(10, ProtoWireType.Varint);
-                    writer.WriteInt64(identifier240);
+                    writer.WriteInt64(DateTime);
                 }
 
                 // Each element is written as its own field 11 entry with its own tag, one after
                 // another. Null elements are dropped in both Serialize and CalculateSize, so [a,
                 // null, b] reads back as [a, b] and positions after the null shift down by one.
-                if (identifier241 != null && identifier241.Count > 0)
+                if (ArrayProperties != null && ArrayProperties.Count > 0)
                 {
-                    foreach (ApiChannel.ArrayProperty element in identifier241)
+                    foreach (ApiChannel.ArrayProperty element in ArrayProperties)
                     {
                         if (element != null)
                         {
@@ -157,9 +157,9 @@ namespace PlayerIOClient.Internal
                     }
                 }
 
-                if (identifier242 != null && identifier242.Count > 0)
+                if (ObjectProperties != null && ObjectProperties.Count > 0)
                 {
-                    foreach (ApiChannel.ObjectProperty element in identifier242)
+                    foreach (ApiChannel.ObjectProperty element in ObjectProperties)
                     {
                         if (element != null)
                         {
@@ -190,7 +190,7 @@ namespace PlayerIOClient.Internal
                             {
                                 // The cast does no range check, so an int outside the enum's
                                 // declared members still becomes an enum value.
-                                identifier231 = (ApiChannel.ValueObjectType)reader.ReadInt32();
+                                ValueType = (ApiChannel.ValueObjectType)reader.ReadInt32();
                             }
                             else
                             {
@@ -203,7 +203,7 @@ namespace PlayerIOClient.Internal
                             {
                                 // For a scalar field seen more than once, the last occurrence
                                 // wins.
-                                identifier232 = reader.ReadString();
+                                String = reader.ReadString();
                             }
                             else
                             {
@@ -214,7 +214,7 @@ namespace PlayerIOClient.Internal
                         case 3:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier233 = reader.ReadInt32();
+                                Int = reader.ReadInt32();
                             }
                             else
                             {
@@ -225,7 +225,7 @@ namespace PlayerIOClient.Internal
                         case 4:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier234 = reader.ReadUInt32();
+                                UInt = reader.ReadUInt32();
                             }
                             else
                             {
@@ -236,7 +236,7 @@ namespace PlayerIOClient.Internal
                         case 5:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier235 = reader.ReadInt64();
+                                Long = reader.ReadInt64();
                             }
                             else
                             {
@@ -247,7 +247,7 @@ namespace PlayerIOClient.Internal
                         case 6:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier236 = reader.ReadBool();
+                                Bool = reader.ReadBool();
                             }
                             else
                             {
@@ -258,7 +258,7 @@ namespace PlayerIOClient.Internal
                         case 7:
                             if (wireType == ProtoWireType.Fixed32)
                             {
-                                identifier237 = reader.ReadFloat();
+                                Float = reader.ReadFloat();
                             }
                             else
                             {
@@ -269,7 +269,7 @@ namespace PlayerIOClient.Internal
                         case 8:
                             if (wireType == ProtoWireType.Fixed64)
                             {
-                                identifier238 = reader.ReadDouble();
+                                Double = reader.ReadDouble();
                             }
                             else
                             {
@@ -280,7 +280,7 @@ namespace PlayerIOClient.Internal
                         case 9:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                identifier239 = reader.ReadBytes();
+                                ByteArray = reader.ReadBytes();
                             }
                             else
                             {
@@ -291,7 +291,7 @@ namespace PlayerIOClient.Internal
                         case 10:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier240 = reader.ReadInt64();
+                                DateTime = reader.ReadInt64();
                             }
                             else
                             {
@@ -307,12 +307,12 @@ namespace PlayerIOClient.Internal
                                 // The list is created on the first element and appended to after
                                 // that. Decoding into an instance that already holds a list adds
                                 // to it rather than replacing it.
-                                if (identifier241 == null)
+                                if (ArrayProperties == null)
                                 {
-                                    identifier241 = new List<ApiChannel.ArrayProperty>();
+                                    ArrayProperties = new List<ApiChannel.ArrayProperty>();
                                 }
 
-                                identifier241.Add(reader.ReadMessage(new ApiChannel.ArrayProperty()));
+                                ArrayProperties.Add(reader.ReadMessage(new ApiChannel.ArrayProperty()));
                             }
                             else
                             {
@@ -323,12 +323,12 @@ namespace PlayerIOClient.Internal
                         case 12:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                if (identifier242 == null)
+                                if (ObjectProperties == null)
                                 {
-                                    identifier242 = new List<ApiChannel.ObjectProperty>();
+                                    ObjectProperties = new List<ApiChannel.ObjectProperty>();
                                 }
 
-                                identifier242.Add(reader.ReadMessage(new ApiChannel.ObjectProperty()));
+                                ObjectProperties.Add(reader.ReadMessage(new ApiChannel.ObjectProperty()));
                             }
                             else
                             {
@@ -360,59 +360,59 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier231 != default(ApiChannel.ValueObjectType))
+                if (ValueType != default(ApiChannel.ValueObjectType))
                 {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size((int)identifier231);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size((int)ValueType);
                 }
 
-                if (identifier232 != null)
+                if (String != null)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier232);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(String);
                 }
 
-                if (identifier233 != 0)
+                if (Int != 0)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(identifier233);
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(Int);
                 }
 
-                if (identifier234 != 0)
+                if (UInt != 0)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetUInt32Size(identifier234);
+                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetUInt32Size(UInt);
                 }
 
-                if (identifier235 != 0L)
+                if (Long != 0L)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetInt64Size(identifier235);
+                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetInt64Size(Long);
                 }
 
-                if (identifier236)
+                if (Bool)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetBoolSize(identifier236);
+                    size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetBoolSize(Bool);
                 }
 
-                if (identifier237 != (float)0)
+                if (Float != (float)0)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetFloatSize(identifier237);
+                    size += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetFloatSize(Float);
                 }
 
-                if (identifier238 != 0)
+                if (Double != 0)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetDoubleSize(identifier238);
+                    size += ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetDoubleSize(Double);
                 }
 
-                if (identifier239 != null)
+                if (ByteArray != null)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetBytesSize(identifier239);
+                    size += ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetBytesSize(ByteArray);
                 }
 
-                if (identifier240 != 0L)
+                if (DateTime != 0L)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(10) + ProtoSizeCalculator.GetInt64Size(identifier240);
+                    size += ProtoSizeCalculator.GetTagSize(10) + ProtoSizeCalculator.GetInt64Size(DateTime);
                 }
 
-                if (identifier241 != null && identifier241.Count > 0)
+                if (ArrayProperties != null && ArrayProperties.Count > 0)
                 {
-                    foreach (ApiChannel.ArrayProperty element in identifier241)
+                    foreach (ApiChannel.ArrayProperty element in ArrayProperties)
                     {
                         if (element != null)
                         {
@@ -421,9 +421,9 @@ namespace PlayerIOClient.Internal
                     }
                 }
 
-                if (identifier242 != null && identifier242.Count > 0)
+                if (ObjectProperties != null && ObjectProperties.Count > 0)
                 {
-                    foreach (ApiChannel.ObjectProperty element in identifier242)
+                    foreach (ApiChannel.ObjectProperty element in ObjectProperties)
                     {
                         if (element != null)
                         {
@@ -442,7 +442,7 @@ namespace PlayerIOClient.Internal
 
         /// <summary>
         /// One array entry, made of an int position and a nested ValueObject value. The value can
-        /// itself carry identifier241 entries, so arrays nest to any depth the input holds.
+        /// itself carry ArrayProperties entries, so arrays nest to any depth the input holds.
         /// </summary>
         public class ArrayProperty : IProtoMessage
         {
@@ -451,7 +451,7 @@ namespace PlayerIOClient.Internal
 
             private int index;
 
-            public int identifier244
+            public int Index
             {
                 get
                 {
@@ -466,7 +466,7 @@ namespace PlayerIOClient.Internal
 
             private ApiChannel.ValueObject value;
 
-            public ApiChannel.ValueObject identifier245
+            public ApiChannel.ValueObject Value
             {
                 get
                 {
@@ -483,16 +483,16 @@ namespace PlayerIOClient.Internal
             {
                 // Index 0 is not written. A missing field 1 reads back as 0 on a fresh instance,
                 // so index 0 still round-trips.
-                if (identifier244 != 0)
+                if (Index != 0)
                 {
                     writer.WriteTag(1, ProtoWireType.Varint);
-                    writer.WriteInt32(identifier244);
+                    writer.WriteInt32(Index);
                 }
 
-                if (identifier245 != null)
+                if (Value != null)
                 {
                     writer.WriteTag(2, ProtoWireType.LengthDelimited);
-                    writer.WriteMessage(identifier245, sizeCacheId);
+                    writer.WriteMessage(Value, sizeCacheId);
                 }
             }
 
@@ -507,7 +507,7 @@ namespace PlayerIOClient.Internal
                         case 1:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier244 = reader.ReadInt32();
+                                Index = reader.ReadInt32();
                             }
                             else
                             {
@@ -520,7 +520,7 @@ namespace PlayerIOClient.Internal
                             {
                                 // A repeated field 2 replaces the earlier value instead of merging
                                 // into it.
-                                identifier245 = reader.ReadMessage(new ApiChannel.ValueObject());
+                                Value = reader.ReadMessage(new ApiChannel.ValueObject());
                             }
                             else
                             {
@@ -548,14 +548,14 @@ namespace PlayerIOClient.Internal
                 // Under the standard encoding, an entry with index 5 and no value takes 2 bytes: 1
                 // for the field 1 tag and 1 for the varint 5. A negative index takes 11, since a
                 // negative int32 varint is sign-extended to 10 bytes.
-                if (identifier244 != 0)
+                if (Index != 0)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(identifier244);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(Index);
                 }
 
-                if (identifier245 != null)
+                if (Value != null)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetMessageSize(identifier245, sizeCacheId);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetMessageSize(Value, sizeCacheId);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -575,7 +575,7 @@ namespace PlayerIOClient.Internal
 
             private List<ApiChannel.BigDBObject> objects;
 
-            public List<ApiChannel.BigDBObject> identifier247
+            public List<ApiChannel.BigDBObject> Objects
             {
                 get
                 {
@@ -590,9 +590,9 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier247 != null && identifier247.Count > 0)
+                if (Objects != null && Objects.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObject element in identifier247)
+                    foreach (ApiChannel.BigDBObject element in Objects)
                     {
                         if (element != null)
                         {
@@ -614,12 +614,12 @@ namespace PlayerIOClient.Internal
                         case 1:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                if (identifier247 == null)
+                                if (Objects == null)
                                 {
-                                    identifier247 = new List<ApiChannel.BigDBObject>();
+                                    Objects = new List<ApiChannel.BigDBObject>();
                                 }
 
-                                identifier247.Add(reader.ReadMessage(new ApiChannel.BigDBObject()));
+                                Objects.Add(reader.ReadMessage(new ApiChannel.BigDBObject()));
                             }
                             else
                             {
@@ -642,9 +642,9 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier247 != null && identifier247.Count > 0)
+                if (Objects != null && Objects.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObject element in identifier247)
+                    foreach (ApiChannel.BigDBObject element in Objects)
                     {
                         if (element != null)
                         {
@@ -671,7 +671,7 @@ namespace PlayerIOClient.Internal
 
             private string key;
 
-            public string identifier249
+            public string Key
             {
                 get
                 {
@@ -686,7 +686,7 @@ namespace PlayerIOClient.Internal
 
             private string version;
 
-            public string identifier250
+            public string Version
             {
                 get
                 {
@@ -701,7 +701,7 @@ namespace PlayerIOClient.Internal
 
             private List<ApiChannel.ObjectProperty> properties;
 
-            public List<ApiChannel.ObjectProperty> identifier251
+            public List<ApiChannel.ObjectProperty> Properties
             {
                 get
                 {
@@ -716,7 +716,7 @@ namespace PlayerIOClient.Internal
 
             private uint creator;
 
-            public uint identifier252
+            public uint Creator
             {
                 get
                 {
@@ -731,21 +731,21 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier249 != null)
+                if (Key != null)
                 {
                     writer.WriteTag(1, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier249);
+                    writer.WriteString(Key);
                 }
 
-                if (identifier250 != null)
+                if (Version != null)
                 {
                     writer.WriteTag(2, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier250);
+                    writer.WriteString(Version);
                 }
 
-                if (identifier251 != null && identifier251.Count > 0)
+                if (Properties != null && Properties.Count > 0)
                 {
-                    foreach (ApiChannel.ObjectProperty element in identifier251)
+                    foreach (ApiChannel.ObjectProperty element in Properties)
                     {
                         if (element != null)
                         {
@@ -757,10 +757,10 @@ namespace PlayerIOClient.Internal
 
                 // Creator 0 is omitted and a missing field 4 reads back as 0 on a fresh instance,
                 // so 0 round-trips.
-                if (identifier252 != 0)
+                if (Creator != 0)
                 {
                     writer.WriteTag(4, ProtoWireType.Varint);
-                    writer.WriteUInt32(identifier252);
+                    writer.WriteUInt32(Creator);
                 }
             }
 
@@ -775,7 +775,7 @@ namespace PlayerIOClient.Internal
                         case 1:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                identifier249 = reader.ReadString();
+                                Key = reader.ReadString();
                             }
                             else
                             {
@@ -786,7 +786,7 @@ namespace PlayerIOClient.Internal
                         case 2:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                identifier250 = reader.ReadString();
+                                Version = reader.ReadString();
                             }
                             else
                             {
@@ -797,12 +797,12 @@ namespace PlayerIOClient.Internal
                         case 3:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                if (identifier251 == null)
+                                if (Properties == null)
                                 {
-                                    identifier251 = new List<ApiChannel.ObjectProperty>();
+                                    Properties = new List<ApiChannel.ObjectProperty>();
                                 }
 
-                                identifier251.Add(reader.ReadMessage(new ApiChannel.ObjectProperty()));
+                                Properties.Add(reader.ReadMessage(new ApiChannel.ObjectProperty()));
                             }
                             else
                             {
@@ -813,7 +813,7 @@ namespace PlayerIOClient.Internal
                         case 4:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier252 = reader.ReadUInt32();
+                                Creator = reader.ReadUInt32();
                             }
                             else
                             {
@@ -836,19 +836,19 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier249 != null)
+                if (Key != null)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier249);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(Key);
                 }
 
-                if (identifier250 != null)
+                if (Version != null)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier250);
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(Version);
                 }
 
-                if (identifier251 != null && identifier251.Count > 0)
+                if (Properties != null && Properties.Count > 0)
                 {
-                    foreach (ApiChannel.ObjectProperty element in identifier251)
+                    foreach (ApiChannel.ObjectProperty element in Properties)
                     {
                         if (element != null)
                         {
@@ -857,9 +857,9 @@ namespace PlayerIOClient.Internal
                     }
                 }
 
-                if (identifier252 != 0)
+                if (Creator != 0)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetUInt32Size(identifier252);
+                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetUInt32Size(Creator);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -893,7 +893,7 @@ namespace PlayerIOClient.Internal
                 return Convert(Channel.Call<ApiChannel.CreateObjectsArgs, ApiChannel.CreateObjectsOutput, PlayerIOError>(
                 82,
                 new ApiChannel.CreateObjectsArgs
-                {identifier221 = Objects, identifier222 = LoadExisting}));
+                {Objects = Objects, LoadExisting = LoadExisting}));
             }
 
             public void CallAsync(PlayerIOClient.Callback<T> onSuccess, PlayerIOClient.Callback<PlayerIOError> onError)
@@ -911,7 +911,7 @@ namespace PlayerIOClient.Internal
                     Channel.Call(
                         82,
                         new ApiChannel.CreateObjectsArgs
-                        {identifier221 = Objects, identifier222 = LoadExisting},
+                        {Objects = Objects, LoadExisting = LoadExisting},
                         new PlayerIOClient.Callback<ApiChannel.CreateObjectsOutput>(success),
                         onError);
                 }
@@ -946,7 +946,7 @@ namespace PlayerIOClient.Internal
 
             private List<ApiChannel.BigDBObjectIds> objectIds;
 
-            public List<ApiChannel.BigDBObjectIds> identifier256
+            public List<ApiChannel.BigDBObjectIds> ObjectIds
             {
                 get
                 {
@@ -961,9 +961,9 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier256 != null && identifier256.Count > 0)
+                if (ObjectIds != null && ObjectIds.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObjectIds element in identifier256)
+                    foreach (ApiChannel.BigDBObjectIds element in ObjectIds)
                     {
                         if (element != null)
                         {
@@ -985,12 +985,12 @@ namespace PlayerIOClient.Internal
                         case 1:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                if (identifier256 == null)
+                                if (ObjectIds == null)
                                 {
-                                    identifier256 = new List<ApiChannel.BigDBObjectIds>();
+                                    ObjectIds = new List<ApiChannel.BigDBObjectIds>();
                                 }
 
-                                identifier256.Add(reader.ReadMessage(new ApiChannel.BigDBObjectIds()));
+                                ObjectIds.Add(reader.ReadMessage(new ApiChannel.BigDBObjectIds()));
                             }
                             else
                             {
@@ -1013,9 +1013,9 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier256 != null && identifier256.Count > 0)
+                if (ObjectIds != null && ObjectIds.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObjectIds element in identifier256)
+                    foreach (ApiChannel.BigDBObjectIds element in ObjectIds)
                     {
                         if (element != null)
                         {
@@ -1042,7 +1042,7 @@ namespace PlayerIOClient.Internal
 
             private string table;
 
-            public string identifier258
+            public string Table
             {
                 get
                 {
@@ -1057,7 +1057,7 @@ namespace PlayerIOClient.Internal
 
             private List<string> keys;
 
-            public List<string> identifier259
+            public List<string> Keys
             {
                 get
                 {
@@ -1072,17 +1072,17 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier258 != null)
+                if (Table != null)
                 {
                     writer.WriteTag(1, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier258);
+                    writer.WriteString(Table);
                 }
 
-                if (identifier259 != null && identifier259.Count > 0)
+                if (Keys != null && Keys.Count > 0)
                 {
                     // Each key gets its own field 2 tag and is sent in list order. Duplicate keys
                     // are sent as given.
-                    foreach (string element in identifier259)
+                    foreach (string element in Keys)
                     {
                         if (element != null)
                         {
@@ -1104,7 +1104,7 @@ namespace PlayerIOClient.Internal
                         case 1:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                identifier258 = reader.ReadString();
+                                Table = reader.ReadString();
                             }
                             else
                             {
@@ -1115,14 +1115,14 @@ namespace PlayerIOClient.Internal
                         case 2:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                if (identifier259 == null)
+                                if (Keys == null)
                                 {
-                                    identifier259 = new List<string>();
+                                    Keys = new List<string>();
                                 }
 
                                 // Keys from repeated field 2 entries are appended in the order
                                 // they arrive.
-                                identifier259.Add(reader.ReadString());
+                                Keys.Add(reader.ReadString());
                             }
                             else
                             {
@@ -1145,14 +1145,14 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier258 != null)
+                if (Table != null)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier258);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(Table);
                 }
 
-                if (identifier259 != null && identifier259.Count > 0)
+                if (Keys != null && Keys.Count > 0)
                 {
-                    foreach (string element in identifier259)
+                    foreach (string element in Keys)
                     {
                         if (element != null)
                         {
@@ -1178,7 +1178,7 @@ namespace PlayerIOClient.Internal
 
             private List<ApiChannel.BigDBObject> objects;
 
-            public List<ApiChannel.BigDBObject> identifier261
+            public List<ApiChannel.BigDBObject> Objects
             {
                 get
                 {
@@ -1193,9 +1193,9 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier261 != null && identifier261.Count > 0)
+                if (Objects != null && Objects.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObject element in identifier261)
+                    foreach (ApiChannel.BigDBObject element in Objects)
                     {
                         if (element != null)
                         {
@@ -1217,12 +1217,12 @@ namespace PlayerIOClient.Internal
                         case 1:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                if (identifier261 == null)
+                                if (Objects == null)
                                 {
-                                    identifier261 = new List<ApiChannel.BigDBObject>();
+                                    Objects = new List<ApiChannel.BigDBObject>();
                                 }
 
-                                identifier261.Add(reader.ReadMessage(new ApiChannel.BigDBObject()));
+                                Objects.Add(reader.ReadMessage(new ApiChannel.BigDBObject()));
                             }
                             else
                             {
@@ -1245,9 +1245,9 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier261 != null && identifier261.Count > 0)
+                if (Objects != null && Objects.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObject element in identifier261)
+                    foreach (ApiChannel.BigDBObject element in Objects)
                     {
                         if (element != null)
                         {
@@ -1282,7 +1282,7 @@ namespace PlayerIOClient.Internal
                 return Convert(
                 Channel.Call<ApiChannel.LoadObjectsArgs, ApiChannel.LoadObjectsOutput, PlayerIOError>(
                 85,
-                new ApiChannel.LoadObjectsArgs {identifier256 = ObjectIds}));
+                new ApiChannel.LoadObjectsArgs {ObjectIds = ObjectIds}));
             }
 
             public void CallAsync(PlayerIOClient.Callback<T> onSuccess, PlayerIOClient.Callback<PlayerIOError> onError)
@@ -1293,7 +1293,7 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     Channel.Call(
                         85,
-                        new ApiChannel.LoadObjectsArgs {identifier256 = ObjectIds},
+                        new ApiChannel.LoadObjectsArgs {ObjectIds = ObjectIds},
                         new PlayerIOClient.Callback<ApiChannel.LoadObjectsOutput>(success),
                         onError);
                 }
@@ -1324,7 +1324,7 @@ namespace PlayerIOClient.Internal
 
             private ApiChannel.LockType lockType;
 
-            public ApiChannel.LockType identifier264
+            public ApiChannel.LockType LockType
             {
                 get
                 {
@@ -1339,7 +1339,7 @@ namespace PlayerIOClient.Internal
 
             private List<ApiChannel.InsertTableKeyChanges> changesets;
 
-            public List<ApiChannel.InsertTableKeyChanges> identifier265
+            public List<ApiChannel.InsertTableKeyChanges> Changesets
             {
                 get
                 {
@@ -1354,7 +1354,7 @@ namespace PlayerIOClient.Internal
 
             private bool createIfMissing;
 
-            public bool identifier266
+            public bool CreateIfMissing
             {
                 get
                 {
@@ -1372,15 +1372,15 @@ namespace PlayerIOClient.Internal
                 // Field 1 is omitted when it equals NoLocks, not when it equals the enum's
                 // zero value. A reader that sees no field 1 keeps what it held, so on a fresh
                 // instance the value round-trips only if NoLocks is the zero member.
-                if (identifier264 != ApiChannel.LockType.NoLocks)
+                if (LockType != ApiChannel.LockType.NoLocks)
                 {
                     writer.WriteTag(1, ProtoWireType.Varint);
-                    writer.WriteInt32((int)identifier264);
+                    writer.WriteInt32((int)LockType);
                 }
 
-                if (identifier265 != null && identifier265.Count > 0)
+                if (Changesets != null && Changesets.Count > 0)
                 {
-                    foreach (ApiChannel.InsertTableKeyChanges element in identifier265)
+                    foreach (ApiChannel.InsertTableKeyChanges element in Changesets)
                     {
                         if (element != null)
                         {
@@ -1391,10 +1391,10 @@ namespace PlayerIOClient.Internal
                 }
 
                 // false is not written, and a missing field 3 reads as false on a fresh instance.
-                if (identifier266)
+                if (CreateIfMissing)
                 {
                     writer.WriteTag(3, ProtoWireType.Varint);
-                    writer.WriteBool(identifier266);
+                    writer.WriteBool(CreateIfMissing);
                 }
             }
 
@@ -1409,7 +1409,7 @@ namespace PlayerIOClient.Internal
                         case 1:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier264 = (ApiChannel.LockType)reader.ReadInt32();
+                                LockType = (ApiChannel.LockType)reader.ReadInt32();
                             }
                             else
                             {
@@ -1420,14 +1420,14 @@ namespace PlayerIOClient.Internal
                         case 2:
                             if (wireType == ProtoWireType.LengthDelimited)
                             {
-                                if (identifier265 == null)
+                                if (Changesets == null)
                                 {
-                                    identifier265 = new List<ApiChannel.InsertTableKeyChanges>();
+                                    Changesets = new List<ApiChannel.InsertTableKeyChanges>();
                                 }
 
                                 // Change sets are appended in arrival order, and an existing list
                                 // is extended, not replaced.
-                                identifier265.Add(reader.ReadMessage(new ApiChannel.InsertTableKeyChanges()));
+                                Changesets.Add(reader.ReadMessage(new ApiChannel.InsertTableKeyChanges()));
                             }
                             else
                             {
@@ -1438,7 +1438,7 @@ namespace PlayerIOClient.Internal
                         case 3:
                             if (wireType == ProtoWireType.Varint)
                             {
-                                identifier266 = reader.ReadBool();
+                                CreateIfMissing = reader.ReadBool();
                             }
                             else
                             {
@@ -1461,14 +1461,14 @@ namespace PlayerIOClient.Internal
                 }
 
                 int size = 0;
-                if (identifier264 != ApiChannel.LockType.NoLocks)
+                if (LockType != ApiChannel.LockType.NoLocks)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size((int)identifier264);
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size((int)LockType);
                 }
 
-                if (identifier265 != null && identifier265.Count > 0)
+                if (Changesets != null && Changesets.Count > 0)
                 {
-                    foreach (ApiChannel.InsertTableKeyChanges element in identifier265)
+                    foreach (ApiChannel.InsertTableKeyChanges element in Changesets)
                     {
                         if (element != null)
                         {
@@ -1477,9 +1477,9 @@ namespace PlayerIOClient.Internal
                     }
                 }
 
-                if (identifier266)
+                if (CreateIfMissing)
                 {
-                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(identifier266);
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(CreateIfMissing);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -1495,7 +1495,7 @@ namespace PlayerIOClient.Internal
 
             private string table;
 
-            public string identifier268
+            public string Table
             {
                 get
                 {

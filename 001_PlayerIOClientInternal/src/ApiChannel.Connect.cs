@@ -18,35 +18,35 @@ namespace PlayerIOClient.Internal {
       private System.Collections.Generic.List<string> playerInsightSegments;
       private string clientApi;
       private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
-      public string identifier108 {
+      public string GameId {
         get { return gameId; }
         set { gameId = value; }
       }
-      public string identifier109 {
+      public string ConnectionId {
         get { return connectionId; }
         set { connectionId = value; }
       }
-      public string identifier110 {
+      public string UserId {
         get { return userId; }
         set { userId = value; }
       }
-      public string identifier111 {
+      public string Auth {
         get { return auth; }
         set { auth = value; }
       }
-      public string identifier112 {
+      public string PartnerId {
         get { return partnerId; }
         set { partnerId = value; }
       }
-      public System.Collections.Generic.List<string> identifier113 {
+      public System.Collections.Generic.List<string> PlayerInsightSegments {
         get { return playerInsightSegments; }
         set { playerInsightSegments = value; }
       }
-      public string identifier114 {
+      public string ClientAPI {
         get { return clientApi; }
         set { clientApi = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier115 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> ClientInfo {
         get { return clientInfo; }
         set { clientInfo = value; }
       }
@@ -56,44 +56,44 @@ namespace PlayerIOClient.Internal {
       /// will no longer match the bytes written.
       /// </summary>
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier108 != null) {
+        if (GameId != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier108);
+          writer.WriteString(GameId);
         }
-        if (identifier109 != null) {
+        if (ConnectionId != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier109);
+          writer.WriteString(ConnectionId);
         }
-        if (identifier110 != null) {
+        if (UserId != null) {
           writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier110);
+          writer.WriteString(UserId);
         }
-        if (identifier111 != null) {
+        if (Auth != null) {
           writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier111);
+          writer.WriteString(Auth);
         }
-        if (identifier112 != null) {
+        if (PartnerId != null) {
           writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier112);
+          writer.WriteString(PartnerId);
         }
         // A null element is skipped rather than written. So a list of three strings with one null
         // encodes as two field-6 entries, and decodes back as a list of two.
-        if (identifier113 != null && identifier113.Count > 0) {
-          foreach (string element in identifier113) {
+        if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
+          foreach (string element in PlayerInsightSegments) {
             if (element != null) {
               writer.WriteTag(6, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteString(element);
             }
           }
         }
-        if (identifier114 != null) {
+        if (ClientAPI != null) {
           writer.WriteTag(7, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier114);
+          writer.WriteString(ClientAPI);
         }
         // Each nested entry gets the same sizeCacheId, so its own cached size is reused when the
         // writer asks for its length.
-        if (identifier115 != null && identifier115.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier115) {
+        if (ClientInfo != null && ClientInfo.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ClientInfo) {
             if (element != null) {
               writer.WriteTag(8, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -117,7 +117,7 @@ namespace PlayerIOClient.Internal {
               // rather than leaving a silent default.
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier108 = reader.ReadString();
+                GameId = reader.ReadString();
               }
               else
               {
@@ -128,7 +128,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier109 = reader.ReadString();
+                ConnectionId = reader.ReadString();
               }
               else
               {
@@ -139,7 +139,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier110 = reader.ReadString();
+                UserId = reader.ReadString();
               }
               else
               {
@@ -150,7 +150,7 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier111 = reader.ReadString();
+                Auth = reader.ReadString();
               }
               else
               {
@@ -161,7 +161,7 @@ namespace PlayerIOClient.Internal {
             case 5: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier112 = reader.ReadString();
+                PartnerId = reader.ReadString();
               }
               else
               {
@@ -174,8 +174,8 @@ namespace PlayerIOClient.Internal {
               {
                 // The list is created only when the first element arrives. If no field 6 is
                 // present, the property stays null rather than empty. Callers must handle both.
-                if (identifier113 == null) identifier113 = new System.Collections.Generic.List<string>();
-                identifier113.Add(reader.ReadString());
+                if (PlayerInsightSegments == null) PlayerInsightSegments = new System.Collections.Generic.List<string>();
+                PlayerInsightSegments.Add(reader.ReadString());
               }
               else
               {
@@ -186,7 +186,7 @@ namespace PlayerIOClient.Internal {
             case 7: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier114 = reader.ReadString();
+                ClientAPI = reader.ReadString();
               }
               else
               {
@@ -199,8 +199,8 @@ namespace PlayerIOClient.Internal {
               {
                 // Appends to any list already assigned before Deserialize, so reusing an instance
                 // merges old and new entries.
-                if (identifier115 == null) identifier115 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier115.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (ClientInfo == null) ClientInfo = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                ClientInfo.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -226,40 +226,40 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier108 != null) {
+        if (GameId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier108);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(GameId);
         }
-        if (identifier109 != null) {
+        if (ConnectionId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier109);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(ConnectionId);
         }
-        if (identifier110 != null) {
+        if (UserId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier110);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(UserId);
         }
-        if (identifier111 != null) {
+        if (Auth != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier111);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Auth);
         }
-        if (identifier112 != null) {
+        if (PartnerId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier112);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(PartnerId);
         }
-        if (identifier113 != null && identifier113.Count > 0) {
-          foreach (string element in identifier113) {
+        if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
+          foreach (string element in PlayerInsightSegments) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(6);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(element);
             }
           }
         }
-        if (identifier114 != null) {
+        if (ClientAPI != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(7);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier114);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(ClientAPI);
         }
-        if (identifier115 != null && identifier115.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier115) {
+        if (ClientInfo != null && ClientInfo.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ClientInfo) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(8);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -282,22 +282,22 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string keyText;
       private string valueText;
-      public string identifier117 {
+      public string Key {
         get { return keyText; }
         set { keyText = value; }
       }
-      public string identifier118 {
+      public string Value {
         get { return valueText; }
         set { valueText = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier117 != null) {
+        if (Key != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier117);
+          writer.WriteString(Key);
         }
-        if (identifier118 != null) {
+        if (Value != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier118);
+          writer.WriteString(Value);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -308,7 +308,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier117 = reader.ReadString();
+                Key = reader.ReadString();
               }
               else
               {
@@ -319,7 +319,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier118 = reader.ReadString();
+                Value = reader.ReadString();
               }
               else
               {
@@ -339,13 +339,13 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier117 != null) {
+        if (Key != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier117);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Key);
         }
-        if (identifier118 != null) {
+        if (Value != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier118);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Value);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -365,59 +365,59 @@ namespace PlayerIOClient.Internal {
       private string gameFsRedirectMap;
       private string partnerId;
       private ApiChannel.PlayerInsightState playerInsightState;
-      public string identifier120 {
+      public string Token {
         get { return token; }
         set { token = value; }
       }
-      public string identifier121 {
+      public string UserId {
         get { return userId; }
         set { userId = value; }
       }
-      public bool identifier122 {
+      public bool ShowBranding {
         get { return showBranding; }
         set { showBranding = value; }
       }
-      public string identifier123 {
+      public string GameFSRedirectMap {
         get { return gameFsRedirectMap; }
         set { gameFsRedirectMap = value; }
       }
-      public string identifier124 {
+      public string PartnerId {
         get { return partnerId; }
         set { partnerId = value; }
       }
-      public ApiChannel.PlayerInsightState identifier125 {
+      public ApiChannel.PlayerInsightState PlayerInsightState {
         get { return playerInsightState; }
         set { playerInsightState = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier120 != null) {
+        if (Token != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier120);
+          writer.WriteString(Token);
         }
-        if (identifier121 != null) {
+        if (UserId != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier121);
+          writer.WriteString(UserId);
         }
         // Only true is written. False and absent cannot be told apart on the wire: a decoded reply
         // without field 3 reads as false. A reply whose only content is ShowBranding false has
         // size 0.
-        if (identifier122 != false) {
+        if (ShowBranding != false) {
           writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteBool(identifier122);
+          writer.WriteBool(ShowBranding);
         }
-        if (identifier123 != null) {
+        if (GameFSRedirectMap != null) {
           writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier123);
+          writer.WriteString(GameFSRedirectMap);
         }
-        if (identifier124 != null) {
+        if (PartnerId != null) {
           writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier124);
+          writer.WriteString(PartnerId);
         }
         // A null nested message is omitted entirely. An empty but non-null one still writes its
         // tag with a zero-length body.
-        if (identifier125 != null) {
+        if (PlayerInsightState != null) {
           writer.WriteTag(6, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier125, sizeCacheId);
+          writer.WriteMessage(PlayerInsightState, sizeCacheId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -428,7 +428,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier120 = reader.ReadString();
+                Token = reader.ReadString();
               }
               else
               {
@@ -439,7 +439,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier121 = reader.ReadString();
+                UserId = reader.ReadString();
               }
               else
               {
@@ -450,7 +450,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier122 = reader.ReadBool();
+                ShowBranding = reader.ReadBool();
               }
               else
               {
@@ -461,7 +461,7 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier123 = reader.ReadString();
+                GameFSRedirectMap = reader.ReadString();
               }
               else
               {
@@ -472,7 +472,7 @@ namespace PlayerIOClient.Internal {
             case 5: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier124 = reader.ReadString();
+                PartnerId = reader.ReadString();
               }
               else
               {
@@ -485,7 +485,7 @@ namespace PlayerIOClient.Internal {
               {
                 // Unlike the repeated fields, a second field 6 replaces the earlier nested message
                 // instead of merging into it.
-                identifier125 = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
+                PlayerInsightState = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
               }
               else
               {
@@ -505,29 +505,29 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier120 != null) {
+        if (Token != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier120);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Token);
         }
-        if (identifier121 != null) {
+        if (UserId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier121);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(UserId);
         }
-        if (identifier122 != false) {
+        if (ShowBranding != false) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier122);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(ShowBranding);
         }
-        if (identifier123 != null) {
+        if (GameFSRedirectMap != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier123);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(GameFSRedirectMap);
         }
-        if (identifier124 != null) {
+        if (PartnerId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier124);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(PartnerId);
         }
-        if (identifier125 != null) {
+        if (PlayerInsightState != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(6);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier125, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(PlayerInsightState, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -542,23 +542,23 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private int playersOnline;
       private System.Collections.Generic.List<ApiChannel.KeyValue> segments;
-      public int identifier127 {
+      public int PlayersOnline {
         get { return playersOnline; }
         set { playersOnline = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier128 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> Segments {
         get { return segments; }
         set { segments = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         // Zero is the default and is not written. A decoded count of 0 may mean either "sent as 0"
         // or "not sent".
-        if (identifier127 != 0) {
+        if (PlayersOnline != 0) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt32(identifier127);
+          writer.WriteInt32(PlayersOnline);
         }
-        if (identifier128 != null && identifier128.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier128) {
+        if (Segments != null && Segments.Count > 0) {
+          foreach (ApiChannel.KeyValue element in Segments) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -574,7 +574,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier127 = reader.ReadInt32();
+                PlayersOnline = reader.ReadInt32();
               }
               else
               {
@@ -585,8 +585,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier128 == null) identifier128 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier128.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (Segments == null) Segments = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                Segments.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -606,12 +606,12 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier127 != 0) {
+        if (PlayersOnline != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier127);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(PlayersOnline);
         }
-        if (identifier128 != null && identifier128.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier128) {
+        if (Segments != null && Segments.Count > 0) {
+          foreach (ApiChannel.KeyValue element in Segments) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -631,24 +631,24 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private int errorCode;
       private string message;
-      public int identifier130 {
+      public int ErrorCode {
         get { return errorCode; }
         set { errorCode = value; }
       }
-      public string identifier131 {
+      public string Message {
         get { return message; }
         set { message = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
         // An error code of 0 is omitted, so decoding an empty stream gives code 0 and a null
         // message.
-        if (identifier130 != 0) {
+        if (ErrorCode != 0) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt32(identifier130);
+          writer.WriteInt32(ErrorCode);
         }
-        if (identifier131 != null) {
+        if (Message != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier131);
+          writer.WriteString(Message);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -659,7 +659,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier130 = reader.ReadInt32();
+                ErrorCode = reader.ReadInt32();
               }
               else
               {
@@ -670,7 +670,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier131 = reader.ReadString();
+                Message = reader.ReadString();
               }
               else
               {
@@ -690,13 +690,13 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier130 != 0) {
+        if (ErrorCode != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier130);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(ErrorCode);
         }
-        if (identifier131 != null) {
+        if (Message != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier131);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Message);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -708,27 +708,27 @@ namespace PlayerIOClient.Internal {
     /// types. Only the return or callback shape differs.
     /// </summary>
     public PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput DevServerLogin(string username, string password) {
-      PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { identifier722 = username, identifier723 = password });
+      PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { Username = username, Password = password });
       return result;
     }
     public void DevServerLogin(string username, string password, Callback<PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput> onSuccess, Callback<PlayerIOError> onError) {
-      this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { identifier722 = username, identifier723 = password }, onSuccess, onError);
+      this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { Username = username, Password = password }, onSuccess, onError);
     }
     public string WebserviceOnlineTest() {
       PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs, PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput, PlayerIOError>(533, new PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs {  });
-      return result.identifier730;
+      return result.Message;
     }
     public void WebserviceOnlineTest(Callback<string> onSuccess, Callback<PlayerIOError> onError) {
       // The reply message is unwrapped to its single field before the caller sees it. A null
       // onSuccess stays null, so no wrapper lambda is built and the result is dropped.
-      this.Call<PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs, PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput, PlayerIOError>(533, new PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs {  }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput>(result => onSuccess(result.identifier730)), onError);
+      this.Call<PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs, PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput, PlayerIOError>(533, new PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestArgs {  }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.WebserviceOnlineTestOutput>(result => onSuccess(result.Message)), onError);
     }
     public System.Collections.Generic.List<System.Int32> GetServerInfo(string machineId) {
-      PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs, PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput, PlayerIOError>(540, new PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs { identifier733 = machineId });
-      return result.identifier735;
+      PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs, PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput, PlayerIOError>(540, new PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs { MachineId = machineId });
+      return result.ListenPorts;
     }
     public void GetServerInfo(string machineId, Callback<System.Collections.Generic.List<System.Int32>> onSuccess, Callback<PlayerIOError> onError) {
-      this.Call<PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs, PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput, PlayerIOError>(540, new PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs { identifier733 = machineId }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput>(result => onSuccess(result.identifier735)), onError);
+      this.Call<PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs, PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput, PlayerIOError>(540, new PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs { MachineId = machineId }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput>(result => onSuccess(result.ListenPorts)), onError);
     }
     public PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput SocialRefresh() {
       PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs, PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput, PlayerIOError>(601, new PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs {  });
@@ -738,11 +738,11 @@ namespace PlayerIOClient.Internal {
       this.Call<PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs, PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput, PlayerIOError>(601, new PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs {  }, onSuccess, onError);
     }
     public System.Collections.Generic.List<PlayerIOClient.Internal.ApiChannel.SocialProfile> SocialLoadProfiles(System.Collections.Generic.List<System.String> userIds) {
-      PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs, PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput, PlayerIOError>(604, new PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs { identifier750 = userIds });
-      return result.identifier752;
+      PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs, PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput, PlayerIOError>(604, new PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs { UserIds = userIds });
+      return result.Profiles;
     }
     public void SocialLoadProfiles(System.Collections.Generic.List<System.String> userIds, Callback<System.Collections.Generic.List<PlayerIOClient.Internal.ApiChannel.SocialProfile>> onSuccess, Callback<PlayerIOError> onError) {
-      this.Call<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs, PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput, PlayerIOError>(604, new PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs { identifier750 = userIds }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput>(result => onSuccess(result.identifier752)), onError);
+      this.Call<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs, PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput, PlayerIOError>(604, new PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesArgs { UserIds = userIds }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.SocialLoadProfilesOutput>(result => onSuccess(result.Profiles)), onError);
     }
     /// <summary>
     /// Chooses the error decoder from E alone. The stream is read only for the two known error
@@ -755,12 +755,12 @@ namespace PlayerIOClient.Internal {
         PlayerIOClient.Internal.ApiChannel.ErrorOutput pb = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.ApiChannel.ErrorOutput>(errorStream);
         // The int code is cast straight to ErrorCode. A value with no named member still converts
         // and is kept as that number.
-        return new PlayerIOError((ErrorCode)pb.identifier130, pb.identifier131) as E;
+        return new PlayerIOError((ErrorCode)pb.ErrorCode, pb.Message) as E;
       }
       if (typeof(E) == typeof(PlayerIORegistrationError))
       {
         PlayerIOClient.Internal.ApiChannel.RegistrationErrorOutput pb1 = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.ApiChannel.RegistrationErrorOutput>(errorStream);
-        return new PlayerIORegistrationError((ErrorCode)pb1.identifier570, pb1.identifier571, pb1.identifier572, pb1.identifier573, pb1.identifier574, pb1.identifier575) as E;
+        return new PlayerIORegistrationError((ErrorCode)pb1.ErrorCode, pb1.Message, pb1.UsernameError, pb1.PasswordError, pb1.EmailError, pb1.CaptchaError) as E;
       }
       else {
         // The error stream is not read here. The "as E" cast yields this exception only when E is
@@ -796,7 +796,7 @@ namespace PlayerIOClient.Internal {
       /// </summary>
       public T Call() {
         return Convert(
-          Channel.Call<PlayerIOClient.Internal.ApiChannel.ConnectArgs, PlayerIOClient.Internal.ApiChannel.ConnectOutput, PlayerIOError>(10, new PlayerIOClient.Internal.ApiChannel.ConnectArgs { identifier108 = GameId, identifier109 = ConnectionId, identifier110 = UserId, identifier111 = Auth, identifier112 = PartnerId, identifier113 = PlayerInsightSegments, identifier114 = ClientAPI, identifier115 = Converter.Convert(ClientInfo) })
+          Channel.Call<PlayerIOClient.Internal.ApiChannel.ConnectArgs, PlayerIOClient.Internal.ApiChannel.ConnectOutput, PlayerIOError>(10, new PlayerIOClient.Internal.ApiChannel.ConnectArgs { GameId = GameId, ConnectionId = ConnectionId, UserId = UserId, Auth = Auth, PartnerId = PartnerId, PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = Converter.Convert(ClientInfo) })
         );
       }
       public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
@@ -807,7 +807,7 @@ namespace PlayerIOClient.Internal {
           this.onSuccess = onSuccess;
           // Passes the private success method instead of the caller's callback, so the reply is
           // converted to T before the caller sees it. onError goes straight through unchanged.
-          Channel.Call<PlayerIOClient.Internal.ApiChannel.ConnectArgs, PlayerIOClient.Internal.ApiChannel.ConnectOutput, PlayerIOError>(10, new PlayerIOClient.Internal.ApiChannel.ConnectArgs { identifier108 = GameId, identifier109 = ConnectionId, identifier110 = UserId, identifier111 = Auth, identifier112 = PartnerId, identifier113 = PlayerInsightSegments, identifier114 = ClientAPI, identifier115 = Converter.Convert(ClientInfo) }, success, onError);
+          Channel.Call<PlayerIOClient.Internal.ApiChannel.ConnectArgs, PlayerIOClient.Internal.ApiChannel.ConnectOutput, PlayerIOError>(10, new PlayerIOClient.Internal.ApiChannel.ConnectArgs { GameId = GameId, ConnectionId = ConnectionId, UserId = UserId, Auth = Auth, PartnerId = PartnerId, PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = Converter.Convert(ClientInfo) }, success, onError);
         }
         else
         {
@@ -835,31 +835,31 @@ namespace PlayerIOClient.Internal {
       private string clientAPI;
       private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
       private System.Collections.Generic.List<string> playCodes;
-      public string identifier134 {
+      public string GameId {
         get { return gameId; }
         set { gameId = value; }
       }
-      public string identifier135 {
+      public string ConnectionId {
         get { return connectionId; }
         set { connectionId = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier136 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> AuthenticationArguments {
         get { return authenticationArguments; }
         set { authenticationArguments = value; }
       }
-      public System.Collections.Generic.List<string> identifier137 {
+      public System.Collections.Generic.List<string> PlayerInsightSegments {
         get { return playerInsightSegments; }
         set { playerInsightSegments = value; }
       }
-      public string identifier138 {
+      public string ClientAPI {
         get { return clientAPI; }
         set { clientAPI = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier139 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> ClientInfo {
         get { return clientInfo; }
         set { clientInfo = value; }
       }
-      public System.Collections.Generic.List<string> identifier140 {
+      public System.Collections.Generic.List<string> PlayCodes {
         get { return playCodes; }
         set { playCodes = value; }
       }

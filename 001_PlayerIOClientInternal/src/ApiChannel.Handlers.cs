@@ -19,7 +19,7 @@ namespace PlayerIOClient.Internal {
     public class CreateRoomHandler {
       public Callback<string> onSuccess;
       public void uf(ApiChannel.CreateRoomOutput r) {
-        onSuccess(r.identifier161);
+        onSuccess(r.RoomId);
       }
     }
     public class JoinRoomHandler {
@@ -37,7 +37,7 @@ namespace PlayerIOClient.Internal {
     public class ListRoomsHandler {
       public Callback<RoomInfo[]> onSuccess;
       public void ui(ApiChannel.ListRoomsOutput r) {
-        onSuccess(Converter.Convert(r.identifier193));
+        onSuccess(Converter.Convert(r.Rooms));
       }
     }
     public class UserLeftRoomHandler {
@@ -61,19 +61,19 @@ namespace PlayerIOClient.Internal {
     public class CreateObjectsHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
       public void um(ApiChannel.CreateObjectsOutput r) {
-        onSuccess(r.identifier247);
+        onSuccess(r.Objects);
       }
     }
     public class LoadObjectsHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
       public void un(ApiChannel.LoadObjectsOutput r) {
-        onSuccess(r.identifier261);
+        onSuccess(r.Objects);
       }
     }
     public class SaveObjectChangesHandler {
       public Callback<System.Collections.Generic.List<string>> onSuccess;
       public void uo(ApiChannel.SaveObjectChangesOutput r) {
-        onSuccess(r.identifier274);
+        onSuccess(r.Versions);
       }
     }
     public class DeleteObjectsHandler {
@@ -85,13 +85,13 @@ namespace PlayerIOClient.Internal {
     public class LoadMatchingObjectsHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
       public void uq(ApiChannel.LoadMatchingObjectsOutput r) {
-        onSuccess(r.identifier287);
+        onSuccess(r.Objects);
       }
     }
     public class LoadIndexRangeHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
       public void ur(ApiChannel.LoadIndexRangeOutput r) {
-        onSuccess(r.identifier296);
+        onSuccess(r.Objects);
       }
     }
     public class DeleteIndexRangeHandler {
@@ -103,55 +103,55 @@ namespace PlayerIOClient.Internal {
     public class LoadMyPlayerObjectHandler {
       public Callback<ApiChannel.BigDBObject> onSuccess;
       public void ut(ApiChannel.LoadMyPlayerObjectOutput r) {
-        onSuccess(r.identifier307);
+        onSuccess(r.PlayerObject);
       }
     }
     public class PayVaultReadHistoryHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.PayVaultHistoryEntry>> onSuccess;
       public void uu(ApiChannel.PayVaultReadHistoryOutput r) {
-        onSuccess(r.identifier313);
+        onSuccess(r.Entries);
       }
     }
     public class PayVaultRefreshHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
       public void uv(ApiChannel.PayVaultRefreshOutput r) {
-        onSuccess(r.identifier326);
+        onSuccess(r.VaultContents);
       }
     }
     public class PayVaultConsumeHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
       public void uw(ApiChannel.PayVaultConsumeOutput r) {
-        onSuccess(r.identifier340);
+        onSuccess(r.VaultContents);
       }
     }
     public class PayVaultCreditHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
       public void ux(ApiChannel.PayVaultCreditOutput r) {
-        onSuccess(r.identifier346);
+        onSuccess(r.VaultContents);
       }
     }
     public class PayVaultDebitHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
       public void uy(ApiChannel.PayVaultDebitOutput r) {
-        onSuccess(r.identifier352);
+        onSuccess(r.VaultContents);
       }
     }
     public class PayVaultBuyHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
       public void uz(ApiChannel.PayVaultBuyOutput r) {
-        onSuccess(r.identifier361);
+        onSuccess(r.VaultContents);
       }
     }
     public class PayVaultGiveHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
       public void va(ApiChannel.PayVaultGiveOutput r) {
-        onSuccess(r.identifier366);
+        onSuccess(r.VaultContents);
       }
     }
     public class PayVaultPaymentInfoHandler {
       public Callback<System.Collections.Generic.Dictionary<string, string>> onSuccess;
       public void vb(ApiChannel.PayVaultPaymentInfoOutput r) {
-        onSuccess(Converter.Convert(r.identifier373));
+        onSuccess(Converter.Convert(r.ProviderArguments));
       }
     }
     public class PayVaultUsePaymentInfoHandler {
@@ -188,7 +188,7 @@ namespace PlayerIOClient.Internal {
       System.Collections.Generic.List<ApiChannel.KeyValue> result = new System.Collections.Generic.List<ApiChannel.KeyValue>();
       if (dictionary != null) {
         foreach (System.Collections.Generic.KeyValuePair<string, string> pair in dictionary) {
-          result.Add(new ApiChannel.KeyValue { identifier117 = pair.Key, identifier118 = pair.Value });
+          result.Add(new ApiChannel.KeyValue { Key = pair.Key, Value = pair.Value });
         }
       }
       return result;
@@ -198,7 +198,7 @@ namespace PlayerIOClient.Internal {
       if (pairs != null) {
         foreach (ApiChannel.KeyValue pair in pairs) {
           // A later pair with the same key wins; a pair without a key cannot be a dictionary key.
-          if (pair != null && pair.identifier117 != null) result[pair.identifier117] = pair.identifier118;
+          if (pair != null && pair.Key != null) result[pair.Key] = pair.Value;
         }
       }
       return result;
@@ -208,7 +208,7 @@ namespace PlayerIOClient.Internal {
       if (rooms != null) {
         foreach (ApiChannel.RoomInfoEntry room in rooms) {
           if (room == null) continue;
-          result.Add(new PlayerIOClient.RoomInfo { Id = room.identifier195, RoomType = room.identifier196, OnlineUsers = room.identifier197, RoomData = Convert(room.identifier198) });
+          result.Add(new PlayerIOClient.RoomInfo { Id = room.Id, RoomType = room.RoomType, OnlineUsers = room.OnlineUsers, RoomData = Convert(room.RoomData) });
         }
       }
       return result.ToArray();

@@ -12,62 +12,62 @@ namespace PlayerIOClient.Internal {
       private System.Collections.Generic.List<ApiChannel.KeyValue> roomData;
       private System.Collections.Generic.List<ApiChannel.KeyValue> joinData;
       private bool isDevRoom;
-      public string identifier175 {
+      public string RoomId {
         get { return roomId; }
         set { roomId = value; }
       }
-      public string identifier176 {
+      public string RoomType {
         get { return roomType; }
         set { roomType = value; }
       }
-      public bool identifier177 {
+      public bool Visible {
         get { return visible; }
         set { visible = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier178 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> RoomData {
         get { return roomData; }
         set { roomData = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier179 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> JoinData {
         get { return joinData; }
         set { joinData = value; }
       }
-      public bool identifier180 {
+      public bool IsDevRoom {
         get { return isDevRoom; }
         set { isDevRoom = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier175 != null) {
+        if (RoomId != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier175);
+          writer.WriteString(RoomId);
         }
-        if (identifier176 != null) {
+        if (RoomType != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier176);
+          writer.WriteString(RoomType);
         }
-        if (identifier177 != false) {
+        if (Visible != false) {
           writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteBool(identifier177);
+          writer.WriteBool(Visible);
         }
-        if (identifier178 != null && identifier178.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier178) {
+        if (RoomData != null && RoomData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in RoomData) {
             if (element != null) {
               writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier179 != null && identifier179.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier179) {
+        if (JoinData != null && JoinData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in JoinData) {
             if (element != null) {
               writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier180 != false) {
+        if (IsDevRoom != false) {
           writer.WriteTag(6, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteBool(identifier180);
+          writer.WriteBool(IsDevRoom);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -78,7 +78,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier175 = reader.ReadString();
+                RoomId = reader.ReadString();
               }
               else
               {
@@ -89,7 +89,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier176 = reader.ReadString();
+                RoomType = reader.ReadString();
               }
               else
               {
@@ -100,7 +100,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier177 = reader.ReadBool();
+                Visible = reader.ReadBool();
               }
               else
               {
@@ -111,8 +111,8 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier178 == null) identifier178 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier178.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (RoomData == null) RoomData = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                RoomData.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -123,8 +123,8 @@ namespace PlayerIOClient.Internal {
             case 5: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier179 == null) identifier179 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier179.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (JoinData == null) JoinData = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                JoinData.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -135,7 +135,7 @@ namespace PlayerIOClient.Internal {
             case 6: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier180 = reader.ReadBool();
+                IsDevRoom = reader.ReadBool();
               }
               else
               {
@@ -155,37 +155,37 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier175 != null) {
+        if (RoomId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier175);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(RoomId);
         }
-        if (identifier176 != null) {
+        if (RoomType != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier176);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(RoomType);
         }
-        if (identifier177 != false) {
+        if (Visible != false) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier177);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(Visible);
         }
-        if (identifier178 != null && identifier178.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier178) {
+        if (RoomData != null && RoomData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in RoomData) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier179 != null && identifier179.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier179) {
+        if (JoinData != null && JoinData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in JoinData) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier180 != false) {
+        if (IsDevRoom != false) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(6);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier180);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(IsDevRoom);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -200,21 +200,21 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string joinKey;
       private System.Collections.Generic.List<ApiChannel.ServerEndpoint> endpoints;
-      public string identifier168 {
+      public string JoinKey {
         get { return joinKey; }
         set { joinKey = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.ServerEndpoint> identifier169 {
+      public System.Collections.Generic.List<ApiChannel.ServerEndpoint> Endpoints {
         get { return endpoints; }
         set { endpoints = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier168 != null) {
+        if (JoinKey != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier168);
+          writer.WriteString(JoinKey);
         }
-        if (identifier169 != null && identifier169.Count > 0) {
-          foreach (ApiChannel.ServerEndpoint element in identifier169) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.ServerEndpoint element in Endpoints) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -230,7 +230,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier168 = reader.ReadString();
+                JoinKey = reader.ReadString();
               }
               else
               {
@@ -241,8 +241,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier169 == null) identifier169 = new System.Collections.Generic.List<ApiChannel.ServerEndpoint>();
-                identifier169.Add(reader.ReadMessage<ApiChannel.ServerEndpoint>(new ApiChannel.ServerEndpoint()));
+                if (Endpoints == null) Endpoints = new System.Collections.Generic.List<ApiChannel.ServerEndpoint>();
+                Endpoints.Add(reader.ReadMessage<ApiChannel.ServerEndpoint>(new ApiChannel.ServerEndpoint()));
               }
               else
               {
@@ -262,12 +262,12 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier168 != null) {
+        if (JoinKey != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier168);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(JoinKey);
         }
-        if (identifier169 != null && identifier169.Count > 0) {
-          foreach (ApiChannel.ServerEndpoint element in identifier169) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.ServerEndpoint element in Endpoints) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -287,22 +287,22 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string address;
       private int port;
-      public string identifier171 {
+      public string Address {
         get { return address; }
         set { address = value; }
       }
-      public int identifier172 {
+      public int Port {
         get { return port; }
         set { port = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier171 != null) {
+        if (Address != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier171);
+          writer.WriteString(Address);
         }
-        if (identifier172 != 0) {
+        if (Port != 0) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt32(identifier172);
+          writer.WriteInt32(Port);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -313,7 +313,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier171 = reader.ReadString();
+                Address = reader.ReadString();
               }
               else
               {
@@ -324,7 +324,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier172 = reader.ReadInt32();
+                Port = reader.ReadInt32();
               }
               else
               {
@@ -344,13 +344,13 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier171 != null) {
+        if (Address != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier171);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Address);
         }
-        if (identifier172 != 0) {
+        if (Port != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier172);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(Port);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -366,29 +366,29 @@ namespace PlayerIOClient.Internal {
       private string roomId;
       private string joinKey;
       private System.Collections.Generic.List<ApiChannel.ServerEndpoint> endpoints;
-      public string identifier182 {
+      public string RoomId {
         get { return roomId; }
         set { roomId = value; }
       }
-      public string identifier183 {
+      public string JoinKey {
         get { return joinKey; }
         set { joinKey = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.ServerEndpoint> identifier184 {
+      public System.Collections.Generic.List<ApiChannel.ServerEndpoint> Endpoints {
         get { return endpoints; }
         set { endpoints = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier182 != null) {
+        if (RoomId != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier182);
+          writer.WriteString(RoomId);
         }
-        if (identifier183 != null) {
+        if (JoinKey != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier183);
+          writer.WriteString(JoinKey);
         }
-        if (identifier184 != null && identifier184.Count > 0) {
-          foreach (ApiChannel.ServerEndpoint element in identifier184) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.ServerEndpoint element in Endpoints) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -404,7 +404,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier182 = reader.ReadString();
+                RoomId = reader.ReadString();
               }
               else
               {
@@ -415,7 +415,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier183 = reader.ReadString();
+                JoinKey = reader.ReadString();
               }
               else
               {
@@ -426,8 +426,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier184 == null) identifier184 = new System.Collections.Generic.List<ApiChannel.ServerEndpoint>();
-                identifier184.Add(reader.ReadMessage<ApiChannel.ServerEndpoint>(new ApiChannel.ServerEndpoint()));
+                if (Endpoints == null) Endpoints = new System.Collections.Generic.List<ApiChannel.ServerEndpoint>();
+                Endpoints.Add(reader.ReadMessage<ApiChannel.ServerEndpoint>(new ApiChannel.ServerEndpoint()));
               }
               else
               {
@@ -447,16 +447,16 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier182 != null) {
+        if (RoomId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier182);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(RoomId);
         }
-        if (identifier183 != null) {
+        if (JoinKey != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier183);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(JoinKey);
         }
-        if (identifier184 != null && identifier184.Count > 0) {
-          foreach (ApiChannel.ServerEndpoint element in identifier184) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.ServerEndpoint element in Endpoints) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -476,50 +476,50 @@ namespace PlayerIOClient.Internal {
       private int resultLimit;
       private int resultOffset;
       private bool onlyDevRooms;
-      public string identifier187 {
+      public string RoomType {
         get { return roomType; }
         set { roomType = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier188 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> SearchCriteria {
         get { return searchCriteria; }
         set { searchCriteria = value; }
       }
-      public int identifier189 {
+      public int ResultLimit {
         get { return resultLimit; }
         set { resultLimit = value; }
       }
-      public int identifier190 {
+      public int ResultOffset {
         get { return resultOffset; }
         set { resultOffset = value; }
       }
-      public bool identifier191 {
+      public bool OnlyDevRooms {
         get { return onlyDevRooms; }
         set { onlyDevRooms = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier187 != null) {
+        if (RoomType != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier187);
+          writer.WriteString(RoomType);
         }
-        if (identifier188 != null && identifier188.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier188) {
+        if (SearchCriteria != null && SearchCriteria.Count > 0) {
+          foreach (ApiChannel.KeyValue element in SearchCriteria) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier189 != 0) {
+        if (ResultLimit != 0) {
           writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt32(identifier189);
+          writer.WriteInt32(ResultLimit);
         }
-        if (identifier190 != 0) {
+        if (ResultOffset != 0) {
           writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt32(identifier190);
+          writer.WriteInt32(ResultOffset);
         }
-        if (identifier191 != false) {
+        if (OnlyDevRooms != false) {
           writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteBool(identifier191);
+          writer.WriteBool(OnlyDevRooms);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -530,7 +530,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier187 = reader.ReadString();
+                RoomType = reader.ReadString();
               }
               else
               {
@@ -541,8 +541,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier188 == null) identifier188 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier188.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (SearchCriteria == null) SearchCriteria = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                SearchCriteria.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -553,7 +553,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier189 = reader.ReadInt32();
+                ResultLimit = reader.ReadInt32();
               }
               else
               {
@@ -564,7 +564,7 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier190 = reader.ReadInt32();
+                ResultOffset = reader.ReadInt32();
               }
               else
               {
@@ -575,7 +575,7 @@ namespace PlayerIOClient.Internal {
             case 5: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier191 = reader.ReadBool();
+                OnlyDevRooms = reader.ReadBool();
               }
               else
               {
@@ -595,29 +595,29 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier187 != null) {
+        if (RoomType != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier187);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(RoomType);
         }
-        if (identifier188 != null && identifier188.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier188) {
+        if (SearchCriteria != null && SearchCriteria.Count > 0) {
+          foreach (ApiChannel.KeyValue element in SearchCriteria) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier189 != 0) {
+        if (ResultLimit != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier189);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(ResultLimit);
         }
-        if (identifier190 != 0) {
+        if (ResultOffset != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier190);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(ResultOffset);
         }
-        if (identifier191 != false) {
+        if (OnlyDevRooms != false) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier191);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(OnlyDevRooms);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -628,13 +628,13 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<ApiChannel.RoomInfoEntry> rooms;
-      public System.Collections.Generic.List<ApiChannel.RoomInfoEntry> identifier193 {
+      public System.Collections.Generic.List<ApiChannel.RoomInfoEntry> Rooms {
         get { return rooms; }
         set { rooms = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier193 != null && identifier193.Count > 0) {
-          foreach (ApiChannel.RoomInfoEntry element in identifier193) {
+        if (Rooms != null && Rooms.Count > 0) {
+          foreach (ApiChannel.RoomInfoEntry element in Rooms) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -650,8 +650,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier193 == null) identifier193 = new System.Collections.Generic.List<ApiChannel.RoomInfoEntry>();
-                identifier193.Add(reader.ReadMessage<ApiChannel.RoomInfoEntry>(new ApiChannel.RoomInfoEntry()));
+                if (Rooms == null) Rooms = new System.Collections.Generic.List<ApiChannel.RoomInfoEntry>();
+                Rooms.Add(reader.ReadMessage<ApiChannel.RoomInfoEntry>(new ApiChannel.RoomInfoEntry()));
               }
               else
               {
@@ -671,8 +671,8 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier193 != null && identifier193.Count > 0) {
-          foreach (ApiChannel.RoomInfoEntry element in identifier193) {
+        if (Rooms != null && Rooms.Count > 0) {
+          foreach (ApiChannel.RoomInfoEntry element in Rooms) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -694,37 +694,37 @@ namespace PlayerIOClient.Internal {
       private string roomType;
       private int onlineUsers;
       private System.Collections.Generic.List<ApiChannel.KeyValue> roomData;
-      public string identifier195 {
+      public string Id {
         get { return id; }
         set { id = value; }
       }
-      public string identifier196 {
+      public string RoomType {
         get { return roomType; }
         set { roomType = value; }
       }
-      public int identifier197 {
+      public int OnlineUsers {
         get { return onlineUsers; }
         set { onlineUsers = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier198 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> RoomData {
         get { return roomData; }
         set { roomData = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier195 != null) {
+        if (Id != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier195);
+          writer.WriteString(Id);
         }
-        if (identifier196 != null) {
+        if (RoomType != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier196);
+          writer.WriteString(RoomType);
         }
-        if (identifier197 != 0) {
+        if (OnlineUsers != 0) {
           writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt32(identifier197);
+          writer.WriteInt32(OnlineUsers);
         }
-        if (identifier198 != null && identifier198.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier198) {
+        if (RoomData != null && RoomData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in RoomData) {
             if (element != null) {
               writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -740,7 +740,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier195 = reader.ReadString();
+                Id = reader.ReadString();
               }
               else
               {
@@ -751,7 +751,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier196 = reader.ReadString();
+                RoomType = reader.ReadString();
               }
               else
               {
@@ -762,7 +762,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier197 = reader.ReadInt32();
+                OnlineUsers = reader.ReadInt32();
               }
               else
               {
@@ -773,8 +773,8 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier198 == null) identifier198 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier198.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (RoomData == null) RoomData = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                RoomData.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -794,20 +794,20 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier195 != null) {
+        if (Id != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier195);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Id);
         }
-        if (identifier196 != null) {
+        if (RoomType != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier196);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(RoomType);
         }
-        if (identifier197 != 0) {
+        if (OnlineUsers != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier197);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(OnlineUsers);
         }
-        if (identifier198 != null && identifier198.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier198) {
+        if (RoomData != null && RoomData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in RoomData) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -825,30 +825,30 @@ namespace PlayerIOClient.Internal {
       private string extendedRoomId;
       private int newPlayerCount;
       private bool closed;
-      public string identifier201 {
+      public string ExtendedRoomId {
         get { return extendedRoomId; }
         set { extendedRoomId = value; }
       }
-      public int identifier202 {
+      public int NewPlayerCount {
         get { return newPlayerCount; }
         set { newPlayerCount = value; }
       }
-      public bool identifier203 {
+      public bool Closed {
         get { return closed; }
         set { closed = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier201 != null) {
+        if (ExtendedRoomId != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier201);
+          writer.WriteString(ExtendedRoomId);
         }
-        if (identifier202 != 0) {
+        if (NewPlayerCount != 0) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt32(identifier202);
+          writer.WriteInt32(NewPlayerCount);
         }
-        if (identifier203 != false) {
+        if (Closed != false) {
           writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteBool(identifier203);
+          writer.WriteBool(Closed);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -859,7 +859,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier201 = reader.ReadString();
+                ExtendedRoomId = reader.ReadString();
               }
               else
               {
@@ -870,7 +870,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier202 = reader.ReadInt32();
+                NewPlayerCount = reader.ReadInt32();
               }
               else
               {
@@ -881,7 +881,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier203 = reader.ReadBool();
+                Closed = reader.ReadBool();
               }
               else
               {
@@ -901,17 +901,17 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier201 != null) {
+        if (ExtendedRoomId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier201);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(ExtendedRoomId);
         }
-        if (identifier202 != 0) {
+        if (NewPlayerCount != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier202);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(NewPlayerCount);
         }
-        if (identifier203 != false) {
+        if (Closed != false) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier203);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(Closed);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -953,45 +953,45 @@ namespace PlayerIOClient.Internal {
       private string details;
       private string stacktrace;
       private System.Collections.Generic.List<ApiChannel.KeyValue> extraData;
-      public string identifier207 {
+      public string Source {
         get { return source; }
         set { source = value; }
       }
-      public string identifier208 {
+      public string Error {
         get { return error; }
         set { error = value; }
       }
-      public string identifier209 {
+      public string Details {
         get { return details; }
         set { details = value; }
       }
-      public string identifier210 {
+      public string Stacktrace {
         get { return stacktrace; }
         set { stacktrace = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier211 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> ExtraData {
         get { return extraData; }
         set { extraData = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier207 != null) {
+        if (Source != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier207);
+          writer.WriteString(Source);
         }
-        if (identifier208 != null) {
+        if (Error != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier208);
+          writer.WriteString(Error);
         }
-        if (identifier209 != null) {
+        if (Details != null) {
           writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier209);
+          writer.WriteString(Details);
         }
-        if (identifier210 != null) {
+        if (Stacktrace != null) {
           writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier210);
+          writer.WriteString(Stacktrace);
         }
-        if (identifier211 != null && identifier211.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier211) {
+        if (ExtraData != null && ExtraData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ExtraData) {
             if (element != null) {
               writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -1007,7 +1007,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier207 = reader.ReadString();
+                Source = reader.ReadString();
               }
               else
               {
@@ -1018,7 +1018,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier208 = reader.ReadString();
+                Error = reader.ReadString();
               }
               else
               {
@@ -1029,7 +1029,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier209 = reader.ReadString();
+                Details = reader.ReadString();
               }
               else
               {
@@ -1040,7 +1040,7 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier210 = reader.ReadString();
+                Stacktrace = reader.ReadString();
               }
               else
               {
@@ -1051,8 +1051,8 @@ namespace PlayerIOClient.Internal {
             case 5: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier211 == null) identifier211 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier211.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (ExtraData == null) ExtraData = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                ExtraData.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -1072,24 +1072,24 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier207 != null) {
+        if (Source != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier207);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Source);
         }
-        if (identifier208 != null) {
+        if (Error != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier208);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Error);
         }
-        if (identifier209 != null) {
+        if (Details != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier209);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Details);
         }
-        if (identifier210 != null) {
+        if (Stacktrace != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier210);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Stacktrace);
         }
-        if (identifier211 != null && identifier211.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier211) {
+        if (ExtraData != null && ExtraData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ExtraData) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -1134,29 +1134,29 @@ namespace PlayerIOClient.Internal {
       private string extendedRoomId;
       private int visible;
       private System.Collections.Generic.List<ApiChannel.KeyValue> roomData;
-      public string identifier215 {
+      public string ExtendedRoomId {
         get { return extendedRoomId; }
         set { extendedRoomId = value; }
       }
-      public int identifier216 {
+      public int Visible {
         get { return visible; }
         set { visible = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier217 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> RoomData {
         get { return roomData; }
         set { roomData = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier215 != null) {
+        if (ExtendedRoomId != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier215);
+          writer.WriteString(ExtendedRoomId);
         }
-        if (identifier216 != 0) {
+        if (Visible != 0) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt32(identifier216);
+          writer.WriteInt32(Visible);
         }
-        if (identifier217 != null && identifier217.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier217) {
+        if (RoomData != null && RoomData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in RoomData) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -1172,7 +1172,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier215 = reader.ReadString();
+                ExtendedRoomId = reader.ReadString();
               }
               else
               {
@@ -1183,7 +1183,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier216 = reader.ReadInt32();
+                Visible = reader.ReadInt32();
               }
               else
               {
@@ -1194,8 +1194,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier217 == null) identifier217 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier217.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (RoomData == null) RoomData = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                RoomData.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -1215,16 +1215,16 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier215 != null) {
+        if (ExtendedRoomId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier215);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(ExtendedRoomId);
         }
-        if (identifier216 != 0) {
+        if (Visible != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(identifier216);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt32Size(Visible);
         }
-        if (identifier217 != null && identifier217.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier217) {
+        if (RoomData != null && RoomData.Count > 0) {
+          foreach (ApiChannel.KeyValue element in RoomData) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -1268,26 +1268,26 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private System.Collections.Generic.List<ApiChannel.NewBigDBObject> objects;
       private bool loadExisting;
-      public System.Collections.Generic.List<ApiChannel.NewBigDBObject> identifier221 {
+      public System.Collections.Generic.List<ApiChannel.NewBigDBObject> Objects {
         get { return objects; }
         set { objects = value; }
       }
-      public bool identifier222 {
+      public bool LoadExisting {
         get { return loadExisting; }
         set { loadExisting = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier221 != null && identifier221.Count > 0) {
-          foreach (ApiChannel.NewBigDBObject element in identifier221) {
+        if (Objects != null && Objects.Count > 0) {
+          foreach (ApiChannel.NewBigDBObject element in Objects) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier222 != false) {
+        if (LoadExisting != false) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteBool(identifier222);
+          writer.WriteBool(LoadExisting);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -1298,8 +1298,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier221 == null) identifier221 = new System.Collections.Generic.List<ApiChannel.NewBigDBObject>();
-                identifier221.Add(reader.ReadMessage<ApiChannel.NewBigDBObject>(new ApiChannel.NewBigDBObject()));
+                if (Objects == null) Objects = new System.Collections.Generic.List<ApiChannel.NewBigDBObject>();
+                Objects.Add(reader.ReadMessage<ApiChannel.NewBigDBObject>(new ApiChannel.NewBigDBObject()));
               }
               else
               {
@@ -1310,7 +1310,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier222 = reader.ReadBool();
+                LoadExisting = reader.ReadBool();
               }
               else
               {
@@ -1330,17 +1330,17 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier221 != null && identifier221.Count > 0) {
-          foreach (ApiChannel.NewBigDBObject element in identifier221) {
+        if (Objects != null && Objects.Count > 0) {
+          foreach (ApiChannel.NewBigDBObject element in Objects) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier222 != false) {
+        if (LoadExisting != false) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier222);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(LoadExisting);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1356,29 +1356,29 @@ namespace PlayerIOClient.Internal {
       private string table;
       private string key;
       private System.Collections.Generic.List<ApiChannel.ObjectProperty> properties;
-      public string identifier224 {
+      public string Table {
         get { return table; }
         set { table = value; }
       }
-      public string identifier225 {
+      public string Key {
         get { return key; }
         set { key = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.ObjectProperty> identifier226 {
+      public System.Collections.Generic.List<ApiChannel.ObjectProperty> Properties {
         get { return properties; }
         set { properties = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier224 != null) {
+        if (Table != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier224);
+          writer.WriteString(Table);
         }
-        if (identifier225 != null) {
+        if (Key != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier225);
+          writer.WriteString(Key);
         }
-        if (identifier226 != null && identifier226.Count > 0) {
-          foreach (ApiChannel.ObjectProperty element in identifier226) {
+        if (Properties != null && Properties.Count > 0) {
+          foreach (ApiChannel.ObjectProperty element in Properties) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -1394,7 +1394,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier224 = reader.ReadString();
+                Table = reader.ReadString();
               }
               else
               {
@@ -1405,7 +1405,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier225 = reader.ReadString();
+                Key = reader.ReadString();
               }
               else
               {
@@ -1416,8 +1416,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier226 == null) identifier226 = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
-                identifier226.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
+                if (Properties == null) Properties = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
+                Properties.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
               }
               else
               {
@@ -1437,16 +1437,16 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier224 != null) {
+        if (Table != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier224);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Table);
         }
-        if (identifier225 != null) {
+        if (Key != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier225);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Key);
         }
-        if (identifier226 != null && identifier226.Count > 0) {
-          foreach (ApiChannel.ObjectProperty element in identifier226) {
+        if (Properties != null && Properties.Count > 0) {
+          foreach (ApiChannel.ObjectProperty element in Properties) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -1466,22 +1466,22 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string name;
       private ApiChannel.ValueObject valueObject;
-      public string identifier228 {
+      public string Name {
         get { return name; }
         set { name = value; }
       }
-      public ApiChannel.ValueObject identifier229 {
+      public ApiChannel.ValueObject Value {
         get { return valueObject; }
         set { valueObject = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier228 != null) {
+        if (Name != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier228);
+          writer.WriteString(Name);
         }
-        if (identifier229 != null) {
+        if (Value != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier229, sizeCacheId);
+          writer.WriteMessage(Value, sizeCacheId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -1492,7 +1492,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier228 = reader.ReadString();
+                Name = reader.ReadString();
               }
               else
               {
@@ -1503,7 +1503,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier229 = reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject());
+                Value = reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject());
               }
               else
               {
@@ -1523,13 +1523,13 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier228 != null) {
+        if (Name != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier228);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Name);
         }
-        if (identifier229 != null) {
+        if (Value != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier229, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(Value, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1540,13 +1540,13 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<string> ids;
-      public System.Collections.Generic.List<string> identifier338 {
+      public System.Collections.Generic.List<string> Ids {
         get { return ids; }
         set { ids = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier338 != null && identifier338.Count > 0) {
-          foreach (string element in identifier338) {
+        if (Ids != null && Ids.Count > 0) {
+          foreach (string element in Ids) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteString(element);
@@ -1562,8 +1562,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier338 == null) identifier338 = new System.Collections.Generic.List<string>();
-                identifier338.Add(reader.ReadString());
+                if (Ids == null) Ids = new System.Collections.Generic.List<string>();
+                Ids.Add(reader.ReadString());
               }
               else
               {
@@ -1583,8 +1583,8 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier338 != null && identifier338.Count > 0) {
-          foreach (string element in identifier338) {
+        if (Ids != null && Ids.Count > 0) {
+          foreach (string element in Ids) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(element);
@@ -1600,14 +1600,14 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private ApiChannel.PayVaultContents vaultContents;
-      public ApiChannel.PayVaultContents identifier340 {
+      public ApiChannel.PayVaultContents VaultContents {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier340 != null) {
+        if (VaultContents != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier340, sizeCacheId);
+          writer.WriteMessage(VaultContents, sizeCacheId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -1618,7 +1618,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier340 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
+                VaultContents = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -1638,9 +1638,9 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier340 != null) {
+        if (VaultContents != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier340, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(VaultContents, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1652,22 +1652,22 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private uint amount;
       private string reason;
-      public uint identifier343 {
+      public uint Amount {
         get { return amount; }
         set { amount = value; }
       }
-      public string identifier344 {
+      public string Reason {
         get { return reason; }
         set { reason = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier343 != 0) {
+        if (Amount != 0) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteUInt32(identifier343);
+          writer.WriteUInt32(Amount);
         }
-        if (identifier344 != null) {
+        if (Reason != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier344);
+          writer.WriteString(Reason);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -1678,7 +1678,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier343 = reader.ReadUInt32();
+                Amount = reader.ReadUInt32();
               }
               else
               {
@@ -1689,7 +1689,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier344 = reader.ReadString();
+                Reason = reader.ReadString();
               }
               else
               {
@@ -1709,13 +1709,13 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier343 != 0) {
+        if (Amount != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(identifier343);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(Amount);
         }
-        if (identifier344 != null) {
+        if (Reason != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier344);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Reason);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1726,14 +1726,14 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private ApiChannel.PayVaultContents vaultContents;
-      public ApiChannel.PayVaultContents identifier346 {
+      public ApiChannel.PayVaultContents VaultContents {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier346 != null) {
+        if (VaultContents != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier346, sizeCacheId);
+          writer.WriteMessage(VaultContents, sizeCacheId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -1744,7 +1744,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier346 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
+                VaultContents = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -1764,9 +1764,9 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier346 != null) {
+        if (VaultContents != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier346, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(VaultContents, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1778,22 +1778,22 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private uint amount;
       private string reason;
-      public uint identifier349 {
+      public uint Amount {
         get { return amount; }
         set { amount = value; }
       }
-      public string identifier350 {
+      public string Reason {
         get { return reason; }
         set { reason = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier349 != 0) {
+        if (Amount != 0) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteUInt32(identifier349);
+          writer.WriteUInt32(Amount);
         }
-        if (identifier350 != null) {
+        if (Reason != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier350);
+          writer.WriteString(Reason);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -1804,7 +1804,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier349 = reader.ReadUInt32();
+                Amount = reader.ReadUInt32();
               }
               else
               {
@@ -1815,7 +1815,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier350 = reader.ReadString();
+                Reason = reader.ReadString();
               }
               else
               {
@@ -1835,13 +1835,13 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier349 != 0) {
+        if (Amount != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(identifier349);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(Amount);
         }
-        if (identifier350 != null) {
+        if (Reason != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier350);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Reason);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1852,14 +1852,14 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private ApiChannel.PayVaultContents vaultContents;
-      public ApiChannel.PayVaultContents identifier352 {
+      public ApiChannel.PayVaultContents VaultContents {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier352 != null) {
+        if (VaultContents != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier352, sizeCacheId);
+          writer.WriteMessage(VaultContents, sizeCacheId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -1870,7 +1870,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier352 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
+                VaultContents = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -1890,9 +1890,9 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier352 != null) {
+        if (VaultContents != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier352, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(VaultContents, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1904,26 +1904,26 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> items;
       private bool storeItems;
-      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> identifier355 {
+      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> Items {
         get { return items; }
         set { items = value; }
       }
-      public bool identifier356 {
+      public bool StoreItems {
         get { return storeItems; }
         set { storeItems = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier355 != null && identifier355.Count > 0) {
-          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier355) {
+        if (Items != null && Items.Count > 0) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in Items) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier356 != false) {
+        if (StoreItems != false) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteBool(identifier356);
+          writer.WriteBool(StoreItems);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -1934,8 +1934,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier355 == null) identifier355 = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
-                identifier355.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
+                if (Items == null) Items = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
+                Items.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
               }
               else
               {
@@ -1946,7 +1946,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier356 = reader.ReadBool();
+                StoreItems = reader.ReadBool();
               }
               else
               {
@@ -1966,17 +1966,17 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier355 != null && identifier355.Count > 0) {
-          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier355) {
+        if (Items != null && Items.Count > 0) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in Items) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier356 != false) {
+        if (StoreItems != false) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier356);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(StoreItems);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -1991,21 +1991,21 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string itemKey;
       private System.Collections.Generic.List<ApiChannel.ObjectProperty> payload;
-      public string identifier358 {
+      public string ItemKey {
         get { return itemKey; }
         set { itemKey = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.ObjectProperty> identifier359 {
+      public System.Collections.Generic.List<ApiChannel.ObjectProperty> Payload {
         get { return payload; }
         set { payload = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier358 != null) {
+        if (ItemKey != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier358);
+          writer.WriteString(ItemKey);
         }
-        if (identifier359 != null && identifier359.Count > 0) {
-          foreach (ApiChannel.ObjectProperty element in identifier359) {
+        if (Payload != null && Payload.Count > 0) {
+          foreach (ApiChannel.ObjectProperty element in Payload) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2021,7 +2021,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier358 = reader.ReadString();
+                ItemKey = reader.ReadString();
               }
               else
               {
@@ -2032,8 +2032,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier359 == null) identifier359 = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
-                identifier359.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
+                if (Payload == null) Payload = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
+                Payload.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
               }
               else
               {
@@ -2053,12 +2053,12 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier358 != null) {
+        if (ItemKey != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier358);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(ItemKey);
         }
-        if (identifier359 != null && identifier359.Count > 0) {
-          foreach (ApiChannel.ObjectProperty element in identifier359) {
+        if (Payload != null && Payload.Count > 0) {
+          foreach (ApiChannel.ObjectProperty element in Payload) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2074,14 +2074,14 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private ApiChannel.PayVaultContents vaultContents;
-      public ApiChannel.PayVaultContents identifier361 {
+      public ApiChannel.PayVaultContents VaultContents {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier361 != null) {
+        if (VaultContents != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier361, sizeCacheId);
+          writer.WriteMessage(VaultContents, sizeCacheId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -2092,7 +2092,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier361 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
+                VaultContents = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -2112,9 +2112,9 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier361 != null) {
+        if (VaultContents != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier361, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(VaultContents, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -2125,13 +2125,13 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> items;
-      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> identifier364 {
+      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> Items {
         get { return items; }
         set { items = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier364 != null && identifier364.Count > 0) {
-          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier364) {
+        if (Items != null && Items.Count > 0) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in Items) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2147,8 +2147,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier364 == null) identifier364 = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
-                identifier364.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
+                if (Items == null) Items = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
+                Items.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
               }
               else
               {
@@ -2168,8 +2168,8 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier364 != null && identifier364.Count > 0) {
-          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier364) {
+        if (Items != null && Items.Count > 0) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in Items) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2185,14 +2185,14 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private ApiChannel.PayVaultContents vaultContents;
-      public ApiChannel.PayVaultContents identifier366 {
+      public ApiChannel.PayVaultContents VaultContents {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier366 != null) {
+        if (VaultContents != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier366, sizeCacheId);
+          writer.WriteMessage(VaultContents, sizeCacheId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -2203,7 +2203,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier366 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
+                VaultContents = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -2223,9 +2223,9 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier366 != null) {
+        if (VaultContents != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier366, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(VaultContents, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -2238,33 +2238,33 @@ namespace PlayerIOClient.Internal {
       private string provider;
       private System.Collections.Generic.List<ApiChannel.KeyValue> purchaseArguments;
       private System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> items;
-      public string identifier369 {
+      public string Provider {
         get { return provider; }
         set { provider = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier370 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> PurchaseArguments {
         get { return purchaseArguments; }
         set { purchaseArguments = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> identifier371 {
+      public System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo> Items {
         get { return items; }
         set { items = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier369 != null) {
+        if (Provider != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier369);
+          writer.WriteString(Provider);
         }
-        if (identifier370 != null && identifier370.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier370) {
+        if (PurchaseArguments != null && PurchaseArguments.Count > 0) {
+          foreach (ApiChannel.KeyValue element in PurchaseArguments) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier371 != null && identifier371.Count > 0) {
-          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier371) {
+        if (Items != null && Items.Count > 0) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in Items) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2280,7 +2280,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier369 = reader.ReadString();
+                Provider = reader.ReadString();
               }
               else
               {
@@ -2291,8 +2291,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier370 == null) identifier370 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier370.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (PurchaseArguments == null) PurchaseArguments = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                PurchaseArguments.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2303,8 +2303,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier371 == null) identifier371 = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
-                identifier371.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
+                if (Items == null) Items = new System.Collections.Generic.List<ApiChannel.PayVaultBuyItemInfo>();
+                Items.Add(reader.ReadMessage<ApiChannel.PayVaultBuyItemInfo>(new ApiChannel.PayVaultBuyItemInfo()));
               }
               else
               {
@@ -2324,20 +2324,20 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier369 != null) {
+        if (Provider != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier369);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Provider);
         }
-        if (identifier370 != null && identifier370.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier370) {
+        if (PurchaseArguments != null && PurchaseArguments.Count > 0) {
+          foreach (ApiChannel.KeyValue element in PurchaseArguments) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier371 != null && identifier371.Count > 0) {
-          foreach (ApiChannel.PayVaultBuyItemInfo element in identifier371) {
+        if (Items != null && Items.Count > 0) {
+          foreach (ApiChannel.PayVaultBuyItemInfo element in Items) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2353,13 +2353,13 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<ApiChannel.KeyValue> providerArguments;
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier373 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> ProviderArguments {
         get { return providerArguments; }
         set { providerArguments = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier373 != null && identifier373.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier373) {
+        if (ProviderArguments != null && ProviderArguments.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ProviderArguments) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2375,8 +2375,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier373 == null) identifier373 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier373.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (ProviderArguments == null) ProviderArguments = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                ProviderArguments.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2396,8 +2396,8 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier373 != null && identifier373.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier373) {
+        if (ProviderArguments != null && ProviderArguments.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ProviderArguments) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2414,21 +2414,21 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string provider;
       private System.Collections.Generic.List<ApiChannel.KeyValue> providerArguments;
-      public string identifier376 {
+      public string Provider {
         get { return provider; }
         set { provider = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier377 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> ProviderArguments {
         get { return providerArguments; }
         set { providerArguments = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier376 != null) {
+        if (Provider != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier376);
+          writer.WriteString(Provider);
         }
-        if (identifier377 != null && identifier377.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier377) {
+        if (ProviderArguments != null && ProviderArguments.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ProviderArguments) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2444,7 +2444,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier376 = reader.ReadString();
+                Provider = reader.ReadString();
               }
               else
               {
@@ -2455,8 +2455,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier377 == null) identifier377 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier377.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (ProviderArguments == null) ProviderArguments = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                ProviderArguments.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2476,12 +2476,12 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier376 != null) {
+        if (Provider != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier376);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Provider);
         }
-        if (identifier377 != null && identifier377.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier377) {
+        if (ProviderArguments != null && ProviderArguments.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ProviderArguments) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2498,26 +2498,26 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private System.Collections.Generic.List<ApiChannel.KeyValue> providerResults;
       private ApiChannel.PayVaultContents vaultContents;
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier379 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> ProviderResults {
         get { return providerResults; }
         set { providerResults = value; }
       }
-      public ApiChannel.PayVaultContents identifier380 {
+      public ApiChannel.PayVaultContents VaultContents {
         get { return vaultContents; }
         set { vaultContents = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier379 != null && identifier379.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier379) {
+        if (ProviderResults != null && ProviderResults.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ProviderResults) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier380 != null) {
+        if (VaultContents != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier380, sizeCacheId);
+          writer.WriteMessage(VaultContents, sizeCacheId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -2528,8 +2528,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier379 == null) identifier379 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier379.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (ProviderResults == null) ProviderResults = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                ProviderResults.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2540,7 +2540,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier380 = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
+                VaultContents = reader.ReadMessage<ApiChannel.PayVaultContents>(new ApiChannel.PayVaultContents());
               }
               else
               {
@@ -2560,17 +2560,17 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier379 != null && identifier379.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier379) {
+        if (ProviderResults != null && ProviderResults.Count > 0) {
+          foreach (ApiChannel.KeyValue element in ProviderResults) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier380 != null) {
+        if (VaultContents != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier380, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(VaultContents, sizeCacheId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -2582,22 +2582,22 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string key;
       private uint count;
-      public string identifier383 {
+      public string Key {
         get { return key; }
         set { key = value; }
       }
-      public uint identifier384 {
+      public uint Count {
         get { return count; }
         set { count = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier383 != null) {
+        if (Key != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier383);
+          writer.WriteString(Key);
         }
-        if (identifier384 != 0) {
+        if (Count != 0) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteUInt32(identifier384);
+          writer.WriteUInt32(Count);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -2608,7 +2608,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier383 = reader.ReadString();
+                Key = reader.ReadString();
               }
               else
               {
@@ -2619,7 +2619,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier384 = reader.ReadUInt32();
+                Count = reader.ReadUInt32();
               }
               else
               {
@@ -2639,13 +2639,13 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier383 != null) {
+        if (Key != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier383);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Key);
         }
-        if (identifier384 != 0) {
+        if (Count != 0) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(identifier384);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetUInt32Size(Count);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -2683,14 +2683,14 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private string partnerId;
-      public string identifier388 {
+      public string PartnerId {
         get { return partnerId; }
         set { partnerId = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier388 != null) {
+        if (PartnerId != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier388);
+          writer.WriteString(PartnerId);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -2701,7 +2701,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier388 = reader.ReadString();
+                PartnerId = reader.ReadString();
               }
               else
               {
@@ -2721,9 +2721,9 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier388 != null) {
+        if (PartnerId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier388);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(PartnerId);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -2761,14 +2761,14 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private string lastVersion;
-      public string identifier392 {
+      public string LastVersion {
         get { return lastVersion; }
         set { lastVersion = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier392 != null) {
+        if (LastVersion != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier392);
+          writer.WriteString(LastVersion);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -2779,7 +2779,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier392 = reader.ReadString();
+                LastVersion = reader.ReadString();
               }
               else
               {
@@ -2799,9 +2799,9 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier392 != null) {
+        if (LastVersion != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier392);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(LastVersion);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -2816,21 +2816,21 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string version;
       private System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> endpoints;
-      public string identifier394 {
+      public string Version {
         get { return version; }
         set { version = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> identifier395 {
+      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> Endpoints {
         get { return endpoints; }
         set { endpoints = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier394 != null) {
+        if (Version != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier394);
+          writer.WriteString(Version);
         }
-        if (identifier395 != null && identifier395.Count > 0) {
-          foreach (ApiChannel.NotificationsEndpoint element in identifier395) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.NotificationsEndpoint element in Endpoints) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -2846,7 +2846,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier394 = reader.ReadString();
+                Version = reader.ReadString();
               }
               else
               {
@@ -2857,8 +2857,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier395 == null) identifier395 = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
-                identifier395.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
+                if (Endpoints == null) Endpoints = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
+                Endpoints.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
               }
               else
               {
@@ -2878,12 +2878,12 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier394 != null) {
+        if (Version != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier394);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Version);
         }
-        if (identifier395 != null && identifier395.Count > 0) {
-          foreach (ApiChannel.NotificationsEndpoint element in identifier395) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.NotificationsEndpoint element in Endpoints) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -2905,42 +2905,42 @@ namespace PlayerIOClient.Internal {
       private string identifier;
       private System.Collections.Generic.List<ApiChannel.KeyValue> configuration;
       private bool enabled;
-      public string identifier397 {
+      public string Type {
         get { return type; }
         set { type = value; }
       }
-      public string identifier398 {
+      public string Identifier {
         get { return identifier; }
         set { identifier = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.KeyValue> identifier399 {
+      public System.Collections.Generic.List<ApiChannel.KeyValue> Configuration {
         get { return configuration; }
         set { configuration = value; }
       }
-      public bool identifier400 {
+      public bool Enabled {
         get { return enabled; }
         set { enabled = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier397 != null) {
+        if (Type != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier397);
+          writer.WriteString(Type);
         }
-        if (identifier398 != null) {
+        if (Identifier != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier398);
+          writer.WriteString(Identifier);
         }
-        if (identifier399 != null && identifier399.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier399) {
+        if (Configuration != null && Configuration.Count > 0) {
+          foreach (ApiChannel.KeyValue element in Configuration) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier400 != false) {
+        if (Enabled != false) {
           writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteBool(identifier400);
+          writer.WriteBool(Enabled);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -2951,7 +2951,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier397 = reader.ReadString();
+                Type = reader.ReadString();
               }
               else
               {
@@ -2962,7 +2962,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier398 = reader.ReadString();
+                Identifier = reader.ReadString();
               }
               else
               {
@@ -2973,8 +2973,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier399 == null) identifier399 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
-                identifier399.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+                if (Configuration == null) Configuration = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                Configuration.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
               }
               else
               {
@@ -2985,7 +2985,7 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier400 = reader.ReadBool();
+                Enabled = reader.ReadBool();
               }
               else
               {
@@ -3005,25 +3005,25 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier397 != null) {
+        if (Type != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier397);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Type);
         }
-        if (identifier398 != null) {
+        if (Identifier != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier398);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Identifier);
         }
-        if (identifier399 != null && identifier399.Count > 0) {
-          foreach (ApiChannel.KeyValue element in identifier399) {
+        if (Configuration != null && Configuration.Count > 0) {
+          foreach (ApiChannel.KeyValue element in Configuration) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier400 != false) {
+        if (Enabled != false) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(identifier400);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetBoolSize(Enabled);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -3035,21 +3035,21 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string lastVersion;
       private System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> endpoints;
-      public string identifier403 {
+      public string LastVersion {
         get { return lastVersion; }
         set { lastVersion = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> identifier404 {
+      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> Endpoints {
         get { return endpoints; }
         set { endpoints = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier403 != null) {
+        if (LastVersion != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier403);
+          writer.WriteString(LastVersion);
         }
-        if (identifier404 != null && identifier404.Count > 0) {
-          foreach (ApiChannel.NotificationsEndpoint element in identifier404) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.NotificationsEndpoint element in Endpoints) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -3065,7 +3065,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier403 = reader.ReadString();
+                LastVersion = reader.ReadString();
               }
               else
               {
@@ -3076,8 +3076,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier404 == null) identifier404 = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
-                identifier404.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
+                if (Endpoints == null) Endpoints = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
+                Endpoints.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
               }
               else
               {
@@ -3097,12 +3097,12 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier403 != null) {
+        if (LastVersion != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier403);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(LastVersion);
         }
-        if (identifier404 != null && identifier404.Count > 0) {
-          foreach (ApiChannel.NotificationsEndpoint element in identifier404) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.NotificationsEndpoint element in Endpoints) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3119,21 +3119,21 @@ namespace PlayerIOClient.Internal {
       private int cachedSize;
       private string version;
       private System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> endpoints;
-      public string identifier406 {
+      public string Version {
         get { return version; }
         set { version = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> identifier407 {
+      public System.Collections.Generic.List<ApiChannel.NotificationsEndpoint> Endpoints {
         get { return endpoints; }
         set { endpoints = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier406 != null) {
+        if (Version != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier406);
+          writer.WriteString(Version);
         }
-        if (identifier407 != null && identifier407.Count > 0) {
-          foreach (ApiChannel.NotificationsEndpoint element in identifier407) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.NotificationsEndpoint element in Endpoints) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -3149,7 +3149,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier406 = reader.ReadString();
+                Version = reader.ReadString();
               }
               else
               {
@@ -3160,8 +3160,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier407 == null) identifier407 = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
-                identifier407.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
+                if (Endpoints == null) Endpoints = new System.Collections.Generic.List<ApiChannel.NotificationsEndpoint>();
+                Endpoints.Add(reader.ReadMessage<ApiChannel.NotificationsEndpoint>(new ApiChannel.NotificationsEndpoint()));
               }
               else
               {
@@ -3181,12 +3181,12 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier406 != null) {
+        if (Version != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier406);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Version);
         }
-        if (identifier407 != null && identifier407.Count > 0) {
-          foreach (ApiChannel.NotificationsEndpoint element in identifier407) {
+        if (Endpoints != null && Endpoints.Count > 0) {
+          foreach (ApiChannel.NotificationsEndpoint element in Endpoints) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3231,33 +3231,33 @@ namespace PlayerIOClient.Internal {
       private ApiChannel.SocialProfile myProfile;
       private System.Collections.Generic.List<ApiChannel.SocialProfile> friends;
       private System.Collections.Generic.List<string> blocked;
-      public ApiChannel.SocialProfile identifier739 {
+      public ApiChannel.SocialProfile MyProfile {
         get { return myProfile; }
         set { myProfile = value; }
       }
-      public System.Collections.Generic.List<ApiChannel.SocialProfile> identifier740 {
+      public System.Collections.Generic.List<ApiChannel.SocialProfile> Friends {
         get { return friends; }
         set { friends = value; }
       }
-      public System.Collections.Generic.List<string> identifier741 {
+      public System.Collections.Generic.List<string> Blocked {
         get { return blocked; }
         set { blocked = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier739 != null) {
+        if (MyProfile != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteMessage(identifier739, sizeCacheId);
+          writer.WriteMessage(MyProfile, sizeCacheId);
         }
-        if (identifier740 != null && identifier740.Count > 0) {
-          foreach (ApiChannel.SocialProfile element in identifier740) {
+        if (Friends != null && Friends.Count > 0) {
+          foreach (ApiChannel.SocialProfile element in Friends) {
             if (element != null) {
               writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
             }
           }
         }
-        if (identifier741 != null && identifier741.Count > 0) {
-          foreach (string element in identifier741) {
+        if (Blocked != null && Blocked.Count > 0) {
+          foreach (string element in Blocked) {
             if (element != null) {
               writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteString(element);
@@ -3273,7 +3273,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier739 = reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile());
+                MyProfile = reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile());
               }
               else
               {
@@ -3284,8 +3284,8 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier740 == null) identifier740 = new System.Collections.Generic.List<ApiChannel.SocialProfile>();
-                identifier740.Add(reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile()));
+                if (Friends == null) Friends = new System.Collections.Generic.List<ApiChannel.SocialProfile>();
+                Friends.Add(reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile()));
               }
               else
               {
@@ -3296,8 +3296,8 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier741 == null) identifier741 = new System.Collections.Generic.List<string>();
-                identifier741.Add(reader.ReadString());
+                if (Blocked == null) Blocked = new System.Collections.Generic.List<string>();
+                Blocked.Add(reader.ReadString());
               }
               else
               {
@@ -3317,20 +3317,20 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier739 != null) {
+        if (MyProfile != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(identifier739, sizeCacheId);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(MyProfile, sizeCacheId);
         }
-        if (identifier740 != null && identifier740.Count > 0) {
-          foreach (ApiChannel.SocialProfile element in identifier740) {
+        if (Friends != null && Friends.Count > 0) {
+          foreach (ApiChannel.SocialProfile element in Friends) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
             }
           }
         }
-        if (identifier741 != null && identifier741.Count > 0) {
-          foreach (string element in identifier741) {
+        if (Blocked != null && Blocked.Count > 0) {
+          foreach (string element in Blocked) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(element);
@@ -3353,46 +3353,46 @@ namespace PlayerIOClient.Internal {
       private string avatarUrl;
       private long lastOnline;
       private string countryCode;
-      public string identifier743 {
+      public string UserId {
         get { return userId; }
         set { userId = value; }
       }
-      public string identifier744 {
+      public string DisplayName {
         get { return displayName; }
         set { displayName = value; }
       }
-      public string identifier745 {
+      public string AvatarUrl {
         get { return avatarUrl; }
         set { avatarUrl = value; }
       }
-      public long identifier746 {
+      public long LastOnline {
         get { return lastOnline; }
         set { lastOnline = value; }
       }
-      public string identifier747 {
+      public string CountryCode {
         get { return countryCode; }
         set { countryCode = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier743 != null) {
+        if (UserId != null) {
           writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier743);
+          writer.WriteString(UserId);
         }
-        if (identifier744 != null) {
+        if (DisplayName != null) {
           writer.WriteTag(2, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier744);
+          writer.WriteString(DisplayName);
         }
-        if (identifier745 != null) {
+        if (AvatarUrl != null) {
           writer.WriteTag(3, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier745);
+          writer.WriteString(AvatarUrl);
         }
-        if (identifier746 != 0L) {
+        if (LastOnline != 0L) {
           writer.WriteTag(4, PlayerIOClient.Internal.ProtoWireType.Varint);
-          writer.WriteInt64(identifier746);
+          writer.WriteInt64(LastOnline);
         }
-        if (identifier747 != null) {
+        if (CountryCode != null) {
           writer.WriteTag(5, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
-          writer.WriteString(identifier747);
+          writer.WriteString(CountryCode);
         }
       }
       public void Deserialize(PlayerIOClient.Internal.ProtoStreamReader reader) {
@@ -3403,7 +3403,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier743 = reader.ReadString();
+                UserId = reader.ReadString();
               }
               else
               {
@@ -3414,7 +3414,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier744 = reader.ReadString();
+                DisplayName = reader.ReadString();
               }
               else
               {
@@ -3425,7 +3425,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier745 = reader.ReadString();
+                AvatarUrl = reader.ReadString();
               }
               else
               {
@@ -3436,7 +3436,7 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier746 = reader.ReadInt64();
+                LastOnline = reader.ReadInt64();
               }
               else
               {
@@ -3447,7 +3447,7 @@ namespace PlayerIOClient.Internal {
             case 5: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier747 = reader.ReadString();
+                CountryCode = reader.ReadString();
               }
               else
               {
@@ -3467,25 +3467,25 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier743 != null) {
+        if (UserId != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier743);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(UserId);
         }
-        if (identifier744 != null) {
+        if (DisplayName != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier744);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(DisplayName);
         }
-        if (identifier745 != null) {
+        if (AvatarUrl != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier745);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(AvatarUrl);
         }
-        if (identifier746 != 0L) {
+        if (LastOnline != 0L) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt64Size(identifier746);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt64Size(LastOnline);
         }
-        if (identifier747 != null) {
+        if (CountryCode != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(5);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier747);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(CountryCode);
         }
         this.cachedSizeId = sizeCacheId;
         this.cachedSize = size;
@@ -3496,13 +3496,13 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<string> userIds;
-      public System.Collections.Generic.List<string> identifier750 {
+      public System.Collections.Generic.List<string> UserIds {
         get { return userIds; }
         set { userIds = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier750 != null && identifier750.Count > 0) {
-          foreach (string element in identifier750) {
+        if (UserIds != null && UserIds.Count > 0) {
+          foreach (string element in UserIds) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteString(element);
@@ -3518,8 +3518,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier750 == null) identifier750 = new System.Collections.Generic.List<string>();
-                identifier750.Add(reader.ReadString());
+                if (UserIds == null) UserIds = new System.Collections.Generic.List<string>();
+                UserIds.Add(reader.ReadString());
               }
               else
               {
@@ -3539,8 +3539,8 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier750 != null && identifier750.Count > 0) {
-          foreach (string element in identifier750) {
+        if (UserIds != null && UserIds.Count > 0) {
+          foreach (string element in UserIds) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(element);
@@ -3556,13 +3556,13 @@ namespace PlayerIOClient.Internal {
       private object cachedSizeId;
       private int cachedSize;
       private System.Collections.Generic.List<ApiChannel.SocialProfile> profiles;
-      public System.Collections.Generic.List<ApiChannel.SocialProfile> identifier752 {
+      public System.Collections.Generic.List<ApiChannel.SocialProfile> Profiles {
         get { return profiles; }
         set { profiles = value; }
       }
       public void Serialize(PlayerIOClient.Internal.ProtoStreamWriter writer, object sizeCacheId) {
-        if (identifier752 != null && identifier752.Count > 0) {
-          foreach (ApiChannel.SocialProfile element in identifier752) {
+        if (Profiles != null && Profiles.Count > 0) {
+          foreach (ApiChannel.SocialProfile element in Profiles) {
             if (element != null) {
               writer.WriteTag(1, PlayerIOClient.Internal.ProtoWireType.LengthDelimited);
               writer.WriteMessage(element, sizeCacheId);
@@ -3578,8 +3578,8 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier752 == null) identifier752 = new System.Collections.Generic.List<ApiChannel.SocialProfile>();
-                identifier752.Add(reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile()));
+                if (Profiles == null) Profiles = new System.Collections.Generic.List<ApiChannel.SocialProfile>();
+                Profiles.Add(reader.ReadMessage<ApiChannel.SocialProfile>(new ApiChannel.SocialProfile()));
               }
               else
               {
@@ -3599,8 +3599,8 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier752 != null && identifier752.Count > 0) {
-          foreach (ApiChannel.SocialProfile element in identifier752) {
+        if (Profiles != null && Profiles.Count > 0) {
+          foreach (ApiChannel.SocialProfile element in Profiles) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3643,35 +3643,35 @@ namespace PlayerIOClient.Internal {
       private long dateTime;
       private System.Collections.Generic.List<ApiChannel.ArrayProperty> arrayProperties;
       private System.Collections.Generic.List<ApiChannel.ObjectProperty> objectProperties;
-      public ApiChannel.ValueObjectType identifier231 {
+      public ApiChannel.ValueObjectType ValueType {
         get { return valueType; }
         set { valueType = value; }
       }
-      public string identifier232 {
+      public string String {
         get { return stringValue; }
         set { stringValue = value; }
       }
-      public int identifier233 {
+      public int Int {
         get { return intValue; }
         set { intValue = value; }
       }
-      public uint identifier234 {
+      public uint UInt {
         get { return uintValue; }
         set { uintValue = value; }
       }
-      public long identifier235 {
+      public long Long {
         get { return longValue; }
         set { longValue = value; }
       }
-      public bool identifier236 {
+      public bool Bool {
         get { return boolValue; }
         set { boolValue = value; }
       }
-      public float identifier237 {
+      public float Float {
         get { return floatValue; }
         set { floatValue = value; }
       }
-      public double identifier238 {
+      public double Double {
         get { return doubleValue; }
         set { doubleValue = value; }
       }
@@ -3685,7 +3685,7 @@ namespace PlayerIOClient.Internal {
             case 1: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier332 = reader.ReadString();
+                Id = reader.ReadString();
               }
               else
               {
@@ -3696,7 +3696,7 @@ namespace PlayerIOClient.Internal {
             case 2: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                identifier333 = reader.ReadString();
+                ItemKey = reader.ReadString();
               }
               else
               {
@@ -3707,7 +3707,7 @@ namespace PlayerIOClient.Internal {
             case 3: {
               if (tag == ProtoWireType.Varint)
               {
-                identifier334 = reader.ReadInt64();
+                PurchaseDate = reader.ReadInt64();
               }
               else
               {
@@ -3718,8 +3718,8 @@ namespace PlayerIOClient.Internal {
             case 4: {
               if (tag == ProtoWireType.LengthDelimited)
               {
-                if (identifier335 == null) identifier335 = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
-                identifier335.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
+                if (Properties == null) Properties = new System.Collections.Generic.List<ApiChannel.ObjectProperty>();
+                Properties.Add(reader.ReadMessage<ApiChannel.ObjectProperty>(new ApiChannel.ObjectProperty()));
               }
               else
               {
@@ -3739,20 +3739,20 @@ namespace PlayerIOClient.Internal {
           return cachedSize;
         }
         int size = 0;
-        if (identifier332 != null) {
+        if (Id != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(1);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier332);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(Id);
         }
-        if (identifier333 != null) {
+        if (ItemKey != null) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(2);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(identifier333);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetStringSize(ItemKey);
         }
-        if (identifier334 != 0L) {
+        if (PurchaseDate != 0L) {
           size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(3);
-          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt64Size(identifier334);
+          size += PlayerIOClient.Internal.ProtoSizeCalculator.GetInt64Size(PurchaseDate);
         }
-        if (identifier335 != null && identifier335.Count > 0) {
-          foreach (ApiChannel.ObjectProperty element in identifier335) {
+        if (Properties != null && Properties.Count > 0) {
+          foreach (ApiChannel.ObjectProperty element in Properties) {
             if (element != null) {
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetTagSize(4);
               size += PlayerIOClient.Internal.ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
@@ -3773,15 +3773,15 @@ namespace PlayerIOClient.Internal {
       private System.Collections.Generic.List<string> playerInsightSegments;
       private string clientAPI;
       private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
-      public string identifier536 {
+      public string GameId {
         get { return gameId; }
         set { gameId = value; }
       }
-      public string identifier537 {
+      public string UsernameOrEmail {
         get { return usernameOrEmail; }
         set { usernameOrEmail = value; }
       }
-      public string identifier538 {
+      public string Password {
         get { return password; }
         set { password = value; }
       }

@@ -114,7 +114,7 @@ namespace PlayerIOClient {
           EndpointType = reader.ReadString();
         } else {
           ApiChannel.KeyValue pair = reader.ReadMessage(new ApiChannel.KeyValue());
-          Data[pair.identifier117] = pair.identifier118;
+          Data[pair.Key] = pair.Value;
         }
       }
     }

@@ -10,16 +10,16 @@ namespace PlayerIOClient.Internal {
 			/// length prefix will be wrong.
 			/// </summary>
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if (identifier299 != null) {
+				if (Table != null) {
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier299);
+					writer.WriteString(Table);
 				}
-				if (identifier300 != null) {
+				if (Index != null) {
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier300);
+					writer.WriteString(Index);
 				}
-				if (identifier301 != null && identifier301.Count > 0) {
-					foreach (ValueObject item in identifier301) {
+				if (StartIndexValue != null && StartIndexValue.Count > 0) {
+					foreach (ValueObject item in StartIndexValue) {
 						// A null entry is dropped rather than written, so reading the message back
 						// gives a shorter list than the one sent. For example, three
 						// StartIndexValue items with the middle one null come back as two.
@@ -28,8 +28,8 @@ namespace PlayerIOClient.Internal {
 						writer.WriteMessage(item, sizeCacheId);
 					}
 				}
-				if (identifier302 != null && identifier302.Count > 0) {
-					foreach (ValueObject item1 in identifier302) {
+				if (StopIndexValue != null && StopIndexValue.Count > 0) {
+					foreach (ValueObject item1 in StopIndexValue) {
 						if (item1 == null) continue;
 						writer.WriteTag(4, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item1, sizeCacheId);
@@ -55,7 +55,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(1, "Table");
 							}
 
-							identifier299 = reader.ReadString();
+							Table = reader.ReadString();
 							break;
 						}
 
@@ -64,7 +64,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(2, "Index");
 							}
 
-							identifier300 = reader.ReadString();
+							Index = reader.ReadString();
 							break;
 						}
 
@@ -75,10 +75,10 @@ namespace PlayerIOClient.Internal {
 							// The list is created only on first use. Values read are appended to
 							// any list already set on this object, so deserializing into a reused
 							// instance accumulates items.
-							if (identifier301 == null) {
-								identifier301 = new List<ValueObject>();
+							if (StartIndexValue == null) {
+								StartIndexValue = new List<ValueObject>();
 							}
-							identifier301.Add(reader.ReadMessage(new ValueObject()));
+							StartIndexValue.Add(reader.ReadMessage(new ValueObject()));
 							break;
 						}
 
@@ -86,10 +86,10 @@ namespace PlayerIOClient.Internal {
 							if (fieldType != ProtoWireType.LengthDelimited) {
 								throw new ProtoException.InvalidWireType(4, "StopIndexValue");
 							}
-							if (identifier302 == null) {
-								identifier302 = new List<ValueObject>();
+							if (StopIndexValue == null) {
+								StopIndexValue = new List<ValueObject>();
 							}
-							identifier302.Add(reader.ReadMessage(new ValueObject()));
+							StopIndexValue.Add(reader.ReadMessage(new ValueObject()));
 							break;
 						}
 
@@ -113,22 +113,22 @@ namespace PlayerIOClient.Internal {
 				}
 
 				int size = 0;
-				if (identifier299 != null) {
+				if (Table != null) {
 					// Example on the protobuf wire format: Table "Users" costs one tag byte, one
 					// length byte and five UTF-8 bytes, giving 7.
-					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier299);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(Table);
 				}
-				if (identifier300 != null) {
-					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier300);
+				if (Index != null) {
+					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(Index);
 				}
-				if (identifier301 != null && identifier301.Count > 0) {
-					foreach (ValueObject item in identifier301) {
+				if (StartIndexValue != null && StartIndexValue.Count > 0) {
+					foreach (ValueObject item in StartIndexValue) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
 				}
-				if (identifier302 != null && identifier302.Count > 0) {
-					foreach (ValueObject item in identifier302) {
+				if (StopIndexValue != null && StopIndexValue.Count > 0) {
+					foreach (ValueObject item in StopIndexValue) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
@@ -196,10 +196,10 @@ namespace PlayerIOClient.Internal {
 			/// </summary>
 			public void Call() {
 				Channel.Call<DeleteFromTableIndexBetweenIndexValue, DeleteIndexRangeOutput, PlayerIOError>(100, new DeleteFromTableIndexBetweenIndexValue {
-					identifier299 = this.Table,
-					identifier300 = this.Index,
-					identifier301 = this.StartIndexValue,
-					identifier302 = this.StopIndexValue
+					Table = this.Table,
+					Index = this.Index,
+					StartIndexValue = this.StartIndexValue,
+					StopIndexValue = this.StopIndexValue
 				});
 			}
 
@@ -219,10 +219,10 @@ namespace PlayerIOClient.Internal {
 				// Channel.Call still finds it.
 				this.onSuccess = onSuccess;
 				Channel.Call<DeleteFromTableIndexBetweenIndexValue, DeleteIndexRangeOutput, PlayerIOError>(100, new DeleteFromTableIndexBetweenIndexValue {
-					identifier299 = this.Table,
-					identifier300 = this.Index,
-					identifier301 = this.StartIndexValue,
-					identifier302 = this.StopIndexValue
+					Table = this.Table,
+					Index = this.Index,
+					StartIndexValue = this.StartIndexValue,
+					StopIndexValue = this.StopIndexValue
 				}, success, onError);
 			}
 
@@ -273,15 +273,15 @@ namespace PlayerIOClient.Internal {
 			private object cachedSizeId;
 			private int cachedSize;
 			private BigDBObject playerObject;
-			public BigDBObject identifier307 {
+			public BigDBObject PlayerObject {
 				get { return playerObject; }
 				set { playerObject = value; }
 			}
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if (identifier307 != null) {
+				if (PlayerObject != null) {
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteMessage(identifier307, sizeCacheId);
+					writer.WriteMessage(PlayerObject, sizeCacheId);
 				}
 			}
 
@@ -298,7 +298,7 @@ namespace PlayerIOClient.Internal {
 							// Each occurrence of field 1 replaces the object with a freshly read
 							// one, so the last copy on the wire wins and earlier ones are not
 							// merged.
-							identifier307 = reader.ReadMessage(new BigDBObject());
+							PlayerObject = reader.ReadMessage(new BigDBObject());
 							break;
 						}
 
@@ -316,8 +316,8 @@ namespace PlayerIOClient.Internal {
 				}
 
 				int size = 0;
-				if (identifier307 != null) {
-					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(identifier307, sizeCacheId);
+				if (PlayerObject != null) {
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(PlayerObject, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -373,23 +373,23 @@ namespace PlayerIOClient.Internal {
 			private int cachedSize;
 			private uint page;
 			private uint pageSize;
-			public uint identifier310 {
+			public uint Page {
 				get { return page; }
 				set { page = value; }
 			}
-			public uint identifier311 {
+			public uint PageSize {
 				get { return pageSize; }
 				set { pageSize = value; }
 			}
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if (identifier310 != 0) {
+				if (Page != 0) {
 					writer.WriteTag(1, ProtoWireType.Varint);
-					writer.WriteUInt32(identifier310);
+					writer.WriteUInt32(Page);
 				}
-				if (identifier311 != 0) {
+				if (PageSize != 0) {
 					writer.WriteTag(2, ProtoWireType.Varint);
-					writer.WriteUInt32(identifier311);
+					writer.WriteUInt32(PageSize);
 				}
 			}
 
@@ -403,7 +403,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(1, "Page");
 							}
 
-							identifier310 = reader.ReadUInt32();
+							Page = reader.ReadUInt32();
 							break;
 						}
 
@@ -412,7 +412,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(2, "PageSize");
 							}
 
-							identifier311 = reader.ReadUInt32();
+							PageSize = reader.ReadUInt32();
 							break;
 						}
 
@@ -430,13 +430,13 @@ namespace PlayerIOClient.Internal {
 				}
 
 				int size = 0;
-				if (identifier310 != 0) {
+				if (Page != 0) {
 					// Example: Page 3 and PageSize 10 give one tag byte plus one varint byte each,
 					// 4 in total. A Page of 200 needs a two-byte varint, giving 5.
-					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetUInt32Size(identifier310);
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetUInt32Size(Page);
 				}
-				if (identifier311 != 0) {
-					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetUInt32Size(identifier311);
+				if (PageSize != 0) {
+					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetUInt32Size(PageSize);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -453,14 +453,14 @@ namespace PlayerIOClient.Internal {
 			private object cachedSizeId;
 			private int cachedSize;
 			private List<PayVaultHistoryEntry> entries;
-			public List<PayVaultHistoryEntry> identifier313 {
+			public List<PayVaultHistoryEntry> Entries {
 				get { return entries; }
 				set { entries = value; }
 			}
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if (identifier313 != null && identifier313.Count > 0) {
-					foreach (PayVaultHistoryEntry item in identifier313) {
+				if (Entries != null && Entries.Count > 0) {
+					foreach (PayVaultHistoryEntry item in Entries) {
 						if (item == null) continue;
 						writer.WriteTag(1, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);
@@ -479,10 +479,10 @@ namespace PlayerIOClient.Internal {
 							if (fieldType != ProtoWireType.LengthDelimited) {
 								throw new ProtoException.InvalidWireType(1, "Entries");
 							}
-							if (identifier313 == null) {
-								identifier313 = new List<PayVaultHistoryEntry>();
+							if (Entries == null) {
+								Entries = new List<PayVaultHistoryEntry>();
 							}
-							identifier313.Add(reader.ReadMessage(new PayVaultHistoryEntry()));
+							Entries.Add(reader.ReadMessage(new PayVaultHistoryEntry()));
 							break;
 						}
 
@@ -500,8 +500,8 @@ namespace PlayerIOClient.Internal {
 				}
 
 				int size = 0;
-				if (identifier313 != null && identifier313.Count > 0) {
-					foreach (PayVaultHistoryEntry item in identifier313) {
+				if (Entries != null && Entries.Count > 0) {
+					foreach (PayVaultHistoryEntry item in Entries) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
@@ -528,31 +528,31 @@ namespace PlayerIOClient.Internal {
 			private string reason;
 			private string providerTransactionId;
 			private string providerPrice;
-			public int identifier315 {
+			public int Amount {
 				get { return amount; }
 				set { amount = value; }
 			}
-			public string identifier316 {
+			public string Type {
 				get { return type; }
 				set { type = value; }
 			}
-			public long identifier317 {
+			public long Timestamp {
 				get { return timestamp; }
 				set { timestamp = value; }
 			}
-			public List<string> identifier318 {
+			public List<string> ItemKeys {
 				get { return itemKeys; }
 				set { itemKeys = value; }
 			}
-			public string identifier319 {
+			public string Reason {
 				get { return reason; }
 				set { reason = value; }
 			}
-			public string identifier320 {
+			public string ProviderTransactionId {
 				get { return providerTransactionId; }
 				set { providerTransactionId = value; }
 			}
-			public string identifier321 {
+			public string ProviderPrice {
 				get { return providerPrice; }
 				set { providerPrice = value; }
 			}
@@ -561,38 +561,38 @@ namespace PlayerIOClient.Internal {
 				// Amount is signed. On the protobuf wire format a negative int32 is sign-extended
 				// to ten varint bytes, so an amount of -5 costs 1 + 10 = 11 bytes. GetInt32Size
 				// must agree with WriteInt32 on this.
-				if (identifier315 != 0) {
+				if (Amount != 0) {
 					writer.WriteTag(1, ProtoWireType.Varint);
-					writer.WriteInt32(identifier315);
+					writer.WriteInt32(Amount);
 				}
-				if (identifier316 != null) {
+				if (Type != null) {
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier316);
+					writer.WriteString(Type);
 				}
-				if (identifier317 != 0L) {
+				if (Timestamp != 0L) {
 					writer.WriteTag(3, ProtoWireType.Varint);
-					writer.WriteInt64(identifier317);
+					writer.WriteInt64(Timestamp);
 				}
 				// ItemKeys is repeated under tag 4, one tag per key. Null keys are skipped here
 				// and in CalculateSize alike.
-				if (identifier318 != null && identifier318.Count > 0) {
-					foreach (string item in identifier318) {
+				if (ItemKeys != null && ItemKeys.Count > 0) {
+					foreach (string item in ItemKeys) {
 						if (item == null) continue;
 						writer.WriteTag(4, ProtoWireType.LengthDelimited);
 						writer.WriteString(item);
 					}
 				}
-				if (identifier319 != null) {
+				if (Reason != null) {
 					writer.WriteTag(5, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier319);
+					writer.WriteString(Reason);
 				}
-				if (identifier320 != null) {
+				if (ProviderTransactionId != null) {
 					writer.WriteTag(6, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier320);
+					writer.WriteString(ProviderTransactionId);
 				}
-				if (identifier321 != null) {
+				if (ProviderPrice != null) {
 					writer.WriteTag(7, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier321);
+					writer.WriteString(ProviderPrice);
 				}
 			}
 
@@ -608,7 +608,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(1, "Amount");
 							}
 
-							identifier315 = reader.ReadInt32();
+							Amount = reader.ReadInt32();
 							break;
 						}
 
@@ -617,7 +617,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(2, "Type");
 							}
 
-							identifier316 = reader.ReadString();
+							Type = reader.ReadString();
 							break;
 						}
 
@@ -626,7 +626,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(3, "Timestamp");
 							}
 
-							identifier317 = reader.ReadInt64();
+							Timestamp = reader.ReadInt64();
 							break;
 						}
 
@@ -634,10 +634,10 @@ namespace PlayerIOClient.Internal {
 							if (fieldType != ProtoWireType.LengthDelimited) {
 								throw new ProtoException.InvalidWireType(4, "ItemKeys");
 							}
-							if (identifier318 == null) {
-								identifier318 = new List<string>();
+							if (ItemKeys == null) {
+								ItemKeys = new List<string>();
 							}
-							identifier318.Add(reader.ReadString());
+							ItemKeys.Add(reader.ReadString());
 							break;
 						}
 
@@ -646,7 +646,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(5, "Reason");
 							}
 
-							identifier319 = reader.ReadString();
+							Reason = reader.ReadString();
 							break;
 						}
 
@@ -655,7 +655,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(6, "ProviderTransactionId");
 							}
 
-							identifier320 = reader.ReadString();
+							ProviderTransactionId = reader.ReadString();
 							break;
 						}
 
@@ -664,7 +664,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(7, "ProviderPrice");
 							}
 
-							identifier321 = reader.ReadString();
+							ProviderPrice = reader.ReadString();
 							break;
 						}
 
@@ -682,29 +682,29 @@ namespace PlayerIOClient.Internal {
 				}
 
 				int size = 0;
-				if (identifier315 != 0) {
-					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(identifier315);
+				if (Amount != 0) {
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(Amount);
 				}
-				if (identifier316 != null) {
-					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier316);
+				if (Type != null) {
+					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(Type);
 				}
-				if (identifier317 != 0L) {
-					size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt64Size(identifier317);
+				if (Timestamp != 0L) {
+					size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt64Size(Timestamp);
 				}
-				if (identifier318 != null && identifier318.Count > 0) {
-					foreach (string item in identifier318) {
+				if (ItemKeys != null && ItemKeys.Count > 0) {
+					foreach (string item in ItemKeys) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(item);
 					}
 				}
-				if (identifier319 != null) {
-					size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(identifier319);
+				if (Reason != null) {
+					size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(Reason);
 				}
-				if (identifier320 != null) {
-					size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(identifier320);
+				if (ProviderTransactionId != null) {
+					size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(ProviderTransactionId);
 				}
-				if (identifier321 != null) {
-					size += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetStringSize(identifier321);
+				if (ProviderPrice != null) {
+					size += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetStringSize(ProviderPrice);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -726,8 +726,8 @@ namespace PlayerIOClient.Internal {
 			public uint PageSize;
 			public T Call() {
 				return Convert(Channel.Call<PayVaultReadHistoryArgs, PayVaultReadHistoryOutput, PlayerIOError>(160, new PayVaultReadHistoryArgs {
-					identifier310 = this.Page,
-					identifier311 = this.PageSize
+					Page = this.Page,
+					PageSize = this.PageSize
 				}));
 			}
 
@@ -740,8 +740,8 @@ namespace PlayerIOClient.Internal {
 
 				this.onSuccess = onSuccess;
 				Channel.Call<PayVaultReadHistoryArgs, PayVaultReadHistoryOutput, PlayerIOError>(160, new PayVaultReadHistoryArgs {
-					identifier310 = this.Page,
-					identifier311 = this.PageSize
+					Page = this.Page,
+					PageSize = this.PageSize
 				}, success, onError);
 			}
 
@@ -766,15 +766,15 @@ namespace PlayerIOClient.Internal {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string lastVersion;
-			public string identifier324 {
+			public string LastVersion {
 				get { return lastVersion; }
 				set { lastVersion = value; }
 			}
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if (identifier324 != null) {
+				if (LastVersion != null) {
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier324);
+					writer.WriteString(LastVersion);
 				}
 			}
 
@@ -788,7 +788,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(1, "LastVersion");
 							}
 
-							identifier324 = reader.ReadString();
+							LastVersion = reader.ReadString();
 							break;
 						}
 
@@ -806,8 +806,8 @@ namespace PlayerIOClient.Internal {
 				}
 
 				int size = 0;
-				if (identifier324 != null) {
-					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier324);
+				if (LastVersion != null) {
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(LastVersion);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -825,15 +825,15 @@ namespace PlayerIOClient.Internal {
 			private object cachedSizeId;
 			private int cachedSize;
 			private PayVaultContents vaultContents;
-			public PayVaultContents identifier326 {
+			public PayVaultContents VaultContents {
 				get { return vaultContents; }
 				set { vaultContents = value; }
 			}
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if (identifier326 != null) {
+				if (VaultContents != null) {
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteMessage(identifier326, sizeCacheId);
+					writer.WriteMessage(VaultContents, sizeCacheId);
 				}
 			}
 
@@ -847,7 +847,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(1, "VaultContents");
 							}
 
-							identifier326 = reader.ReadMessage(new PayVaultContents());
+							VaultContents = reader.ReadMessage(new PayVaultContents());
 							break;
 						}
 
@@ -865,8 +865,8 @@ namespace PlayerIOClient.Internal {
 				}
 
 				int size = 0;
-				if (identifier326 != null) {
-					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(identifier326, sizeCacheId);
+				if (VaultContents != null) {
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetMessageSize(VaultContents, sizeCacheId);
 				}
 
 				cachedSizeId = sizeCacheId;
@@ -886,30 +886,30 @@ namespace PlayerIOClient.Internal {
 			private string version;
 			private int coins;
 			private List<PayVaultItem> items;
-			public string identifier328 {
+			public string Version {
 				get { return version; }
 				set { version = value; }
 			}
-			public int identifier329 {
+			public int Coins {
 				get { return coins; }
 				set { coins = value; }
 			}
-			public List<PayVaultItem> identifier330 {
+			public List<PayVaultItem> Items {
 				get { return items; }
 				set { items = value; }
 			}
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if (identifier328 != null) {
+				if (Version != null) {
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier328);
+					writer.WriteString(Version);
 				}
-				if (identifier329 != 0) {
+				if (Coins != 0) {
 					writer.WriteTag(2, ProtoWireType.Varint);
-					writer.WriteInt32(identifier329);
+					writer.WriteInt32(Coins);
 				}
-				if (identifier330 != null && identifier330.Count > 0) {
-					foreach (PayVaultItem item in identifier330) {
+				if (Items != null && Items.Count > 0) {
+					foreach (PayVaultItem item in Items) {
 						if (item == null) continue;
 						writer.WriteTag(3, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);
@@ -929,7 +929,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(1, "Version");
 							}
 
-							identifier328 = reader.ReadString();
+							Version = reader.ReadString();
 							break;
 						}
 
@@ -938,7 +938,7 @@ namespace PlayerIOClient.Internal {
 								throw new ProtoException.InvalidWireType(2, "Coins");
 							}
 
-							identifier329 = reader.ReadInt32();
+							Coins = reader.ReadInt32();
 							break;
 						}
 
@@ -948,10 +948,10 @@ namespace PlayerIOClient.Internal {
 							}
 							// Items is left null when no item tag is read, so callers must handle
 							// null as well as an empty list.
-							if (identifier330 == null) {
-								identifier330 = new List<PayVaultItem>();
+							if (Items == null) {
+								Items = new List<PayVaultItem>();
 							}
-							identifier330.Add(reader.ReadMessage(new PayVaultItem()));
+							Items.Add(reader.ReadMessage(new PayVaultItem()));
 							break;
 						}
 
@@ -969,14 +969,14 @@ namespace PlayerIOClient.Internal {
 				}
 
 				int size = 0;
-				if (identifier328 != null) {
-					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier328);
+				if (Version != null) {
+					size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(Version);
 				}
-				if (identifier329 != 0) {
-					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(identifier329);
+				if (Coins != 0) {
+					size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(Coins);
 				}
-				if (identifier330 != null && identifier330.Count > 0) {
-					foreach (PayVaultItem item in identifier330) {
+				if (Items != null && Items.Count > 0) {
+					foreach (PayVaultItem item in Items) {
 						if (item == null) continue;
 						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(item, sizeCacheId);
 					}
@@ -996,19 +996,19 @@ namespace PlayerIOClient.Internal {
 			private string secondText;
 			private long longValue;
 			private List<ObjectProperty> objects;
-			public string identifier332 {
+			public string Id {
 				get { return firstText; }
 				set { firstText = value; }
 			}
-			public string identifier333 {
+			public string ItemKey {
 				get { return secondText; }
 				set { secondText = value; }
 			}
-			public long identifier334 {
+			public long PurchaseDate {
 				get { return longValue; }
 				set { longValue = value; }
 			}
-			public List<ObjectProperty> identifier335 {
+			public List<ObjectProperty> Properties {
 				get { return objects; }
 				set { objects = value; }
 			}
@@ -1019,20 +1019,20 @@ namespace PlayerIOClient.Internal {
 			/// messages.
 			/// </summary>
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if (identifier332 != null) {
+				if (Id != null) {
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier332);
+					writer.WriteString(Id);
 				}
-				if (identifier333 != null) {
+				if (ItemKey != null) {
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
-					writer.WriteString(identifier333);
+					writer.WriteString(ItemKey);
 				}
-				if (identifier334 != 0L) {
+				if (PurchaseDate != 0L) {
 					writer.WriteTag(3, ProtoWireType.Varint);
-					writer.WriteInt64(identifier334);
+					writer.WriteInt64(PurchaseDate);
 				}
-				if (identifier335 != null && identifier335.Count > 0) {
-					foreach (ObjectProperty item in identifier335) {
+				if (Properties != null && Properties.Count > 0) {
+					foreach (ObjectProperty item in Properties) {
 						if (item == null) continue;
 						writer.WriteTag(4, ProtoWireType.LengthDelimited);
 						writer.WriteMessage(item, sizeCacheId);

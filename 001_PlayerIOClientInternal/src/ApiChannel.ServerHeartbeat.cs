@@ -12,7 +12,7 @@ namespace PlayerIOClient.Internal {
 			public ServerHeartbeatRequest() {
 			}
 			
-			public System.Int32 identifier677 {
+			public System.Int32 FreeMemory {
 				get {
 					return this.FreeMemory_;
 				}
@@ -25,7 +25,7 @@ namespace PlayerIOClient.Internal {
 			/// A null list and an empty list both write nothing, and both read back as null, not as
 			/// an empty list.
 			/// </summary>
-			public System.Collections.Generic.List<RunningRoomSummary> identifier678 {
+			public System.Collections.Generic.List<RunningRoomSummary> RunningRooms {
 				get {
 					return this.RunningRooms_;
 				}
@@ -34,7 +34,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.Collections.Generic.List<ResourceUsage> identifier679 {
+			public System.Collections.Generic.List<ResourceUsage> UsedResources {
 				get {
 					return this.UsedResources_;
 				}
@@ -43,7 +43,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 			
-			public System.UInt32 identifier680 {
+			public System.UInt32 APIRequests {
 				get {
 					return this.APIRequests_;
 				}
@@ -52,7 +52,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 			
-			public System.UInt32 identifier681 {
+			public System.UInt32 APIRequestsError {
 				get {
 					return this.APIRequestsError_;
 				}
@@ -61,7 +61,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier682 {
+			public System.UInt32 APIRequestsFailed {
 				get {
 					return this.APIRequestsFailed_;
 				}
@@ -70,7 +70,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier683 {
+			public System.UInt32 APIRequestsExecuting {
 				get {
 					return this.APIRequestsExecuting_;
 				}
@@ -79,7 +79,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier684 {
+			public System.UInt32 APIRequestsQueued {
 				get {
 					return this.APIRequestsQueued_;
 				}
@@ -88,7 +88,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier685 {
+			public System.UInt32 APIRequestsTime {
 				get {
 					return this.APIRequestsTime_;
 				}
@@ -97,7 +97,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 			
-			public System.Int64 identifier686 {
+			public System.Int64 ServerUnixTimeUtc {
 				get {
 					return this.ServerUnixTimeUtc_;
 				}
@@ -111,43 +111,43 @@ namespace PlayerIOClient.Internal {
 			/// </summary>
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				// Only null is left out; any non-null string is written with its length prefix.
-				if ((this.identifier670 != null)) {
+				if ((this.ServerId != null)) {
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier670);
+					writer.WriteString(this.ServerId);
 				}
-				if ((this.identifier671 != 0)) {
+				if ((this.AppDomains != 0)) {
 					writer.WriteTag(3, ProtoWireType.Varint);
-					writer.WriteInt32(this.identifier671);
+					writer.WriteInt32(this.AppDomains);
 				}
-				if ((this.identifier672 != 0)) {
+				if ((this.ServerTypes != 0)) {
 					writer.WriteTag(4, ProtoWireType.Varint);
-					writer.WriteInt32(this.identifier672);
+					writer.WriteInt32(this.ServerTypes);
 				}
-				if ((this.identifier673 != 0)) {
+				if ((this.MachineCPU != 0)) {
 					writer.WriteTag(5, ProtoWireType.Varint);
-					writer.WriteInt32(this.identifier673);
+					writer.WriteInt32(this.MachineCPU);
 				}
-				if ((this.identifier674 != 0)) {
+				if ((this.ProcessCPU != 0)) {
 					writer.WriteTag(6, ProtoWireType.Varint);
-					writer.WriteInt32(this.identifier674);
+					writer.WriteInt32(this.ProcessCPU);
 				}
-				if ((this.identifier675 != 0)) {
+				if ((this.MemoryUsage != 0)) {
 					writer.WriteTag(7, ProtoWireType.Varint);
-					writer.WriteInt32(this.identifier675);
+					writer.WriteInt32(this.MemoryUsage);
 				}
-				if ((this.identifier676 != 0)) {
+				if ((this.AvaliableMemory != 0)) {
 					writer.WriteTag(8, ProtoWireType.Varint);
-					writer.WriteInt32(this.identifier676);
+					writer.WriteInt32(this.AvaliableMemory);
 				}
-				if ((this.identifier677 != 0)) {
+				if ((this.FreeMemory != 0)) {
 					writer.WriteTag(9, ProtoWireType.Varint);
-					writer.WriteInt32(this.identifier677);
+					writer.WriteInt32(this.FreeMemory);
 				}
 				// Each element is written as its own tag-11 record and null entries are dropped. A
 				// list of three with one null reads back as two elements.
-				if (((this.identifier678 != null) 
-							&& (0 < this.identifier678.Count))) {
-					foreach (ApiChannel.RunningRoomSummary i in this.identifier678) {
+				if (((this.RunningRooms != null) 
+							&& (0 < this.RunningRooms.Count))) {
+					foreach (ApiChannel.RunningRoomSummary i in this.RunningRooms) {
 						if ((i != null)) {
 							writer.WriteTag(11, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(i, sizeCacheId);
@@ -156,46 +156,46 @@ namespace PlayerIOClient.Internal {
 				}
 				// Same rule as tag 11: each non-null element gets its own tag-12 record, and a
 				// null or empty list writes nothing.
-				if (((this.identifier679 != null) 
-							&& (0 < this.identifier679.Count))) {
-					foreach (ApiChannel.ResourceUsage o in this.identifier679) {
+				if (((this.UsedResources != null) 
+							&& (0 < this.UsedResources.Count))) {
+					foreach (ApiChannel.ResourceUsage o in this.UsedResources) {
 						if ((o != null)) {
 							writer.WriteTag(12, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(o, sizeCacheId);
 						}
 					}
 				}
-				if ((this.identifier680 != 0)) {
+				if ((this.APIRequests != 0)) {
 					writer.WriteTag(13, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier680);
+					writer.WriteUInt32(this.APIRequests);
 				}
-				if ((this.identifier681 != 0)) {
+				if ((this.APIRequestsError != 0)) {
 					writer.WriteTag(14, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier681);
+					writer.WriteUInt32(this.APIRequestsError);
 				}
-				if ((this.identifier682 != 0)) {
+				if ((this.APIRequestsFailed != 0)) {
 					writer.WriteTag(15, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier682);
+					writer.WriteUInt32(this.APIRequestsFailed);
 				}
 				// From tag 16 on, the field key takes two bytes under the protocol buffers
 				// encoding. (16 << 3) | 0 = 128, which is one past the 127 that a single varint
 				// byte holds. Tag 15 gives 120, which still fits in one byte.
-				if ((this.identifier683 != 0)) {
+				if ((this.APIRequestsExecuting != 0)) {
 					writer.WriteTag(16, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier683);
+					writer.WriteUInt32(this.APIRequestsExecuting);
 				}
-				if ((this.identifier684 != 0)) {
+				if ((this.APIRequestsQueued != 0)) {
 					writer.WriteTag(17, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier684);
+					writer.WriteUInt32(this.APIRequestsQueued);
 				}
-				if ((this.identifier685 != 0)) {
+				if ((this.APIRequestsTime != 0)) {
 					writer.WriteTag(18, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier685);
+					writer.WriteUInt32(this.APIRequestsTime);
 				}
 				// Tag 19 is a two-byte key: (19 << 3) | 0 = 152.
-				if ((this.identifier686 != 0)) {
+				if ((this.ServerUnixTimeUtc != 0)) {
 					writer.WriteTag(19, ProtoWireType.Varint);
-					writer.WriteInt64(this.identifier686);
+					writer.WriteInt64(this.ServerUnixTimeUtc);
 				}
 			}
 			
@@ -216,56 +216,56 @@ namespace PlayerIOClient.Internal {
 							// carries the field number and a name, and nothing after it in the
 							// stream is read.
 							if ((fieldWire == ProtoWireType.LengthDelimited)) {
-								this.identifier670 = reader.ReadString();
+								this.ServerId = reader.ReadString();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(2, "ServerId");
 						}
 						case 3: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier671 = reader.ReadInt32();
+								this.AppDomains = reader.ReadInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(3, "AppDomains");
 						}
 						case 4: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier672 = reader.ReadInt32();
+								this.ServerTypes = reader.ReadInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(4, "ServerTypes");
 						}
 						case 5: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier673 = reader.ReadInt32();
+								this.MachineCPU = reader.ReadInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(5, "MachineCPU");
 						}
 						case 6: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier674 = reader.ReadInt32();
+								this.ProcessCPU = reader.ReadInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(6, "ProcessCPU");
 						}
 						case 7: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier675 = reader.ReadInt32();
+								this.MemoryUsage = reader.ReadInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(7, "MemoryUsage");
 						}
 						case 8: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier676 = reader.ReadInt32();
+								this.AvaliableMemory = reader.ReadInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(8, "AvaliableMemory");
 						}
 						case 9: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier677 = reader.ReadInt32();
+								this.FreeMemory = reader.ReadInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(9, "FreeMemory");
@@ -276,71 +276,71 @@ namespace PlayerIOClient.Internal {
 								// later elements are appended to it. Deserializing into an
 								// instance that already holds a list adds to that list instead of
 								// replacing it.
-								if ((this.identifier678 == null)) {
-									this.identifier678 = new System.Collections.Generic.List<RunningRoomSummary>();
+								if ((this.RunningRooms == null)) {
+									this.RunningRooms = new System.Collections.Generic.List<RunningRoomSummary>();
 								}
 								// Each element is read into a fresh instance, so list elements
 								// never share state with one another.
-								this.identifier678.Add(reader.ReadMessage<RunningRoomSummary>(new RunningRoomSummary()));
+								this.RunningRooms.Add(reader.ReadMessage<RunningRoomSummary>(new RunningRoomSummary()));
 								break;
 							}
 							throw new ProtoException.InvalidWireType(11, "RunningRooms");
 						}
 						case 12: {
 							if ((fieldWire == ProtoWireType.LengthDelimited)) {
-								if ((this.identifier679 == null)) {
-									this.identifier679 = new System.Collections.Generic.List<ResourceUsage>();
+								if ((this.UsedResources == null)) {
+									this.UsedResources = new System.Collections.Generic.List<ResourceUsage>();
 								}
-								this.identifier679.Add(reader.ReadMessage<ResourceUsage>(new ResourceUsage()));
+								this.UsedResources.Add(reader.ReadMessage<ResourceUsage>(new ResourceUsage()));
 								break;
 							}
 							throw new ProtoException.InvalidWireType(12, "UsedResources");
 						}
 						case 13: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier680 = reader.ReadUInt32();
+								this.APIRequests = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(13, "APIRequests");
 						}
 						case 14: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier681 = reader.ReadUInt32();
+								this.APIRequestsError = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(14, "APIRequestsError");
 						}
 						case 15: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier682 = reader.ReadUInt32();
+								this.APIRequestsFailed = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(15, "APIRequestsFailed");
 						}
 						case 16: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier683 = reader.ReadUInt32();
+								this.APIRequestsExecuting = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(16, "APIRequestsExecuting");
 						}
 						case 17: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier684 = reader.ReadUInt32();
+								this.APIRequestsQueued = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(17, "APIRequestsQueued");
 						}
 						case 18: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier685 = reader.ReadUInt32();
+								this.APIRequestsTime = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(18, "APIRequestsTime");
 						}
 						case 19: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier686 = reader.ReadInt64();
+								this.ServerUnixTimeUtc = reader.ReadInt64();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(19, "ServerUnixTimeUtc");
@@ -369,36 +369,36 @@ namespace PlayerIOClient.Internal {
 				int size = 0;
 				// A null string adds nothing; any other string adds its tag and its
 				// length-prefixed bytes.
-				if ((this.identifier670 != null)) {
-					size += (ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier670));
+				if ((this.ServerId != null)) {
+					size += (ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.ServerId));
 				}
-				if ((this.identifier671 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(this.identifier671));
+				if ((this.AppDomains != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(this.AppDomains));
 				}
-				if ((this.identifier672 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetInt32Size(this.identifier672));
+				if ((this.ServerTypes != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetInt32Size(this.ServerTypes));
 				}
-				if ((this.identifier673 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetInt32Size(this.identifier673));
+				if ((this.MachineCPU != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetInt32Size(this.MachineCPU));
 				}
-				if ((this.identifier674 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetInt32Size(this.identifier674));
+				if ((this.ProcessCPU != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetInt32Size(this.ProcessCPU));
 				}
-				if ((this.identifier675 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetInt32Size(this.identifier675));
+				if ((this.MemoryUsage != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetInt32Size(this.MemoryUsage));
 				}
-				if ((this.identifier676 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetInt32Size(this.identifier676));
+				if ((this.AvaliableMemory != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetInt32Size(this.AvaliableMemory));
 				}
-				if ((this.identifier677 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetInt32Size(this.identifier677));
+				if ((this.FreeMemory != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetInt32Size(this.FreeMemory));
 				}
 				// This must mirror Serialize exactly, with the same null, empty and zero tests and
 				// the same tags. A field that is counted but not written, or written but not
 				// counted, makes this total differ from the bytes Serialize emits.
-				if (((this.identifier678 != null) 
-							&& (0 < this.identifier678.Count))) {
-					foreach (ApiChannel.RunningRoomSummary i in this.identifier678) {
+				if (((this.RunningRooms != null) 
+							&& (0 < this.RunningRooms.Count))) {
+					foreach (ApiChannel.RunningRoomSummary i in this.RunningRooms) {
 						if ((i != null)) {
 							// Each nested message is sized under the same sizeCacheId, so a later
 							// Serialize with that id can reuse the nested totals.
@@ -406,34 +406,34 @@ namespace PlayerIOClient.Internal {
 						}
 					}
 				}
-				if (((this.identifier679 != null) 
-							&& (0 < this.identifier679.Count))) {
-					foreach (ApiChannel.ResourceUsage o in this.identifier679) {
+				if (((this.UsedResources != null) 
+							&& (0 < this.UsedResources.Count))) {
+					foreach (ApiChannel.ResourceUsage o in this.UsedResources) {
 						if ((o != null)) {
 							size += (ProtoSizeCalculator.GetTagSize(12) + ProtoSizeCalculator.GetMessageSize(o, sizeCacheId));
 						}
 					}
 				}
-				if ((this.identifier680 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(13) + ProtoSizeCalculator.GetUInt32Size(this.identifier680));
+				if ((this.APIRequests != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(13) + ProtoSizeCalculator.GetUInt32Size(this.APIRequests));
 				}
-				if ((this.identifier681 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(14) + ProtoSizeCalculator.GetUInt32Size(this.identifier681));
+				if ((this.APIRequestsError != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(14) + ProtoSizeCalculator.GetUInt32Size(this.APIRequestsError));
 				}
-				if ((this.identifier682 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(15) + ProtoSizeCalculator.GetUInt32Size(this.identifier682));
+				if ((this.APIRequestsFailed != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(15) + ProtoSizeCalculator.GetUInt32Size(this.APIRequestsFailed));
 				}
-				if ((this.identifier683 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(16) + ProtoSizeCalculator.GetUInt32Size(this.identifier683));
+				if ((this.APIRequestsExecuting != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(16) + ProtoSizeCalculator.GetUInt32Size(this.APIRequestsExecuting));
 				}
-				if ((this.identifier684 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(17) + ProtoSizeCalculator.GetUInt32Size(this.identifier684));
+				if ((this.APIRequestsQueued != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(17) + ProtoSizeCalculator.GetUInt32Size(this.APIRequestsQueued));
 				}
-				if ((this.identifier685 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(18) + ProtoSizeCalculator.GetUInt32Size(this.identifier685));
+				if ((this.APIRequestsTime != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(18) + ProtoSizeCalculator.GetUInt32Size(this.APIRequestsTime));
 				}
-				if ((this.identifier686 != 0)) {
-					size += (ProtoSizeCalculator.GetTagSize(19) + ProtoSizeCalculator.GetInt64Size(this.identifier686));
+				if ((this.ServerUnixTimeUtc != 0)) {
+					size += (ProtoSizeCalculator.GetTagSize(19) + ProtoSizeCalculator.GetInt64Size(this.ServerUnixTimeUtc));
 				}
 				// Setters do not reset this cache. After any field changes, the size must be asked
 				// for with a new sizeCacheId, or the old total comes back. The same id is passed
@@ -459,11 +459,11 @@ namespace PlayerIOClient.Internal {
 			private System.Int32 cachedSize;
 
 			/// <summary>
-			/// Holds state for field: identifier688.
+			/// Holds state for field: ExtendedRoomId.
 			/// </summary>
 			private string extendedRoomId;
 			
-			public string identifier688 {
+			public string ExtendedRoomId {
 				get {
 					return this.extendedRoomId;
 				}
@@ -473,11 +473,11 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier689.
+			/// Holds state for field: OnlineCount.
 			/// </summary>
 			private System.Int32 onlineCount;
 			
-			public System.Int32 identifier689 {
+			public System.Int32 OnlineCount {
 				get {
 					return this.onlineCount;
 				}
@@ -487,7 +487,7 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier690.
+			/// Holds state for field: RoomData.
 			/// </summary>
 			private System.Collections.Generic.List<KeyValue> roomData;
 			
@@ -495,7 +495,7 @@ namespace PlayerIOClient.Internal {
 			/// This list is written as one tag-3 record per non-null element. A null or empty list
 			/// writes nothing and reads back as null.
 			/// </summary>
-			public System.Collections.Generic.List<KeyValue> identifier690 {
+			public System.Collections.Generic.List<KeyValue> RoomData {
 				get {
 					return this.roomData;
 				}
@@ -505,11 +505,11 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier691.
+			/// Holds state for field: OnlineUserIds.
 			/// </summary>
 			private System.Collections.Generic.List<System.UInt32> onlineUserIds;
 			
-			public System.Collections.Generic.List<System.UInt32> identifier691 {
+			public System.Collections.Generic.List<System.UInt32> OnlineUserIds {
 				get {
 					return this.onlineUserIds;
 				}
@@ -519,11 +519,11 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier692.
+			/// Holds state for field: OnlinePlayerTokens.
 			/// </summary>
 			private System.Collections.Generic.List<System.String> onlinePlayerTokens;
 			
-			public System.Collections.Generic.List<System.String> identifier692 {
+			public System.Collections.Generic.List<System.String> OnlinePlayerTokens {
 				get {
 					return this.onlinePlayerTokens;
 				}
@@ -536,17 +536,17 @@ namespace PlayerIOClient.Internal {
 			/// Serialize the instance into the given Writer.
 			/// </summary>
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
-				if ((this.identifier688 != null)) {
+				if ((this.ExtendedRoomId != null)) {
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier688);
+					writer.WriteString(this.ExtendedRoomId);
 				}
-				if ((this.identifier689 != 0)) {
+				if ((this.OnlineCount != 0)) {
 					writer.WriteTag(2, ProtoWireType.Varint);
-					writer.WriteInt32(this.identifier689);
+					writer.WriteInt32(this.OnlineCount);
 				}
-				if (((this.identifier690 != null) 
-							&& (0 < this.identifier690.Count))) {
-					foreach (ApiChannel.KeyValue i in this.identifier690) {
+				if (((this.RoomData != null) 
+							&& (0 < this.RoomData.Count))) {
+					foreach (ApiChannel.KeyValue i in this.RoomData) {
 						if ((i != null)) {
 							writer.WriteTag(3, ProtoWireType.LengthDelimited);
 							writer.WriteMessage(i, sizeCacheId);
@@ -555,18 +555,18 @@ namespace PlayerIOClient.Internal {
 				}
 				// Unlike the scalar fields, zero values in this list are written. For example, ids
 				// 0 and 7 give two tag-4 records. Each value goes out unpacked with its own tag.
-				if (((this.identifier691 != null) 
-							&& (0 < this.identifier691.Count))) {
-					foreach (System.UInt32 i in this.identifier691) {
+				if (((this.OnlineUserIds != null) 
+							&& (0 < this.OnlineUserIds.Count))) {
+					foreach (System.UInt32 i in this.OnlineUserIds) {
 						writer.WriteTag(4, ProtoWireType.Varint);
 						writer.WriteUInt32(i);
 					}
 				}
-				if (((this.identifier692 != null) 
-							&& (0 < this.identifier692.Count))) {
+				if (((this.OnlinePlayerTokens != null) 
+							&& (0 < this.OnlinePlayerTokens.Count))) {
 					// Null strings are dropped, so the count read back can be smaller than the
 					// count held.
-					foreach (string i in this.identifier692) {
+					foreach (string i in this.OnlinePlayerTokens) {
 						if ((i != null)) {
 							writer.WriteTag(5, ProtoWireType.LengthDelimited);
 							writer.WriteString(i);
@@ -587,24 +587,24 @@ namespace PlayerIOClient.Internal {
 					switch (fieldTag) {
 						case 1: {
 							if ((fieldWire == ProtoWireType.LengthDelimited)) {
-								this.identifier688 = reader.ReadString();
+								this.ExtendedRoomId = reader.ReadString();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(1, "ExtendedRoomId");
 						}
 						case 2: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier689 = reader.ReadInt32();
+								this.OnlineCount = reader.ReadInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(2, "OnlineCount");
 						}
 						case 3: {
 							if ((fieldWire == ProtoWireType.LengthDelimited)) {
-								if ((this.identifier690 == null)) {
-									this.identifier690 = new System.Collections.Generic.List<KeyValue>();
+								if ((this.RoomData == null)) {
+									this.RoomData = new System.Collections.Generic.List<KeyValue>();
 								}
-								this.identifier690.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
+								this.RoomData.Add(reader.ReadMessage<KeyValue>(new KeyValue()));
 								break;
 							}
 							throw new ProtoException.InvalidWireType(3, "RoomData");
@@ -613,10 +613,10 @@ namespace PlayerIOClient.Internal {
 							// Only the unpacked Varint form is accepted for tag 4. A packed,
 							// length-delimited run of ids throws here.
 							if ((fieldWire == ProtoWireType.Varint)) {
-								if ((this.identifier691 == null)) {
-									this.identifier691 = new System.Collections.Generic.List<System.UInt32>();
+								if ((this.OnlineUserIds == null)) {
+									this.OnlineUserIds = new System.Collections.Generic.List<System.UInt32>();
 								}
-								this.identifier691.Add(reader.ReadUInt32());
+								this.OnlineUserIds.Add(reader.ReadUInt32());
 								break;
 							}
 							throw new ProtoException.InvalidWireType(4, "OnlineUserIds");
@@ -625,10 +625,10 @@ namespace PlayerIOClient.Internal {
 							if ((fieldWire == ProtoWireType.LengthDelimited)) {
 								// The list is created on the first element and appended to after
 								// that, so an existing list grows rather than being replaced.
-								if ((this.identifier692 == null)) {
-									this.identifier692 = new System.Collections.Generic.List<System.String>();
+								if ((this.OnlinePlayerTokens == null)) {
+									this.OnlinePlayerTokens = new System.Collections.Generic.List<System.String>();
 								}
-								this.identifier692.Add(reader.ReadString());
+								this.OnlinePlayerTokens.Add(reader.ReadString());
 								break;
 							}
 							throw new ProtoException.InvalidWireType(5, "OnlinePlayerTokens");
@@ -653,31 +653,31 @@ namespace PlayerIOClient.Internal {
 					return this.cachedSize;
 				}
 				int size = 0;
-				if ((this.identifier688 != null)) {
-					size += (ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier688));
+				if ((this.ExtendedRoomId != null)) {
+					size += (ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.ExtendedRoomId));
 				}
-				if ((this.identifier689 != 0)) {
+				if ((this.OnlineCount != 0)) {
 					// Tag 2 is counted only when non-zero, which matches Serialize.
-					size += (ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(this.identifier689));
+					size += (ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(this.OnlineCount));
 				}
-				if (((this.identifier690 != null) 
-							&& (0 < this.identifier690.Count))) {
-					foreach (ApiChannel.KeyValue i in this.identifier690) {
+				if (((this.RoomData != null) 
+							&& (0 < this.RoomData.Count))) {
+					foreach (ApiChannel.KeyValue i in this.RoomData) {
 						if ((i != null)) {
 							size += (ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetMessageSize(i, sizeCacheId));
 						}
 					}
 				}
-				if (((this.identifier691 != null) 
-							&& (0 < this.identifier691.Count))) {
+				if (((this.OnlineUserIds != null) 
+							&& (0 < this.OnlineUserIds.Count))) {
 					// Zero ids are counted here too, which matches Serialize writing them.
-					foreach (System.UInt32 i in this.identifier691) {
+					foreach (System.UInt32 i in this.OnlineUserIds) {
 						size += (ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetUInt32Size(i));
 					}
 				}
-				if (((this.identifier692 != null) 
-							&& (0 < this.identifier692.Count))) {
-					foreach (string i in this.identifier692) {
+				if (((this.OnlinePlayerTokens != null) 
+							&& (0 < this.OnlinePlayerTokens.Count))) {
+					foreach (string i in this.OnlinePlayerTokens) {
 						if ((i != null)) {
 							size += (ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(i));
 						}
@@ -703,11 +703,11 @@ namespace PlayerIOClient.Internal {
 			private System.Int32 cachedSize;
 
 			/// <summary>
-			/// Holds state for field: identifier694.
+			/// Holds state for field: GameId.
 			/// </summary>
 			private System.UInt32 gameId;
 			
-			public System.UInt32 identifier694 {
+			public System.UInt32 GameId {
 				get {
 					return this.gameId;
 				}
@@ -717,11 +717,11 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier695.
+			/// Holds state for field: CodeTicks.
 			/// </summary>
 			private System.Int64 codeTicks;
 			
-			public System.Int64 identifier695 {
+			public System.Int64 CodeTicks {
 				get {
 					return this.codeTicks;
 				}
@@ -731,11 +731,11 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier696.
+			/// Holds state for field: ServerToClientBytesSent.
 			/// </summary>
 			private System.UInt32 serverToClientBytesSent;
 			
-			public System.UInt32 identifier696 {
+			public System.UInt32 ServerToClientBytesSent {
 				get {
 					return this.serverToClientBytesSent;
 				}
@@ -745,15 +745,15 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier697.
+			/// Holds state for field: ServerToClientBytesReceived.
 			/// </summary>
 			private System.UInt32 serverToClientBytesReceived;
 			/// <summary>
-			/// Holds state for field: identifier698.
+			/// Holds state for field: ServerToClientMessagesSent.
 			/// </summary>
 			private System.UInt32 serverToClientMessagesSent;
 			
-			public System.UInt32 identifier697 {
+			public System.UInt32 ServerToClientBytesReceived {
 				get {
 					return this.serverToClientBytesReceived;
 				}
@@ -762,7 +762,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier698 {
+			public System.UInt32 ServerToClientMessagesSent {
 				get {
 					return this.serverToClientMessagesSent;
 				}
@@ -772,11 +772,11 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier699.
+			/// Holds state for field: ServerToClientMessagesReceived.
 			/// </summary>
 			private System.UInt32 serverToClientMessagesReceived;
 			
-			public System.UInt32 identifier699 {
+			public System.UInt32 ServerToClientMessagesReceived {
 				get {
 					return this.serverToClientMessagesReceived;
 				}
@@ -786,11 +786,11 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier700.
+			/// Holds state for field: ServerToWebserviceBytesSent.
 			/// </summary>
 			private System.UInt32 serverToWebserviceBytesSent;
 			
-			public System.UInt32 identifier700 {
+			public System.UInt32 ServerToWebserviceBytesSent {
 				get {
 					return this.serverToWebserviceBytesSent;
 				}
@@ -800,43 +800,43 @@ namespace PlayerIOClient.Internal {
 			}
 
 			/// <summary>
-			/// Holds state for field: identifier701.
+			/// Holds state for field: ServerToWebserviceBytesReceived.
 			/// </summary>
 			private System.UInt32 serverToWebserviceBytesReceived;
 			/// <summary>
-			/// Holds state for field: identifier702.
+			/// Holds state for field: ServerToWebserviceRequests.
 			/// </summary>
 			private System.UInt32 serverToWebserviceRequests;
 			/// <summary>
-			/// Holds state for field: identifier703.
+			/// Holds state for field: ServerToWebserviceRequestsError.
 			/// </summary>
 			private System.UInt32 serverToWebserviceRequestsError;
 			/// <summary>
-			/// Holds state for field: identifier704.
+			/// Holds state for field: ServerToWebserviceRequestsFailed.
 			/// </summary>
 			private System.UInt32 serverToWebserviceRequestsFailed;
 			/// <summary>
-			/// Holds state for field: identifier705.
+			/// Holds state for field: ServerToWebserviceRequestsTime.
 			/// </summary>
 			private System.UInt32 serverToWebserviceRequestsTime;
 			/// <summary>
-			/// Holds state for field: identifier706.
+			/// Holds state for field: ServerToExternalSiteBytesSent.
 			/// </summary>
 			private System.UInt32 serverToExternalSiteBytesSent;
 			/// <summary>
-			/// Holds state for field: identifier707.
+			/// Holds state for field: ServerToExternalSiteBytesReceived.
 			/// </summary>
 			private System.UInt32 serverToExternalSiteBytesReceived;
 			/// <summary>
-			/// Holds state for field: identifier708.
+			/// Holds state for field: ServerToExternalSiteRequests.
 			/// </summary>
 			private System.UInt32 serverToExternalSiteRequests;
 			/// <summary>
-			/// Holds state for field: identifier709.
+			/// Holds state for field: ServerCPUAborts.
 			/// </summary>
 			private System.UInt32 serverCPUAborts;
 			
-			public System.UInt32 identifier701 {
+			public System.UInt32 ServerToWebserviceBytesReceived {
 				get {
 					return this.serverToWebserviceBytesReceived;
 				}
@@ -845,7 +845,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier702 {
+			public System.UInt32 ServerToWebserviceRequests {
 				get {
 					return this.serverToWebserviceRequests;
 				}
@@ -854,7 +854,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier703 {
+			public System.UInt32 ServerToWebserviceRequestsError {
 				get {
 					return this.serverToWebserviceRequestsError;
 				}
@@ -863,7 +863,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier704 {
+			public System.UInt32 ServerToWebserviceRequestsFailed {
 				get {
 					return this.serverToWebserviceRequestsFailed;
 				}
@@ -872,7 +872,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier705 {
+			public System.UInt32 ServerToWebserviceRequestsTime {
 				get {
 					return this.serverToWebserviceRequestsTime;
 				}
@@ -881,7 +881,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier706 {
+			public System.UInt32 ServerToExternalSiteBytesSent {
 				get {
 					return this.serverToExternalSiteBytesSent;
 				}
@@ -890,7 +890,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier707 {
+			public System.UInt32 ServerToExternalSiteBytesReceived {
 				get {
 					return this.serverToExternalSiteBytesReceived;
 				}
@@ -899,7 +899,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier708 {
+			public System.UInt32 ServerToExternalSiteRequests {
 				get {
 					return this.serverToExternalSiteRequests;
 				}
@@ -908,7 +908,7 @@ namespace PlayerIOClient.Internal {
 				}
 			}
 
-			public System.UInt32 identifier709 {
+			public System.UInt32 ServerCPUAborts {
 				get {
 					return this.serverCPUAborts;
 				}
@@ -922,75 +922,75 @@ namespace PlayerIOClient.Internal {
 			/// </summary>
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId) {
 				// Tag 1 is omitted when zero.
-				if ((this.identifier694 != 0)) {
+				if ((this.GameId != 0)) {
 					writer.WriteTag(1, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier694);
+					writer.WriteUInt32(this.GameId);
 				}
 				// The Int64 is written as a Varint, and the reader accepts only that wire type for
 				// tag 2.
-				if ((this.identifier695 != 0)) {
+				if ((this.CodeTicks != 0)) {
 					writer.WriteTag(2, ProtoWireType.Varint);
-					writer.WriteInt64(this.identifier695);
+					writer.WriteInt64(this.CodeTicks);
 				}
-				if ((this.identifier696 != 0)) {
+				if ((this.ServerToClientBytesSent != 0)) {
 					writer.WriteTag(3, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier696);
+					writer.WriteUInt32(this.ServerToClientBytesSent);
 				}
-				if ((this.identifier697 != 0)) {
+				if ((this.ServerToClientBytesReceived != 0)) {
 					writer.WriteTag(4, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier697);
+					writer.WriteUInt32(this.ServerToClientBytesReceived);
 				}
 				// Tags are not ascending here. After 4 come 10 and 11, then 5 and 6, then 14 to
 				// 17, then 7, 8, 12 and 9, following the property order. The reader finds each
 				// field by its tag, so this order is free, but the tag numbers themselves must
 				// stay as they are.
-				if ((this.identifier698 != 0)) {
+				if ((this.ServerToClientMessagesSent != 0)) {
 					writer.WriteTag(10, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier698);
+					writer.WriteUInt32(this.ServerToClientMessagesSent);
 				}
-				if ((this.identifier699 != 0)) {
+				if ((this.ServerToClientMessagesReceived != 0)) {
 					writer.WriteTag(11, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier699);
+					writer.WriteUInt32(this.ServerToClientMessagesReceived);
 				}
-				if ((this.identifier700 != 0)) {
+				if ((this.ServerToWebserviceBytesSent != 0)) {
 					writer.WriteTag(5, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier700);
+					writer.WriteUInt32(this.ServerToWebserviceBytesSent);
 				}
-				if ((this.identifier701 != 0)) {
+				if ((this.ServerToWebserviceBytesReceived != 0)) {
 					writer.WriteTag(6, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier701);
+					writer.WriteUInt32(this.ServerToWebserviceBytesReceived);
 				}
-				if ((this.identifier702 != 0)) {
+				if ((this.ServerToWebserviceRequests != 0)) {
 					writer.WriteTag(14, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier702);
+					writer.WriteUInt32(this.ServerToWebserviceRequests);
 				}
-				if ((this.identifier703 != 0)) {
+				if ((this.ServerToWebserviceRequestsError != 0)) {
 					writer.WriteTag(15, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier703);
+					writer.WriteUInt32(this.ServerToWebserviceRequestsError);
 				}
-				if ((this.identifier704 != 0)) {
+				if ((this.ServerToWebserviceRequestsFailed != 0)) {
 					writer.WriteTag(16, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier704);
+					writer.WriteUInt32(this.ServerToWebserviceRequestsFailed);
 				}
-				if ((this.identifier705 != 0)) {
+				if ((this.ServerToWebserviceRequestsTime != 0)) {
 					writer.WriteTag(17, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier705);
+					writer.WriteUInt32(this.ServerToWebserviceRequestsTime);
 				}
-				if ((this.identifier706 != 0)) {
+				if ((this.ServerToExternalSiteBytesSent != 0)) {
 					writer.WriteTag(7, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier706);
+					writer.WriteUInt32(this.ServerToExternalSiteBytesSent);
 				}
-				if ((this.identifier707 != 0)) {
+				if ((this.ServerToExternalSiteBytesReceived != 0)) {
 					writer.WriteTag(8, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier707);
+					writer.WriteUInt32(this.ServerToExternalSiteBytesReceived);
 				}
-				if ((this.identifier708 != 0)) {
+				if ((this.ServerToExternalSiteRequests != 0)) {
 					writer.WriteTag(12, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier708);
+					writer.WriteUInt32(this.ServerToExternalSiteRequests);
 				}
-				if ((this.identifier709 != 0)) {
+				if ((this.ServerCPUAborts != 0)) {
 					writer.WriteTag(9, ProtoWireType.Varint);
-					writer.WriteUInt32(this.identifier709);
+					writer.WriteUInt32(this.ServerCPUAborts);
 				}
 			}
 			
@@ -1006,112 +1006,112 @@ namespace PlayerIOClient.Internal {
 					switch (fieldTag) {
 						case 1: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier694 = reader.ReadUInt32();
+								this.GameId = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(1, "GameId");
 						}
 						case 2: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier695 = reader.ReadInt64();
+								this.CodeTicks = reader.ReadInt64();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(2, "CodeTicks");
 						}
 						case 3: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier696 = reader.ReadUInt32();
+								this.ServerToClientBytesSent = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(3, "ServerToClientBytesSent");
 						}
 						case 4: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier697 = reader.ReadUInt32();
+								this.ServerToClientBytesReceived = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(4, "ServerToClientBytesReceived");
 						}
 						case 10: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier698 = reader.ReadUInt32();
+								this.ServerToClientMessagesSent = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(10, "ServerToClientMessagesSent");
 						}
 						case 11: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier699 = reader.ReadUInt32();
+								this.ServerToClientMessagesReceived = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(11, "ServerToClientMessagesReceived");
 						}
 						case 5: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier700 = reader.ReadUInt32();
+								this.ServerToWebserviceBytesSent = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(5, "ServerToWebserviceBytesSent");
 						}
 						case 6: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier701 = reader.ReadUInt32();
+								this.ServerToWebserviceBytesReceived = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(6, "ServerToWebserviceBytesReceived");
 						}
 						case 14: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier702 = reader.ReadUInt32();
+								this.ServerToWebserviceRequests = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(14, "ServerToWebserviceRequests");
 						}
 						case 15: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier703 = reader.ReadUInt32();
+								this.ServerToWebserviceRequestsError = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(15, "ServerToWebserviceRequestsError");
 						}
 						case 16: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier704 = reader.ReadUInt32();
+								this.ServerToWebserviceRequestsFailed = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(16, "ServerToWebserviceRequestsFailed");
 						}
 						case 17: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier705 = reader.ReadUInt32();
+								this.ServerToWebserviceRequestsTime = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(17, "ServerToWebserviceRequestsTime");
 						}
 						case 7: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier706 = reader.ReadUInt32();
+								this.ServerToExternalSiteBytesSent = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(7, "ServerToExternalSiteBytesSent");
 						}
 						case 8: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier707 = reader.ReadUInt32();
+								this.ServerToExternalSiteBytesReceived = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(8, "ServerToExternalSiteBytesReceived");
 						}
 						case 12: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier708 = reader.ReadUInt32();
+								this.ServerToExternalSiteRequests = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(12, "ServerToExternalSiteRequests");
 						}
 						case 9: {
 							if ((fieldWire == ProtoWireType.Varint)) {
-								this.identifier709 = reader.ReadUInt32();
+								this.ServerCPUAborts = reader.ReadUInt32();
 								break;
 							}
 							throw new ProtoException.InvalidWireType(9, "ServerCPUAborts");

@@ -8,7 +8,7 @@ namespace PlayerIOClient.Internal
 			/// Request for the login call. It carries game id, username or email, password, insight
 			/// segments, client API and client info as fields 1 to 6.
 			/// </summary>
-			public System.Collections.Generic.List<string> identifier539
+			public System.Collections.Generic.List<string> PlayerInsightSegments
 			{
 				get
 				{
@@ -20,7 +20,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier540
+			public string ClientAPI
 			{
 				get
 				{
@@ -32,7 +32,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public System.Collections.Generic.List<ApiChannel.KeyValue> identifier541
+			public System.Collections.Generic.List<ApiChannel.KeyValue> ClientInfo
 			{
 				get
 				{
@@ -53,31 +53,31 @@ namespace PlayerIOClient.Internal
 			{
 				// A null string is left off the wire, and the reader leaves that field null. An
 				// empty string is still written, as a tag and a zero length.
-				bool flag = this.identifier536 != null;
+				bool flag = this.GameId != null;
 				if (flag)
 				{
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier536);
+					writer.WriteString(this.GameId);
 				}
-				bool flag2 = this.identifier537 != null;
+				bool flag2 = this.UsernameOrEmail != null;
 				if (flag2)
 				{
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier537);
+					writer.WriteString(this.UsernameOrEmail);
 				}
-				bool flag3 = this.identifier538 != null;
+				bool flag3 = this.Password != null;
 				if (flag3)
 				{
 					writer.WriteTag(3, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier538);
+					writer.WriteString(this.Password);
 				}
 				// Repeated field: each element gets its own tag 4 entry rather than one packed
 				// block. A null list and an empty list both write nothing, so the reader cannot
 				// tell them apart and leaves the list null.
-				bool flag4 = this.identifier539 != null && this.identifier539.Count > 0;
+				bool flag4 = this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0;
 				if (flag4)
 				{
-					foreach (string current in this.identifier539)
+					foreach (string current in this.PlayerInsightSegments)
 					{
 						// Null elements are dropped without notice. A list of three with one null
 						// arrives as two.
@@ -89,16 +89,16 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				bool flag6 = this.identifier540 != null;
+				bool flag6 = this.ClientAPI != null;
 				if (flag6)
 				{
 					writer.WriteTag(5, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier540);
+					writer.WriteString(this.ClientAPI);
 				}
-				bool flag7 = this.identifier541 != null && this.identifier541.Count > 0;
+				bool flag7 = this.ClientInfo != null && this.ClientInfo.Count > 0;
 				if (flag7)
 				{
-					foreach (ApiChannel.KeyValue current2 in this.identifier541)
+					foreach (ApiChannel.KeyValue current2 in this.ClientInfo)
 					{
 						bool flag8 = current2 != null;
 						if (flag8)
@@ -132,21 +132,21 @@ namespace PlayerIOClient.Internal
 						{
 							throw new ProtoException.InvalidWireType(1, "GameId");
 						}
-						this.identifier536 = reader.ReadString();
+						this.GameId = reader.ReadString();
 						break;
 					case 2:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(2, "UsernameOrEmail");
 						}
-						this.identifier537 = reader.ReadString();
+						this.UsernameOrEmail = reader.ReadString();
 						break;
 					case 3:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(3, "Password");
 						}
-						this.identifier538 = reader.ReadString();
+						this.Password = reader.ReadString();
 						break;
 					case 4:
 						if (wireType != ProtoWireType.LengthDelimited)
@@ -156,29 +156,29 @@ namespace PlayerIOClient.Internal
 						// The list is created on the first element and then appended to.
 						// Deserializing into an instance that already holds a list therefore adds
 						// to it rather than replacing it.
-						if (this.identifier539 == null)
+						if (this.PlayerInsightSegments == null)
 						{
-							this.identifier539 = new System.Collections.Generic.List<string>();
+							this.PlayerInsightSegments = new System.Collections.Generic.List<string>();
 						}
-						this.identifier539.Add(reader.ReadString());
+						this.PlayerInsightSegments.Add(reader.ReadString());
 						break;
 					case 5:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(5, "ClientAPI");
 						}
-						this.identifier540 = reader.ReadString();
+						this.ClientAPI = reader.ReadString();
 						break;
 					case 6:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(6, "ClientInfo");
 						}
-						if (this.identifier541 == null)
+						if (this.ClientInfo == null)
 						{
-							this.identifier541 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+							this.ClientInfo = new System.Collections.Generic.List<ApiChannel.KeyValue>();
 						}
-						this.identifier541.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+						this.ClientInfo.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
 						break;
 					// Unknown field numbers are skipped, so a sender with extra fields still
 					// decodes.
@@ -205,27 +205,27 @@ namespace PlayerIOClient.Internal
 				else
 				{
 					int num = 0;
-					bool flag2 = this.identifier536 != null;
+					bool flag2 = this.GameId != null;
 					if (flag2)
 					{
 						// Example: GameId "abc" adds one tag byte, one length byte and three data
 						// bytes, 5 in all. Any field number from 1 to 15 needs only one tag byte.
-						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier536);
+						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.GameId);
 					}
-					bool flag3 = this.identifier537 != null;
+					bool flag3 = this.UsernameOrEmail != null;
 					if (flag3)
 					{
-						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier537);
+						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UsernameOrEmail);
 					}
-					bool flag4 = this.identifier538 != null;
+					bool flag4 = this.Password != null;
 					if (flag4)
 					{
-						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.identifier538);
+						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.Password);
 					}
-					bool flag5 = this.identifier539 != null && this.identifier539.Count > 0;
+					bool flag5 = this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0;
 					if (flag5)
 					{
-						foreach (string current in this.identifier539)
+						foreach (string current in this.PlayerInsightSegments)
 						{
 							bool flag6 = current != null;
 							if (flag6)
@@ -236,15 +236,15 @@ namespace PlayerIOClient.Internal
 							}
 						}
 					}
-					bool flag7 = this.identifier540 != null;
+					bool flag7 = this.ClientAPI != null;
 					if (flag7)
 					{
-						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.identifier540);
+						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.ClientAPI);
 					}
-					bool flag8 = this.identifier541 != null && this.identifier541.Count > 0;
+					bool flag8 = this.ClientInfo != null && this.ClientInfo.Count > 0;
 					if (flag8)
 					{
-						foreach (ApiChannel.KeyValue current2 in this.identifier541)
+						foreach (ApiChannel.KeyValue current2 in this.ClientInfo)
 						{
 							bool flag9 = current2 != null;
 							if (flag9)
@@ -278,7 +278,7 @@ namespace PlayerIOClient.Internal
 			private string partnerId;
 			private ApiChannel.PlayerInsightState playerInsightState;
 
-			public string identifier543
+			public string Token
 			{
 				get
 				{
@@ -290,7 +290,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier544
+			public string UserId
 			{
 				get
 				{
@@ -302,7 +302,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public bool identifier545
+			public bool ShowBranding
 			{
 				get
 				{
@@ -314,7 +314,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier546
+			public string GameFSRedirectMap
 			{
 				get
 				{
@@ -326,7 +326,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier547
+			public string PartnerId
 			{
 				get
 				{
@@ -338,7 +338,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public ApiChannel.PlayerInsightState identifier548
+			public ApiChannel.PlayerInsightState PlayerInsightState
 			{
 				get
 				{
@@ -352,44 +352,44 @@ namespace PlayerIOClient.Internal
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
-				bool flag = this.identifier543 != null;
+				bool flag = this.Token != null;
 				if (flag)
 				{
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier543);
+					writer.WriteString(this.Token);
 				}
-				bool flag2 = this.identifier544 != null;
+				bool flag2 = this.UserId != null;
 				if (flag2)
 				{
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier544);
+					writer.WriteString(this.UserId);
 				}
 				// The flag is written only when true. False is the default and stays off the wire,
 				// and an absent field reads back as false. When set, it costs 2 bytes: one tag and
 				// one varint.
-				bool flag3 = this.identifier545;
+				bool flag3 = this.ShowBranding;
 				if (flag3)
 				{
 					writer.WriteTag(3, ProtoWireType.Varint);
-					writer.WriteBool(this.identifier545);
+					writer.WriteBool(this.ShowBranding);
 				}
-				bool flag4 = this.identifier546 != null;
+				bool flag4 = this.GameFSRedirectMap != null;
 				if (flag4)
 				{
 					writer.WriteTag(4, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier546);
+					writer.WriteString(this.GameFSRedirectMap);
 				}
-				bool flag5 = this.identifier547 != null;
+				bool flag5 = this.PartnerId != null;
 				if (flag5)
 				{
 					writer.WriteTag(5, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier547);
+					writer.WriteString(this.PartnerId);
 				}
-				bool flag6 = this.identifier548 != null;
+				bool flag6 = this.PlayerInsightState != null;
 				if (flag6)
 				{
 					writer.WriteTag(6, ProtoWireType.LengthDelimited);
-					writer.WriteMessage(this.identifier548, sizeCacheId);
+					writer.WriteMessage(this.PlayerInsightState, sizeCacheId);
 				}
 			}
 
@@ -406,14 +406,14 @@ namespace PlayerIOClient.Internal
 						{
 							throw new ProtoException.InvalidWireType(1, "Token");
 						}
-						this.identifier543 = reader.ReadString();
+						this.Token = reader.ReadString();
 						break;
 					case 2:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(2, "UserId");
 						}
-						this.identifier544 = reader.ReadString();
+						this.UserId = reader.ReadString();
 						break;
 					case 3:
 						// Field 3 is the only varint here, so its wire type check differs from the
@@ -422,21 +422,21 @@ namespace PlayerIOClient.Internal
 						{
 							throw new ProtoException.InvalidWireType(3, "ShowBranding");
 						}
-						this.identifier545 = reader.ReadBool();
+						this.ShowBranding = reader.ReadBool();
 						break;
 					case 4:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(4, "GameFSRedirectMap");
 						}
-						this.identifier546 = reader.ReadString();
+						this.GameFSRedirectMap = reader.ReadString();
 						break;
 					case 5:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(5, "PartnerId");
 						}
-						this.identifier547 = reader.ReadString();
+						this.PartnerId = reader.ReadString();
 						break;
 					case 6:
 						if (wireType != ProtoWireType.LengthDelimited)
@@ -445,7 +445,7 @@ namespace PlayerIOClient.Internal
 						}
 						// A second field 6 replaces the earlier insight state. It is not merged
 						// into it.
-						this.identifier548 = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
+						this.PlayerInsightState = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
 						break;
 					default:
 						reader.Skip(fieldNumber, wireType);
@@ -465,35 +465,35 @@ namespace PlayerIOClient.Internal
 				else
 				{
 					int num = 0;
-					bool flag2 = this.identifier543 != null;
+					bool flag2 = this.Token != null;
 					if (flag2)
 					{
-						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier543);
+						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.Token);
 					}
-					bool flag3 = this.identifier544 != null;
+					bool flag3 = this.UserId != null;
 					if (flag3)
 					{
-						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier544);
+						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UserId);
 					}
-					bool flag4 = this.identifier545;
+					bool flag4 = this.ShowBranding;
 					if (flag4)
 					{
-						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.identifier545);
+						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.ShowBranding);
 					}
-					bool flag5 = this.identifier546 != null;
+					bool flag5 = this.GameFSRedirectMap != null;
 					if (flag5)
 					{
-						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.identifier546);
+						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.GameFSRedirectMap);
 					}
-					bool flag6 = this.identifier547 != null;
+					bool flag6 = this.PartnerId != null;
 					if (flag6)
 					{
-						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.identifier547);
+						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
 					}
-					bool flag7 = this.identifier548 != null;
+					bool flag7 = this.PlayerInsightState != null;
 					if (flag7)
 					{
-						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.identifier548, sizeCacheId);
+						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.PlayerInsightState, sizeCacheId);
 					}
 					this.cachedSizeId = sizeCacheId;
 					this.cachedSize = num;
@@ -528,12 +528,12 @@ namespace PlayerIOClient.Internal
 			{
 				return this.Convert(this.Channel.Call<ApiChannel.SimpleConnectArgs, ApiChannel.SimpleConnectOutput, PlayerIOError>(400, new ApiChannel.SimpleConnectArgs
 				{
-					identifier536 = this.GameId,
-					identifier537 = this.UsernameOrEmail,
-					identifier538 = this.Password,
-					identifier539 = this.PlayerInsightSegments,
-					identifier540 = this.ClientAPI,
-					identifier541 = Converter.Convert(this.ClientInfo)
+					GameId = this.GameId,
+					UsernameOrEmail = this.UsernameOrEmail,
+					Password = this.Password,
+					PlayerInsightSegments = this.PlayerInsightSegments,
+					ClientAPI = this.ClientAPI,
+					ClientInfo = Converter.Convert(this.ClientInfo)
 				}));
 			}
 
@@ -554,12 +554,12 @@ namespace PlayerIOClient.Internal
 				this.onSuccess = onSuccess;
 				this.Channel.Call<ApiChannel.SimpleConnectArgs, ApiChannel.SimpleConnectOutput, PlayerIOError>(400, new ApiChannel.SimpleConnectArgs
 				{
-					identifier536 = this.GameId,
-					identifier537 = this.UsernameOrEmail,
-					identifier538 = this.Password,
-					identifier539 = this.PlayerInsightSegments,
-					identifier540 = this.ClientAPI,
-					identifier541 = Converter.Convert(this.ClientInfo)
+					GameId = this.GameId,
+					UsernameOrEmail = this.UsernameOrEmail,
+					Password = this.Password,
+					PlayerInsightSegments = this.PlayerInsightSegments,
+					ClientAPI = this.ClientAPI,
+					ClientInfo = Converter.Convert(this.ClientInfo)
 				}, new Callback<ApiChannel.SimpleConnectOutput>(this.success), onError);
 			}
 
@@ -600,7 +600,7 @@ namespace PlayerIOClient.Internal
 			private string clientAPI;
 			private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
 
-			public string identifier551
+			public string GameId
 			{
 				get
 				{
@@ -612,7 +612,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier552
+			public string Username
 			{
 				get
 				{
@@ -624,7 +624,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier553
+			public string Password
 			{
 				get
 				{
@@ -636,7 +636,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier554
+			public string Email
 			{
 				get
 				{
@@ -648,7 +648,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier555
+			public string CaptchaKey
 			{
 				get
 				{
@@ -660,7 +660,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier556
+			public string CaptchaValue
 			{
 				get
 				{
@@ -672,7 +672,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public System.Collections.Generic.List<ApiChannel.KeyValue> identifier557
+			public System.Collections.Generic.List<ApiChannel.KeyValue> ExtraData
 			{
 				get
 				{
@@ -684,7 +684,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier558
+			public string PartnerId
 			{
 				get
 				{
@@ -696,7 +696,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public System.Collections.Generic.List<string> identifier559
+			public System.Collections.Generic.List<string> PlayerInsightSegments
 			{
 				get
 				{
@@ -708,7 +708,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier560
+			public string ClientAPI
 			{
 				get
 				{
@@ -720,7 +720,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public System.Collections.Generic.List<ApiChannel.KeyValue> identifier561
+			public System.Collections.Generic.List<ApiChannel.KeyValue> ClientInfo
 			{
 				get
 				{
@@ -734,49 +734,49 @@ namespace PlayerIOClient.Internal
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
-				bool flag = this.identifier551 != null;
+				bool flag = this.GameId != null;
 				if (flag)
 				{
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier551);
+					writer.WriteString(this.GameId);
 				}
-				bool flag2 = this.identifier552 != null;
+				bool flag2 = this.Username != null;
 				if (flag2)
 				{
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier552);
+					writer.WriteString(this.Username);
 				}
-				bool flag3 = this.identifier553 != null;
+				bool flag3 = this.Password != null;
 				if (flag3)
 				{
 					writer.WriteTag(3, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier553);
+					writer.WriteString(this.Password);
 				}
-				bool flag4 = this.identifier554 != null;
+				bool flag4 = this.Email != null;
 				if (flag4)
 				{
 					writer.WriteTag(4, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier554);
+					writer.WriteString(this.Email);
 				}
 				// Fields 6 and 7 are written before 5. Readers match by field number, so wire
 				// order does not affect decoding. CalculateSize only adds, so its order need not
 				// match this one.
-				bool flag5 = this.identifier555 != null;
+				bool flag5 = this.CaptchaKey != null;
 				if (flag5)
 				{
 					writer.WriteTag(6, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier555);
+					writer.WriteString(this.CaptchaKey);
 				}
-				bool flag6 = this.identifier556 != null;
+				bool flag6 = this.CaptchaValue != null;
 				if (flag6)
 				{
 					writer.WriteTag(7, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier556);
+					writer.WriteString(this.CaptchaValue);
 				}
-				bool flag7 = this.identifier557 != null && this.identifier557.Count > 0;
+				bool flag7 = this.ExtraData != null && this.ExtraData.Count > 0;
 				if (flag7)
 				{
-					foreach (ApiChannel.KeyValue current in this.identifier557)
+					foreach (ApiChannel.KeyValue current in this.ExtraData)
 					{
 						bool flag8 = current != null;
 						if (flag8)
@@ -786,16 +786,16 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				bool flag9 = this.identifier558 != null;
+				bool flag9 = this.PartnerId != null;
 				if (flag9)
 				{
 					writer.WriteTag(8, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier558);
+					writer.WriteString(this.PartnerId);
 				}
-				bool flag10 = this.identifier559 != null && this.identifier559.Count > 0;
+				bool flag10 = this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0;
 				if (flag10)
 				{
-					foreach (string current2 in this.identifier559)
+					foreach (string current2 in this.PlayerInsightSegments)
 					{
 						bool flag11 = current2 != null;
 						if (flag11)
@@ -805,16 +805,16 @@ namespace PlayerIOClient.Internal
 						}
 					}
 				}
-				bool flag12 = this.identifier560 != null;
+				bool flag12 = this.ClientAPI != null;
 				if (flag12)
 				{
 					writer.WriteTag(10, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier560);
+					writer.WriteString(this.ClientAPI);
 				}
-				bool flag13 = this.identifier561 != null && this.identifier561.Count > 0;
+				bool flag13 = this.ClientInfo != null && this.ClientInfo.Count > 0;
 				if (flag13)
 				{
-					foreach (ApiChannel.KeyValue current3 in this.identifier561)
+					foreach (ApiChannel.KeyValue current3 in this.ClientInfo)
 					{
 						bool flag14 = current3 != null;
 						if (flag14)
@@ -839,42 +839,42 @@ namespace PlayerIOClient.Internal
 						{
 							throw new ProtoException.InvalidWireType(1, "GameId");
 						}
-						this.identifier551 = reader.ReadString();
+						this.GameId = reader.ReadString();
 						break;
 					case 2:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(2, "Username");
 						}
-						this.identifier552 = reader.ReadString();
+						this.Username = reader.ReadString();
 						break;
 					case 3:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(3, "Password");
 						}
-						this.identifier553 = reader.ReadString();
+						this.Password = reader.ReadString();
 						break;
 					case 4:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(4, "Email");
 						}
-						this.identifier554 = reader.ReadString();
+						this.Email = reader.ReadString();
 						break;
 					case 6:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(6, "CaptchaKey");
 						}
-						this.identifier555 = reader.ReadString();
+						this.CaptchaKey = reader.ReadString();
 						break;
 					case 7:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(7, "CaptchaValue");
 						}
-						this.identifier556 = reader.ReadString();
+						this.CaptchaValue = reader.ReadString();
 						break;
 					// The order of cases in the switch does not matter; only the field number
 					// selects the branch.
@@ -883,47 +883,47 @@ namespace PlayerIOClient.Internal
 						{
 							throw new ProtoException.InvalidWireType(5, "ExtraData");
 						}
-						if (this.identifier557 == null)
+						if (this.ExtraData == null)
 						{
-							this.identifier557 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+							this.ExtraData = new System.Collections.Generic.List<ApiChannel.KeyValue>();
 						}
-						this.identifier557.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+						this.ExtraData.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
 						break;
 					case 8:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(8, "PartnerId");
 						}
-						this.identifier558 = reader.ReadString();
+						this.PartnerId = reader.ReadString();
 						break;
 					case 9:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(9, "PlayerInsightSegments");
 						}
-						if (this.identifier559 == null)
+						if (this.PlayerInsightSegments == null)
 						{
-							this.identifier559 = new System.Collections.Generic.List<string>();
+							this.PlayerInsightSegments = new System.Collections.Generic.List<string>();
 						}
-						this.identifier559.Add(reader.ReadString());
+						this.PlayerInsightSegments.Add(reader.ReadString());
 						break;
 					case 10:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(10, "ClientAPI");
 						}
-						this.identifier560 = reader.ReadString();
+						this.ClientAPI = reader.ReadString();
 						break;
 					case 11:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(11, "ClientInfo");
 						}
-						if (this.identifier561 == null)
+						if (this.ClientInfo == null)
 						{
-							this.identifier561 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+							this.ClientInfo = new System.Collections.Generic.List<ApiChannel.KeyValue>();
 						}
-						this.identifier561.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
+						this.ClientInfo.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
 						break;
 					default:
 						reader.Skip(fieldNumber, wireType);
@@ -943,40 +943,40 @@ namespace PlayerIOClient.Internal
 				else
 				{
 					int num = 0;
-					bool flag2 = this.identifier551 != null;
+					bool flag2 = this.GameId != null;
 					if (flag2)
 					{
-						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier551);
+						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.GameId);
 					}
-					bool flag3 = this.identifier552 != null;
+					bool flag3 = this.Username != null;
 					if (flag3)
 					{
-						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier552);
+						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.Username);
 					}
-					bool flag4 = this.identifier553 != null;
+					bool flag4 = this.Password != null;
 					if (flag4)
 					{
-						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.identifier553);
+						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.Password);
 					}
-					bool flag5 = this.identifier554 != null;
+					bool flag5 = this.Email != null;
 					if (flag5)
 					{
-						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.identifier554);
+						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.Email);
 					}
-					bool flag6 = this.identifier555 != null;
+					bool flag6 = this.CaptchaKey != null;
 					if (flag6)
 					{
-						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(this.identifier555);
+						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(this.CaptchaKey);
 					}
-					bool flag7 = this.identifier556 != null;
+					bool flag7 = this.CaptchaValue != null;
 					if (flag7)
 					{
-						num += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetStringSize(this.identifier556);
+						num += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetStringSize(this.CaptchaValue);
 					}
-					bool flag8 = this.identifier557 != null && this.identifier557.Count > 0;
+					bool flag8 = this.ExtraData != null && this.ExtraData.Count > 0;
 					if (flag8)
 					{
-						foreach (ApiChannel.KeyValue current in this.identifier557)
+						foreach (ApiChannel.KeyValue current in this.ExtraData)
 						{
 							bool flag9 = current != null;
 							if (flag9)
@@ -985,15 +985,15 @@ namespace PlayerIOClient.Internal
 							}
 						}
 					}
-					bool flag10 = this.identifier558 != null;
+					bool flag10 = this.PartnerId != null;
 					if (flag10)
 					{
-						num += ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetStringSize(this.identifier558);
+						num += ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
 					}
-					bool flag11 = this.identifier559 != null && this.identifier559.Count > 0;
+					bool flag11 = this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0;
 					if (flag11)
 					{
-						foreach (string current2 in this.identifier559)
+						foreach (string current2 in this.PlayerInsightSegments)
 						{
 							bool flag12 = current2 != null;
 							if (flag12)
@@ -1002,15 +1002,15 @@ namespace PlayerIOClient.Internal
 							}
 						}
 					}
-					bool flag13 = this.identifier560 != null;
+					bool flag13 = this.ClientAPI != null;
 					if (flag13)
 					{
-						num += ProtoSizeCalculator.GetTagSize(10) + ProtoSizeCalculator.GetStringSize(this.identifier560);
+						num += ProtoSizeCalculator.GetTagSize(10) + ProtoSizeCalculator.GetStringSize(this.ClientAPI);
 					}
-					bool flag14 = this.identifier561 != null && this.identifier561.Count > 0;
+					bool flag14 = this.ClientInfo != null && this.ClientInfo.Count > 0;
 					if (flag14)
 					{
-						foreach (ApiChannel.KeyValue current3 in this.identifier561)
+						foreach (ApiChannel.KeyValue current3 in this.ClientInfo)
 						{
 							bool flag15 = current3 != null;
 							if (flag15)
@@ -1042,7 +1042,7 @@ namespace PlayerIOClient.Internal
 			private string partnerId;
 			private ApiChannel.PlayerInsightState playerInsightState;
 
-			public string identifier563
+			public string Token
 			{
 				get
 				{
@@ -1054,7 +1054,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier564
+			public string UserId
 			{
 				get
 				{
@@ -1066,7 +1066,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public bool identifier565
+			public bool ShowBranding
 			{
 				get
 				{
@@ -1078,7 +1078,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier566
+			public string GameFSRedirectMap
 			{
 				get
 				{
@@ -1090,7 +1090,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier567
+			public string PartnerId
 			{
 				get
 				{
@@ -1102,7 +1102,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public ApiChannel.PlayerInsightState identifier568
+			public ApiChannel.PlayerInsightState PlayerInsightState
 			{
 				get
 				{
@@ -1116,41 +1116,41 @@ namespace PlayerIOClient.Internal
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
-				bool flag = this.identifier563 != null;
+				bool flag = this.Token != null;
 				if (flag)
 				{
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier563);
+					writer.WriteString(this.Token);
 				}
-				bool flag2 = this.identifier564 != null;
+				bool flag2 = this.UserId != null;
 				if (flag2)
 				{
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier564);
+					writer.WriteString(this.UserId);
 				}
-				bool flag3 = this.identifier565;
+				bool flag3 = this.ShowBranding;
 				if (flag3)
 				{
 					writer.WriteTag(3, ProtoWireType.Varint);
-					writer.WriteBool(this.identifier565);
+					writer.WriteBool(this.ShowBranding);
 				}
-				bool flag4 = this.identifier566 != null;
+				bool flag4 = this.GameFSRedirectMap != null;
 				if (flag4)
 				{
 					writer.WriteTag(4, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier566);
+					writer.WriteString(this.GameFSRedirectMap);
 				}
-				bool flag5 = this.identifier567 != null;
+				bool flag5 = this.PartnerId != null;
 				if (flag5)
 				{
 					writer.WriteTag(5, ProtoWireType.LengthDelimited);
-					writer.WriteString(this.identifier567);
+					writer.WriteString(this.PartnerId);
 				}
-				bool flag6 = this.identifier568 != null;
+				bool flag6 = this.PlayerInsightState != null;
 				if (flag6)
 				{
 					writer.WriteTag(6, ProtoWireType.LengthDelimited);
-					writer.WriteMessage(this.identifier568, sizeCacheId);
+					writer.WriteMessage(this.PlayerInsightState, sizeCacheId);
 				}
 			}
 
@@ -1167,42 +1167,42 @@ namespace PlayerIOClient.Internal
 						{
 							throw new ProtoException.InvalidWireType(1, "Token");
 						}
-						this.identifier563 = reader.ReadString();
+						this.Token = reader.ReadString();
 						break;
 					case 2:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(2, "UserId");
 						}
-						this.identifier564 = reader.ReadString();
+						this.UserId = reader.ReadString();
 						break;
 					case 3:
 						if (wireType != ProtoWireType.Varint)
 						{
 							throw new ProtoException.InvalidWireType(3, "ShowBranding");
 						}
-						this.identifier565 = reader.ReadBool();
+						this.ShowBranding = reader.ReadBool();
 						break;
 					case 4:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(4, "GameFSRedirectMap");
 						}
-						this.identifier566 = reader.ReadString();
+						this.GameFSRedirectMap = reader.ReadString();
 						break;
 					case 5:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(5, "PartnerId");
 						}
-						this.identifier567 = reader.ReadString();
+						this.PartnerId = reader.ReadString();
 						break;
 					case 6:
 						if (wireType != ProtoWireType.LengthDelimited)
 						{
 							throw new ProtoException.InvalidWireType(6, "PlayerInsightState");
 						}
-						this.identifier568 = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
+						this.PlayerInsightState = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
 						break;
 					default:
 						reader.Skip(fieldNumber, wireType);
@@ -1222,35 +1222,35 @@ namespace PlayerIOClient.Internal
 				else
 				{
 					int num = 0;
-					bool flag2 = this.identifier563 != null;
+					bool flag2 = this.Token != null;
 					if (flag2)
 					{
-						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.identifier563);
+						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.Token);
 					}
-					bool flag3 = this.identifier564 != null;
+					bool flag3 = this.UserId != null;
 					if (flag3)
 					{
-						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.identifier564);
+						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UserId);
 					}
-					bool flag4 = this.identifier565;
+					bool flag4 = this.ShowBranding;
 					if (flag4)
 					{
-						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.identifier565);
+						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.ShowBranding);
 					}
-					bool flag5 = this.identifier566 != null;
+					bool flag5 = this.GameFSRedirectMap != null;
 					if (flag5)
 					{
-						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.identifier566);
+						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.GameFSRedirectMap);
 					}
-					bool flag6 = this.identifier567 != null;
+					bool flag6 = this.PartnerId != null;
 					if (flag6)
 					{
-						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.identifier567);
+						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
 					}
-					bool flag7 = this.identifier568 != null;
+					bool flag7 = this.PlayerInsightState != null;
 					if (flag7)
 					{
-						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.identifier568, sizeCacheId);
+						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.PlayerInsightState, sizeCacheId);
 					}
 					this.cachedSizeId = sizeCacheId;
 					this.cachedSize = num;
@@ -1271,7 +1271,7 @@ namespace PlayerIOClient.Internal
 			private string emailError;
 			private string captchaError;
 
-			public int identifier570
+			public int ErrorCode
 			{
 				get
 				{
@@ -1283,7 +1283,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier571
+			public string Message
 			{
 				get
 				{
@@ -1295,7 +1295,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier572
+			public string UsernameError
 			{
 				get
 				{
@@ -1307,7 +1307,7 @@ namespace PlayerIOClient.Internal
 				}
 			}
 
-			public string identifier573
+			public string PasswordError
 			{
 				get
 				{

@@ -27,8 +27,8 @@ namespace PlayerIOClient.Internal
 			// use id 10 with ConnectArgs and ConnectOutput.
 			ApiChannel.ConnectOutput result = this.Call<ApiChannel.ConnectArgs, ApiChannel.ConnectOutput, PlayerIOError>(10, new ApiChannel.ConnectArgs
 			{
-				identifier108 = gameId, identifier109 = connectionId, identifier110 = userId, identifier111 = auth, 
-				identifier112 = partnerId, identifier113 = playerInsightSegments, identifier114 = clientAPI, identifier115 = Converter.Convert(clientInfo)
+				GameId = gameId, ConnectionId = connectionId, UserId = userId, Auth = auth, 
+				PartnerId = partnerId, PlayerInsightSegments = playerInsightSegments, ClientAPI = clientAPI, ClientInfo = Converter.Convert(clientInfo)
 			});
 			return result;
 		}
@@ -43,8 +43,8 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.ConnectArgs, ApiChannel.ConnectOutput, PlayerIOError>(10, new ApiChannel.ConnectArgs
 			{
-				identifier108 = gameId, identifier109 = connectionId, identifier110 = userId, identifier111 = auth, 
-				identifier112 = partnerId, identifier113 = playerInsightSegments, identifier114 = clientAPI, identifier115 = Converter.Convert(clientInfo)
+				GameId = gameId, ConnectionId = connectionId, UserId = userId, Auth = auth, 
+				PartnerId = partnerId, PlayerInsightSegments = playerInsightSegments, ClientAPI = clientAPI, ClientInfo = Converter.Convert(clientInfo)
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.ConnectOutput>(handler.ud)), onError);
 		}
 		
@@ -57,8 +57,8 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.AuthenticateOutput result = this.Call<ApiChannel.AuthenticateArgs, ApiChannel.AuthenticateOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs
 			{
-				identifier134 = gameId, identifier135 = connectionId, identifier136 = Converter.Convert(authenticationArguments), identifier137 = playerInsightSegments, 
-				identifier138 = clientAPI, identifier139 = Converter.Convert(clientInfo), identifier140 = playCodes
+				GameId = gameId, ConnectionId = connectionId, AuthenticationArguments = Converter.Convert(authenticationArguments), PlayerInsightSegments = playerInsightSegments, 
+				ClientAPI = clientAPI, ClientInfo = Converter.Convert(clientInfo), PlayCodes = playCodes
 			});
 			return result;
 		}
@@ -69,8 +69,8 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.AuthenticateArgs, ApiChannel.AuthenticateOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs
 			{
-				identifier134 = gameId, identifier135 = connectionId, identifier136 = Converter.Convert(authenticationArguments), identifier137 = playerInsightSegments, 
-				identifier138 = clientAPI, identifier139 = Converter.Convert(clientInfo), identifier140 = playCodes
+				GameId = gameId, ConnectionId = connectionId, AuthenticationArguments = Converter.Convert(authenticationArguments), PlayerInsightSegments = playerInsightSegments, 
+				ClientAPI = clientAPI, ClientInfo = Converter.Convert(clientInfo), PlayCodes = playCodes
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.AuthenticateOutput>(handler.ue)), onError);
 		}
 		
@@ -78,13 +78,13 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.CreateRoomOutput result = this.Call<ApiChannel.CreateRoomArgs, ApiChannel.CreateRoomOutput, PlayerIOError>(21, new ApiChannel.CreateRoomArgs
 			{
-				identifier155 = roomId, identifier156 = roomType, identifier157 = visible, identifier158 = Converter.Convert(roomData), 
-				identifier159 = isDevRoom
+				RoomId = roomId, RoomType = roomType, Visible = visible, RoomData = Converter.Convert(roomData), 
+				IsDevRoom = isDevRoom
 			});
-			// Only identifier161 of the reply is returned, and the rest of CreateRoomOutput is
+			// Only RoomId of the reply is returned, and the rest of CreateRoomOutput is
 			// dropped. The callback form narrows the reply the same way, through handler.uf into a
 			// Callback<string>.
-			return result.identifier161;
+			return result.RoomId;
 		}
 		
 		public void CreateRoom(string roomId, string roomType, bool visible, Dictionary<string, string> roomData, bool isDevRoom, Callback<string> onSuccess, Callback<PlayerIOError> onError)
@@ -93,8 +93,8 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.CreateRoomArgs, ApiChannel.CreateRoomOutput, PlayerIOError>(21, new ApiChannel.CreateRoomArgs
 			{
-				identifier155 = roomId, identifier156 = roomType, identifier157 = visible, identifier158 = Converter.Convert(roomData), 
-				identifier159 = isDevRoom
+				RoomId = roomId, RoomType = roomType, Visible = visible, RoomData = Converter.Convert(roomData), 
+				IsDevRoom = isDevRoom
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateRoomOutput>(handler.uf)), onError);
 		}
 		
@@ -106,7 +106,7 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.JoinRoomOutput result = this.Call<ApiChannel.JoinRoomArgs, ApiChannel.JoinRoomOutput, PlayerIOError>(24, new ApiChannel.JoinRoomArgs
 			{
-				identifier164 = roomId, identifier165 = Converter.Convert(joinData), identifier166 = isDevRoom
+				RoomId = roomId, JoinData = Converter.Convert(joinData), IsDevRoom = isDevRoom
 			});
 			return result;
 		}
@@ -117,7 +117,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.JoinRoomArgs, ApiChannel.JoinRoomOutput, PlayerIOError>(24, new ApiChannel.JoinRoomArgs
 			{
-				identifier164 = roomId, identifier165 = Converter.Convert(joinData), identifier166 = isDevRoom
+				RoomId = roomId, JoinData = Converter.Convert(joinData), IsDevRoom = isDevRoom
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.JoinRoomOutput>(handler.ug)), onError);
 		}
 		
@@ -129,8 +129,8 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.CreateJoinRoomOutput result = this.Call<ApiChannel.CreateJoinRoomArgs, ApiChannel.CreateJoinRoomOutput, PlayerIOError>(27, new ApiChannel.CreateJoinRoomArgs
 			{
-				identifier175 = roomId, identifier176 = roomType, identifier177 = visible, identifier178 = Converter.Convert(roomData), 
-				identifier179 = Converter.Convert(joinData), identifier180 = isDevRoom
+				RoomId = roomId, RoomType = roomType, Visible = visible, RoomData = Converter.Convert(roomData), 
+				JoinData = Converter.Convert(joinData), IsDevRoom = isDevRoom
 			});
 			return result;
 		}
@@ -141,8 +141,8 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.CreateJoinRoomArgs, ApiChannel.CreateJoinRoomOutput, PlayerIOError>(27, new ApiChannel.CreateJoinRoomArgs
 			{
-				identifier175 = roomId, identifier176 = roomType, identifier177 = visible, identifier178 = Converter.Convert(roomData), 
-				identifier179 = Converter.Convert(joinData), identifier180 = isDevRoom
+				RoomId = roomId, RoomType = roomType, Visible = visible, RoomData = Converter.Convert(roomData), 
+				JoinData = Converter.Convert(joinData), IsDevRoom = isDevRoom
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateJoinRoomOutput>(handler.uh)), onError);
 		}
 		
@@ -150,13 +150,13 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.ListRoomsOutput result = this.Call<ApiChannel.ListRoomsArgs, ApiChannel.ListRoomsOutput, PlayerIOError>(30, new ApiChannel.ListRoomsArgs
 			{
-				identifier187 = roomType, identifier188 = Converter.Convert(searchCriteria), identifier189 = resultLimit, identifier190 = resultOffset, 
-				identifier191 = onlyDevRooms
+				RoomType = roomType, SearchCriteria = Converter.Convert(searchCriteria), ResultLimit = resultLimit, ResultOffset = resultOffset, 
+				OnlyDevRooms = onlyDevRooms
 			});
-			// The reply's identifier193 is converted to RoomInfo[] here. The callback form passes
+			// The reply's Rooms is converted to RoomInfo[] here. The callback form passes
 			// the raw ListRoomsOutput to handler.ui instead. resultLimit and resultOffset are plain
 			// ints that reach the request unchecked, negative values included.
-			return Converter.Convert(result.identifier193);
+			return Converter.Convert(result.Rooms);
 		}
 		
 		public void ListRooms(string roomType, Dictionary<string, string> searchCriteria, int resultLimit, int resultOffset, bool onlyDevRooms, Callback<RoomInfo[]> onSuccess, Callback<PlayerIOError> onError)
@@ -165,8 +165,8 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.ListRoomsArgs, ApiChannel.ListRoomsOutput, PlayerIOError>(30, new ApiChannel.ListRoomsArgs
 			{
-				identifier187 = roomType, identifier188 = Converter.Convert(searchCriteria), identifier189 = resultLimit, identifier190 = resultOffset, 
-				identifier191 = onlyDevRooms
+				RoomType = roomType, SearchCriteria = Converter.Convert(searchCriteria), ResultLimit = resultLimit, ResultOffset = resultOffset, 
+				OnlyDevRooms = onlyDevRooms
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.ListRoomsOutput>(handler.ui)), onError);
 		}
 		
@@ -178,7 +178,7 @@ namespace PlayerIOClient.Internal
 		{
 			this.Call<ApiChannel.UserLeftRoomArgs, ApiChannel.UserLeftRoomOutput, PlayerIOError>(40, new ApiChannel.UserLeftRoomArgs
 			{
-				identifier201 = extendedRoomId, identifier202 = newPlayerCount, identifier203 = closed
+				ExtendedRoomId = extendedRoomId, NewPlayerCount = newPlayerCount, Closed = closed
 			});
 		}
 		
@@ -192,7 +192,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.UserLeftRoomArgs, ApiChannel.UserLeftRoomOutput, PlayerIOError>(40, new ApiChannel.UserLeftRoomArgs
 			{
-				identifier201 = extendedRoomId, identifier202 = newPlayerCount, identifier203 = closed
+				ExtendedRoomId = extendedRoomId, NewPlayerCount = newPlayerCount, Closed = closed
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.UserLeftRoomOutput>(handler.uj)), onError);
 		}
 		
@@ -204,8 +204,8 @@ namespace PlayerIOClient.Internal
 		{
 			this.Call<ApiChannel.WriteErrorArgs, ApiChannel.WriteErrorOutput, PlayerIOError>(50, new ApiChannel.WriteErrorArgs
 			{
-				identifier207 = source, identifier208 = error, identifier209 = details, identifier210 = stacktrace, 
-				identifier211 = Converter.Convert(extraData)
+				Source = source, Error = error, Details = details, Stacktrace = stacktrace, 
+				ExtraData = Converter.Convert(extraData)
 			});
 		}
 		
@@ -215,13 +215,13 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.WriteErrorArgs, ApiChannel.WriteErrorOutput, PlayerIOError>(50, new ApiChannel.WriteErrorArgs
 			{
-				identifier207 = source, identifier208 = error, identifier209 = details, identifier210 = stacktrace, 
-				identifier211 = Converter.Convert(extraData)
+				Source = source, Error = error, Details = details, Stacktrace = stacktrace, 
+				ExtraData = Converter.Convert(extraData)
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.WriteErrorOutput>(handler.uk)), onError);
 		}
 		
 		/// <summary>
-		/// visible is an int here, not a bool as in CreateRoom, and goes into identifier216
+		/// visible is an int here, not a bool as in CreateRoom, and goes into Visible
 		/// unchanged. C# has no implicit bool-to-int conversion, so a caller holding a bool must
 		/// convert it.
 		/// </summary>
@@ -229,7 +229,7 @@ namespace PlayerIOClient.Internal
 		{
 			this.Call<ApiChannel.UpdateRoomArgs, ApiChannel.UpdateRoomOutput, PlayerIOError>(53, new ApiChannel.UpdateRoomArgs
 			{
-				identifier215 = extendedRoomId, identifier216 = visible, identifier217 = Converter.Convert(roomData)
+				ExtendedRoomId = extendedRoomId, Visible = visible, RoomData = Converter.Convert(roomData)
 			});
 		}
 		
@@ -239,21 +239,21 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.UpdateRoomArgs, ApiChannel.UpdateRoomOutput, PlayerIOError>(53, new ApiChannel.UpdateRoomArgs
 			{
-				identifier215 = extendedRoomId, identifier216 = visible, identifier217 = Converter.Convert(roomData)
+				ExtendedRoomId = extendedRoomId, Visible = visible, RoomData = Converter.Convert(roomData)
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.UpdateRoomOutput>(handler.ul)), onError);
 		}
 		
 		/// <summary>
 		/// The objects list itself is placed in the request, not a copy made here. The reply's
-		/// identifier247 list is returned, and the rest of CreateObjectsOutput is dropped.
+		/// Objects list is returned, and the rest of CreateObjectsOutput is dropped.
 		/// </summary>
 		public List<ApiChannel.BigDBObject> CreateObjects(List<ApiChannel.NewBigDBObject> objects, bool loadExisting)
 		{
 			ApiChannel.CreateObjectsOutput result = this.Call<ApiChannel.CreateObjectsArgs, ApiChannel.CreateObjectsOutput, PlayerIOError>(82, new ApiChannel.CreateObjectsArgs
 			{
-				identifier221 = objects, identifier222 = loadExisting
+				Objects = objects, LoadExisting = loadExisting
 			});
-			return result.identifier247;
+			return result.Objects;
 		}
 		
 		public void CreateObjects(List<ApiChannel.NewBigDBObject> objects, bool loadExisting, Callback<List<ApiChannel.BigDBObject>> onSuccess, Callback<PlayerIOError> onError)
@@ -262,21 +262,21 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.CreateObjectsArgs, ApiChannel.CreateObjectsOutput, PlayerIOError>(82, new ApiChannel.CreateObjectsArgs
 			{
-				identifier221 = objects, identifier222 = loadExisting
+				Objects = objects, LoadExisting = loadExisting
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateObjectsOutput>(handler.um)), onError);
 		}
 		
 		/// <summary>
-		/// Returns identifier261 from the reply. The ids in objectIds are BigDBObjectIds values, the
+		/// Returns Objects from the reply. The ids in objectIds are BigDBObjectIds values, the
 		/// same type that DeleteObjects takes.
 		/// </summary>
 		public List<ApiChannel.BigDBObject> LoadObjects(List<ApiChannel.BigDBObjectIds> objectIds)
 		{
 			ApiChannel.LoadObjectsOutput result = this.Call<ApiChannel.LoadObjectsArgs, ApiChannel.LoadObjectsOutput, PlayerIOError>(85, new ApiChannel.LoadObjectsArgs
 			{
-				identifier256 = objectIds
+				ObjectIds = objectIds
 			});
-			return result.identifier261;
+			return result.Objects;
 		}
 		
 		public void LoadObjects(List<ApiChannel.BigDBObjectIds> objectIds, Callback<List<ApiChannel.BigDBObject>> onSuccess, Callback<PlayerIOError> onError)
@@ -285,21 +285,21 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.LoadObjectsArgs, ApiChannel.LoadObjectsOutput, PlayerIOError>(85, new ApiChannel.LoadObjectsArgs
 			{
-				identifier256 = objectIds
+				ObjectIds = objectIds
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadObjectsOutput>(handler.un)), onError);
 		}
 		
 		/// <summary>
-		/// Returns the identifier274 string list from the reply. lockType, changesets and
+		/// Returns the Versions string list from the reply. lockType, changesets and
 		/// createIfMissing go into the request unchanged.
 		/// </summary>
 		public List<string> SaveObjectChanges(ApiChannel.LockType lockType, List<ApiChannel.InsertTableKeyChanges> changesets, bool createIfMissing)
 		{
 			ApiChannel.SaveObjectChangesOutput result = this.Call<ApiChannel.InsertTableKeyChangesRequest, ApiChannel.SaveObjectChangesOutput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest
 			{
-				identifier264 = lockType, identifier265 = changesets, identifier266 = createIfMissing
+				LockType = lockType, Changesets = changesets, CreateIfMissing = createIfMissing
 			});
-			return result.identifier274;
+			return result.Versions;
 		}
 		
 		public void SaveObjectChanges(ApiChannel.LockType lockType, List<ApiChannel.InsertTableKeyChanges> changesets, bool createIfMissing, Callback<List<string>> onSuccess, Callback<PlayerIOError> onError)
@@ -308,7 +308,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.InsertTableKeyChangesRequest, ApiChannel.SaveObjectChangesOutput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest
 			{
-				identifier264 = lockType, identifier265 = changesets, identifier266 = createIfMissing
+				LockType = lockType, Changesets = changesets, CreateIfMissing = createIfMissing
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.SaveObjectChangesOutput>(handler.uo)), onError);
 		}
 		
@@ -320,7 +320,7 @@ namespace PlayerIOClient.Internal
 		{
 			this.Call<ApiChannel.DeleteObjectsArgs, ApiChannel.DeleteObjectsOutput, PlayerIOError>(91, new ApiChannel.DeleteObjectsArgs
 			{
-				identifier278 = objectIds
+				ObjectIds = objectIds
 			});
 		}
 		
@@ -330,7 +330,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.DeleteObjectsArgs, ApiChannel.DeleteObjectsOutput, PlayerIOError>(91, new ApiChannel.DeleteObjectsArgs
 			{
-				identifier278 = objectIds
+				ObjectIds = objectIds
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.DeleteObjectsOutput>(handler.up)), onError);
 		}
 		
@@ -342,9 +342,9 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.LoadMatchingObjectsOutput result = this.Call<ApiChannel.LoadMatchingObjectsArgs, ApiChannel.LoadMatchingObjectsOutput, PlayerIOError>(94, new ApiChannel.LoadMatchingObjectsArgs
 			{
-				identifier282 = table, identifier283 = index, identifier284 = indexValue, identifier285 = limit
+				Table = table, Index = index, IndexValue = indexValue, Limit = limit
 			});
-			return result.identifier287;
+			return result.Objects;
 		}
 		
 		public void LoadMatchingObjects(string table, string index, List<ApiChannel.ValueObject> indexValue, int limit, Callback<List<ApiChannel.BigDBObject>> onSuccess, Callback<PlayerIOError> onError)
@@ -353,7 +353,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.LoadMatchingObjectsArgs, ApiChannel.LoadMatchingObjectsOutput, PlayerIOError>(94, new ApiChannel.LoadMatchingObjectsArgs
 			{
-				identifier282 = table, identifier283 = index, identifier284 = indexValue, identifier285 = limit
+				Table = table, Index = index, IndexValue = indexValue, Limit = limit
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadMatchingObjectsOutput>(handler.uq)), onError);
 		}
 		
@@ -365,10 +365,10 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.LoadIndexRangeOutput result = this.Call<ApiChannel.LoadIndexRangeArgs, ApiChannel.LoadIndexRangeOutput, PlayerIOError>(97, new ApiChannel.LoadIndexRangeArgs
 			{
-				identifier290 = table, identifier291 = index, identifier292 = startIndexValue, identifier293 = stopIndexValue, 
-				identifier294 = limit
+				Table = table, Index = index, StartIndexValue = startIndexValue, StopIndexValue = stopIndexValue, 
+				Limit = limit
 			});
-			return result.identifier296;
+			return result.Objects;
 		}
 		
 		public void LoadIndexRange(string table, string index, List<ApiChannel.ValueObject> startIndexValue, List<ApiChannel.ValueObject> stopIndexValue, int limit, Callback<List<ApiChannel.BigDBObject>> onSuccess, Callback<PlayerIOError> onError)
@@ -377,8 +377,8 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.LoadIndexRangeArgs, ApiChannel.LoadIndexRangeOutput, PlayerIOError>(97, new ApiChannel.LoadIndexRangeArgs
 			{
-				identifier290 = table, identifier291 = index, identifier292 = startIndexValue, identifier293 = stopIndexValue, 
-				identifier294 = limit
+				Table = table, Index = index, StartIndexValue = startIndexValue, StopIndexValue = stopIndexValue, 
+				Limit = limit
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadIndexRangeOutput>(handler.ur)), onError);
 		}
 		
@@ -390,7 +390,7 @@ namespace PlayerIOClient.Internal
 		{
 			this.Call<ApiChannel.DeleteFromTableIndexBetweenIndexValue, ApiChannel.DeleteIndexRangeOutput, PlayerIOError>(100, new ApiChannel.DeleteFromTableIndexBetweenIndexValue
 			{
-				identifier299 = table, identifier300 = index, identifier301 = startIndexValue, identifier302 = stopIndexValue
+				Table = table, Index = index, StartIndexValue = startIndexValue, StopIndexValue = stopIndexValue
 			});
 		}
 		
@@ -400,18 +400,18 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.DeleteFromTableIndexBetweenIndexValue, ApiChannel.DeleteIndexRangeOutput, PlayerIOError>(100, new ApiChannel.DeleteFromTableIndexBetweenIndexValue
 			{
-				identifier299 = table, identifier300 = index, identifier301 = startIndexValue, identifier302 = stopIndexValue
+				Table = table, Index = index, StartIndexValue = startIndexValue, StopIndexValue = stopIndexValue
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.DeleteIndexRangeOutput>(handler.us)), onError);
 		}
 		
 		/// <summary>
 		/// The request carries no fields, and a new empty LoadMyPlayerObjectArgs is built on each call. Only
-		/// identifier307 of the reply is returned.
+		/// PlayerObject of the reply is returned.
 		/// </summary>
 		public ApiChannel.BigDBObject LoadMyPlayerObject()
 		{
 			ApiChannel.LoadMyPlayerObjectOutput result = this.Call<ApiChannel.LoadMyPlayerObjectArgs, ApiChannel.LoadMyPlayerObjectOutput, PlayerIOError>(103, new ApiChannel.LoadMyPlayerObjectArgs());
-			return result.identifier307;
+			return result.PlayerObject;
 		}
 		
 		public void LoadMyPlayerObject(Callback<ApiChannel.BigDBObject> onSuccess, Callback<PlayerIOError> onError)
@@ -429,9 +429,9 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.PayVaultReadHistoryOutput result = this.Call<ApiChannel.PayVaultReadHistoryArgs, ApiChannel.PayVaultReadHistoryOutput, PlayerIOError>(160, new ApiChannel.PayVaultReadHistoryArgs
 			{
-				identifier310 = page, identifier311 = pageSize
+				Page = page, PageSize = pageSize
 			});
-			return result.identifier313;
+			return result.Entries;
 		}
 		
 		public void PayVaultReadHistory(uint page, uint pageSize, Callback<List<ApiChannel.PayVaultHistoryEntry>> onSuccess, Callback<PlayerIOError> onError)
@@ -440,21 +440,21 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultReadHistoryArgs, ApiChannel.PayVaultReadHistoryOutput, PlayerIOError>(160, new ApiChannel.PayVaultReadHistoryArgs
 			{
-				identifier310 = page, identifier311 = pageSize
+				Page = page, PageSize = pageSize
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultReadHistoryOutput>(handler.uu)), onError);
 		}
 		
 		/// <summary>
-		/// The string in lastVersion is sent as given. Only identifier326 of the reply is returned,
+		/// The string in lastVersion is sent as given. Only VaultContents of the reply is returned,
 		/// typed PayVaultContents like the other PayVault calls.
 		/// </summary>
 		public ApiChannel.PayVaultContents PayVaultRefresh(string lastVersion)
 		{
 			ApiChannel.PayVaultRefreshOutput result = this.Call<ApiChannel.PayVaultRefreshArgs, ApiChannel.PayVaultRefreshOutput, PlayerIOError>(163, new ApiChannel.PayVaultRefreshArgs
 			{
-				identifier324 = lastVersion
+				LastVersion = lastVersion
 			});
-			return result.identifier326;
+			return result.VaultContents;
 		}
 		
 		public void PayVaultRefresh(string lastVersion, Callback<ApiChannel.PayVaultContents> onSuccess, Callback<PlayerIOError> onError)
@@ -463,7 +463,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultRefreshArgs, ApiChannel.PayVaultRefreshOutput, PlayerIOError>(163, new ApiChannel.PayVaultRefreshArgs
 			{
-				identifier324 = lastVersion
+				LastVersion = lastVersion
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultRefreshOutput>(handler.uv)), onError);
 		}
 		
@@ -475,9 +475,9 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.PayVaultConsumeOutput result = this.Call<ApiChannel.PayVaultConsumeArgs, ApiChannel.PayVaultConsumeOutput, PlayerIOError>(166, new ApiChannel.PayVaultConsumeArgs
 			{
-				identifier338 = ids
+				Ids = ids
 			});
-			return result.identifier340;
+			return result.VaultContents;
 		}
 		
 		public void PayVaultConsume(List<string> ids, Callback<ApiChannel.PayVaultContents> onSuccess, Callback<PlayerIOError> onError)
@@ -486,7 +486,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultConsumeArgs, ApiChannel.PayVaultConsumeOutput, PlayerIOError>(166, new ApiChannel.PayVaultConsumeArgs
 			{
-				identifier338 = ids
+				Ids = ids
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultConsumeOutput>(handler.uw)), onError);
 		}
 		
@@ -499,9 +499,9 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.PayVaultCreditOutput result = this.Call<ApiChannel.PayVaultCreditArgs, ApiChannel.PayVaultCreditOutput, PlayerIOError>(169, new ApiChannel.PayVaultCreditArgs
 			{
-				identifier343 = amount, identifier344 = reason
+				Amount = amount, Reason = reason
 			});
-			return result.identifier346;
+			return result.VaultContents;
 		}
 		
 		public void PayVaultCredit(uint amount, string reason, Callback<ApiChannel.PayVaultContents> onSuccess, Callback<PlayerIOError> onError)
@@ -510,7 +510,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultCreditArgs, ApiChannel.PayVaultCreditOutput, PlayerIOError>(169, new ApiChannel.PayVaultCreditArgs
 			{
-				identifier343 = amount, identifier344 = reason
+				Amount = amount, Reason = reason
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultCreditOutput>(handler.ux)), onError);
 		}
 		
@@ -521,9 +521,9 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.PayVaultDebitOutput result = this.Call<ApiChannel.PayVaultDebitArgs, ApiChannel.PayVaultDebitOutput, PlayerIOError>(172, new ApiChannel.PayVaultDebitArgs
 			{
-				identifier349 = amount, identifier350 = reason
+				Amount = amount, Reason = reason
 			});
-			return result.identifier352;
+			return result.VaultContents;
 		}
 		
 		public void PayVaultDebit(uint amount, string reason, Callback<ApiChannel.PayVaultContents> onSuccess, Callback<PlayerIOError> onError)
@@ -532,7 +532,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultDebitArgs, ApiChannel.PayVaultDebitOutput, PlayerIOError>(172, new ApiChannel.PayVaultDebitArgs
 			{
-				identifier349 = amount, identifier350 = reason
+				Amount = amount, Reason = reason
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultDebitOutput>(handler.uy)), onError);
 		}
 		
@@ -544,9 +544,9 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.PayVaultBuyOutput result = this.Call<ApiChannel.PayVaultBuyArgs, ApiChannel.PayVaultBuyOutput, PlayerIOError>(175, new ApiChannel.PayVaultBuyArgs
 			{
-				identifier355 = items, identifier356 = storeItems
+				Items = items, StoreItems = storeItems
 			});
-			return result.identifier361;
+			return result.VaultContents;
 		}
 		
 		public void PayVaultBuy(List<ApiChannel.PayVaultBuyItemInfo> items, bool storeItems, Callback<ApiChannel.PayVaultContents> onSuccess, Callback<PlayerIOError> onError)
@@ -555,7 +555,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultBuyArgs, ApiChannel.PayVaultBuyOutput, PlayerIOError>(175, new ApiChannel.PayVaultBuyArgs
 			{
-				identifier355 = items, identifier356 = storeItems
+				Items = items, StoreItems = storeItems
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultBuyOutput>(handler.uz)), onError);
 		}
 		
@@ -563,9 +563,9 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.PayVaultGiveOutput result = this.Call<ApiChannel.PayVaultGiveArgs, ApiChannel.PayVaultGiveOutput, PlayerIOError>(178, new ApiChannel.PayVaultGiveArgs
 			{
-				identifier364 = items
+				Items = items
 			});
-			return result.identifier366;
+			return result.VaultContents;
 		}
 		
 		public void PayVaultGive(List<ApiChannel.PayVaultBuyItemInfo> items, Callback<ApiChannel.PayVaultContents> onSuccess, Callback<PlayerIOError> onError)
@@ -574,12 +574,12 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultGiveArgs, ApiChannel.PayVaultGiveOutput, PlayerIOError>(178, new ApiChannel.PayVaultGiveArgs
 			{
-				identifier364 = items
+				Items = items
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultGiveOutput>(handler.va)), onError);
 		}
 		
 		/// <summary>
-		/// purchaseArguments is converted on the way in, and the reply's identifier373 is converted
+		/// purchaseArguments is converted on the way in, and the reply's ProviderArguments is converted
 		/// back to a dictionary on the way out. The callback form hands the raw PayVaultPaymentInfoOutput to
 		/// handler.vb.
 		/// </summary>
@@ -587,9 +587,9 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.PayVaultPaymentInfoOutput result = this.Call<ApiChannel.PayVaultPaymentInfoArgs, ApiChannel.PayVaultPaymentInfoOutput, PlayerIOError>(181, new ApiChannel.PayVaultPaymentInfoArgs
 			{
-				identifier369 = provider, identifier370 = Converter.Convert(purchaseArguments), identifier371 = items
+				Provider = provider, PurchaseArguments = Converter.Convert(purchaseArguments), Items = items
 			});
-			return Converter.Convert(result.identifier373);
+			return Converter.Convert(result.ProviderArguments);
 		}
 		
 		public void PayVaultPaymentInfo(string provider, Dictionary<string, string> purchaseArguments, List<ApiChannel.PayVaultBuyItemInfo> items, Callback<Dictionary<string, string>> onSuccess, Callback<PlayerIOError> onError)
@@ -598,7 +598,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultPaymentInfoArgs, ApiChannel.PayVaultPaymentInfoOutput, PlayerIOError>(181, new ApiChannel.PayVaultPaymentInfoArgs
 			{
-				identifier369 = provider, identifier370 = Converter.Convert(purchaseArguments), identifier371 = items
+				Provider = provider, PurchaseArguments = Converter.Convert(purchaseArguments), Items = items
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultPaymentInfoOutput>(handler.vb)), onError);
 		}
 		
@@ -609,7 +609,7 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.PayVaultUsePaymentInfoOutput result = this.Call<ApiChannel.PayVaultUsePaymentInfoArgs, ApiChannel.PayVaultUsePaymentInfoOutput, PlayerIOError>(184, new ApiChannel.PayVaultUsePaymentInfoArgs
 			{
-				identifier376 = provider, identifier377 = Converter.Convert(providerArguments)
+				Provider = provider, ProviderArguments = Converter.Convert(providerArguments)
 			});
 			return result;
 		}
@@ -620,7 +620,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PayVaultUsePaymentInfoArgs, ApiChannel.PayVaultUsePaymentInfoOutput, PlayerIOError>(184, new ApiChannel.PayVaultUsePaymentInfoArgs
 			{
-				identifier376 = provider, identifier377 = Converter.Convert(providerArguments)
+				Provider = provider, ProviderArguments = Converter.Convert(providerArguments)
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultUsePaymentInfoOutput>(handler.vc)), onError);
 		}
 		
@@ -631,7 +631,7 @@ namespace PlayerIOClient.Internal
 		{
 			this.Call<ApiChannel.PartnerPayTriggerArgs, ApiChannel.PartnerPayTriggerOutput, PlayerIOError>(200, new ApiChannel.PartnerPayTriggerArgs
 			{
-				identifier383 = key, identifier384 = count
+				Key = key, Count = count
 			});
 		}
 		
@@ -641,7 +641,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PartnerPayTriggerArgs, ApiChannel.PartnerPayTriggerOutput, PlayerIOError>(200, new ApiChannel.PartnerPayTriggerArgs
 			{
-				identifier383 = key, identifier384 = count
+				Key = key, Count = count
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PartnerPayTriggerOutput>(handler.vd)), onError);
 		}
 		
@@ -652,7 +652,7 @@ namespace PlayerIOClient.Internal
 		{
 			this.Call<ApiChannel.PartnerPaySetTagArgs, ApiChannel.PartnerPaySetTagOutput, PlayerIOError>(203, new ApiChannel.PartnerPaySetTagArgs
 			{
-				identifier388 = partnerId
+				PartnerId = partnerId
 			});
 		}
 		
@@ -662,7 +662,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.PartnerPaySetTagArgs, ApiChannel.PartnerPaySetTagOutput, PlayerIOError>(203, new ApiChannel.PartnerPaySetTagArgs
 			{
-				identifier388 = partnerId
+				PartnerId = partnerId
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PartnerPaySetTagOutput>(handler.ve)), onError);
 		}
 		
@@ -673,7 +673,7 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.NotificationsRefreshOutput result = this.Call<ApiChannel.NotificationsRefreshArgs, ApiChannel.NotificationsRefreshOutput, PlayerIOError>(213, new ApiChannel.NotificationsRefreshArgs
 			{
-				identifier392 = lastVersion
+				LastVersion = lastVersion
 			});
 			return result;
 		}
@@ -684,7 +684,7 @@ namespace PlayerIOClient.Internal
 			handler.onSuccess = onSuccess;
 			this.Call<ApiChannel.NotificationsRefreshArgs, ApiChannel.NotificationsRefreshOutput, PlayerIOError>(213, new ApiChannel.NotificationsRefreshArgs
 			{
-				identifier392 = lastVersion
+				LastVersion = lastVersion
 			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.NotificationsRefreshOutput>(handler.vf)), onError);
 		}
 		
@@ -696,7 +696,7 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.NotificationsRegisterEndpointsOutput result = this.Call<ApiChannel.NotificationsRegisterEndpointsArgs, ApiChannel.NotificationsRegisterEndpointsOutput, PlayerIOError>(216, new ApiChannel.NotificationsRegisterEndpointsArgs
 			{
-				identifier403 = lastVersion, identifier404 = endpoints
+				LastVersion = lastVersion, Endpoints = endpoints
 			});
 			return result;
 		}

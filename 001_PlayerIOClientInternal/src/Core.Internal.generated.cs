@@ -5,7 +5,7 @@ namespace PlayerIOClient.Internal
             /// <summary>
             /// Written under tag 5. A wire-type mismatch on decode is reported as EmailError.
             /// </summary>
-            public string identifier574 {
+            public string EmailError {
                 get {
                     return emailError;
                 }
@@ -16,7 +16,7 @@ namespace PlayerIOClient.Internal
             /// <summary>
             /// Written under tag 6. A wire-type mismatch on decode is reported as CaptchaError.
             /// </summary>
-            public string identifier575 {
+            public string CaptchaError {
                 get {
                     return captchaError;
                 }
@@ -30,29 +30,29 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier570 != 0) {
+                if (ErrorCode != 0) {
                     writer.WriteTag(1, ProtoWireType.Varint);
-                    writer.WriteInt32(identifier570);
+                    writer.WriteInt32(ErrorCode);
                 }
-                if (identifier571 != null) {
+                if (Message != null) {
                     writer.WriteTag(2, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier571);
+                    writer.WriteString(Message);
                 }
-                if (identifier572 != null) {
+                if (UsernameError != null) {
                     writer.WriteTag(3, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier572);
+                    writer.WriteString(UsernameError);
                 }
-                if (identifier573 != null) {
+                if (PasswordError != null) {
                     writer.WriteTag(4, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier573);
+                    writer.WriteString(PasswordError);
                 }
-                if (identifier574 != null) {
+                if (EmailError != null) {
                     writer.WriteTag(5, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier574);
+                    writer.WriteString(EmailError);
                 }
-                if (identifier575 != null) {
+                if (CaptchaError != null) {
                     writer.WriteTag(6, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier575);
+                    writer.WriteString(CaptchaError);
                 }
             }
             /// <summary>
@@ -70,7 +70,7 @@ namespace PlayerIOClient.Internal
                             if (type == ProtoWireType.Varint) {
                                 // If a tag appears more than once, each read overwrites the last,
                                 // so the final occurrence wins.
-                                identifier570 = reader.ReadInt32();
+                                ErrorCode = reader.ReadInt32();
                             }
                             else
                             {
@@ -82,7 +82,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 2: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier571 = reader.ReadString();
+                                Message = reader.ReadString();
                             }
                             else
                             {
@@ -92,7 +92,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 3: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier572 = reader.ReadString();
+                                UsernameError = reader.ReadString();
                             }
                             else
                             {
@@ -102,7 +102,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 4: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier573 = reader.ReadString();
+                                PasswordError = reader.ReadString();
                             }
                             else
                             {
@@ -112,7 +112,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 5: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier574 = reader.ReadString();
+                                EmailError = reader.ReadString();
                             }
                             else
                             {
@@ -122,7 +122,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 6: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier575 = reader.ReadString();
+                                CaptchaError = reader.ReadString();
                             }
                             else
                             {
@@ -149,26 +149,26 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 // The presence tests here must match Serialize exactly, or the computed size will
-                // disagree with the bytes written. Example: with only identifier570 set, size is
-                // GetTagSize(1) + GetInt32Size(identifier570).
+                // disagree with the bytes written. Example: with only ErrorCode set, size is
+                // GetTagSize(1) + GetInt32Size(ErrorCode).
                 int size = 0;
-                if (identifier570 != 0) {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(identifier570);
+                if (ErrorCode != 0) {
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetInt32Size(ErrorCode);
                 }
-                if (identifier571 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier571);
+                if (Message != null) {
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(Message);
                 }
-                if (identifier572 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(identifier572);
+                if (UsernameError != null) {
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(UsernameError);
                 }
-                if (identifier573 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(identifier573);
+                if (PasswordError != null) {
+                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(PasswordError);
                 }
-                if (identifier574 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(identifier574);
+                if (EmailError != null) {
+                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(EmailError);
                 }
-                if (identifier575 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(identifier575);
+                if (CaptchaError != null) {
+                    size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(CaptchaError);
                 }
                 // The id is recorded only after the whole sum is done, so a throw midway leaves
                 // the previous cache in place.
@@ -221,17 +221,17 @@ namespace PlayerIOClient.Internal
                 // The request is rebuilt from the public fields on every call, so edits made
                 // between calls are picked up.
                 return Convert(Channel.Call<SimpleRegisterArgs, SimpleRegisterOutput, PlayerIORegistrationError>(403, new SimpleRegisterArgs() {
-                                    identifier551 = GameId,
-                                    identifier552 = Username,
-                                    identifier553 = Password,
-                                    identifier554 = Email,
-                                    identifier555 = CaptchaKey,
-                                    identifier556 = CaptchaValue,
-                                    identifier557 = Converter.Convert(ExtraData),
-                                    identifier558 = PartnerId,
-                                    identifier559 = PlayerInsightSegments,
-                                    identifier560 = ClientAPI,
-                                    identifier561 = Converter.Convert(ClientInfo)}));
+                                    GameId = GameId,
+                                    Username = Username,
+                                    Password = Password,
+                                    Email = Email,
+                                    CaptchaKey = CaptchaKey,
+                                    CaptchaValue = CaptchaValue,
+                                    ExtraData = Converter.Convert(ExtraData),
+                                    PartnerId = PartnerId,
+                                    PlayerInsightSegments = PlayerInsightSegments,
+                                    ClientAPI = ClientAPI,
+                                    ClientInfo = Converter.Convert(ClientInfo)}));
             }
             
             /// <summary>
@@ -247,17 +247,17 @@ namespace PlayerIOClient.Internal
                     // success before returning.
                     this.onSuccess = onSuccess;
                     Channel.Call<SimpleRegisterArgs, SimpleRegisterOutput, PlayerIORegistrationError>(403, new SimpleRegisterArgs() {
-                                        identifier551 = GameId,
-                                        identifier552 = Username,
-                                        identifier553 = Password,
-                                        identifier554 = Email,
-                                        identifier555 = CaptchaKey,
-                                        identifier556 = CaptchaValue,
-                                        identifier557 = Converter.Convert(ExtraData),
-                                        identifier558 = PartnerId,
-                                        identifier559 = PlayerInsightSegments,
-                                        identifier560 = ClientAPI,
-                                        identifier561 = Converter.Convert(ClientInfo)}, success, onError);
+                                        GameId = GameId,
+                                        Username = Username,
+                                        Password = Password,
+                                        Email = Email,
+                                        CaptchaKey = CaptchaKey,
+                                        CaptchaValue = CaptchaValue,
+                                        ExtraData = Converter.Convert(ExtraData),
+                                        PartnerId = PartnerId,
+                                        PlayerInsightSegments = PlayerInsightSegments,
+                                        ClientAPI = ClientAPI,
+                                        ClientInfo = Converter.Convert(ClientInfo)}, success, onError);
                 } else {
                     throw new System.Exception("Caller already in use");
                 }
@@ -283,7 +283,7 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private string gameId;
             private string usernameOrEmail;
-            public string identifier578 {
+            public string GameId {
                 get {
                     return gameId;
                 }
@@ -291,7 +291,7 @@ namespace PlayerIOClient.Internal
                     gameId = value;
                 }
             }
-            public string identifier579 {
+            public string UsernameOrEmail {
                 get {
                     return usernameOrEmail;
                 }
@@ -305,13 +305,13 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier578 != null) {
+                if (GameId != null) {
                     writer.WriteTag(1, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier578);
+                    writer.WriteString(GameId);
                 }
-                if (identifier579 != null) {
+                if (UsernameOrEmail != null) {
                     writer.WriteTag(2, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier579);
+                    writer.WriteString(UsernameOrEmail);
                 }
             }
             /// <summary>
@@ -326,7 +326,7 @@ namespace PlayerIOClient.Internal
                     switch(tag) {
                         case 1: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier578 = reader.ReadString();
+                                GameId = reader.ReadString();
                             }
                             else
                             {
@@ -336,7 +336,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 2: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier579 = reader.ReadString();
+                                UsernameOrEmail = reader.ReadString();
                             }
                             else
                             {
@@ -357,11 +357,11 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier578 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier578);
+                if (GameId != null) {
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(GameId);
                 }
-                if (identifier579 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier579);
+                if (UsernameOrEmail != null) {
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(UsernameOrEmail);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -417,8 +417,8 @@ namespace PlayerIOClient.Internal
             public void Call()
             {
                 Channel.Call<SimpleRecoverPasswordArgs, SimpleRecoverPasswordOutput, PlayerIOError>(406, new SimpleRecoverPasswordArgs() {
-                                    identifier578 = GameId,
-                                    identifier579 = UsernameOrEmail});
+                                    GameId = GameId,
+                                    UsernameOrEmail = UsernameOrEmail});
             }
             
             /// <summary>
@@ -430,8 +430,8 @@ namespace PlayerIOClient.Internal
                     inUse = true;
                     this.onSuccess = onSuccess;
                     Channel.Call<SimpleRecoverPasswordArgs, SimpleRecoverPasswordOutput, PlayerIOError>(406, new SimpleRecoverPasswordArgs() {
-                                        identifier578 = GameId,
-                                        identifier579 = UsernameOrEmail}, success, onError);
+                                        GameId = GameId,
+                                        UsernameOrEmail = UsernameOrEmail}, success, onError);
                 } else {
                     throw new System.Exception("Caller already in use");
                 }
@@ -460,7 +460,7 @@ namespace PlayerIOClient.Internal
             private System.Collections.Generic.List<string> playerInsightSegments;
             private string clientAPI;
             private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
-            public string identifier583 {
+            public string GameId {
                 get {
                     return gameId;
                 }
@@ -468,7 +468,7 @@ namespace PlayerIOClient.Internal
                     gameId = value;
                 }
             }
-            public string identifier584 {
+            public string UserId {
                 get {
                     return userId;
                 }
@@ -476,7 +476,7 @@ namespace PlayerIOClient.Internal
                     userId = value;
                 }
             }
-            public string identifier585 {
+            public string GameAuthToken {
                 get {
                     return gameAuthToken;
                 }
@@ -484,7 +484,7 @@ namespace PlayerIOClient.Internal
                     gameAuthToken = value;
                 }
             }
-            public System.Collections.Generic.List<string> identifier586 {
+            public System.Collections.Generic.List<string> PlayerInsightSegments {
                 get {
                     return playerInsightSegments;
                 }
@@ -492,7 +492,7 @@ namespace PlayerIOClient.Internal
                     playerInsightSegments = value;
                 }
             }
-            public string identifier587 {
+            public string ClientAPI {
                 get {
                     return clientAPI;
                 }
@@ -500,7 +500,7 @@ namespace PlayerIOClient.Internal
                     clientAPI = value;
                 }
             }
-            public System.Collections.Generic.List<ApiChannel.KeyValue> identifier588 {
+            public System.Collections.Generic.List<ApiChannel.KeyValue> ClientInfo {
                 get {
                     return clientInfo;
                 }
@@ -510,37 +510,37 @@ namespace PlayerIOClient.Internal
             }
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier583 != null) {
+                if (GameId != null) {
                     writer.WriteTag(1, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier583);
+                    writer.WriteString(GameId);
                 }
-                if (identifier584 != null) {
+                if (UserId != null) {
                     writer.WriteTag(2, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier584);
+                    writer.WriteString(UserId);
                 }
-                if (identifier585 != null) {
+                if (GameAuthToken != null) {
                     writer.WriteTag(3, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier585);
+                    writer.WriteString(GameAuthToken);
                 }
                 // A null or empty list writes nothing. Each element gets its own tag-4 entry, and
                 // null elements are skipped, so fewer entries can be decoded than were in the
                 // list. Example: {"a", null, "b"} writes two entries.
-                if (identifier586 != null && 0 < identifier586.Count) {
-                    foreach (string _iter606 in identifier586) {
+                if (PlayerInsightSegments != null && 0 < PlayerInsightSegments.Count) {
+                    foreach (string _iter606 in PlayerInsightSegments) {
                         if ((object)_iter606 != null) {
                             writer.WriteTag(4, ProtoWireType.LengthDelimited);
                             writer.WriteString(_iter606);
                         }
                     }
                 }
-                if (identifier587 != null) {
+                if (ClientAPI != null) {
                     writer.WriteTag(5, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier587);
+                    writer.WriteString(ClientAPI);
                 }
                 // Each entry is written as a nested message. sizeCacheId is passed on so a nested
                 // size cached under the same id in CalculateSize can be reused.
-                if (identifier588 != null && 0 < identifier588.Count) {
-                    foreach (ApiChannel.KeyValue _iter607 in identifier588) {
+                if (ClientInfo != null && 0 < ClientInfo.Count) {
+                    foreach (ApiChannel.KeyValue _iter607 in ClientInfo) {
                         if ((object)_iter607 != null) {
                             writer.WriteTag(6, ProtoWireType.LengthDelimited);
                             writer.WriteMessage(_iter607, sizeCacheId);
@@ -556,7 +556,7 @@ namespace PlayerIOClient.Internal
                     switch(tag) {
                         case 1: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier583 = reader.ReadString();
+                                GameId = reader.ReadString();
                             }
                             else
                             {
@@ -566,7 +566,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 2: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier584 = reader.ReadString();
+                                UserId = reader.ReadString();
                             }
                             else
                             {
@@ -576,7 +576,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 3: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier585 = reader.ReadString();
+                                GameAuthToken = reader.ReadString();
                             }
                             else
                             {
@@ -589,12 +589,12 @@ namespace PlayerIOClient.Internal
                                 // The list is created on the first tag-4 entry and each entry is
                                 // appended. With no tag-4 entries it stays null, and decoding into
                                 // a used instance appends to the old list.
-                                if (identifier586 == null) {
-                                    identifier586 = new System.Collections.Generic.List<string>();
+                                if (PlayerInsightSegments == null) {
+                                    PlayerInsightSegments = new System.Collections.Generic.List<string>();
                                 }
                                 string _elem608;
                                 _elem608 = reader.ReadString();
-                                identifier586.Add(_elem608);
+                                PlayerInsightSegments.Add(_elem608);
                             }
                             else
                             {
@@ -604,7 +604,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 5: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier587 = reader.ReadString();
+                                ClientAPI = reader.ReadString();
                             }
                             else
                             {
@@ -616,14 +616,14 @@ namespace PlayerIOClient.Internal
                             if (type == ProtoWireType.LengthDelimited) {
                                 // The same lazy creation and append rule as tag 4 applies to the
                                 // nested entries.
-                                if (identifier588 == null) {
-                                    identifier588 = new System.Collections.Generic.List<ApiChannel.KeyValue>();
+                                if (ClientInfo == null) {
+                                    ClientInfo = new System.Collections.Generic.List<ApiChannel.KeyValue>();
                                 }
                                 KeyValue _elem609;
                                 // A fresh KeyValue is handed to ReadMessage for each entry,
                                 // so entries never share an instance.
                                 _elem609 = reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue());
-                                identifier588.Add(_elem609);
+                                ClientInfo.Add(_elem609);
                             }
                             else
                             {
@@ -644,31 +644,31 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier583 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier583);
+                if (GameId != null) {
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(GameId);
                 }
-                if (identifier584 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier584);
+                if (UserId != null) {
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(UserId);
                 }
-                if (identifier585 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(identifier585);
+                if (GameAuthToken != null) {
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(GameAuthToken);
                 }
                 // Must skip null elements exactly as Serialize does. Example: two non-null
                 // segments add 2 × GetTagSize(4) plus both GetStringSize results.
-                if (identifier586 != null && 0 < identifier586.Count) {
-                    foreach (string _iter610 in identifier586) {
+                if (PlayerInsightSegments != null && 0 < PlayerInsightSegments.Count) {
+                    foreach (string _iter610 in PlayerInsightSegments) {
                         if ((object)_iter610 != null) {
                             size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(_iter610);
                         }
                     }
                 }
-                if (identifier587 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(identifier587);
+                if (ClientAPI != null) {
+                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(ClientAPI);
                 }
                 // GetMessageSize takes the same sizeCacheId, so the id given to Serialize must be
                 // the one used here.
-                if (identifier588 != null && 0 < identifier588.Count) {
-                    foreach (ApiChannel.KeyValue _iter611 in identifier588) {
+                if (ClientInfo != null && 0 < ClientInfo.Count) {
+                    foreach (ApiChannel.KeyValue _iter611 in ClientInfo) {
                         if ((object)_iter611 != null) {
                             size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(_iter611, sizeCacheId);
                         }
@@ -691,7 +691,7 @@ namespace PlayerIOClient.Internal
             private bool showBranding;
             private string gameFSRedirectMap;
             private ApiChannel.PlayerInsightState playerInsightState;
-            public string identifier590 {
+            public string Token {
                 get {
                     return token;
                 }
@@ -699,7 +699,7 @@ namespace PlayerIOClient.Internal
                     token = value;
                 }
             }
-            public string identifier591 {
+            public string UserId {
                 get {
                     return userId;
                 }
@@ -707,7 +707,7 @@ namespace PlayerIOClient.Internal
                     userId = value;
                 }
             }
-            public bool identifier592 {
+            public bool ShowBranding {
                 get {
                     return showBranding;
                 }
@@ -715,7 +715,7 @@ namespace PlayerIOClient.Internal
                     showBranding = value;
                 }
             }
-            public string identifier593 {
+            public string GameFSRedirectMap {
                 get {
                     return gameFSRedirectMap;
                 }
@@ -723,7 +723,7 @@ namespace PlayerIOClient.Internal
                     gameFSRedirectMap = value;
                 }
             }
-            public ApiChannel.PlayerInsightState identifier594 {
+            public ApiChannel.PlayerInsightState PlayerInsightState {
                 get {
                     return playerInsightState;
                 }
@@ -733,29 +733,29 @@ namespace PlayerIOClient.Internal
             }
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier590 != null) {
+                if (Token != null) {
                     writer.WriteTag(1, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier590);
+                    writer.WriteString(Token);
                 }
-                if (identifier591 != null) {
+                if (UserId != null) {
                     writer.WriteTag(2, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier591);
+                    writer.WriteString(UserId);
                 }
                 // false is not written, so a decoded false cannot be told apart from an absent
                 // field.
-                if (identifier592 != false) {
+                if (ShowBranding != false) {
                     writer.WriteTag(3, ProtoWireType.Varint);
-                    writer.WriteBool(identifier592);
+                    writer.WriteBool(ShowBranding);
                 }
-                if (identifier593 != null) {
+                if (GameFSRedirectMap != null) {
                     writer.WriteTag(4, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier593);
+                    writer.WriteString(GameFSRedirectMap);
                 }
                 // A null nested message is omitted. Otherwise it is written length-delimited,
                 // using the size cached under sizeCacheId.
-                if (identifier594 != null) {
+                if (PlayerInsightState != null) {
                     writer.WriteTag(5, ProtoWireType.LengthDelimited);
-                    writer.WriteMessage(identifier594, sizeCacheId);
+                    writer.WriteMessage(PlayerInsightState, sizeCacheId);
                 }
             }
             public void Deserialize(ProtoStreamReader reader)
@@ -766,7 +766,7 @@ namespace PlayerIOClient.Internal
                     switch(tag) {
                         case 1: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier590 = reader.ReadString();
+                                Token = reader.ReadString();
                             }
                             else
                             {
@@ -776,7 +776,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 2: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier591 = reader.ReadString();
+                                UserId = reader.ReadString();
                             }
                             else
                             {
@@ -786,7 +786,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 3: {
                             if (type == ProtoWireType.Varint) {
-                                identifier592 = reader.ReadBool();
+                                ShowBranding = reader.ReadBool();
                             }
                             else
                             {
@@ -796,7 +796,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 4: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier593 = reader.ReadString();
+                                GameFSRedirectMap = reader.ReadString();
                             }
                             else
                             {
@@ -809,7 +809,7 @@ namespace PlayerIOClient.Internal
                                 // A new PlayerInsightState is read each time tag 5 appears, so a
                                 // repeated tag 5 replaces the earlier state instead of merging
                                 // into it.
-                                identifier594 = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
+                                PlayerInsightState = reader.ReadMessage<ApiChannel.PlayerInsightState>(new ApiChannel.PlayerInsightState());
                             }
                             else
                             {
@@ -830,21 +830,21 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier590 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier590);
+                if (Token != null) {
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(Token);
                 }
-                if (identifier591 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier591);
+                if (UserId != null) {
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(UserId);
                 }
                 // Mirrors the Serialize test: a false flag adds nothing to the size.
-                if (identifier592 != false) {
-                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(identifier592);
+                if (ShowBranding != false) {
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(ShowBranding);
                 }
-                if (identifier593 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(identifier593);
+                if (GameFSRedirectMap != null) {
+                    size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(GameFSRedirectMap);
                 }
-                if (identifier594 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetMessageSize(identifier594, sizeCacheId);
+                if (PlayerInsightState != null) {
+                    size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetMessageSize(PlayerInsightState, sizeCacheId);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -865,7 +865,7 @@ namespace PlayerIOClient.Internal
             public System.Collections.Generic.List<string> PlayerInsightSegments;
             public string ClientAPI;
             /// <summary>
-            /// Passed through Converter.Convert to fill identifier588, which holds a List of
+            /// Passed through Converter.Convert to fill ClientInfo, which holds a List of
             /// KeyValue.
             /// </summary>
             public System.Collections.Generic.Dictionary<string, string> ClientInfo;
@@ -877,12 +877,12 @@ namespace PlayerIOClient.Internal
             public T Call()
             {
                 return Convert(Channel.Call<GameAuthTokenConnectArgs, GameAuthTokenConnectOutput, PlayerIOError>(412, new GameAuthTokenConnectArgs() {
-                                    identifier583 = GameId,
-                                    identifier584 = UserId,
-                                    identifier585 = GameAuthToken,
-                                    identifier586 = PlayerInsightSegments,
-                                    identifier587 = ClientAPI,
-                                    identifier588 = Converter.Convert(ClientInfo)}));
+                                    GameId = GameId,
+                                    UserId = UserId,
+                                    GameAuthToken = GameAuthToken,
+                                    PlayerInsightSegments = PlayerInsightSegments,
+                                    ClientAPI = ClientAPI,
+                                    ClientInfo = Converter.Convert(ClientInfo)}));
             }
             
             /// <summary>
@@ -894,12 +894,12 @@ namespace PlayerIOClient.Internal
                     inUse = true;
                     this.onSuccess = onSuccess;
                     Channel.Call<GameAuthTokenConnectArgs, GameAuthTokenConnectOutput, PlayerIOError>(412, new GameAuthTokenConnectArgs() {
-                                        identifier583 = GameId,
-                                        identifier584 = UserId,
-                                        identifier585 = GameAuthToken,
-                                        identifier586 = PlayerInsightSegments,
-                                        identifier587 = ClientAPI,
-                                        identifier588 = Converter.Convert(ClientInfo)}, success, onError);
+                                        GameId = GameId,
+                                        UserId = UserId,
+                                        GameAuthToken = GameAuthToken,
+                                        PlayerInsightSegments = PlayerInsightSegments,
+                                        ClientAPI = ClientAPI,
+                                        ClientInfo = Converter.Convert(ClientInfo)}, success, onError);
                 } else {
                     throw new System.Exception("Caller already in use");
                 }
@@ -922,7 +922,7 @@ namespace PlayerIOClient.Internal
             private string gameId;
             private int width;
             private int height;
-            public string identifier597 {
+            public string GameId {
                 get {
                     return gameId;
                 }
@@ -930,7 +930,7 @@ namespace PlayerIOClient.Internal
                     gameId = value;
                 }
             }
-            public int identifier598 {
+            public int Width {
                 get {
                     return width;
                 }
@@ -938,7 +938,7 @@ namespace PlayerIOClient.Internal
                     width = value;
                 }
             }
-            public int identifier599 {
+            public int Height {
                 get {
                     return height;
                 }
@@ -948,19 +948,19 @@ namespace PlayerIOClient.Internal
             }
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier597 != null) {
+                if (GameId != null) {
                     writer.WriteTag(1, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier597);
+                    writer.WriteString(GameId);
                 }
                 // Zero is left off, so a decoded 0 means either 0 or absent. Negative values are
                 // written as given, with no range check here.
-                if (identifier598 != 0) {
+                if (Width != 0) {
                     writer.WriteTag(2, ProtoWireType.Varint);
-                    writer.WriteInt32(identifier598);
+                    writer.WriteInt32(Width);
                 }
-                if (identifier599 != 0) {
+                if (Height != 0) {
                     writer.WriteTag(3, ProtoWireType.Varint);
-                    writer.WriteInt32(identifier599);
+                    writer.WriteInt32(Height);
                 }
             }
             public void Deserialize(ProtoStreamReader reader)
@@ -971,7 +971,7 @@ namespace PlayerIOClient.Internal
                     switch(tag) {
                         case 1: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier597 = reader.ReadString();
+                                GameId = reader.ReadString();
                             }
                             else
                             {
@@ -981,7 +981,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 2: {
                             if (type == ProtoWireType.Varint) {
-                                identifier598 = reader.ReadInt32();
+                                Width = reader.ReadInt32();
                             }
                             else
                             {
@@ -991,7 +991,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 3: {
                             if (type == ProtoWireType.Varint) {
-                                identifier599 = reader.ReadInt32();
+                                Height = reader.ReadInt32();
                             }
                             else
                             {
@@ -1012,14 +1012,14 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier597 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier597);
+                if (GameId != null) {
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(GameId);
                 }
-                if (identifier598 != 0) {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(identifier598);
+                if (Width != 0) {
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetInt32Size(Width);
                 }
-                if (identifier599 != 0) {
-                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(identifier599);
+                if (Height != 0) {
+                    size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetInt32Size(Height);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -1035,7 +1035,7 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private string captchaKey;
             private string captchaImageUrl;
-            public string identifier601 {
+            public string CaptchaKey {
                 get {
                     return captchaKey;
                 }
@@ -1043,7 +1043,7 @@ namespace PlayerIOClient.Internal
                     captchaKey = value;
                 }
             }
-            public string identifier602 {
+            public string CaptchaImageUrl {
                 get {
                     return captchaImageUrl;
                 }
@@ -1053,13 +1053,13 @@ namespace PlayerIOClient.Internal
             }
             public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
             {
-                if (identifier601 != null) {
+                if (CaptchaKey != null) {
                     writer.WriteTag(1, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier601);
+                    writer.WriteString(CaptchaKey);
                 }
-                if (identifier602 != null) {
+                if (CaptchaImageUrl != null) {
                     writer.WriteTag(2, ProtoWireType.LengthDelimited);
-                    writer.WriteString(identifier602);
+                    writer.WriteString(CaptchaImageUrl);
                 }
             }
             public void Deserialize(ProtoStreamReader reader)
@@ -1070,7 +1070,7 @@ namespace PlayerIOClient.Internal
                     switch(tag) {
                         case 1: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier601 = reader.ReadString();
+                                CaptchaKey = reader.ReadString();
                             }
                             else
                             {
@@ -1080,7 +1080,7 @@ namespace PlayerIOClient.Internal
                         }
                         case 2: {
                             if (type == ProtoWireType.LengthDelimited) {
-                                identifier602 = reader.ReadString();
+                                CaptchaImageUrl = reader.ReadString();
                             }
                             else
                             {
@@ -1101,11 +1101,11 @@ namespace PlayerIOClient.Internal
                     return cachedSize;
                 }
                 int size = 0;
-                if (identifier601 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(identifier601);
+                if (CaptchaKey != null) {
+                    size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(CaptchaKey);
                 }
-                if (identifier602 != null) {
-                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(identifier602);
+                if (CaptchaImageUrl != null) {
+                    size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(CaptchaImageUrl);
                 }
                 cachedSizeId = sizeCacheId;
                 cachedSize = size;
@@ -1129,9 +1129,9 @@ namespace PlayerIOClient.Internal
             public T Call()
             {
                 return Convert(Channel.Call<SimpleGetCaptchaArgs, SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs() {
-                                    identifier597 = GameId,
-                                    identifier598 = Width,
-                                    identifier599 = Height}));
+                                    GameId = GameId,
+                                    Width = Width,
+                                    Height = Height}));
             }
             
             /// <summary>
@@ -1143,9 +1143,9 @@ namespace PlayerIOClient.Internal
                     inUse = true;
                     this.onSuccess = onSuccess;
                     Channel.Call<SimpleGetCaptchaArgs, SimpleGetCaptchaOutput, PlayerIOError>(415, new SimpleGetCaptchaArgs() {
-                                        identifier597 = GameId,
-                                        identifier598 = Width,
-                                        identifier599 = Height}, success, onError);
+                                        GameId = GameId,
+                                        Width = Width,
+                                        Height = Height}, success, onError);
                 } else {
                     throw new System.Exception("Caller already in use");
                 }
@@ -1172,7 +1172,7 @@ namespace PlayerIOClient.Internal
             private System.Collections.Generic.List<string> playerInsightSegments;
             private string clientAPI;
             private System.Collections.Generic.List<ApiChannel.KeyValue> clientInfo;
-            public string identifier605 {
+            public string GameId {
                 get {
                     return gameId;
                 }

@@ -47,10 +47,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier268 != null)
+                if (Table != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier268);
+                    writer.WriteString(Table);
                 }
 
                 if (Key != null)
@@ -105,7 +105,7 @@ namespace PlayerIOClient.Internal
                                 {
                                     // If field 1 appears more than once, the last value wins. The
                                     // same holds for every single-valued field in these messages.
-                                    identifier268 = reader.ReadString();
+                                    Table = reader.ReadString();
                                 }
 
                                 else
@@ -203,11 +203,11 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (identifier268 != null)
+                if (Table != null)
                 {
                     // On the wire a Table of "users" costs 7 bytes. That is one tag byte (field
                     // numbers up to 15 fit in one), one length byte and five UTF-8 bytes.
-                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier268);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(Table);
                 }
 
                 if (Key != null)
@@ -260,7 +260,7 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private System.Collections.Generic.List<string> _Versions_ = default;
 
-            public System.Collections.Generic.List<string> identifier274
+            public System.Collections.Generic.List<string> Versions
             {
                 get { return _Versions_; }
                 set { _Versions_ = value; }
@@ -268,9 +268,9 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier274 != null && identifier274.Count > 0)
+                if (Versions != null && Versions.Count > 0)
                 {
-                    foreach (string element in identifier274)
+                    foreach (string element in Versions)
                     {
                         // Null strings are skipped, so the receiver's list can be shorter than the
                         // sender's and its positions can shift.
@@ -298,8 +298,8 @@ namespace PlayerIOClient.Internal
                                 {
                                     // Created on the first element and appended to after that. A
                                     // response with no field 1 leaves Versions null.
-                                    if (identifier274 == null) identifier274 = new System.Collections.Generic.List<string>();
-                                    identifier274.Add(reader.ReadString());
+                                    if (Versions == null) Versions = new System.Collections.Generic.List<string>();
+                                    Versions.Add(reader.ReadString());
                                 }
 
                                 else
@@ -324,9 +324,9 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (identifier274 != null && identifier274.Count > 0)
+                if (Versions != null && Versions.Count > 0)
                 {
-                    foreach (string element in identifier274)
+                    foreach (string element in Versions)
                     {
                         if (element != null)
                         {
@@ -365,7 +365,7 @@ namespace PlayerIOClient.Internal
                 // Blocking call to method 88, whose number must match the server's handler for
                 // this request. The raw response goes through the subclass's Convert before it is
                 // returned.
-                return Convert(Channel.Call<ApiChannel.InsertTableKeyChangesRequest, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest() { identifier264 = LockType, identifier265 = Changesets, identifier266 = CreateIfMissing }));
+                return Convert(Channel.Call<ApiChannel.InsertTableKeyChangesRequest, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest() { LockType = LockType, Changesets = Changesets, CreateIfMissing = CreateIfMissing }));
             }
 
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -376,7 +376,7 @@ namespace PlayerIOClient.Internal
                 if (inUse) throw new System.Exception("Caller already in use");
                 inUse = true;
                 this.onSuccess = onSuccess;
-                Channel.Call<ApiChannel.InsertTableKeyChangesRequest, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest() { identifier264 = LockType, identifier265 = Changesets, identifier266 = CreateIfMissing }, success, onError);
+                Channel.Call<ApiChannel.InsertTableKeyChangesRequest, PIOCalls.InsertTableKeyChangesInput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest() { LockType = LockType, Changesets = Changesets, CreateIfMissing = CreateIfMissing }, success, onError);
             }
 
             private void success(PIOCalls.InsertTableKeyChangesInput output)
@@ -398,7 +398,7 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private System.Collections.Generic.List<ApiChannel.BigDBObjectIds> _ObjectIds_ = default;
 
-            public System.Collections.Generic.List<ApiChannel.BigDBObjectIds> identifier278
+            public System.Collections.Generic.List<ApiChannel.BigDBObjectIds> ObjectIds
             {
                 get { return _ObjectIds_; }
                 set { _ObjectIds_ = value; }
@@ -406,9 +406,9 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier278 != null && identifier278.Count > 0)
+                if (ObjectIds != null && ObjectIds.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObjectIds element in identifier278)
+                    foreach (ApiChannel.BigDBObjectIds element in ObjectIds)
                     {
                         if (element != null)
                         {
@@ -432,8 +432,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier278 == null) identifier278 = new System.Collections.Generic.List<ApiChannel.BigDBObjectIds>();
-                                    identifier278.Add(reader.ReadMessage<ApiChannel.BigDBObjectIds>(new ApiChannel.BigDBObjectIds()));
+                                    if (ObjectIds == null) ObjectIds = new System.Collections.Generic.List<ApiChannel.BigDBObjectIds>();
+                                    ObjectIds.Add(reader.ReadMessage<ApiChannel.BigDBObjectIds>(new ApiChannel.BigDBObjectIds()));
                                 }
 
                                 else
@@ -458,9 +458,9 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (identifier278 != null && identifier278.Count > 0)
+                if (ObjectIds != null && ObjectIds.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObjectIds element in identifier278)
+                    foreach (ApiChannel.BigDBObjectIds element in ObjectIds)
                     {
                         if (element != null)
                         {
@@ -536,7 +536,7 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Call()
             {
-                Channel.Call<PIOCalls.PlayerInsightDeleteTables, PIOCalls.PlayerInsightDeleteTablesOutput, PlayerIOError>(91, new PIOCalls.PlayerInsightDeleteTables() { identifier278 = ObjectIds });
+                Channel.Call<PIOCalls.PlayerInsightDeleteTables, PIOCalls.PlayerInsightDeleteTablesOutput, PlayerIOError>(91, new PIOCalls.PlayerInsightDeleteTables() { ObjectIds = ObjectIds });
             }
 
             public void CallAsync(Callback onSuccess, Callback<PlayerIOError> onError)
@@ -544,7 +544,7 @@ namespace PlayerIOClient.Internal
                 if (inUse) throw new System.Exception("Caller already in use");
                 inUse = true;
                 this.onSuccess = onSuccess;
-                Channel.Call<PIOCalls.PlayerInsightDeleteTables, PIOCalls.PlayerInsightDeleteTablesOutput, PlayerIOError>(91, new PIOCalls.PlayerInsightDeleteTables() { identifier278 = ObjectIds }, success, onError);
+                Channel.Call<PIOCalls.PlayerInsightDeleteTables, PIOCalls.PlayerInsightDeleteTablesOutput, PlayerIOError>(91, new PIOCalls.PlayerInsightDeleteTables() { ObjectIds = ObjectIds }, success, onError);
             }
 
             /// <summary>
@@ -569,25 +569,25 @@ namespace PlayerIOClient.Internal
             private System.Collections.Generic.List<ApiChannel.ValueObject> _IndexValue_ = default;
             private int _Limit_ = default(int);
 
-            public string identifier282
+            public string Table
             {
                 get { return _Table_; }
                 set { _Table_ = value; }
             }
 
-            public string identifier283
+            public string Index
             {
                 get { return _Index_; }
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier284
+            public System.Collections.Generic.List<ApiChannel.ValueObject> IndexValue
             {
                 get { return _IndexValue_; }
                 set { _IndexValue_ = value; }
             }
 
-            public int identifier285
+            public int Limit
             {
                 get { return _Limit_; }
                 set { _Limit_ = value; }
@@ -595,21 +595,21 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier282 != null)
+                if (Table != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier282);
+                    writer.WriteString(Table);
                 }
 
-                if (identifier283 != null)
+                if (Index != null)
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier283);
+                    writer.WriteString(Index);
                 }
 
-                if (identifier284 != null && identifier284.Count > 0)
+                if (IndexValue != null && IndexValue.Count > 0)
                 {
-                    foreach (ApiChannel.ValueObject element in identifier284)
+                    foreach (ApiChannel.ValueObject element in IndexValue)
                     {
                         if (element != null)
                         {
@@ -620,10 +620,10 @@ namespace PlayerIOClient.Internal
                 }
 
                 // Zero is not written, so a Limit of 0 and an unset Limit send the same bytes.
-                if (identifier285 != 0)
+                if (Limit != 0)
                 {
                     writer.WriteTag(4, WireType.Varint);
-                    writer.WriteInt32(identifier285);
+                    writer.WriteInt32(Limit);
                 }
             }
 
@@ -640,7 +640,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    identifier282 = reader.ReadString();
+                                    Table = reader.ReadString();
                                 }
 
                                 else
@@ -655,7 +655,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    identifier283 = reader.ReadString();
+                                    Index = reader.ReadString();
                                 }
 
                                 else
@@ -670,8 +670,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier284 == null) identifier284 = new System.Collections.Generic.List<ApiChannel.ValueObject>();
-                                    identifier284.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
+                                    if (IndexValue == null) IndexValue = new System.Collections.Generic.List<ApiChannel.ValueObject>();
+                                    IndexValue.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
                                 }
 
                                 else
@@ -686,7 +686,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.Varint)
                                 {
-                                    identifier285 = reader.ReadInt32();
+                                    Limit = reader.ReadInt32();
                                 }
 
                                 else
@@ -711,19 +711,19 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (identifier282 != null)
+                if (Table != null)
                 {
-                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier282);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(Table);
                 }
 
-                if (identifier283 != null)
+                if (Index != null)
                 {
-                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier283);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(Index);
                 }
 
-                if (identifier284 != null && identifier284.Count > 0)
+                if (IndexValue != null && IndexValue.Count > 0)
                 {
-                    foreach (ApiChannel.ValueObject element in identifier284)
+                    foreach (ApiChannel.ValueObject element in IndexValue)
                     {
                         if (element != null)
                         {
@@ -732,11 +732,11 @@ namespace PlayerIOClient.Internal
                     }
                 }
 
-                if (identifier285 != 0)
+                if (Limit != 0)
                 {
                     // Mirrors the zero check in Serialize. A Limit of 100 costs 2 bytes: one tag
                     // byte and one varint byte, since 100 is below 128.
-                    size += SizeCalculator.GetTagSize(4) + SizeCalculator.GetInt32Size(identifier285);
+                    size += SizeCalculator.GetTagSize(4) + SizeCalculator.GetInt32Size(Limit);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -752,7 +752,7 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private System.Collections.Generic.List<ApiChannel.BigDBObject> _Objects_ = default;
 
-            public System.Collections.Generic.List<ApiChannel.BigDBObject> identifier287
+            public System.Collections.Generic.List<ApiChannel.BigDBObject> Objects
             {
                 get { return _Objects_; }
                 set { _Objects_ = value; }
@@ -760,9 +760,9 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier287 != null && identifier287.Count > 0)
+                if (Objects != null && Objects.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObject element in identifier287)
+                    foreach (ApiChannel.BigDBObject element in Objects)
                     {
                         if (element != null)
                         {
@@ -786,8 +786,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier287 == null) identifier287 = new System.Collections.Generic.List<ApiChannel.BigDBObject>();
-                                    identifier287.Add(reader.ReadMessage<ApiChannel.BigDBObject>(new ApiChannel.BigDBObject()));
+                                    if (Objects == null) Objects = new System.Collections.Generic.List<ApiChannel.BigDBObject>();
+                                    Objects.Add(reader.ReadMessage<ApiChannel.BigDBObject>(new ApiChannel.BigDBObject()));
                                 }
 
                                 else
@@ -812,9 +812,9 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (identifier287 != null && identifier287.Count > 0)
+                if (Objects != null && Objects.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObject element in identifier287)
+                    foreach (ApiChannel.BigDBObject element in Objects)
                     {
                         if (element != null)
                         {
@@ -848,7 +848,7 @@ namespace PlayerIOClient.Internal
 
             public T Call()
             {
-                return Convert(Channel.Call<PIOCalls.LoadFromTableIndexAndIndexValue, PIOCalls.LoadFromTableIndexAndIndexValueOutput, PlayerIOError>(94, new PIOCalls.LoadFromTableIndexAndIndexValue() { identifier282 = Table, identifier283 = Index, identifier284 = IndexValue, identifier285 = Limit }));
+                return Convert(Channel.Call<PIOCalls.LoadFromTableIndexAndIndexValue, PIOCalls.LoadFromTableIndexAndIndexValueOutput, PlayerIOError>(94, new PIOCalls.LoadFromTableIndexAndIndexValue() { Table = Table, Index = Index, IndexValue = IndexValue, Limit = Limit }));
             }
 
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -858,7 +858,7 @@ namespace PlayerIOClient.Internal
                 this.onSuccess = onSuccess;
                 // The IndexValue setter stores the caller's list as it is. Changes made to that
                 // list before the request is written are therefore sent.
-                Channel.Call<PIOCalls.LoadFromTableIndexAndIndexValue, PIOCalls.LoadFromTableIndexAndIndexValueOutput, PlayerIOError>(94, new PIOCalls.LoadFromTableIndexAndIndexValue() { identifier282 = Table, identifier283 = Index, identifier284 = IndexValue, identifier285 = Limit }, success, onError);
+                Channel.Call<PIOCalls.LoadFromTableIndexAndIndexValue, PIOCalls.LoadFromTableIndexAndIndexValueOutput, PlayerIOError>(94, new PIOCalls.LoadFromTableIndexAndIndexValue() { Table = Table, Index = Index, IndexValue = IndexValue, Limit = Limit }, success, onError);
             }
 
             private void success(PIOCalls.LoadFromTableIndexAndIndexValueOutput output)
@@ -883,31 +883,31 @@ namespace PlayerIOClient.Internal
             private System.Collections.Generic.List<ApiChannel.ValueObject> _StopIndexValue_ = default;
             private int _Limit_ = default(int);
 
-            public string identifier290
+            public string Table
             {
                 get { return _Table_; }
                 set { _Table_ = value; }
             }
 
-            public string identifier291
+            public string Index
             {
                 get { return _Index_; }
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier292
+            public System.Collections.Generic.List<ApiChannel.ValueObject> StartIndexValue
             {
                 get { return _StartIndexValue_; }
                 set { _StartIndexValue_ = value; }
             }
 
-            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier293
+            public System.Collections.Generic.List<ApiChannel.ValueObject> StopIndexValue
             {
                 get { return _StopIndexValue_; }
                 set { _StopIndexValue_ = value; }
             }
 
-            public int identifier294
+            public int Limit
             {
                 get { return _Limit_; }
                 set { _Limit_ = value; }
@@ -915,21 +915,21 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier290 != null)
+                if (Table != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier290);
+                    writer.WriteString(Table);
                 }
 
-                if (identifier291 != null)
+                if (Index != null)
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier291);
+                    writer.WriteString(Index);
                 }
 
-                if (identifier292 != null && identifier292.Count > 0)
+                if (StartIndexValue != null && StartIndexValue.Count > 0)
                 {
-                    foreach (ApiChannel.ValueObject element in identifier292)
+                    foreach (ApiChannel.ValueObject element in StartIndexValue)
                     {
                         if (element != null)
                         {
@@ -941,9 +941,9 @@ namespace PlayerIOClient.Internal
 
                 // Written after all start values. A reader tells the two lists apart by field
                 // number, not by position.
-                if (identifier293 != null && identifier293.Count > 0)
+                if (StopIndexValue != null && StopIndexValue.Count > 0)
                 {
-                    foreach (ApiChannel.ValueObject element in identifier293)
+                    foreach (ApiChannel.ValueObject element in StopIndexValue)
                     {
                         if (element != null)
                         {
@@ -953,10 +953,10 @@ namespace PlayerIOClient.Internal
                     }
                 }
 
-                if (identifier294 != 0)
+                if (Limit != 0)
                 {
                     writer.WriteTag(5, WireType.Varint);
-                    writer.WriteInt32(identifier294);
+                    writer.WriteInt32(Limit);
                 }
             }
 
@@ -973,7 +973,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    identifier290 = reader.ReadString();
+                                    Table = reader.ReadString();
                                 }
 
                                 else
@@ -988,7 +988,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    identifier291 = reader.ReadString();
+                                    Index = reader.ReadString();
                                 }
 
                                 else
@@ -1005,8 +1005,8 @@ namespace PlayerIOClient.Internal
                                 {
                                     // Each bound list is created on its own first element. A
                                     // message carrying only one bound leaves the other null.
-                                    if (identifier292 == null) identifier292 = new System.Collections.Generic.List<ApiChannel.ValueObject>();
-                                    identifier292.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
+                                    if (StartIndexValue == null) StartIndexValue = new System.Collections.Generic.List<ApiChannel.ValueObject>();
+                                    StartIndexValue.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
                                 }
 
                                 else
@@ -1021,8 +1021,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier293 == null) identifier293 = new System.Collections.Generic.List<ApiChannel.ValueObject>();
-                                    identifier293.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
+                                    if (StopIndexValue == null) StopIndexValue = new System.Collections.Generic.List<ApiChannel.ValueObject>();
+                                    StopIndexValue.Add(reader.ReadMessage<ApiChannel.ValueObject>(new ApiChannel.ValueObject()));
                                 }
 
                                 else
@@ -1037,7 +1037,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.Varint)
                                 {
-                                    identifier294 = reader.ReadInt32();
+                                    Limit = reader.ReadInt32();
                                 }
 
                                 else
@@ -1062,19 +1062,19 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (identifier290 != null)
+                if (Table != null)
                 {
-                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier290);
+                    size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(Table);
                 }
 
-                if (identifier291 != null)
+                if (Index != null)
                 {
-                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(identifier291);
+                    size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(Index);
                 }
 
-                if (identifier292 != null && identifier292.Count > 0)
+                if (StartIndexValue != null && StartIndexValue.Count > 0)
                 {
-                    foreach (ApiChannel.ValueObject element in identifier292)
+                    foreach (ApiChannel.ValueObject element in StartIndexValue)
                     {
                         if (element != null)
                         {
@@ -1083,9 +1083,9 @@ namespace PlayerIOClient.Internal
                     }
                 }
 
-                if (identifier293 != null && identifier293.Count > 0)
+                if (StopIndexValue != null && StopIndexValue.Count > 0)
                 {
-                    foreach (ApiChannel.ValueObject element in identifier293)
+                    foreach (ApiChannel.ValueObject element in StopIndexValue)
                     {
                         if (element != null)
                         {
@@ -1094,11 +1094,11 @@ namespace PlayerIOClient.Internal
                     }
                 }
 
-                if (identifier294 != 0)
+                if (Limit != 0)
                 {
                     // A Limit of 200 costs 3 bytes: one tag byte plus two varint bytes, since 200
                     // is 128 or more.
-                    size += SizeCalculator.GetTagSize(5) + SizeCalculator.GetInt32Size(identifier294);
+                    size += SizeCalculator.GetTagSize(5) + SizeCalculator.GetInt32Size(Limit);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -1118,7 +1118,7 @@ namespace PlayerIOClient.Internal
             private int cachedSize;
             private System.Collections.Generic.List<ApiChannel.BigDBObject> _Objects_ = default;
 
-            public System.Collections.Generic.List<ApiChannel.BigDBObject> identifier296
+            public System.Collections.Generic.List<ApiChannel.BigDBObject> Objects
             {
                 get { return _Objects_; }
                 set { _Objects_ = value; }
@@ -1126,9 +1126,9 @@ namespace PlayerIOClient.Internal
 
             public void Serialize(CodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier296 != null && identifier296.Count > 0)
+                if (Objects != null && Objects.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObject element in identifier296)
+                    foreach (ApiChannel.BigDBObject element in Objects)
                     {
                         if (element != null)
                         {
@@ -1152,8 +1152,8 @@ namespace PlayerIOClient.Internal
                             {
                                 if (pbtype == WireType.LengthDelimited)
                                 {
-                                    if (identifier296 == null) identifier296 = new System.Collections.Generic.List<ApiChannel.BigDBObject>();
-                                    identifier296.Add(reader.ReadMessage<ApiChannel.BigDBObject>(new ApiChannel.BigDBObject()));
+                                    if (Objects == null) Objects = new System.Collections.Generic.List<ApiChannel.BigDBObject>();
+                                    Objects.Add(reader.ReadMessage<ApiChannel.BigDBObject>(new ApiChannel.BigDBObject()));
                                 }
 
                                 else
@@ -1178,9 +1178,9 @@ namespace PlayerIOClient.Internal
                 if (this.cachedSizeId == sizeCacheId) return this.cachedSize;
 
                 int size = 0;
-                if (identifier296 != null && identifier296.Count > 0)
+                if (Objects != null && Objects.Count > 0)
                 {
-                    foreach (ApiChannel.BigDBObject element in identifier296)
+                    foreach (ApiChannel.BigDBObject element in Objects)
                     {
                         if (element != null)
                         {
@@ -1214,7 +1214,7 @@ namespace PlayerIOClient.Internal
 
             public T Call()
             {
-                return Convert(Channel.Call<PIOCalls.LoadFromTableIndexBetweenIndexValue, PIOCalls.LoadFromTableIndexBetweenIndexValueOutput, PlayerIOError>(97, new PIOCalls.LoadFromTableIndexBetweenIndexValue() { identifier290 = Table, identifier291 = Index, identifier292 = StartIndexValue, identifier293 = StopIndexValue, identifier294 = Limit }));
+                return Convert(Channel.Call<PIOCalls.LoadFromTableIndexBetweenIndexValue, PIOCalls.LoadFromTableIndexBetweenIndexValueOutput, PlayerIOError>(97, new PIOCalls.LoadFromTableIndexBetweenIndexValue() { Table = Table, Index = Index, StartIndexValue = StartIndexValue, StopIndexValue = StopIndexValue, Limit = Limit }));
             }
 
             public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
@@ -1222,7 +1222,7 @@ namespace PlayerIOClient.Internal
                 if (inUse) throw new System.Exception("Caller already in use");
                 inUse = true;
                 this.onSuccess = onSuccess;
-                Channel.Call<PIOCalls.LoadFromTableIndexBetweenIndexValue, PIOCalls.LoadFromTableIndexBetweenIndexValueOutput, PlayerIOError>(97, new PIOCalls.LoadFromTableIndexBetweenIndexValue() { identifier290 = Table, identifier291 = Index, identifier292 = StartIndexValue, identifier293 = StopIndexValue, identifier294 = Limit }, success, onError);
+                Channel.Call<PIOCalls.LoadFromTableIndexBetweenIndexValue, PIOCalls.LoadFromTableIndexBetweenIndexValueOutput, PlayerIOError>(97, new PIOCalls.LoadFromTableIndexBetweenIndexValue() { Table = Table, Index = Index, StartIndexValue = StartIndexValue, StopIndexValue = StopIndexValue, Limit = Limit }, success, onError);
             }
 
             private void success(PIOCalls.LoadFromTableIndexBetweenIndexValueOutput output)
@@ -1248,25 +1248,25 @@ namespace PlayerIOClient.Internal
             private System.Collections.Generic.List<ApiChannel.ValueObject> _StartIndexValue_ = default;
             private System.Collections.Generic.List<ApiChannel.ValueObject> _StopIndexValue_ = default;
 
-            public string identifier299
+            public string Table
             {
                 get { return _Table_; }
                 set { _Table_ = value; }
             }
 
-            public string identifier300
+            public string Index
             {
                 get { return _Index_; }
                 set { _Index_ = value; }
             }
 
-            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier301
+            public System.Collections.Generic.List<ApiChannel.ValueObject> StartIndexValue
             {
                 get { return _StartIndexValue_; }
                 set { _StartIndexValue_ = value; }
             }
 
-            public System.Collections.Generic.List<ApiChannel.ValueObject> identifier302
+            public System.Collections.Generic.List<ApiChannel.ValueObject> StopIndexValue
             {
                 get { return _StopIndexValue_; }
                 set { _StopIndexValue_ = value; }

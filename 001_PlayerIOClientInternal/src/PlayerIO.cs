@@ -15,19 +15,19 @@ namespace PlayerIOClient.Internal {
 			/// longer matches its bytes.
 			/// </summary>
 			public void Serialize(Writer writer, object sizeCacheId) {
-				if (identifier134 != null) {
+				if (GameId != null) {
 					writer.WriteTag(1, WireType.LengthDelimited);
-					writer.WriteString(identifier134);
+					writer.WriteString(GameId);
 				}
-				if (identifier135 != null) {
+				if (ConnectionId != null) {
 					writer.WriteTag(2, WireType.LengthDelimited);
-					writer.WriteString(identifier135);
+					writer.WriteString(ConnectionId);
 				}
 				// A null or empty list writes nothing, and null elements inside a list are
 				// skipped. The number of field 3 entries sent can therefore be smaller than the
 				// list's Count.
-				if (identifier136 != null && identifier136.Count > 0) {
-					foreach (ApiChannel.KeyValue element in identifier136) {
+				if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
+					foreach (ApiChannel.KeyValue element in AuthenticationArguments) {
 						if (element != null) {
 							writer.WriteTag(3, WireType.LengthDelimited);
 							// Passing the same sizeCacheId lets the nested message reuse the size
@@ -36,28 +36,28 @@ namespace PlayerIOClient.Internal {
 						}
 					}
 				}
-				if (identifier137 != null && identifier137.Count > 0) {
-					foreach (string element in identifier137) {
+				if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
+					foreach (string element in PlayerInsightSegments) {
 						if (element != null) {
 							writer.WriteTag(4, WireType.LengthDelimited);
 							writer.WriteString(element);
 						}
 					}
 				}
-				if (identifier138 != null) {
+				if (ClientAPI != null) {
 					writer.WriteTag(5, WireType.LengthDelimited);
-					writer.WriteString(identifier138);
+					writer.WriteString(ClientAPI);
 				}
-				if (identifier139 != null && identifier139.Count > 0) {
-					foreach (ApiChannel.KeyValue element in identifier139) {
+				if (ClientInfo != null && ClientInfo.Count > 0) {
+					foreach (ApiChannel.KeyValue element in ClientInfo) {
 						if (element != null) {
 							writer.WriteTag(6, WireType.LengthDelimited);
 							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
-				if (identifier140 != null && identifier140.Count > 0) {
-					foreach (string element in identifier140) {
+				if (PlayCodes != null && PlayCodes.Count > 0) {
+					foreach (string element in PlayCodes) {
 						if (element != null) {
 							writer.WriteTag(7, WireType.LengthDelimited);
 							writer.WriteString(element);
@@ -74,7 +74,7 @@ namespace PlayerIOClient.Internal {
 					switch (fieldNumber) {
 						case 1: {
 							if (wireType == WireType.LengthDelimited) {
-								identifier134 = reader.ReadString();
+								GameId = reader.ReadString();
 							} else {
 								// A known field number arriving with the wrong wire type is
 								// treated as corrupt input and aborts the whole read.
@@ -84,7 +84,7 @@ namespace PlayerIOClient.Internal {
 						}
 						case 2: {
 							if (wireType == WireType.LengthDelimited) {
-								identifier135 = reader.ReadString();
+								ConnectionId = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(2, "ConnectionId");
 							}
@@ -92,13 +92,13 @@ namespace PlayerIOClient.Internal {
 						}
 						case 3: {
 							if (wireType == WireType.LengthDelimited) {
-								if (identifier136 == null) {
-									identifier136 = new List<ApiChannel.KeyValue>();
+								if (AuthenticationArguments == null) {
+									AuthenticationArguments = new List<ApiChannel.KeyValue>();
 								}
 								// Repeated fields append to any list already present.
 								// Deserializing twice into the same instance accumulates entries
 								// rather than replacing them.
-								identifier136.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
+								AuthenticationArguments.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
 							} else {
 								throw new InvalidProtocolBufferException(3, "AuthenticationArguments");
 							}
@@ -106,10 +106,10 @@ namespace PlayerIOClient.Internal {
 						}
 						case 4: {
 							if (wireType == WireType.LengthDelimited) {
-								if (identifier137 == null) {
-									identifier137 = new List<string>();
+								if (PlayerInsightSegments == null) {
+									PlayerInsightSegments = new List<string>();
 								}
-								identifier137.Add(reader.ReadString());
+								PlayerInsightSegments.Add(reader.ReadString());
 							} else {
 								throw new InvalidProtocolBufferException(4, "PlayerInsightSegments");
 							}
@@ -117,7 +117,7 @@ namespace PlayerIOClient.Internal {
 						}
 						case 5: {
 							if (wireType == WireType.LengthDelimited) {
-								identifier138 = reader.ReadString();
+								ClientAPI = reader.ReadString();
 							} else {
 								throw new InvalidProtocolBufferException(5, "ClientAPI");
 							}
@@ -125,10 +125,10 @@ namespace PlayerIOClient.Internal {
 						}
 						case 6: {
 							if (wireType == WireType.LengthDelimited) {
-								if (identifier139 == null) {
-									identifier139 = new List<ApiChannel.KeyValue>();
+								if (ClientInfo == null) {
+									ClientInfo = new List<ApiChannel.KeyValue>();
 								}
-								identifier139.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
+								ClientInfo.Add(reader.ReadMessage(new ApiChannel.KeyValue()));
 							} else {
 								throw new InvalidProtocolBufferException(6, "ClientInfo");
 							}
@@ -136,10 +136,10 @@ namespace PlayerIOClient.Internal {
 						}
 						case 7: {
 							if (wireType == WireType.LengthDelimited) {
-								if (identifier140 == null) {
-									identifier140 = new List<string>();
+								if (PlayCodes == null) {
+									PlayCodes = new List<string>();
 								}
-								identifier140.Add(reader.ReadString());
+								PlayCodes.Add(reader.ReadString());
 							} else {
 								throw new InvalidProtocolBufferException(7, "PlayCodes");
 							}
@@ -161,40 +161,40 @@ namespace PlayerIOClient.Internal {
 					return cachedSize;
 				}
 				int size = 0;
-				if (identifier134 != null) {
+				if (GameId != null) {
 					// For example, a GameId of "abc" adds 1 tag byte (field numbers 1 to 15 fit in
 					// one byte) plus 1 length byte plus 3 UTF-8 bytes, giving 5 bytes.
-					size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(identifier134);
+					size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(GameId);
 				}
-				if (identifier135 != null) {
-					size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(identifier135);
+				if (ConnectionId != null) {
+					size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(ConnectionId);
 				}
-				if (identifier136 != null && identifier136.Count > 0) {
-					foreach (ApiChannel.KeyValue element in identifier136) {	
+				if (AuthenticationArguments != null && AuthenticationArguments.Count > 0) {
+					foreach (ApiChannel.KeyValue element in AuthenticationArguments) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
 					}
 				}
-				if (identifier137 != null && identifier137.Count > 0) {
-					foreach (string element in identifier137) {	
+				if (PlayerInsightSegments != null && PlayerInsightSegments.Count > 0) {
+					foreach (string element in PlayerInsightSegments) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(4) + CodedOutputStream.GetStringSize(element);
 						}
 					}
 				}
-				if (identifier138 != null) {
-					size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetStringSize(identifier138);
+				if (ClientAPI != null) {
+					size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetStringSize(ClientAPI);
 				}
-				if (identifier139 != null && identifier139.Count > 0) {
-					foreach (ApiChannel.KeyValue element in identifier139) {	
+				if (ClientInfo != null && ClientInfo.Count > 0) {
+					foreach (ApiChannel.KeyValue element in ClientInfo) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(6) + CodedOutputStream.GetMessageSize(element, sizeCacheId);
 						}
 					}
 				}
-				if (identifier140 != null && identifier140.Count > 0) {
-					foreach (string element in identifier140) {	
+				if (PlayCodes != null && PlayCodes.Count > 0) {
+					foreach (string element in PlayCodes) {	
 						if (element != null) {
 							size += CodedOutputStream.GetTagSize(7) + CodedOutputStream.GetStringSize(element);
 						}
@@ -541,7 +541,7 @@ namespace PlayerIOClient.Internal {
 			public T Call() {
 				// Call does not check or set inUse, so it can be repeated and can run alongside a
 				// pending CallAsync. The 13 passed here must stay equal to the one in CallAsync.
-				return Convert(Channel.Call<ApiChannel.AuthenticateArgs, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs{identifier134 = GameId, identifier135 = ConnectionId, identifier136 = Converter.Convert(AuthenticationArguments), identifier137 = PlayerInsightSegments, identifier138 = ClientAPI, identifier139 = Converter.Convert(ClientInfo), identifier140 = PlayCodes}));
+				return Convert(Channel.Call<ApiChannel.AuthenticateArgs, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs{GameId = GameId, ConnectionId = ConnectionId, AuthenticationArguments = Converter.Convert(AuthenticationArguments), PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = Converter.Convert(ClientInfo), PlayCodes = PlayCodes}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
 				// Nothing shown clears inUse, so an instance accepts only one CallAsync. A second
@@ -549,7 +549,7 @@ namespace PlayerIOClient.Internal {
 				if (inUse) { throw new Exception("Caller already in use"); } inUse = true; this.onSuccess = onSuccess;
 				// PlayerInsightSegments and PlayCodes are handed over by reference. Edits to those
 				// lists before the message is written change what is sent.
-				Channel.Call<ApiChannel.AuthenticateArgs, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs{identifier134 = GameId, identifier135 = ConnectionId, identifier136 = Converter.Convert(AuthenticationArguments), identifier137 = PlayerInsightSegments, identifier138 = ClientAPI, identifier139 = Converter.Convert(ClientInfo), identifier140 = PlayCodes}, success, onError);
+				Channel.Call<ApiChannel.AuthenticateArgs, PlayerIO.__PlayerIOAuthOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs{GameId = GameId, ConnectionId = ConnectionId, AuthenticationArguments = Converter.Convert(AuthenticationArguments), PlayerInsightSegments = PlayerInsightSegments, ClientAPI = ClientAPI, ClientInfo = Converter.Convert(ClientInfo), PlayCodes = PlayCodes}, success, onError);
 			}
 			/// <summary>
 			/// Convert runs even when onSuccess is null, so any exception it throws still surfaces
@@ -574,23 +574,23 @@ namespace PlayerIOClient.Internal {
 			private bool _Visible;
 			private List<ApiChannel.KeyValue> _RoomData;
 			private bool _IsDevRoom;
-			public string identifier155 {
+			public string RoomId {
 				get { return _RoomId; }
 				set { _RoomId = value; }
 			}
-			public string identifier156 {
+			public string RoomType {
 				get { return _RoomType; }
 				set { _RoomType = value; }
 			}
-			public bool identifier157 {
+			public bool Visible {
 				get { return _Visible; }
 				set { _Visible = value; }
 			}
-			public List<ApiChannel.KeyValue> identifier158 {
+			public List<ApiChannel.KeyValue> RoomData {
 				get { return _RoomData; }
 				set { _RoomData = value; }
 			}
-			public bool identifier159 {
+			public bool IsDevRoom {
 				get { return _IsDevRoom; }
 				set { _IsDevRoom = value; }
 			}
@@ -715,7 +715,7 @@ namespace PlayerIOClient.Internal {
 			private object cachedSizeId;
 			private int cachedSize;
 			private string _RoomId;
-			public string identifier161 {
+			public string RoomId {
 				get { return _RoomId; }
 				set { _RoomId = value; }
 			}
@@ -774,13 +774,13 @@ namespace PlayerIOClient.Internal {
 			public T Call() {
 				// The 21 passed here must stay equal to the one in CallAsync, since both send the
 				// same message and output types.
-				return Convert(Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{identifier155 = RoomId, identifier156 = RoomType, identifier157 = Visible, identifier158 = Converter.Convert(RoomData), identifier159 = IsDevRoom}));
+				return Convert(Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{RoomId = RoomId, RoomType = RoomType, Visible = Visible, RoomData = Converter.Convert(RoomData), IsDevRoom = IsDevRoom}));
 			}
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError) {
 				// As in the authentication caller, one CallAsync per instance. Synchronous Call is
 				// not guarded.
 				if (inUse) { throw new Exception("Caller already in use"); } inUse = true; this.onSuccess = onSuccess;
-				Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{identifier155 = RoomId, identifier156 = RoomType, identifier157 = Visible, identifier158 = Converter.Convert(RoomData), identifier159 = IsDevRoom}, success, onError);
+				Channel.Call<PlayerIO.__CreateRoomMessage, PlayerIO.__CreateRoomOutput, PlayerIOError>(21, new PlayerIO.__CreateRoomMessage{RoomId = RoomId, RoomType = RoomType, Visible = Visible, RoomData = Converter.Convert(RoomData), IsDevRoom = IsDevRoom}, success, onError);
 			}
 			/// <summary>
 			/// Convert runs before the callback check, so conversion happens even without an
@@ -803,15 +803,15 @@ namespace PlayerIOClient.Internal {
 			private string _RoomId;
 			private List<ApiChannel.KeyValue> _JoinData;
 			private bool _IsDevRoom;
-			public string identifier164 {
+			public string RoomId {
 				get { return _RoomId; }
 				set { _RoomId = value; }
 			}
-			public List<ApiChannel.KeyValue> identifier165 {
+			public List<ApiChannel.KeyValue> JoinData {
 				get { return _JoinData; }
 				set { _JoinData = value; }
 			}
-			public bool identifier166 {
+			public bool IsDevRoom {
 				get { return _IsDevRoom; }
 				set { _IsDevRoom = value; }
 			}

@@ -32,72 +32,72 @@ namespace PlayerIOClient.Internal
                 // reader sees those fields as absent. Each field that is present costs its tag
                 // plus a varint. For example, ServerId 300 takes 1 tag byte and 2 value bytes, 3
                 // in all.
-                if (identifier694 != 0)
+                if (GameId != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetUInt32Size(identifier694);
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetUInt32Size(GameId);
                 }
-                if (identifier695 != 0)
+                if (CodeTicks != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetInt64Size(identifier695);
+                    size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetInt64Size(CodeTicks);
                 }
-                if (identifier696 != 0)
+                if (ServerToClientBytesSent != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetUInt32Size(identifier696);
+                    size += CodedOutputStream.GetTagSize(3) + CodedOutputStream.GetUInt32Size(ServerToClientBytesSent);
                 }
-                if (identifier697 != 0)
+                if (ServerToClientBytesReceived != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(4) + CodedOutputStream.GetUInt32Size(identifier697);
+                    size += CodedOutputStream.GetTagSize(4) + CodedOutputStream.GetUInt32Size(ServerToClientBytesReceived);
                 }
-                if (identifier698 != 0)
+                if (ServerToClientMessagesSent != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(10) + CodedOutputStream.GetUInt32Size(identifier698);
+                    size += CodedOutputStream.GetTagSize(10) + CodedOutputStream.GetUInt32Size(ServerToClientMessagesSent);
                 }
-                if (identifier699 != 0)
+                if (ServerToClientMessagesReceived != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(11) + CodedOutputStream.GetUInt32Size(identifier699);
+                    size += CodedOutputStream.GetTagSize(11) + CodedOutputStream.GetUInt32Size(ServerToClientMessagesReceived);
                 }
-                if (identifier700 != 0)
+                if (ServerToWebserviceBytesSent != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetUInt32Size(identifier700);
+                    size += CodedOutputStream.GetTagSize(5) + CodedOutputStream.GetUInt32Size(ServerToWebserviceBytesSent);
                 }
-                if (identifier701 != 0)
+                if (ServerToWebserviceBytesReceived != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(6) + CodedOutputStream.GetUInt32Size(identifier701);
+                    size += CodedOutputStream.GetTagSize(6) + CodedOutputStream.GetUInt32Size(ServerToWebserviceBytesReceived);
                 }
-                if (identifier702 != 0)
+                if (ServerToWebserviceRequests != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(14) + CodedOutputStream.GetUInt32Size(identifier702);
+                    size += CodedOutputStream.GetTagSize(14) + CodedOutputStream.GetUInt32Size(ServerToWebserviceRequests);
                 }
-                if (identifier703 != 0)
+                if (ServerToWebserviceRequestsError != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(15) + CodedOutputStream.GetUInt32Size(identifier703);
+                    size += CodedOutputStream.GetTagSize(15) + CodedOutputStream.GetUInt32Size(ServerToWebserviceRequestsError);
                 }
                 // Field numbers 16 and up need a 2-byte tag, so fields 16 and 17 cost one byte
                 // more than the fields below them. A value of 5 adds 3 bytes as field 16 but only
                 // 2 as field 15.
-                if (identifier704 != 0)
+                if (ServerToWebserviceRequestsFailed != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(16) + CodedOutputStream.GetUInt32Size(identifier704);
+                    size += CodedOutputStream.GetTagSize(16) + CodedOutputStream.GetUInt32Size(ServerToWebserviceRequestsFailed);
                 }
-                if (identifier705 != 0)
+                if (ServerToWebserviceRequestsTime != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(17) + CodedOutputStream.GetUInt32Size(identifier705);
+                    size += CodedOutputStream.GetTagSize(17) + CodedOutputStream.GetUInt32Size(ServerToWebserviceRequestsTime);
                 }
-                if (identifier706 != 0)
+                if (ServerToExternalSiteBytesSent != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(7) + CodedOutputStream.GetUInt32Size(identifier706);
+                    size += CodedOutputStream.GetTagSize(7) + CodedOutputStream.GetUInt32Size(ServerToExternalSiteBytesSent);
                 }
-                if (identifier707 != 0)
+                if (ServerToExternalSiteBytesReceived != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(8) + CodedOutputStream.GetUInt32Size(identifier707);
+                    size += CodedOutputStream.GetTagSize(8) + CodedOutputStream.GetUInt32Size(ServerToExternalSiteBytesReceived);
                 }
-                if (identifier708 != 0)
+                if (ServerToExternalSiteRequests != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(12) + CodedOutputStream.GetUInt32Size(identifier708);
+                    size += CodedOutputStream.GetTagSize(12) + CodedOutputStream.GetUInt32Size(ServerToExternalSiteRequests);
                 }
-                if (identifier709 != 0)
+                if (ServerCPUAborts != 0)
                 {
-                    size += CodedOutputStream.GetTagSize(9) + CodedOutputStream.GetUInt32Size(identifier709);
+                    size += CodedOutputStream.GetTagSize(9) + CodedOutputStream.GetUInt32Size(ServerCPUAborts);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -294,23 +294,23 @@ namespace PlayerIOClient.Internal
                 // copies.
                 return Convert(Channel.Call<ApiChannel.ServerHeartbeatRequest, MembershipOutput, PlayerIOError>(510, new ApiChannel.ServerHeartbeatRequest
                 {
-                    identifier670 = ServerId,
-                    identifier671 = AppDomains,
-                    identifier672 = ServerTypes,
-                    identifier673 = MachineCPU,
-                    identifier674 = ProcessCPU,
-                    identifier675 = MemoryUsage,
-                    identifier676 = AvaliableMemory,
-                    identifier677 = FreeMemory,
-                    identifier678 = RunningRooms,
-                    identifier679 = UsedResources,
-                    identifier680 = APIRequests,
-                    identifier681 = APIRequestsError,
-                    identifier682 = APIRequestsFailed,
-                    identifier683 = APIRequestsExecuting,
-                    identifier684 = APIRequestsQueued,
-                    identifier685 = APIRequestsTime,
-                    identifier686 = ServerUnixTimeUtc
+                    ServerId = ServerId,
+                    AppDomains = AppDomains,
+                    ServerTypes = ServerTypes,
+                    MachineCPU = MachineCPU,
+                    ProcessCPU = ProcessCPU,
+                    MemoryUsage = MemoryUsage,
+                    AvaliableMemory = AvaliableMemory,
+                    FreeMemory = FreeMemory,
+                    RunningRooms = RunningRooms,
+                    UsedResources = UsedResources,
+                    APIRequests = APIRequests,
+                    APIRequestsError = APIRequestsError,
+                    APIRequestsFailed = APIRequestsFailed,
+                    APIRequestsExecuting = APIRequestsExecuting,
+                    APIRequestsQueued = APIRequestsQueued,
+                    APIRequestsTime = APIRequestsTime,
+                    ServerUnixTimeUtc = ServerUnixTimeUtc
                 }));
             }
 
@@ -330,23 +330,23 @@ namespace PlayerIOClient.Internal
                     // success runs on a reply, and onError is passed to the channel unchanged.
                     Channel.Call<ApiChannel.ServerHeartbeatRequest, MembershipOutput, PlayerIOError>(510, new ApiChannel.ServerHeartbeatRequest
                     {
-                        identifier670 = ServerId,
-                        identifier671 = AppDomains,
-                        identifier672 = ServerTypes,
-                        identifier673 = MachineCPU,
-                        identifier674 = ProcessCPU,
-                        identifier675 = MemoryUsage,
-                        identifier676 = AvaliableMemory,
-                        identifier677 = FreeMemory,
-                        identifier678 = RunningRooms,
-                        identifier679 = UsedResources,
-                        identifier680 = APIRequests,
-                        identifier681 = APIRequestsError,
-                        identifier682 = APIRequestsFailed,
-                        identifier683 = APIRequestsExecuting,
-                        identifier684 = APIRequestsQueued,
-                        identifier685 = APIRequestsTime,
-                        identifier686 = ServerUnixTimeUtc
+                        ServerId = ServerId,
+                        AppDomains = AppDomains,
+                        ServerTypes = ServerTypes,
+                        MachineCPU = MachineCPU,
+                        ProcessCPU = ProcessCPU,
+                        MemoryUsage = MemoryUsage,
+                        AvaliableMemory = AvaliableMemory,
+                        FreeMemory = FreeMemory,
+                        RunningRooms = RunningRooms,
+                        UsedResources = UsedResources,
+                        APIRequests = APIRequests,
+                        APIRequestsError = APIRequestsError,
+                        APIRequestsFailed = APIRequestsFailed,
+                        APIRequestsExecuting = APIRequestsExecuting,
+                        APIRequestsQueued = APIRequestsQueued,
+                        APIRequestsTime = APIRequestsTime,
+                        ServerUnixTimeUtc = ServerUnixTimeUtc
                     }, success, onError);
                     return;
                 }
@@ -660,7 +660,7 @@ namespace PlayerIOClient.Internal
             /// Gets or sets the username.
             /// </summary>
             /// <value>The username.</value>
-            public string identifier722
+            public string Username
             {
                 get { return username_; }
                 set
@@ -673,7 +673,7 @@ namespace PlayerIOClient.Internal
             /// Gets or sets the password.
             /// </summary>
             /// <value>The password.</value>
-            public string identifier723
+            public string Password
             {
                 get { return password_; }
                 set
@@ -686,15 +686,15 @@ namespace PlayerIOClient.Internal
             {
                 // Username and Password are each written only when non-null. An empty string is
                 // still sent.
-                if (identifier722 != null)
+                if (Username != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier722);
+                    writer.WriteString(Username);
                 }
-                if (identifier723 != null)
+                if (Password != null)
                 {
                     writer.WriteTag(2, WireType.LengthDelimited);
-                    writer.WriteString(identifier723);
+                    writer.WriteString(Password);
                 }
 
             }
@@ -712,7 +712,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (wireType == WireType.LengthDelimited)
                                 {
-                                    identifier722 = reader.ReadString();
+                                    Username = reader.ReadString();
                                 }
                                 else
                                 {
@@ -724,7 +724,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (wireType == WireType.LengthDelimited)
                                 {
-                                    identifier723 = reader.ReadString();
+                                    Password = reader.ReadString();
                                 }
                                 else
                                 {
@@ -748,13 +748,13 @@ namespace PlayerIOClient.Internal
                 int size = 0;
                 // This must leave out the same null fields as Serialize, or the size will not
                 // match.
-                if (identifier722 != null)
+                if (Username != null)
                 {
-                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(identifier722);
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(Username);
                 }
-                if (identifier723 != null)
+                if (Password != null)
                 {
-                    size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(identifier723);
+                    size += CodedOutputStream.GetTagSize(2) + CodedOutputStream.GetStringSize(Password);
                 }
              
                 cachedSizeId = sizeCacheId;
@@ -890,8 +890,8 @@ namespace PlayerIOClient.Internal
                 // new request each call.
                 return Convert(Channel.Call<AuthenticateDownloadInput, AuthenticateDownloadOutput, PlayerIOError>(524, new AuthenticateDownloadInput
                 {
-                    identifier722 = Username,
-                    identifier723 = Password
+                    Username = Username,
+                    Password = Password
                 }));
             }
             /// <summary>
@@ -905,8 +905,8 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     Channel.Call<AuthenticateDownloadInput, AuthenticateDownloadOutput, PlayerIOError>(524, new AuthenticateDownloadInput
                     {
-                        identifier722 = Username,
-                        identifier723 = Password
+                        Username = Username,
+                        Password = Password
                     }, success, onError);
                     return;
                 }
@@ -971,7 +971,7 @@ namespace PlayerIOClient.Internal
             /// Gets or sets the message.
             /// </summary>
             /// <value>The message.</value>
-            public string identifier730
+            public string Message
             {
                 get { return message_; }
                 set
@@ -986,10 +986,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(ICodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier730 != null)
+                if (Message != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier730);
+                    writer.WriteString(Message);
                 }
             }
 
@@ -1006,7 +1006,7 @@ namespace PlayerIOClient.Internal
                             {
                                 if (wireType == WireType.LengthDelimited)
                                 {
-                                    identifier730 = reader.ReadString();
+                                    Message = reader.ReadString();
                                 }
                                 else
                                 {
@@ -1028,9 +1028,9 @@ namespace PlayerIOClient.Internal
                 if (cachedSizeId == sizeCacheId)
                     return cachedSize;
                 int size = 0;
-                if (identifier730 != null)
+                if (Message != null)
                 {
-                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(identifier730);
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(Message);
                 }
 
                 cachedSizeId = sizeCacheId;
@@ -1090,7 +1090,7 @@ namespace PlayerIOClient.Internal
             /// Gets or sets the machine id.
             /// </summary>
             /// <value>The machine id.</value>
-            public string identifier733
+            public string MachineId
             {
                 get { return machineId_; }
                 set { machineId_ = value; }
@@ -1101,10 +1101,10 @@ namespace PlayerIOClient.Internal
             /// </summary>
             public void Serialize(ICodedOutputStream writer, object sizeCacheId)
             {
-                if (identifier733 != null)
+                if (MachineId != null)
                 {
                     writer.WriteTag(1, WireType.LengthDelimited);
-                    writer.WriteString(identifier733);
+                    writer.WriteString(MachineId);
                 }
             }
 
@@ -1122,7 +1122,7 @@ namespace PlayerIOClient.Internal
                                 if (wireType == WireType.LengthDelimited)
                                 {
                                     // If field 1 repeats, the last MachineId read wins.
-                                    identifier733 = reader.ReadString();
+                                    MachineId = reader.ReadString();
                                 }
                                 else
                                 {
@@ -1144,9 +1144,9 @@ namespace PlayerIOClient.Internal
                 if (cachedSizeId == sizeCacheId)
                     return cachedSize;
                 int size = 0;
-                if (identifier733 != null)
+                if (MachineId != null)
                 {
-                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(identifier733);
+                    size += CodedOutputStream.GetTagSize(1) + CodedOutputStream.GetStringSize(MachineId);
                 }
                
                 cachedSizeId = sizeCacheId;
@@ -1165,7 +1165,7 @@ namespace PlayerIOClient.Internal
             /// Gets the listen ports.
             /// </summary>
             /// <value>The listen ports.</value>
-            public System.Collections.Generic.List<int> identifier735
+            public System.Collections.Generic.List<int> ListenPorts
             {
                 get { return listenPorts_; }
                 set
@@ -1266,7 +1266,7 @@ namespace PlayerIOClient.Internal
                 // each call.
                 return Convert(Channel.Call<ListPortsForMachineInput, ListPortsForMachineOutput, PlayerIOError>(540, new ListPortsForMachineInput
                 {
-                    identifier733 = MachineId
+                    MachineId = MachineId
                 }));
             }
             /// <summary>
@@ -1281,7 +1281,7 @@ namespace PlayerIOClient.Internal
                     this.onSuccess = onSuccess;
                     Channel.Call<ListPortsForMachineInput, ListPortsForMachineOutput, PlayerIOError>(540, new ListPortsForMachineInput
                     {
-                        identifier733 = MachineId
+                        MachineId = MachineId
                     }, success, onError);
                     return;
                 }

@@ -60,9 +60,9 @@ namespace PlayerIOClient.Internal {
       /// </summary>
       public void Serialize(ICodedOutputStream output, object sizeCacheId)
       {
-        if (identifier605 != null) {
+        if (GameId != null) {
           output.WriteTag(1, WireType.LengthDelimited);
-          output.WriteString(identifier605);
+          output.WriteString(GameId);
         }
         if (AccessToken != null) {
           output.WriteTag(2, WireType.LengthDelimited);
@@ -110,7 +110,7 @@ namespace PlayerIOClient.Internal {
           switch (fieldNumber) {
             case 1: {
               if (wiretype == WireType.LengthDelimited) {
-                identifier605 = input.ReadString();
+                GameId = input.ReadString();
               } else {
                 throw new InvalidWireTypeException(1, "GameId");
               }
@@ -190,8 +190,8 @@ namespace PlayerIOClient.Internal {
         }
         
         int size = 0;
-        if (identifier605 != null) {
-          size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(identifier605);
+        if (GameId != null) {
+          size += SizeCalculator.GetTagSize(1) + SizeCalculator.GetStringSize(GameId);
         }
         if (AccessToken != null) {
           size += SizeCalculator.GetTagSize(2) + SizeCalculator.GetStringSize(AccessToken);
@@ -469,7 +469,7 @@ namespace PlayerIOClient.Internal {
         // The 418 passed here must stay equal to the one in CallAsync. The ClientInfo dictionary
         // is turned into the Pair list that the args message carries.
         return Convert(Channel.Call<ApiChannel.FacebookOAuthConnectArgs, FacebookOAuthConnectOutput, PlayerIOError>(418, new ApiChannel.FacebookOAuthConnectArgs {
-          identifier605 = GameId,
+          GameId = GameId,
           AccessToken = AccessToken,
           PartnerId = PartnerId,
           PlayerInsightSegments = PlayerInsightSegments,
@@ -486,7 +486,7 @@ namespace PlayerIOClient.Internal {
         // Stored on the instance because Success reads it when the reply arrives.
         this.onSuccess = onSuccess;
         Channel.Call<ApiChannel.FacebookOAuthConnectArgs, FacebookOAuthConnectOutput, PlayerIOError>(418, new ApiChannel.FacebookOAuthConnectArgs {
-          identifier605 = GameId,
+          GameId = GameId,
           AccessToken = AccessToken,
           PartnerId = PartnerId,
           PlayerInsightSegments = PlayerInsightSegments,

@@ -1058,37 +1058,37 @@ namespace PlayerIOClient.Internal {
             private uint APIRequestsQueued_;
             private uint APIRequestsTime_;
             private long ServerUnixTimeUtc_;
-            public string identifier670
+            public string ServerId
             {
                 get { return this.ServerId_; }
                 set { this.ServerId_ = value; }
             }
-            public int identifier671
+            public int AppDomains
             {
                 get { return this.AppDomains_; }
                 set { this.AppDomains_ = value; }
             }
-            public int identifier672
+            public int ServerTypes
             {
                 get { return this.ServerTypes_; }
                 set { this.ServerTypes_ = value; }
             }
-            public int identifier673
+            public int MachineCPU
             {
                 get { return this.MachineCPU_; }
                 set { this.MachineCPU_ = value; }
             }
-            public int identifier674
+            public int ProcessCPU
             {
                 get { return this.ProcessCPU_; }
                 set { this.ProcessCPU_ = value; }
             }
-            public int identifier675
+            public int MemoryUsage
             {
                 get { return this.MemoryUsage_; }
                 set { this.MemoryUsage_ = value; }
             }
-            public int identifier676
+            public int AvaliableMemory
             {
                 get { return this.AvaliableMemory_; }
                 set { this.AvaliableMemory_ = value; }

@@ -11,8 +11,8 @@ using M = PlayerIOClient.Internal.ApiChannel;
 /// replies. The first argument is a Facebook access token from the backend's users file.
 /// </summary>
 public static class Program {
-	class Register : M.SimpleRegisterCaller<string> { public override string Convert(M.SimpleRegisterOutput o) { return o.identifier564; } }
-	class SimpleConnect : M.SimpleConnectCaller<string> { public override string Convert(M.SimpleConnectOutput o) { return o.identifier544; } }
+	class Register : M.SimpleRegisterCaller<string> { public override string Convert(M.SimpleRegisterOutput o) { return o.UserId; } }
+	class SimpleConnect : M.SimpleConnectCaller<string> { public override string Convert(M.SimpleConnectOutput o) { return o.UserId; } }
 	class FacebookToken : PlayerIOChannel.FacebookOAuthConnectCall<string> { public override string Convert(PlayerIOChannel.FacebookOAuthConnectOutput o) { return o.Token; } }
 	class Award : PlayerIOMessages.AwardAchievementCaller<bool> { public override bool Convert(PlayerIOMessages.AwardAchievementOutput o) { return o.completedNow; } }
 	class Complete : PlayerIOMessages.CompleteAchievementCaller<bool> { public override bool Convert(PlayerIOMessages.CompleteAchievementOutput o) { return o.completedNow; } }
@@ -26,8 +26,8 @@ public static class Program {
 		string accessToken = args.Length > 0 ? args[0] : "tok1";
 		HttpChannel channel = new HttpChannel();
 		M.ConnectOutput connected = channel.Connect("game", null, "alice", "auth", null, null, "csharp", null);
-		channel.Token = connected.identifier120;
-		Show("Connect", connected.identifier121);
+		channel.Token = connected.Token;
+		Show("Connect", connected.UserId);
 		string name = "user" + DateTime.Now.Ticks;
 		Show("SimpleRegister", new Register { Channel = channel, Username = name, Password = "secret", Email = name + "@example.com" }.Call());
 		Show("SimpleConnect", new SimpleConnect { Channel = channel, UsernameOrEmail = name, Password = "secret" }.Call());
@@ -37,13 +37,13 @@ public static class Program {
 			Show("SimpleConnect, wrong password", e);
 		}
 
-		List<M.ObjectProperty> properties = new List<M.ObjectProperty> { new M.ObjectProperty { identifier228 = "points", identifier229 = new M.ValueObject { identifier231 = M.ValueObjectType.Int, identifier233 = 42 } } };
-		List<M.BigDBObject> created = channel.CreateObjects(new List<M.NewBigDBObject> { new M.NewBigDBObject { identifier224 = "Scores", identifier225 = name, identifier226 = properties } }, false);
-		Show("CreateObjects", created[0].identifier249 + " version " + created[0].identifier250);
-		List<string> versions = channel.SaveObjectChanges(M.LockType.NoLocks, new List<M.InsertTableKeyChanges> { new M.InsertTableKeyChanges { identifier268 = "Scores", Key = name, Changes = properties } }, false);
+		List<M.ObjectProperty> properties = new List<M.ObjectProperty> { new M.ObjectProperty { Name = "points", Value = new M.ValueObject { ValueType = M.ValueObjectType.Int, Int = 42 } } };
+		List<M.BigDBObject> created = channel.CreateObjects(new List<M.NewBigDBObject> { new M.NewBigDBObject { Table = "Scores", Key = name, Properties = properties } }, false);
+		Show("CreateObjects", created[0].Key + " version " + created[0].Version);
+		List<string> versions = channel.SaveObjectChanges(M.LockType.NoLocks, new List<M.InsertTableKeyChanges> { new M.InsertTableKeyChanges { Table = "Scores", Key = name, Changes = properties } }, false);
 		Show("SaveObjectChanges", "version " + versions[0]);
-		Show("LoadObjects", channel.LoadObjects(new List<M.BigDBObjectIds> { new M.BigDBObjectIds { identifier258 = "Scores", identifier259 = new List<string> { name } } }).Count + " object(s)");
-		Show("LoadMyPlayerObject", channel.LoadMyPlayerObject().identifier249);
+		Show("LoadObjects", channel.LoadObjects(new List<M.BigDBObjectIds> { new M.BigDBObjectIds { Table = "Scores", Keys = new List<string> { name } } }).Count + " object(s)");
+		Show("LoadMyPlayerObject", channel.LoadMyPlayerObject().Key);
 		channel.WriteError("example/Client", "a test error", "details", "stack", null);
 		Show("WriteError", "sent");
 
@@ -81,9 +81,9 @@ public static class Program {
 		HttpChannel fb = new HttpChannel();
 		fb.Token = new FacebookToken { Channel = fb, GameId = "game", AccessToken = accessToken }.Call();
 		M.PayVaultContents vault = fb.PayVaultRefresh(null);
-		Show("PayVaultRefresh", vault.identifier329 + " coin(s), " + (vault.identifier330 ?? new List<M.PayVaultItem>()).Count + " item(s)");
+		Show("PayVaultRefresh", vault.Coins + " coin(s), " + (vault.Items ?? new List<M.PayVaultItem>()).Count + " item(s)");
 		Show("PayVaultReadHistory", (fb.PayVaultReadHistory(0, 10) ?? new List<M.PayVaultHistoryEntry>()).Count + " entry(ies)");
-		List<M.PayVaultBuyItemInfo> sword = new List<M.PayVaultBuyItemInfo> { new M.PayVaultBuyItemInfo { identifier358 = "sword" } };
+		List<M.PayVaultBuyItemInfo> sword = new List<M.PayVaultBuyItemInfo> { new M.PayVaultBuyItemInfo { ItemKey = "sword" } };
 		Show("PayVaultBuy", Try(() => fb.PayVaultBuy(sword, true)));
 		Show("PayVaultDebit", Try(() => fb.PayVaultDebit(5, "hat")));
 		Show("PayVaultCredit", Try(() => fb.PayVaultCredit(5, "gift")));
@@ -97,8 +97,8 @@ public static class Program {
 		Wait(() => done);
 		Show("PartnerPayTrigger, PartnerPaySetTag", "recorded");
 		M.SocialRefreshOutput social = fb.SocialRefresh();
-		Show("SocialRefresh", social.identifier739.identifier744 + ", friends: " + string.Join(", ", (social.identifier740 ?? new List<M.SocialProfile>()).ConvertAll(p => p.identifier744)));
-		Show("SocialLoadProfiles", string.Join(", ", fb.SocialLoadProfiles(new List<string> { "fb2", "alice" }).ConvertAll(p => p.identifier743 + " " + p.identifier744)));
+		Show("SocialRefresh", social.MyProfile.DisplayName + ", friends: " + string.Join(", ", (social.Friends ?? new List<M.SocialProfile>()).ConvertAll(p => p.DisplayName)));
+		Show("SocialLoadProfiles", string.Join(", ", fb.SocialLoadProfiles(new List<string> { "fb2", "alice" }).ConvertAll(p => p.UserId + " " + p.DisplayName)));
 		Show("AwardAchievement", "completed now " + new Award { Channel = fb, AchievementId = "runner", Progress = 40 }.Call());
 		Show("CompleteAchievement", "completed now " + new Complete { Channel = fb, AchievementId = "runner" }.Call());
 		Show("CreateTable", new CreateTable { Channel = fb }.Call());

@@ -80,12 +80,12 @@ namespace GameServer {
 			} catch (PlayerIORegistrationError e) {
 				reply.SetLength(0);
 				reply.WriteByte(0);
-				ProtoSerializer.Serialize(reply, new M.RegistrationErrorOutput { identifier570 = (int)e.ErrorCode, identifier571 = e.Message, identifier572 = e.UsernameError, identifier573 = e.PasswordError, identifier574 = e.EmailError, identifier575 = e.CaptchaError });
+				ProtoSerializer.Serialize(reply, new M.RegistrationErrorOutput { ErrorCode = (int)e.ErrorCode, Message = e.Message, UsernameError = e.UsernameError, PasswordError = e.PasswordError, EmailError = e.EmailError, CaptchaError = e.CaptchaError });
 			} catch (Exception e) {
 				PlayerIOError error = e as PlayerIOError ?? new PlayerIOError(ErrorCode.InternalError, e.Message);
 				reply.SetLength(0);
 				reply.WriteByte(0);
-				ProtoSerializer.Serialize(reply, new M.ErrorOutput { identifier130 = (int)error.ErrorCode, identifier131 = error.Message });
+				ProtoSerializer.Serialize(reply, new M.ErrorOutput { ErrorCode = (int)error.ErrorCode, Message = error.Message });
 			}
 			context.Response.OutputStream.Write(reply.ToArray(), 0, (int)reply.Length);
 			context.Response.Close();

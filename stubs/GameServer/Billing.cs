@@ -21,34 +21,34 @@ namespace GameServer {
 		private void Billing() {
 			On<M.PayVaultReadHistoryArgs, M.PayVaultReadHistoryOutput>(160, (u, a) => {
 				List<M.PayVaultHistoryEntry> history = VaultOf(Require(u)).History;
-				long size = a.identifier311 == 0 ? history.Count : a.identifier311, start = Math.Min(a.identifier310 * size, history.Count);
-				return new M.PayVaultReadHistoryOutput { identifier313 = history.GetRange((int)start, (int)Math.Min(size, history.Count - start)) };
+				long size = a.PageSize == 0 ? history.Count : a.PageSize, start = Math.Min(a.Page * size, history.Count);
+				return new M.PayVaultReadHistoryOutput { Entries = history.GetRange((int)start, (int)Math.Min(size, history.Count - start)) };
 			});
-			On<M.PayVaultRefreshArgs, M.PayVaultRefreshOutput>(163, (u, a) => new M.PayVaultRefreshOutput { identifier326 = Contents(Require(u)) });
+			On<M.PayVaultRefreshArgs, M.PayVaultRefreshOutput>(163, (u, a) => new M.PayVaultRefreshOutput { VaultContents = Contents(Require(u)) });
 			On<M.PayVaultConsumeArgs, M.PayVaultConsumeOutput>(166, (u, a) => {
 				Vault vault = VaultOf(Require(u));
-				List<string> ids = a.identifier338 ?? new List<string>();
+				List<string> ids = a.Ids ?? new List<string>();
 				foreach (string id in ids) {
-					if (!vault.Items.Exists(i => i.identifier332 == id)) throw new PlayerIOError(ErrorCode.NotFound, "The item " + id + " is not in the vault");
+					if (!vault.Items.Exists(i => i.Id == id)) throw new PlayerIOError(ErrorCode.NotFound, "The item " + id + " is not in the vault");
 				}
-				if (vault.Items.RemoveAll(i => ids.Contains(i.identifier332)) > 0) vault.Version++;
-				return new M.PayVaultConsumeOutput { identifier340 = Contents(u) };
+				if (vault.Items.RemoveAll(i => ids.Contains(i.Id)) > 0) vault.Version++;
+				return new M.PayVaultConsumeOutput { VaultContents = Contents(u) };
 			});
 			On<M.PayVaultCreditArgs, M.PayVaultCreditOutput>(169, (u, a) => throw Unpaid(u, "Crediting coins"));
 			On<M.PayVaultDebitArgs, M.PayVaultDebitOutput>(172, (u, a) => {
-				Draw(Require(u), a.identifier349, "debit", a.identifier350);
-				return new M.PayVaultDebitOutput { identifier352 = Contents(u) };
+				Draw(Require(u), a.Amount, "debit", a.Reason);
+				return new M.PayVaultDebitOutput { VaultContents = Contents(u) };
 			});
 			On<M.PayVaultBuyArgs, M.PayVaultBuyOutput>(175, (u, a) => throw Unpaid(u, "Buying items"));
 			On<M.PayVaultGiveArgs, M.PayVaultGiveOutput>(178, (u, a) => throw Unpaid(u, "Giving items"));
-			On<M.PayVaultPaymentInfoArgs, M.PayVaultPaymentInfoOutput>(181, (u, a) => throw Unpaid(u, "A payment with " + a.identifier369));
-			On<M.PayVaultUsePaymentInfoArgs, M.PayVaultUsePaymentInfoOutput>(184, (u, a) => throw Unpaid(u, "A payment with " + a.identifier376));
+			On<M.PayVaultPaymentInfoArgs, M.PayVaultPaymentInfoOutput>(181, (u, a) => throw Unpaid(u, "A payment with " + a.Provider));
+			On<M.PayVaultUsePaymentInfoArgs, M.PayVaultUsePaymentInfoOutput>(184, (u, a) => throw Unpaid(u, "A payment with " + a.Provider));
 			On<M.PartnerPayTriggerArgs, M.PartnerPayTriggerOutput>(200, (u, a) => {
-				PartnerPayTriggers.Add(Require(u) + ": " + a.identifier383 + " x" + a.identifier384);
+				PartnerPayTriggers.Add(Require(u) + ": " + a.Key + " x" + a.Count);
 				return new M.PartnerPayTriggerOutput();
 			});
 			On<M.PartnerPaySetTagArgs, M.PartnerPaySetTagOutput>(203, (u, a) => {
-				PartnerTags[Require(u)] = a.identifier388;
+				PartnerTags[Require(u)] = a.PartnerId;
 				return new M.PartnerPaySetTagOutput();
 			});
 			On<PlayerIOMessages.WithdrawCurrencyMessage, PlayerIOMessages.WithdrawCurrencyOutput>(314, (u, a) => {
@@ -74,7 +74,7 @@ namespace GameServer {
 
 		private M.PayVaultContents Contents(string userId) {
 			Vault vault = VaultOf(userId);
-			return new M.PayVaultContents { identifier328 = vault.Version.ToString(), identifier329 = vault.Coins, identifier330 = vault.Items };
+			return new M.PayVaultContents { Version = vault.Version.ToString(), Coins = vault.Coins, Items = vault.Items };
 		}
 
 		/// <summary>Takes coins within the balance, recording it in the history; more than the balance is refused.</summary>
@@ -83,7 +83,7 @@ namespace GameServer {
 			if (amount > vault.Coins) throw new PlayerIOError(ErrorCode.NotEnoughCoins, "Not enough coins: " + vault.Coins + " in the vault, " + amount + " asked");
 			vault.Coins -= (int)amount;
 			vault.Version++;
-			vault.History.Insert(0, new M.PayVaultHistoryEntry { identifier315 = (int)amount, identifier316 = type, identifier317 = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), identifier319 = reason });
+			vault.History.Insert(0, new M.PayVaultHistoryEntry { Amount = (int)amount, Type = type, Timestamp = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds(), Reason = reason });
 		}
 
 		private static PlayerIOError Unpaid(string userId, string what) {

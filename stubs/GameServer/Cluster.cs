@@ -15,10 +15,10 @@ namespace GameServer {
 
 		private void Cluster() {
 			On<C.AuthenticateDownloadInput, M.DevServerLoginOutput>(524, (u, a) => {
-				if (a.identifier722 != DevUsername || a.identifier723 != DevPassword) throw new PlayerIOError(ErrorCode.AccessDenied, "Unknown development account or wrong password");
+				if (a.Username != DevUsername || a.Password != DevPassword) throw new PlayerIOError(ErrorCode.AccessDenied, "Unknown development account or wrong password");
 				string key = "cluster-" + System.Guid.NewGuid().ToString("N");
 				clusterKeys.Add(key);
-				return new M.DevServerLoginOutput { ClusterAccessKey = key, Username = a.identifier722 };
+				return new M.DevServerLoginOutput { ClusterAccessKey = key, Username = a.Username };
 			});
 			On<SolroTia.GetPayVaultBalanceRequest, SolroTia.GetPayVaultBalanceResponse>(504, (u, a) => {
 				if (a.ClusterAccessKey == null || !clusterKeys.Contains(a.ClusterAccessKey)) throw new PlayerIOError(ErrorCode.AccessDenied, "Unknown cluster access key");
@@ -26,8 +26,8 @@ namespace GameServer {
 			});
 			On<M.ServerHeartbeatRequest, C.MembershipOutput>(510, (u, a) => new C.MembershipOutput { State = "OK" });
 			On<C.MembershipInput, C.ListDownloadServersOutput>(513, (u, a) => new C.ListDownloadServersOutput { FileUrls = new List<string>() });
-			On<C.ListServersInput, M.WebserviceOnlineTestOutput>(533, (u, a) => new M.WebserviceOnlineTestOutput { identifier730 = "online" });
-			On<C.ListPortsForMachineInput, M.GetServerInfoOutput>(540, (u, a) => new M.GetServerInfoOutput { identifier735 = new List<int> { Rooms.Port } });
+			On<C.ListServersInput, M.WebserviceOnlineTestOutput>(533, (u, a) => new M.WebserviceOnlineTestOutput { Message = "online" });
+			On<C.ListPortsForMachineInput, M.GetServerInfoOutput>(540, (u, a) => new M.GetServerInfoOutput { ListenPorts = new List<int> { Rooms.Port } });
 		}
 	}
 }

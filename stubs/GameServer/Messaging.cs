@@ -10,15 +10,15 @@ namespace GameServer {
 		private readonly Dictionary<string, List<M.NotificationsEndpoint>> endpoints = new Dictionary<string, List<M.NotificationsEndpoint>>();
 
 		private void Messaging() {
-			On<M.NotificationsRefreshArgs, M.NotificationsRefreshOutput>(213, (u, a) => new M.NotificationsRefreshOutput { identifier394 = Endpoints(Require(u)).Count.ToString(), identifier395 = Endpoints(u) });
+			On<M.NotificationsRefreshArgs, M.NotificationsRefreshOutput>(213, (u, a) => new M.NotificationsRefreshOutput { Version = Endpoints(Require(u)).Count.ToString(), Endpoints = Endpoints(u) });
 			On<M.NotificationsRegisterEndpointsArgs, M.NotificationsRegisterEndpointsOutput>(216, (u, a) => {
 				List<M.NotificationsEndpoint> mine = Endpoints(Require(u));
-				foreach (M.NotificationsEndpoint endpoint in a.identifier404 ?? new List<M.NotificationsEndpoint>()) {
-					mine.RemoveAll(e => e.identifier397 == endpoint.identifier397 && e.identifier398 == endpoint.identifier398);
+				foreach (M.NotificationsEndpoint endpoint in a.Endpoints ?? new List<M.NotificationsEndpoint>()) {
+					mine.RemoveAll(e => e.Type == endpoint.Type && e.Identifier == endpoint.Identifier);
 					mine.Add(endpoint);
-					if (Log != null) Log.WriteLine("endpoint registered: " + u + " " + endpoint.identifier397 + " " + endpoint.identifier398);
+					if (Log != null) Log.WriteLine("endpoint registered: " + u + " " + endpoint.Type + " " + endpoint.Identifier);
 				}
-				return new M.NotificationsRegisterEndpointsOutput { identifier406 = mine.Count.ToString(), identifier407 = mine };
+				return new M.NotificationsRegisterEndpointsOutput { Version = mine.Count.ToString(), Endpoints = mine };
 			});
 			On<M.NotificationsSendArgs, M.NotificationsSendOutput>(219, (u, a) => {
 				Require(u);
@@ -29,7 +29,7 @@ namespace GameServer {
 				return new M.NotificationsSendOutput();
 			});
 			On<M.WriteErrorArgs, M.WriteErrorOutput>(50, (u, a) => {
-				ErrorLog.Add(a.identifier207 + ": " + a.identifier208 + " (" + a.identifier209 + ")");
+				ErrorLog.Add(a.Source + ": " + a.Error + " (" + a.Details + ")");
 				return new M.WriteErrorOutput();
 			});
 		}

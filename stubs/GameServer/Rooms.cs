@@ -21,35 +21,35 @@ namespace GameServer {
 		private int nextRoom;
 
 		private void RoomCalls() {
-			On<M.CreateRoomArgs, M.CreateRoomOutput>(21, (u, a) => new M.CreateRoomOutput { identifier161 = CreateRoom(Require(u), a.identifier155, a.identifier156, a.identifier157, a.identifier158).Id });
+			On<M.CreateRoomArgs, M.CreateRoomOutput>(21, (u, a) => new M.CreateRoomOutput { RoomId = CreateRoom(Require(u), a.RoomId, a.RoomType, a.Visible, a.RoomData).Id });
 			On<M.JoinRoomArgs, M.JoinRoomOutput>(24, (u, a) => {
 				Room room;
-				if (!rooms.TryGetValue(a.identifier164 ?? "", out room)) throw new PlayerIOError(ErrorCode.NotFound, "No room " + a.identifier164);
-				return new M.JoinRoomOutput { identifier168 = JoinKey(Require(u)), identifier169 = Endpoints() };
+				if (!rooms.TryGetValue(a.RoomId ?? "", out room)) throw new PlayerIOError(ErrorCode.NotFound, "No room " + a.RoomId);
+				return new M.JoinRoomOutput { JoinKey = JoinKey(Require(u)), Endpoints = Endpoints() };
 			});
 			On<M.CreateJoinRoomArgs, M.CreateJoinRoomOutput>(27, (u, a) => {
 				Room room;
-				if (a.identifier175 == null || !rooms.TryGetValue(a.identifier175, out room)) room = CreateRoom(Require(u), a.identifier175, a.identifier176, a.identifier177, a.identifier178);
-				return new M.CreateJoinRoomOutput { identifier182 = room.Id, identifier183 = JoinKey(Require(u)), identifier184 = Endpoints() };
+				if (a.RoomId == null || !rooms.TryGetValue(a.RoomId, out room)) room = CreateRoom(Require(u), a.RoomId, a.RoomType, a.Visible, a.RoomData);
+				return new M.CreateJoinRoomOutput { RoomId = room.Id, JoinKey = JoinKey(Require(u)), Endpoints = Endpoints() };
 			});
 			On<M.ListRoomsArgs, M.ListRoomsOutput>(30, (u, a) => {
 				List<M.RoomInfoEntry> found = new List<M.RoomInfoEntry>();
 				foreach (Room room in rooms.Values) {
-					if (room.Visible && room.RoomType == a.identifier187) found.Add(new M.RoomInfoEntry { identifier195 = room.Id, identifier196 = room.RoomType, identifier197 = room.OnlineUsers, identifier198 = Converter.Convert(room.Data) });
+					if (room.Visible && room.RoomType == a.RoomType) found.Add(new M.RoomInfoEntry { Id = room.Id, RoomType = room.RoomType, OnlineUsers = room.OnlineUsers, RoomData = Converter.Convert(room.Data) });
 				}
-				found = found.GetRange(Math.Min(a.identifier190, found.Count), Math.Max(0, found.Count - a.identifier190));
-				return new M.ListRoomsOutput { identifier193 = a.identifier189 > 0 && found.Count > a.identifier189 ? found.GetRange(0, a.identifier189) : found };
+				found = found.GetRange(Math.Min(a.ResultOffset, found.Count), Math.Max(0, found.Count - a.ResultOffset));
+				return new M.ListRoomsOutput { Rooms = a.ResultLimit > 0 && found.Count > a.ResultLimit ? found.GetRange(0, a.ResultLimit) : found };
 			});
 			On<M.UserLeftRoomArgs, M.UserLeftRoomOutput>(40, (u, a) => {
-				Room room = FindRoom(a.identifier201);
-				room.OnlineUsers = a.identifier202;
-				if (a.identifier203) rooms.Remove(room.Id);
+				Room room = FindRoom(a.ExtendedRoomId);
+				room.OnlineUsers = a.NewPlayerCount;
+				if (a.Closed) rooms.Remove(room.Id);
 				return new M.UserLeftRoomOutput();
 			});
 			On<M.UpdateRoomArgs, M.UpdateRoomOutput>(53, (u, a) => {
-				Room room = FindRoom(a.identifier215);
-				room.Visible = a.identifier216 != 0;
-				if (a.identifier217 != null) room.Data = Converter.Convert(a.identifier217);
+				Room room = FindRoom(a.ExtendedRoomId);
+				room.Visible = a.Visible != 0;
+				if (a.RoomData != null) room.Data = Converter.Convert(a.RoomData);
 				return new M.UpdateRoomOutput();
 			});
 		}
@@ -73,7 +73,7 @@ namespace GameServer {
 		}
 
 		private List<M.ServerEndpoint> Endpoints() {
-			return new List<M.ServerEndpoint> { new M.ServerEndpoint { identifier171 = "127.0.0.1", identifier172 = Rooms.Port } };
+			return new List<M.ServerEndpoint> { new M.ServerEndpoint { Address = "127.0.0.1", Port = Rooms.Port } };
 		}
 
 		/// <summary>The user a join key was given to; each key serves one join.</summary>
@@ -90,11 +90,11 @@ namespace GameServer {
 		public void SaveLevel(string userId, int level, Dictionary<string, object> fields) {
 			lock (sync) {
 				M.BigDBObject o = PlayerObject(userId);
-				M.ObjectProperty levels = o.identifier251.Find(p => p.identifier228 == "levels");
-				Dictionary<string, object> all = levels == null ? new Dictionary<string, object>() : (Dictionary<string, object>)Plain(levels.identifier229);
+				M.ObjectProperty levels = o.Properties.Find(p => p.Name == "levels");
+				Dictionary<string, object> all = levels == null ? new Dictionary<string, object>() : (Dictionary<string, object>)Plain(levels.Value);
 				all[level.ToString()] = fields;
 				Set(o, "levels", Stored(all));
-				o.identifier250 = (int.Parse(o.identifier250) + 1).ToString();
+				o.Version = (int.Parse(o.Version) + 1).ToString();
 			}
 		}
 
@@ -102,8 +102,8 @@ namespace GameServer {
 		public Dictionary<string, object> LoadLevels(string userId) {
 			lock (sync) {
 				M.BigDBObject o = Find(PlayerObjects, userId);
-				M.ObjectProperty levels = o == null ? null : o.identifier251.Find(p => p.identifier228 == "levels");
-				return levels == null ? new Dictionary<string, object>() : (Dictionary<string, object>)Plain(levels.identifier229);
+				M.ObjectProperty levels = o == null ? null : o.Properties.Find(p => p.Name == "levels");
+				return levels == null ? new Dictionary<string, object>() : (Dictionary<string, object>)Plain(levels.Value);
 			}
 		}
 	}

@@ -16,43 +16,43 @@ namespace GameServer {
 
 		private void SignIn() {
 			On<M.ConnectArgs, M.ConnectOutput>(10, (u, a) => {
-				if (string.IsNullOrEmpty(a.identifier110)) throw new PlayerIOError(ErrorCode.InvalidArgument, "A user id is needed");
-				return new M.ConnectOutput { identifier120 = NewToken(a.identifier110), identifier121 = a.identifier110 };
+				if (string.IsNullOrEmpty(a.UserId)) throw new PlayerIOError(ErrorCode.InvalidArgument, "A user id is needed");
+				return new M.ConnectOutput { Token = NewToken(a.UserId), UserId = a.UserId };
 			});
 			On<M.AuthenticateArgs, M.AuthenticateOutput>(13, (u, a) => {
 				string userId;
-				if (!Converter.Convert(a.identifier136).TryGetValue("userId", out userId)) throw new PlayerIOError(ErrorCode.InvalidArgument, "The userId argument is needed");
+				if (!Converter.Convert(a.AuthenticationArguments).TryGetValue("userId", out userId)) throw new PlayerIOError(ErrorCode.InvalidArgument, "The userId argument is needed");
 				return new M.AuthenticateOutput { Token = NewToken(userId), UserId = userId };
 			});
 			On<M.SimpleConnectArgs, M.SimpleConnectOutput>(400, (u, a) => {
-				Account account = find(a.identifier537);
-				if (account == null || account.Password != a.identifier538) throw new PlayerIOError(ErrorCode.UnknownUser, "Unknown user or wrong password");
-				return new M.SimpleConnectOutput { identifier543 = NewToken(account.Username), identifier544 = account.Username };
+				Account account = find(a.UsernameOrEmail);
+				if (account == null || account.Password != a.Password) throw new PlayerIOError(ErrorCode.UnknownUser, "Unknown user or wrong password");
+				return new M.SimpleConnectOutput { Token = NewToken(account.Username), UserId = account.Username };
 			});
 			On<M.SimpleRegisterArgs, M.SimpleRegisterOutput>(403, (u, a) => {
-				string usernameError = string.IsNullOrEmpty(a.identifier552) ? "A username is needed" : accounts.ContainsKey(a.identifier552) ? "The username is taken" : null;
-				string passwordError = string.IsNullOrEmpty(a.identifier553) ? "A password is needed" : null;
-				string emailError = a.identifier554 != null && !a.identifier554.Contains("@") ? "The email is not valid" : null;
+				string usernameError = string.IsNullOrEmpty(a.Username) ? "A username is needed" : accounts.ContainsKey(a.Username) ? "The username is taken" : null;
+				string passwordError = string.IsNullOrEmpty(a.Password) ? "A password is needed" : null;
+				string emailError = a.Email != null && !a.Email.Contains("@") ? "The email is not valid" : null;
 				string answer;
-				string captchaError = a.identifier555 != null && (!captchas.TryGetValue(a.identifier555, out answer) || answer != a.identifier556) ? "The captcha is wrong" : null;
+				string captchaError = a.CaptchaKey != null && (!captchas.TryGetValue(a.CaptchaKey, out answer) || answer != a.CaptchaValue) ? "The captcha is wrong" : null;
 				if (usernameError != null || passwordError != null || emailError != null || captchaError != null) {
 					throw new PlayerIORegistrationError(ErrorCode.InvalidRegistrationData, "The registration data is not valid", usernameError, passwordError, emailError, captchaError);
 				}
-				accounts[a.identifier552] = new Account { Username = a.identifier552, Password = a.identifier553, Email = a.identifier554 };
-				return new M.SimpleRegisterOutput { identifier563 = NewToken(a.identifier552), identifier564 = a.identifier552 };
+				accounts[a.Username] = new Account { Username = a.Username, Password = a.Password, Email = a.Email };
+				return new M.SimpleRegisterOutput { Token = NewToken(a.Username), UserId = a.Username };
 			});
 			On<M.SimpleRecoverPasswordArgs, M.SimpleRecoverPasswordOutput>(406, (u, a) => {
-				if (find(a.identifier579) == null) throw new PlayerIOError(ErrorCode.UnknownUser, "Unknown user");
+				if (find(a.UsernameOrEmail) == null) throw new PlayerIOError(ErrorCode.UnknownUser, "Unknown user");
 				return new M.SimpleRecoverPasswordOutput();
 			});
 			On<M.GameAuthTokenConnectArgs, M.GameAuthTokenConnectOutput>(412, (u, a) => {
-				if (string.IsNullOrEmpty(a.identifier584) || string.IsNullOrEmpty(a.identifier585)) throw new PlayerIOError(ErrorCode.InvalidArgument, "A user id and a game auth token are needed");
-				return new M.GameAuthTokenConnectOutput { identifier590 = NewToken(a.identifier584), identifier591 = a.identifier584 };
+				if (string.IsNullOrEmpty(a.UserId) || string.IsNullOrEmpty(a.GameAuthToken)) throw new PlayerIOError(ErrorCode.InvalidArgument, "A user id and a game auth token are needed");
+				return new M.GameAuthTokenConnectOutput { Token = NewToken(a.UserId), UserId = a.UserId };
 			});
 			On<M.SimpleGetCaptchaArgs, M.SimpleGetCaptchaOutput>(415, (u, a) => {
 				string key = Guid.NewGuid().ToString("N");
 				captchas[key] = new Random().Next(1000, 10000).ToString();
-				return new M.SimpleGetCaptchaOutput { identifier601 = key, identifier602 = "http://127.0.0.1/captcha/" + key + "?w=" + a.identifier598 + "&h=" + a.identifier599 };
+				return new M.SimpleGetCaptchaOutput { CaptchaKey = key, CaptchaImageUrl = "http://127.0.0.1/captcha/" + key + "?w=" + a.Width + "&h=" + a.Height };
 			});
 			On<M.FacebookOAuthConnectArgs, PlayerIOChannel.FacebookOAuthConnectOutput>(418, (u, a) => {
 				JsonNode user = FacebookUser("token", a.AccessToken);

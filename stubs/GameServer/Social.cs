@@ -21,11 +21,11 @@ namespace GameServer {
 				JsonNode user = FacebookUserById(Require(u));
 				List<M.SocialProfile> friends = new List<M.SocialProfile>();
 				foreach (JsonNode id in user == null ? new JsonArray() : user["friends"].AsArray()) friends.Add(Profile("fb" + (string)id));
-				return new M.SocialRefreshOutput { identifier739 = Profile(u), identifier740 = friends };
+				return new M.SocialRefreshOutput { MyProfile = Profile(u), Friends = friends };
 			});
 			On<M.SocialLoadProfilesArgs, M.SocialLoadProfilesOutput>(604, (u, a) => {
 				Require(u);
-				return new M.SocialLoadProfilesOutput { identifier752 = (a.identifier750 ?? new List<string>()).ConvertAll(Profile) };
+				return new M.SocialLoadProfilesOutput { Profiles = (a.UserIds ?? new List<string>()).ConvertAll(Profile) };
 			});
 			On<P.AwardAchievementInput, P.AwardAchievementOutput>(283, (u, a) => new P.AwardAchievementOutput { achievement = new P.Achievement(), completedNow = Progress(Require(u), a.achievementId, a.progress) });
 			On<P.CompleteAchievementInput, P.CompleteAchievementOutput>(286, (u, a) => new P.CompleteAchievementOutput { achievement = new P.Achievement(), completedNow = Progress(Require(u), a.achievementId, AchievementGoal) });
@@ -60,7 +60,7 @@ namespace GameServer {
 		/// <summary>A user's profile: name and picture from the users file for an "fb" user, else the user id.</summary>
 		private M.SocialProfile Profile(string userId) {
 			JsonNode user = FacebookUserById(userId);
-			return new M.SocialProfile { identifier743 = userId, identifier744 = user == null ? userId : (string)user["name"], identifier745 = user == null ? null : (string)user["picture"] };
+			return new M.SocialProfile { UserId = userId, DisplayName = user == null ? userId : (string)user["name"], AvatarUrl = user == null ? null : (string)user["picture"] };
 		}
 
 		/// <summary>The users file's user behind an "fb" + Facebook id user id, or null.</summary>

@@ -42,7 +42,7 @@ namespace PlayerIOClient {
 		internal BigDB(ApiChannel channel) { this.channel = channel; }
 
 		public void LoadMyPlayerObject(Callback<DatabaseObject> successCallback, Callback<PlayerIOError> errorCallback = null) {
-			channel.LoadMyPlayerObject(delegate(ApiChannel.BigDBObject o) { successCallback(new DatabaseObject(o.identifier251)); }, errorCallback);
+			channel.LoadMyPlayerObject(delegate(ApiChannel.BigDBObject o) { successCallback(new DatabaseObject(o.Properties)); }, errorCallback);
 		}
 	}
 
@@ -52,7 +52,7 @@ namespace PlayerIOClient {
 
 		internal DatabaseObject(List<ApiChannel.ObjectProperty> list) {
 			if (list != null) {
-				foreach (ApiChannel.ObjectProperty p in list) properties[p.identifier228] = valueOf(p.identifier229);
+				foreach (ApiChannel.ObjectProperty p in list) properties[p.Name] = valueOf(p.Value);
 			}
 		}
 
@@ -68,22 +68,22 @@ namespace PlayerIOClient {
 		IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 
 		private static object valueOf(ApiChannel.ValueObject v) {
-			switch (v.identifier231) {
-				case ApiChannel.ValueObjectType.String: return v.identifier232;
-				case ApiChannel.ValueObjectType.Int: return v.identifier233;
-				case ApiChannel.ValueObjectType.UInt: return v.identifier234;
-				case ApiChannel.ValueObjectType.Long: return v.identifier235;
-				case ApiChannel.ValueObjectType.Bool: return v.identifier236;
-				case ApiChannel.ValueObjectType.Float: return v.identifier237;
-				case ApiChannel.ValueObjectType.Double: return v.identifier238;
-				case ApiChannel.ValueObjectType.ByteArray: return v.identifier239;
-				case ApiChannel.ValueObjectType.DateTime: return DateTimeOffset.FromUnixTimeMilliseconds(v.identifier240).UtcDateTime;
+			switch (v.ValueType) {
+				case ApiChannel.ValueObjectType.String: return v.String;
+				case ApiChannel.ValueObjectType.Int: return v.Int;
+				case ApiChannel.ValueObjectType.UInt: return v.UInt;
+				case ApiChannel.ValueObjectType.Long: return v.Long;
+				case ApiChannel.ValueObjectType.Bool: return v.Bool;
+				case ApiChannel.ValueObjectType.Float: return v.Float;
+				case ApiChannel.ValueObjectType.Double: return v.Double;
+				case ApiChannel.ValueObjectType.ByteArray: return v.ByteArray;
+				case ApiChannel.ValueObjectType.DateTime: return DateTimeOffset.FromUnixTimeMilliseconds(v.DateTime).UtcDateTime;
 				case ApiChannel.ValueObjectType.Array:
-					List<ApiChannel.ArrayProperty> items = v.identifier241 ?? new List<ApiChannel.ArrayProperty>();
+					List<ApiChannel.ArrayProperty> items = v.ArrayProperties ?? new List<ApiChannel.ArrayProperty>();
 					object[] array = new object[items.Count];
-					foreach (ApiChannel.ArrayProperty e in items) array[e.identifier244] = valueOf(e.identifier245);
+					foreach (ApiChannel.ArrayProperty e in items) array[e.Index] = valueOf(e.Value);
 					return array;
-				default: return new DatabaseObject(v.identifier242);
+				default: return new DatabaseObject(v.ObjectProperties);
 			}
 		}
 	}
@@ -103,13 +103,13 @@ namespace PlayerIOClient {
 		internal Notifications(ApiChannel channel) { this.channel = channel; }
 
 		public void Refresh(Callback successCallback, Callback<PlayerIOError> errorCallback) {
-			channel.NotificationsRefresh(version, delegate(ApiChannel.NotificationsRefreshOutput r) { update(r.identifier394, r.identifier395, successCallback); }, errorCallback);
+			channel.NotificationsRefresh(version, delegate(ApiChannel.NotificationsRefreshOutput r) { update(r.Version, r.Endpoints, successCallback); }, errorCallback);
 		}
 
 		public void RegisterEndpoint(string endpointType, string identifier, Dictionary<string, string> configuration, bool enabled, Callback successCallback, Callback<PlayerIOError> errorCallback) {
-			ApiChannel.NotificationsEndpoint endpoint = new ApiChannel.NotificationsEndpoint { identifier397 = endpointType, identifier398 = identifier, identifier399 = Converter.Convert(configuration), identifier400 = enabled };
-			channel.Call<ApiChannel.NotificationsRegisterEndpointsArgs, ApiChannel.NotificationsRegisterEndpointsOutput, PlayerIOError>(216, new ApiChannel.NotificationsRegisterEndpointsArgs { identifier403 = version, identifier404 = new List<ApiChannel.NotificationsEndpoint> { endpoint } },
-				delegate(ApiChannel.NotificationsRegisterEndpointsOutput r) { update(r.identifier406, r.identifier407, successCallback); }, errorCallback);
+			ApiChannel.NotificationsEndpoint endpoint = new ApiChannel.NotificationsEndpoint { Type = endpointType, Identifier = identifier, Configuration = Converter.Convert(configuration), Enabled = enabled };
+			channel.Call<ApiChannel.NotificationsRegisterEndpointsArgs, ApiChannel.NotificationsRegisterEndpointsOutput, PlayerIOError>(216, new ApiChannel.NotificationsRegisterEndpointsArgs { LastVersion = version, Endpoints = new List<ApiChannel.NotificationsEndpoint> { endpoint } },
+				delegate(ApiChannel.NotificationsRegisterEndpointsOutput r) { update(r.Version, r.Endpoints, successCallback); }, errorCallback);
 		}
 
 		public void Send(Notification[] notifications, Callback successCallback, Callback<PlayerIOError> errorCallback) {
@@ -121,7 +121,7 @@ namespace PlayerIOClient {
 			List<NotificationEndpoint> mine = new List<NotificationEndpoint>();
 			if (endpoints != null) {
 				foreach (ApiChannel.NotificationsEndpoint e in endpoints) {
-					mine.Add(new NotificationEndpoint { Type = e.identifier397, Identifier = e.identifier398, Configuration = Converter.Convert(e.identifier399), Enabled = e.identifier400 });
+					mine.Add(new NotificationEndpoint { Type = e.Type, Identifier = e.Identifier, Configuration = Converter.Convert(e.Configuration), Enabled = e.Enabled });
 				}
 			}
 			MyEndpoints = mine.ToArray();
@@ -139,8 +139,8 @@ namespace PlayerIOClient {
 		public void CreateJoinRoom(string roomId, string roomType, bool visible, Dictionary<string, string> roomData, Dictionary<string, string> joinData, Callback<Connection> successCallback, Callback<PlayerIOError> errorCallback) {
 			ServerEndpoint development = DevelopmentServer;
 			channel.CreateJoinRoom(roomId, roomType, visible, roomData, joinData, development != null, delegate(ApiChannel.CreateJoinRoomOutput r) {
-				ServerEndpoint endpoint = development ?? new ServerEndpoint(r.identifier184[0].identifier171, r.identifier184[0].identifier172);
-				Connection.Join(endpoint, r.identifier183, successCallback, errorCallback);
+				ServerEndpoint endpoint = development ?? new ServerEndpoint(r.Endpoints[0].Address, r.Endpoints[0].Port);
+				Connection.Join(endpoint, r.JoinKey, successCallback, errorCallback);
 			}, errorCallback);
 		}
 	}
