@@ -6,175 +6,175 @@ namespace PlayerIOClient.Internal {
     // Handlers of the callback forms in ApiChannel.cs: each passes on what the blocking form returns.
     public class ConnectHandler {
       public Callback<ApiChannel.ConnectOutput> onSuccess;
-      public void ud(ApiChannel.ConnectOutput r) {
+      public void Deliver(ApiChannel.ConnectOutput r) {
         onSuccess(r);
       }
     }
     public class AuthenticateHandler {
       public Callback<ApiChannel.AuthenticateOutput> onSuccess;
-      public void ue(ApiChannel.AuthenticateOutput r) {
+      public void Deliver(ApiChannel.AuthenticateOutput r) {
         onSuccess(r);
       }
     }
     public class CreateRoomHandler {
       public Callback<string> onSuccess;
-      public void uf(ApiChannel.CreateRoomOutput r) {
+      public void Deliver(ApiChannel.CreateRoomOutput r) {
         onSuccess(r.RoomId);
       }
     }
     public class JoinRoomHandler {
       public Callback<ApiChannel.JoinRoomOutput> onSuccess;
-      public void ug(ApiChannel.JoinRoomOutput r) {
+      public void Deliver(ApiChannel.JoinRoomOutput r) {
         onSuccess(r);
       }
     }
     public class CreateJoinRoomHandler {
       public Callback<ApiChannel.CreateJoinRoomOutput> onSuccess;
-      public void uh(ApiChannel.CreateJoinRoomOutput r) {
+      public void Deliver(ApiChannel.CreateJoinRoomOutput r) {
         onSuccess(r);
       }
     }
     public class ListRoomsHandler {
       public Callback<RoomInfo[]> onSuccess;
-      public void ui(ApiChannel.ListRoomsOutput r) {
+      public void Deliver(ApiChannel.ListRoomsOutput r) {
         onSuccess(Converter.Convert(r.Rooms));
       }
     }
     public class UserLeftRoomHandler {
       public Callback onSuccess;
-      public void uj(ApiChannel.UserLeftRoomOutput r) {
+      public void Deliver(ApiChannel.UserLeftRoomOutput r) {
         onSuccess();
       }
     }
     public class WriteErrorHandler {
       public Callback onSuccess;
-      public void uk(ApiChannel.WriteErrorOutput r) {
+      public void Deliver(ApiChannel.WriteErrorOutput r) {
         onSuccess();
       }
     }
     public class UpdateRoomHandler {
       public Callback onSuccess;
-      public void ul(ApiChannel.UpdateRoomOutput r) {
+      public void Deliver(ApiChannel.UpdateRoomOutput r) {
         onSuccess();
       }
     }
     public class CreateObjectsHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
-      public void um(ApiChannel.CreateObjectsOutput r) {
+      public void Deliver(ApiChannel.CreateObjectsOutput r) {
         onSuccess(r.Objects);
       }
     }
     public class LoadObjectsHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
-      public void un(ApiChannel.LoadObjectsOutput r) {
+      public void Deliver(ApiChannel.LoadObjectsOutput r) {
         onSuccess(r.Objects);
       }
     }
     public class SaveObjectChangesHandler {
       public Callback<System.Collections.Generic.List<string>> onSuccess;
-      public void uo(ApiChannel.SaveObjectChangesOutput r) {
+      public void Deliver(ApiChannel.SaveObjectChangesOutput r) {
         onSuccess(r.Versions);
       }
     }
     public class DeleteObjectsHandler {
       public Callback onSuccess;
-      public void up(ApiChannel.DeleteObjectsOutput r) {
+      public void Deliver(ApiChannel.DeleteObjectsOutput r) {
         onSuccess();
       }
     }
     public class LoadMatchingObjectsHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
-      public void uq(ApiChannel.LoadMatchingObjectsOutput r) {
+      public void Deliver(ApiChannel.LoadMatchingObjectsOutput r) {
         onSuccess(r.Objects);
       }
     }
     public class LoadIndexRangeHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.BigDBObject>> onSuccess;
-      public void ur(ApiChannel.LoadIndexRangeOutput r) {
+      public void Deliver(ApiChannel.LoadIndexRangeOutput r) {
         onSuccess(r.Objects);
       }
     }
     public class DeleteIndexRangeHandler {
       public Callback onSuccess;
-      public void us(ApiChannel.DeleteIndexRangeOutput r) {
+      public void Deliver(ApiChannel.DeleteIndexRangeOutput r) {
         onSuccess();
       }
     }
     public class LoadMyPlayerObjectHandler {
       public Callback<ApiChannel.BigDBObject> onSuccess;
-      public void ut(ApiChannel.LoadMyPlayerObjectOutput r) {
+      public void Deliver(ApiChannel.LoadMyPlayerObjectOutput r) {
         onSuccess(r.PlayerObject);
       }
     }
     public class PayVaultReadHistoryHandler {
       public Callback<System.Collections.Generic.List<ApiChannel.PayVaultHistoryEntry>> onSuccess;
-      public void uu(ApiChannel.PayVaultReadHistoryOutput r) {
+      public void Deliver(ApiChannel.PayVaultReadHistoryOutput r) {
         onSuccess(r.Entries);
       }
     }
     public class PayVaultRefreshHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
-      public void uv(ApiChannel.PayVaultRefreshOutput r) {
+      public void Deliver(ApiChannel.PayVaultRefreshOutput r) {
         onSuccess(r.VaultContents);
       }
     }
     public class PayVaultConsumeHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
-      public void uw(ApiChannel.PayVaultConsumeOutput r) {
+      public void Deliver(ApiChannel.PayVaultConsumeOutput r) {
         onSuccess(r.VaultContents);
       }
     }
     public class PayVaultCreditHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
-      public void ux(ApiChannel.PayVaultCreditOutput r) {
+      public void Deliver(ApiChannel.PayVaultCreditOutput r) {
         onSuccess(r.VaultContents);
       }
     }
     public class PayVaultDebitHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
-      public void uy(ApiChannel.PayVaultDebitOutput r) {
+      public void Deliver(ApiChannel.PayVaultDebitOutput r) {
         onSuccess(r.VaultContents);
       }
     }
     public class PayVaultBuyHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
-      public void uz(ApiChannel.PayVaultBuyOutput r) {
+      public void Deliver(ApiChannel.PayVaultBuyOutput r) {
         onSuccess(r.VaultContents);
       }
     }
     public class PayVaultGiveHandler {
       public Callback<ApiChannel.PayVaultContents> onSuccess;
-      public void va(ApiChannel.PayVaultGiveOutput r) {
+      public void Deliver(ApiChannel.PayVaultGiveOutput r) {
         onSuccess(r.VaultContents);
       }
     }
     public class PayVaultPaymentInfoHandler {
       public Callback<System.Collections.Generic.Dictionary<string, string>> onSuccess;
-      public void vb(ApiChannel.PayVaultPaymentInfoOutput r) {
+      public void Deliver(ApiChannel.PayVaultPaymentInfoOutput r) {
         onSuccess(Converter.Convert(r.ProviderArguments));
       }
     }
     public class PayVaultUsePaymentInfoHandler {
       public Callback<ApiChannel.PayVaultUsePaymentInfoOutput> onSuccess;
-      public void vc(ApiChannel.PayVaultUsePaymentInfoOutput r) {
+      public void Deliver(ApiChannel.PayVaultUsePaymentInfoOutput r) {
         onSuccess(r);
       }
     }
     public class PartnerPayTriggerHandler {
       public Callback onSuccess;
-      public void vd(ApiChannel.PartnerPayTriggerOutput r) {
+      public void Deliver(ApiChannel.PartnerPayTriggerOutput r) {
         onSuccess();
       }
     }
     public class PartnerPaySetTagHandler {
       public Callback onSuccess;
-      public void ve(ApiChannel.PartnerPaySetTagOutput r) {
+      public void Deliver(ApiChannel.PartnerPaySetTagOutput r) {
         onSuccess();
       }
     }
     public class NotificationsRefreshHandler {
       public Callback<ApiChannel.NotificationsRefreshOutput> onSuccess;
-      public void vf(ApiChannel.NotificationsRefreshOutput r) {
+      public void Deliver(ApiChannel.NotificationsRefreshOutput r) {
         onSuccess(r);
       }
     }

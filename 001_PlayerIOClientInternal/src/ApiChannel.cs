@@ -45,7 +45,7 @@ namespace PlayerIOClient.Internal
 			{
 				GameId = gameId, ConnectionId = connectionId, UserId = userId, Auth = auth, 
 				PartnerId = partnerId, PlayerInsightSegments = playerInsightSegments, ClientAPI = clientAPI, ClientInfo = Converter.Convert(clientInfo)
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.ConnectOutput>(handler.ud)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.ConnectOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -71,7 +71,7 @@ namespace PlayerIOClient.Internal
 			{
 				GameId = gameId, ConnectionId = connectionId, AuthenticationArguments = Converter.Convert(authenticationArguments), PlayerInsightSegments = playerInsightSegments, 
 				ClientAPI = clientAPI, ClientInfo = Converter.Convert(clientInfo), PlayCodes = playCodes
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.AuthenticateOutput>(handler.ue)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.AuthenticateOutput>(handler.Deliver)), onError);
 		}
 		
 		public string CreateRoom(string roomId, string roomType, bool visible, Dictionary<string, string> roomData, bool isDevRoom)
@@ -82,7 +82,7 @@ namespace PlayerIOClient.Internal
 				IsDevRoom = isDevRoom
 			});
 			// Only RoomId of the reply is returned, and the rest of CreateRoomOutput is
-			// dropped. The callback form narrows the reply the same way, through handler.uf into a
+			// dropped. The callback form narrows the reply the same way, through handler.Deliver into a
 			// Callback<string>.
 			return result.RoomId;
 		}
@@ -95,7 +95,7 @@ namespace PlayerIOClient.Internal
 			{
 				RoomId = roomId, RoomType = roomType, Visible = visible, RoomData = Converter.Convert(roomData), 
 				IsDevRoom = isDevRoom
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateRoomOutput>(handler.uf)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateRoomOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -118,7 +118,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.JoinRoomArgs, ApiChannel.JoinRoomOutput, PlayerIOError>(24, new ApiChannel.JoinRoomArgs
 			{
 				RoomId = roomId, JoinData = Converter.Convert(joinData), IsDevRoom = isDevRoom
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.JoinRoomOutput>(handler.ug)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.JoinRoomOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -143,7 +143,7 @@ namespace PlayerIOClient.Internal
 			{
 				RoomId = roomId, RoomType = roomType, Visible = visible, RoomData = Converter.Convert(roomData), 
 				JoinData = Converter.Convert(joinData), IsDevRoom = isDevRoom
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateJoinRoomOutput>(handler.uh)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateJoinRoomOutput>(handler.Deliver)), onError);
 		}
 		
 		public RoomInfo[] ListRooms(string roomType, Dictionary<string, string> searchCriteria, int resultLimit, int resultOffset, bool onlyDevRooms)
@@ -154,7 +154,7 @@ namespace PlayerIOClient.Internal
 				OnlyDevRooms = onlyDevRooms
 			});
 			// The reply's Rooms is converted to RoomInfo[] here. The callback form passes
-			// the raw ListRoomsOutput to handler.ui instead. resultLimit and resultOffset are plain
+			// the raw ListRoomsOutput to handler.Deliver instead. resultLimit and resultOffset are plain
 			// ints that reach the request unchecked, negative values included.
 			return Converter.Convert(result.Rooms);
 		}
@@ -167,7 +167,7 @@ namespace PlayerIOClient.Internal
 			{
 				RoomType = roomType, SearchCriteria = Converter.Convert(searchCriteria), ResultLimit = resultLimit, ResultOffset = resultOffset, 
 				OnlyDevRooms = onlyDevRooms
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.ListRoomsOutput>(handler.ui)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.ListRoomsOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -193,7 +193,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.UserLeftRoomArgs, ApiChannel.UserLeftRoomOutput, PlayerIOError>(40, new ApiChannel.UserLeftRoomArgs
 			{
 				ExtendedRoomId = extendedRoomId, NewPlayerCount = newPlayerCount, Closed = closed
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.UserLeftRoomOutput>(handler.uj)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.UserLeftRoomOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -217,7 +217,7 @@ namespace PlayerIOClient.Internal
 			{
 				Source = source, Error = error, Details = details, Stacktrace = stacktrace, 
 				ExtraData = Converter.Convert(extraData)
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.WriteErrorOutput>(handler.uk)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.WriteErrorOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -240,7 +240,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.UpdateRoomArgs, ApiChannel.UpdateRoomOutput, PlayerIOError>(53, new ApiChannel.UpdateRoomArgs
 			{
 				ExtendedRoomId = extendedRoomId, Visible = visible, RoomData = Converter.Convert(roomData)
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.UpdateRoomOutput>(handler.ul)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.UpdateRoomOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -263,7 +263,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.CreateObjectsArgs, ApiChannel.CreateObjectsOutput, PlayerIOError>(82, new ApiChannel.CreateObjectsArgs
 			{
 				Objects = objects, LoadExisting = loadExisting
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateObjectsOutput>(handler.um)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.CreateObjectsOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -286,7 +286,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.LoadObjectsArgs, ApiChannel.LoadObjectsOutput, PlayerIOError>(85, new ApiChannel.LoadObjectsArgs
 			{
 				ObjectIds = objectIds
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadObjectsOutput>(handler.un)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadObjectsOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -309,7 +309,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.InsertTableKeyChangesRequest, ApiChannel.SaveObjectChangesOutput, PlayerIOError>(88, new ApiChannel.InsertTableKeyChangesRequest
 			{
 				LockType = lockType, Changesets = changesets, CreateIfMissing = createIfMissing
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.SaveObjectChangesOutput>(handler.uo)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.SaveObjectChangesOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -331,7 +331,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.DeleteObjectsArgs, ApiChannel.DeleteObjectsOutput, PlayerIOError>(91, new ApiChannel.DeleteObjectsArgs
 			{
 				ObjectIds = objectIds
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.DeleteObjectsOutput>(handler.up)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.DeleteObjectsOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -354,7 +354,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.LoadMatchingObjectsArgs, ApiChannel.LoadMatchingObjectsOutput, PlayerIOError>(94, new ApiChannel.LoadMatchingObjectsArgs
 			{
 				Table = table, Index = index, IndexValue = indexValue, Limit = limit
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadMatchingObjectsOutput>(handler.uq)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadMatchingObjectsOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -379,7 +379,7 @@ namespace PlayerIOClient.Internal
 			{
 				Table = table, Index = index, StartIndexValue = startIndexValue, StopIndexValue = stopIndexValue, 
 				Limit = limit
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadIndexRangeOutput>(handler.ur)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadIndexRangeOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -401,7 +401,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.DeleteFromTableIndexBetweenIndexValue, ApiChannel.DeleteIndexRangeOutput, PlayerIOError>(100, new ApiChannel.DeleteFromTableIndexBetweenIndexValue
 			{
 				Table = table, Index = index, StartIndexValue = startIndexValue, StopIndexValue = stopIndexValue
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.DeleteIndexRangeOutput>(handler.us)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.DeleteIndexRangeOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -418,7 +418,7 @@ namespace PlayerIOClient.Internal
 		{
 			ApiChannel.LoadMyPlayerObjectHandler handler = new ApiChannel.LoadMyPlayerObjectHandler();
 			handler.onSuccess = onSuccess;
-			this.Call<ApiChannel.LoadMyPlayerObjectArgs, ApiChannel.LoadMyPlayerObjectOutput, PlayerIOError>(103, new ApiChannel.LoadMyPlayerObjectArgs(), (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadMyPlayerObjectOutput>(handler.ut)), onError);
+			this.Call<ApiChannel.LoadMyPlayerObjectArgs, ApiChannel.LoadMyPlayerObjectOutput, PlayerIOError>(103, new ApiChannel.LoadMyPlayerObjectArgs(), (handler.onSuccess == null ? null : new Callback<ApiChannel.LoadMyPlayerObjectOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -441,7 +441,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultReadHistoryArgs, ApiChannel.PayVaultReadHistoryOutput, PlayerIOError>(160, new ApiChannel.PayVaultReadHistoryArgs
 			{
 				Page = page, PageSize = pageSize
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultReadHistoryOutput>(handler.uu)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultReadHistoryOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -464,7 +464,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultRefreshArgs, ApiChannel.PayVaultRefreshOutput, PlayerIOError>(163, new ApiChannel.PayVaultRefreshArgs
 			{
 				LastVersion = lastVersion
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultRefreshOutput>(handler.uv)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultRefreshOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -487,7 +487,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultConsumeArgs, ApiChannel.PayVaultConsumeOutput, PlayerIOError>(166, new ApiChannel.PayVaultConsumeArgs
 			{
 				Ids = ids
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultConsumeOutput>(handler.uw)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultConsumeOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -511,7 +511,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultCreditArgs, ApiChannel.PayVaultCreditOutput, PlayerIOError>(169, new ApiChannel.PayVaultCreditArgs
 			{
 				Amount = amount, Reason = reason
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultCreditOutput>(handler.ux)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultCreditOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -533,7 +533,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultDebitArgs, ApiChannel.PayVaultDebitOutput, PlayerIOError>(172, new ApiChannel.PayVaultDebitArgs
 			{
 				Amount = amount, Reason = reason
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultDebitOutput>(handler.uy)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultDebitOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -556,7 +556,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultBuyArgs, ApiChannel.PayVaultBuyOutput, PlayerIOError>(175, new ApiChannel.PayVaultBuyArgs
 			{
 				Items = items, StoreItems = storeItems
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultBuyOutput>(handler.uz)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultBuyOutput>(handler.Deliver)), onError);
 		}
 		
 		public ApiChannel.PayVaultContents PayVaultGive(List<ApiChannel.PayVaultBuyItemInfo> items)
@@ -575,13 +575,13 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultGiveArgs, ApiChannel.PayVaultGiveOutput, PlayerIOError>(178, new ApiChannel.PayVaultGiveArgs
 			{
 				Items = items
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultGiveOutput>(handler.va)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultGiveOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
 		/// purchaseArguments is converted on the way in, and the reply's ProviderArguments is converted
 		/// back to a dictionary on the way out. The callback form hands the raw PayVaultPaymentInfoOutput to
-		/// handler.vb.
+		/// handler.Deliver.
 		/// </summary>
 		public Dictionary<string, string> PayVaultPaymentInfo(string provider, Dictionary<string, string> purchaseArguments, List<ApiChannel.PayVaultBuyItemInfo> items)
 		{
@@ -599,7 +599,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultPaymentInfoArgs, ApiChannel.PayVaultPaymentInfoOutput, PlayerIOError>(181, new ApiChannel.PayVaultPaymentInfoArgs
 			{
 				Provider = provider, PurchaseArguments = Converter.Convert(purchaseArguments), Items = items
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultPaymentInfoOutput>(handler.vb)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultPaymentInfoOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -621,7 +621,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PayVaultUsePaymentInfoArgs, ApiChannel.PayVaultUsePaymentInfoOutput, PlayerIOError>(184, new ApiChannel.PayVaultUsePaymentInfoArgs
 			{
 				Provider = provider, ProviderArguments = Converter.Convert(providerArguments)
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultUsePaymentInfoOutput>(handler.vc)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PayVaultUsePaymentInfoOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -642,7 +642,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PartnerPayTriggerArgs, ApiChannel.PartnerPayTriggerOutput, PlayerIOError>(200, new ApiChannel.PartnerPayTriggerArgs
 			{
 				Key = key, Count = count
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PartnerPayTriggerOutput>(handler.vd)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PartnerPayTriggerOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -663,7 +663,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.PartnerPaySetTagArgs, ApiChannel.PartnerPaySetTagOutput, PlayerIOError>(203, new ApiChannel.PartnerPaySetTagArgs
 			{
 				PartnerId = partnerId
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PartnerPaySetTagOutput>(handler.ve)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.PartnerPaySetTagOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
@@ -685,7 +685,7 @@ namespace PlayerIOClient.Internal
 			this.Call<ApiChannel.NotificationsRefreshArgs, ApiChannel.NotificationsRefreshOutput, PlayerIOError>(213, new ApiChannel.NotificationsRefreshArgs
 			{
 				LastVersion = lastVersion
-			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.NotificationsRefreshOutput>(handler.vf)), onError);
+			}, (handler.onSuccess == null ? null : new Callback<ApiChannel.NotificationsRefreshOutput>(handler.Deliver)), onError);
 		}
 		
 		/// <summary>
