@@ -82,19 +82,19 @@ public class PopUp : MonoBehaviour
 				gameObject.SetActive(true);
 			}
 			
-            TweenPosition m_fgAnimation = TweenPosition.Begin(m_panel, m_showDuration, m_showEndPosition);
-            m_fgAnimation.animationCurve = m_showCurve;
-            m_fgAnimation.delay = m_showDelay;
+            TweenPosition fgAnimation = TweenPosition.Begin(m_panel, m_showDuration, m_showEndPosition);
+            fgAnimation.animationCurve = m_showCurve;
+            fgAnimation.delay = m_showDelay;
             
-            TweenAlpha m_bgAnimation = TweenAlpha.Begin(m_background, m_showDuration, m_showAlpha);
-            m_bgAnimation.animationCurve = m_showCurve;
-            m_bgAnimation.delay = m_showDelay;            
+            TweenAlpha bgAnimation = TweenAlpha.Begin(m_background, m_showDuration, m_showAlpha);
+            bgAnimation.animationCurve = m_showCurve;
+            bgAnimation.delay = m_showDelay;            
             
             // Completion is tied to the position tween only; the alpha tween has the same duration
             // and delay, so both end together.
-            m_fgAnimation.eventReceiver = gameObject;
+            fgAnimation.eventReceiver = gameObject;
             // Called by name through NGUI, so renaming onShowFinish breaks the callback silently.
-            m_fgAnimation.callWhenFinished = "onShowFinish";
+            fgAnimation.callWhenFinished = "onShowFinish";
 
             if(m_showSound != null)
             {
@@ -111,17 +111,17 @@ public class PopUp : MonoBehaviour
         {
             m_canBeUsed = false;
             
-            TweenPosition m_fgAnimation = TweenPosition.Begin(m_panel, m_hideDuration, m_hideEndPosition);
-            m_fgAnimation.animationCurve = m_hideCurve;
-			m_fgAnimation.delay = m_hideDelay;
+            TweenPosition fgAnimation = TweenPosition.Begin(m_panel, m_hideDuration, m_hideEndPosition);
+            fgAnimation.animationCurve = m_hideCurve;
+			fgAnimation.delay = m_hideDelay;
             
-            TweenAlpha m_bgAnimation = TweenAlpha.Begin(m_background, m_hideDuration, m_hideAlpha);
-            m_bgAnimation.animationCurve = m_hideCurve;
-            m_bgAnimation.delay = m_hideDelay;            
+            TweenAlpha bgAnimation = TweenAlpha.Begin(m_background, m_hideDuration, m_hideAlpha);
+            bgAnimation.animationCurve = m_hideCurve;
+            bgAnimation.delay = m_hideDelay;            
             
-            m_fgAnimation.eventReceiver = gameObject;
+            fgAnimation.eventReceiver = gameObject;
             // Called by name, as with onShowFinish.
-            m_fgAnimation.callWhenFinished = "onHideFinish";
+            fgAnimation.callWhenFinished = "onHideFinish";
 
             if(m_hideSound != null)
             {

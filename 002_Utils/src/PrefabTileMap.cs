@@ -119,26 +119,26 @@ public class PrefabTileMap : MonoBehaviour
 
         foreach (Transform item in transform)
         {
-            Vector2 m_localAuxPosition = new Vector2();
-            GameObject m_resetAuxPrefab = null;
+            Vector2 localAuxPosition = new Vector2();
+            GameObject resetAuxPrefab = null;
 
             m_auxPositions = item.name.Split(NAME_SEPARATOR.ToCharArray());
-            m_localAuxPosition.x = m_auxPosition.y = 0;
+            localAuxPosition.x = m_auxPosition.y = 0;
 
             if (m_auxPositions.Length >= 3)
             {
-                m_localAuxPosition.x = int.Parse(m_auxPositions[m_auxPositions.Length - 2]);
-                m_localAuxPosition.y = int.Parse(m_auxPositions[m_auxPositions.Length - 1]);
+                localAuxPosition.x = int.Parse(m_auxPositions[m_auxPositions.Length - 2]);
+                localAuxPosition.y = int.Parse(m_auxPositions[m_auxPositions.Length - 1]);
             }
 
-            m_resetAuxPrefab = m_prefabList.Find((GameObject prefab) => {
+            resetAuxPrefab = m_prefabList.Find((GameObject prefab) => {
                 return prefab.name.Equals(m_auxPositions[0]);
             });
 
-            if (m_resetAuxPrefab != null)
+            if (resetAuxPrefab != null)
             {
                 resetAction.Add(() => {
-                    setTileObject(m_localAuxPosition.x, m_localAuxPosition.y, m_resetAuxPrefab, false);
+                    setTileObject(localAuxPosition.x, localAuxPosition.y, resetAuxPrefab, false);
                 });
             }
             else {

@@ -65,7 +65,7 @@ public class PromotionController : PopUp
     /// <summary>
     /// Only the image that matches this screen's orientation is downloaded.
     /// </summary>
-    public void configure(int gameId, int promotionId, string url, string m_portraitImageUrl, string m_landscapeImageUrl)
+    public void configure(int gameId, int promotionId, string url, string portraitImageUrl, string landscapeImageUrl)
     {
         m_gameId = gameId;
         m_promotionId = promotionId;
@@ -73,7 +73,7 @@ public class PromotionController : PopUp
         m_url = url;
         if (m_type == ScreenType.LANDSCAPE)
         {
-            Utils.Image.downloadImage(m_landscapeImageUrl, (Texture2D texture) =>
+            Utils.Image.downloadImage(landscapeImageUrl, (Texture2D texture) =>
             {
                 m_image.mainTexture = texture;
                 m_isImageLoaded = true;
@@ -81,7 +81,7 @@ public class PromotionController : PopUp
         }
         else
         {
-            Utils.Image.downloadImage(m_portraitImageUrl, (Texture2D texture) =>
+            Utils.Image.downloadImage(portraitImageUrl, (Texture2D texture) =>
             {
                 m_image.mainTexture = texture;
                 m_isImageLoaded = true;
