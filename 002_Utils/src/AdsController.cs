@@ -73,7 +73,7 @@ public class AdsController : MonoBehaviour
 		Chartboost.didDismissInterstitial += (CBLocation obj) => {
 			endShowingInterstitialAction (false);
 		};
-		Chartboost.didCacheInterstitial += (CBLocation argm) => {
+		Chartboost.didCacheInterstitial += (CBLocation adLocation) => {
 			m_isAddLoaded = true;
 		};
 		Chartboost.didFailToLoadInterstitial += (CBLocation arg1, CBImpressionError arg2) => {
@@ -87,11 +87,11 @@ public class AdsController : MonoBehaviour
 		Chartboost.didCloseRewardedVideo += (CBLocation obj) => {
 			m_endShowingRewardVideo(false);
 		};
-		Chartboost.didCacheRewardedVideo += (CBLocation argm) => {
+		Chartboost.didCacheRewardedVideo += (CBLocation adLocation) => {
 			Debug.Log("Reward video has been download");
 			m_isRewardVideoLoaded = true;
 		};
-		Chartboost.didFailToLoadRewardedVideo += (CBLocation argm, CBImpressionError arg2) => {
+		Chartboost.didFailToLoadRewardedVideo += (CBLocation adLocation, CBImpressionError arg2) => {
 			Debug.Log("Reward video fail to download");
 			m_isRewardVideoLoaded = false;
 		};
