@@ -345,8 +345,7 @@ public class DataController : MonoBehaviour {
 		if(EncryptedPlayerPrefs.hasKey(PLAYERSDATA_SAVED) && File.Exists(Application.persistentDataPath + Path.DirectorySeparatorChar + PLAYERSDATA_FILENAME)) {
 
 			SimpleJSON.JSONArray levelArray = (SimpleJSON.JSONArray) SimpleJSON.JSONNode.LoadFromFile(Application.persistentDataPath + Path.DirectorySeparatorChar + PLAYERSDATA_FILENAME);
-			Dictionary<string, DataItem>[] playersData	= m_playersData;
-			for(int i=0; i<levelArray.Count && i<playersData.Length; i++) {
+			for(int i=0; i<levelArray.Count && i<m_playersData.Length; i++) {
 				Dictionary<string, DataItem> levelData = new Dictionary<string, DataItem>();
 				foreach(string key in levelArray[i].Keys) {
 					DataItem dataItem = new DataItem();
@@ -363,7 +362,7 @@ public class DataController : MonoBehaviour {
 					}
 					levelData.Add(key, dataItem);
 				}
-				playersData[i] = levelData;
+				m_playersData[i] = levelData;
 			}
 		}
 	}
