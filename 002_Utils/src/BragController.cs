@@ -47,33 +47,33 @@ public class BragController : PopUp
 	public void configurePosibleBrag (DataItem result, int level = 0)
 	{
 		if (DataController.instance.isLogged ()) {
-			int size = 0;
+			int index = 0;
 			m_nextPosition = m_currentPosition = -1;
 			List<DataItem> levelPlayersOrdered = DataController.instance.getLevelPlayersDataOrdered (level);
 			if (levelPlayersOrdered.Count > 0) {
 				m_playerId = DataController.instance.getPlayerId ();
 				// now ordered
 				// buscamos la posición del player actual
-				size = 0;
+				index = 0;
 				// Index of the player's own entry, matched by id; it stays -1 if the player is
 				// absent.
-				while (size < levelPlayersOrdered.Count && m_currentPosition == -1) {
-					if (levelPlayersOrdered [size].hasKey ("id") && levelPlayersOrdered [size].get<string> ("id").Equals (m_playerId)) {
-						m_currentPosition = size;
+				while (index < levelPlayersOrdered.Count && m_currentPosition == -1) {
+					if (levelPlayersOrdered [index].hasKey ("id") && levelPlayersOrdered [index].get<string> ("id").Equals (m_playerId)) {
+						m_currentPosition = index;
 					} else {
-						size++;
+						index++;
 					}
 				}
 
 				// buscamos el próximo elemento al que le hemos ganado
-				size = 0;
+				index = 0;
 				// First entry, from the top, for which result.compareTo returns a positive value;
 				// it stays -1 if none does.
-				while (size < levelPlayersOrdered.Count && m_nextPosition == -1) {
-					if (result.compareTo (levelPlayersOrdered [size]) > 0) {
-						m_nextPosition = size;
+				while (index < levelPlayersOrdered.Count && m_nextPosition == -1) {
+					if (result.compareTo (levelPlayersOrdered [index]) > 0) {
+						m_nextPosition = index;
 					} else {
-						size++;
+						index++;
 					}
 				}
 
