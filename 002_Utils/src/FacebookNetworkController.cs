@@ -248,20 +248,20 @@ public class FacebookNetworkController : MonoBehaviour
     /*Filtra el diccionario de datos de usuario.*/
     private Dictionary<string, object> filterUserData(string jsonData)
     {
-        JSONNode array = JSON.Parse(jsonData);
+        JSONNode response = JSON.Parse(jsonData);
         Dictionary<string, object> data = new Dictionary<string, object>();
-        data.Add(NAME_KEY, array["first_name"].Value);
-        data.Add(IMAGE_KEY, array["picture"]["data"]["url"].Value);
+        data.Add(NAME_KEY, response["first_name"].Value);
+        data.Add(IMAGE_KEY, response["picture"]["data"]["url"].Value);
         // Missing fields give empty strings or false and do not throw.
-        data.Add(DEFAULTIMAGE_KEY, array["picture"]["data"]["is_silhouette"].AsBool);
+        data.Add(DEFAULTIMAGE_KEY, response["picture"]["data"]["is_silhouette"].AsBool);
         return data;
     }
 
     /*Filtra la lista de amigos y la imagen de cada uno.*/
     private Dictionary<string, Dictionary<string, object>> filterFriendsList(string jsonData)
     {
-        JSONNode array = JSON.Parse(jsonData);
-        JSONArray friendsList = (JSONArray)array["data"];
+        JSONNode response = JSON.Parse(jsonData);
+        JSONArray friendsList = (JSONArray)response["data"];
         Dictionary<string, Dictionary<string, object>> dictionary = new Dictionary<string, Dictionary<string, object>>();
         try
         {
