@@ -219,23 +219,23 @@ public class MoreGamesController : PopUp
     /// Picks the store URL for this build (Amazon or Android) and falls back to default_url. It
     /// returns null when neither key is present, and the item then uses its own default URL.
     /// </summary>
-    private string obtainUrl(Dictionary<string, string> list)
+    private string obtainUrl(Dictionary<string, string> gameData)
     {
         string urlAux = null;
         if (m_amazonBuild)
         {
-            if (list.ContainsKey(AMAZON_URL))
+            if (gameData.ContainsKey(AMAZON_URL))
             {
-                urlAux = list[AMAZON_URL];
+                urlAux = gameData[AMAZON_URL];
             }
         }
-        else if (list.ContainsKey(ANDROID_URL))
+        else if (gameData.ContainsKey(ANDROID_URL))
         {
-            urlAux = list[ANDROID_URL];
+            urlAux = gameData[ANDROID_URL];
         }
-        if (urlAux == null && list.ContainsKey(DEFAULT_URL))
+        if (urlAux == null && gameData.ContainsKey(DEFAULT_URL))
         {
-            urlAux = list[DEFAULT_URL];
+            urlAux = gameData[DEFAULT_URL];
         }
         return urlAux;
     }
