@@ -708,8 +708,7 @@ namespace PlayerIOClient.Internal {
     /// types. Only the return or callback shape differs.
     /// </summary>
     public PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput DevServerLogin(string username, string password) {
-      PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { Username = username, Password = password });
-      return result;
+      return this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { Username = username, Password = password });
     }
     public void DevServerLogin(string username, string password, Callback<PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput> onSuccess, Callback<PlayerIOError> onError) {
       this.Call<PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs, PlayerIOClient.Internal.ApiChannel.DevServerLoginOutput, PlayerIOError>(524, new PlayerIOClient.Internal.ApiChannel.DevServerLoginArgs { Username = username, Password = password }, onSuccess, onError);
@@ -731,8 +730,7 @@ namespace PlayerIOClient.Internal {
       this.Call<PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs, PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput, PlayerIOError>(540, new PlayerIOClient.Internal.ApiChannel.GetServerInfoArgs { MachineId = machineId }, onSuccess == null ? null : new Callback<PlayerIOClient.Internal.ApiChannel.GetServerInfoOutput>(result => onSuccess(result.ListenPorts)), onError);
     }
     public PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput SocialRefresh() {
-      PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput result = this.Call<PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs, PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput, PlayerIOError>(601, new PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs {  });
-      return result;
+      return this.Call<PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs, PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput, PlayerIOError>(601, new PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs {  });
     }
     public void SocialRefresh(Callback<PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput> onSuccess, Callback<PlayerIOError> onError) {
       this.Call<PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs, PlayerIOClient.Internal.ApiChannel.SocialRefreshOutput, PlayerIOError>(601, new PlayerIOClient.Internal.ApiChannel.SocialRefreshArgs {  }, onSuccess, onError);

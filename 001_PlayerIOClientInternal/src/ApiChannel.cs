@@ -25,12 +25,11 @@ namespace PlayerIOClient.Internal
 			// Only clientInfo goes through Converter.Convert. The strings and the
 			// playerInsightSegments list are placed in the request as they are. Both Connect forms
 			// use id 10 with ConnectArgs and ConnectOutput.
-			ApiChannel.ConnectOutput result = this.Call<ApiChannel.ConnectArgs, ApiChannel.ConnectOutput, PlayerIOError>(10, new ApiChannel.ConnectArgs
+			return this.Call<ApiChannel.ConnectArgs, ApiChannel.ConnectOutput, PlayerIOError>(10, new ApiChannel.ConnectArgs
 			{
 				GameId = gameId, ConnectionId = connectionId, UserId = userId, Auth = auth, 
 				PartnerId = partnerId, PlayerInsightSegments = playerInsightSegments, ClientAPI = clientAPI, ClientInfo = Converter.Convert(clientInfo)
 			});
-			return result;
 		}
 		
 		public void Connect(string gameId, string connectionId, string userId, string auth, string partnerId, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo, Callback<ApiChannel.ConnectOutput> onSuccess, Callback<PlayerIOError> onError)
@@ -55,12 +54,11 @@ namespace PlayerIOClient.Internal
 		/// </summary>
 		public ApiChannel.AuthenticateOutput Authenticate(string gameId, string connectionId, Dictionary<string, string> authenticationArguments, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo, List<string> playCodes)
 		{
-			ApiChannel.AuthenticateOutput result = this.Call<ApiChannel.AuthenticateArgs, ApiChannel.AuthenticateOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs
+			return this.Call<ApiChannel.AuthenticateArgs, ApiChannel.AuthenticateOutput, PlayerIOError>(13, new ApiChannel.AuthenticateArgs
 			{
 				GameId = gameId, ConnectionId = connectionId, AuthenticationArguments = Converter.Convert(authenticationArguments), PlayerInsightSegments = playerInsightSegments, 
 				ClientAPI = clientAPI, ClientInfo = Converter.Convert(clientInfo), PlayCodes = playCodes
 			});
-			return result;
 		}
 		
 		public void Authenticate(string gameId, string connectionId, Dictionary<string, string> authenticationArguments, List<string> playerInsightSegments, string clientAPI, Dictionary<string, string> clientInfo, List<string> playCodes, Callback<ApiChannel.AuthenticateOutput> onSuccess, Callback<PlayerIOError> onError)
@@ -104,11 +102,10 @@ namespace PlayerIOClient.Internal
 		/// </summary>
 		public ApiChannel.JoinRoomOutput JoinRoom(string roomId, Dictionary<string, string> joinData, bool isDevRoom)
 		{
-			ApiChannel.JoinRoomOutput result = this.Call<ApiChannel.JoinRoomArgs, ApiChannel.JoinRoomOutput, PlayerIOError>(24, new ApiChannel.JoinRoomArgs
+			return this.Call<ApiChannel.JoinRoomArgs, ApiChannel.JoinRoomOutput, PlayerIOError>(24, new ApiChannel.JoinRoomArgs
 			{
 				RoomId = roomId, JoinData = Converter.Convert(joinData), IsDevRoom = isDevRoom
 			});
-			return result;
 		}
 		
 		public void JoinRoom(string roomId, Dictionary<string, string> joinData, bool isDevRoom, Callback<ApiChannel.JoinRoomOutput> onSuccess, Callback<PlayerIOError> onError)
@@ -127,12 +124,11 @@ namespace PlayerIOClient.Internal
 		/// </summary>
 		public ApiChannel.CreateJoinRoomOutput CreateJoinRoom(string roomId, string roomType, bool visible, Dictionary<string, string> roomData, Dictionary<string, string> joinData, bool isDevRoom)
 		{
-			ApiChannel.CreateJoinRoomOutput result = this.Call<ApiChannel.CreateJoinRoomArgs, ApiChannel.CreateJoinRoomOutput, PlayerIOError>(27, new ApiChannel.CreateJoinRoomArgs
+			return this.Call<ApiChannel.CreateJoinRoomArgs, ApiChannel.CreateJoinRoomOutput, PlayerIOError>(27, new ApiChannel.CreateJoinRoomArgs
 			{
 				RoomId = roomId, RoomType = roomType, Visible = visible, RoomData = Converter.Convert(roomData), 
 				JoinData = Converter.Convert(joinData), IsDevRoom = isDevRoom
 			});
-			return result;
 		}
 		
 		public void CreateJoinRoom(string roomId, string roomType, bool visible, Dictionary<string, string> roomData, Dictionary<string, string> joinData, bool isDevRoom, Callback<ApiChannel.CreateJoinRoomOutput> onSuccess, Callback<PlayerIOError> onError)
@@ -607,11 +603,10 @@ namespace PlayerIOClient.Internal
 		/// </summary>
 		public ApiChannel.PayVaultUsePaymentInfoOutput PayVaultUsePaymentInfo(string provider, Dictionary<string, string> providerArguments)
 		{
-			ApiChannel.PayVaultUsePaymentInfoOutput result = this.Call<ApiChannel.PayVaultUsePaymentInfoArgs, ApiChannel.PayVaultUsePaymentInfoOutput, PlayerIOError>(184, new ApiChannel.PayVaultUsePaymentInfoArgs
+			return this.Call<ApiChannel.PayVaultUsePaymentInfoArgs, ApiChannel.PayVaultUsePaymentInfoOutput, PlayerIOError>(184, new ApiChannel.PayVaultUsePaymentInfoArgs
 			{
 				Provider = provider, ProviderArguments = Converter.Convert(providerArguments)
 			});
-			return result;
 		}
 		
 		public void PayVaultUsePaymentInfo(string provider, Dictionary<string, string> providerArguments, Callback<ApiChannel.PayVaultUsePaymentInfoOutput> onSuccess, Callback<PlayerIOError> onError)
@@ -671,11 +666,10 @@ namespace PlayerIOClient.Internal
 		/// </summary>
 		public ApiChannel.NotificationsRefreshOutput NotificationsRefresh(string lastVersion)
 		{
-			ApiChannel.NotificationsRefreshOutput result = this.Call<ApiChannel.NotificationsRefreshArgs, ApiChannel.NotificationsRefreshOutput, PlayerIOError>(213, new ApiChannel.NotificationsRefreshArgs
+			return this.Call<ApiChannel.NotificationsRefreshArgs, ApiChannel.NotificationsRefreshOutput, PlayerIOError>(213, new ApiChannel.NotificationsRefreshArgs
 			{
 				LastVersion = lastVersion
 			});
-			return result;
 		}
 		
 		public void NotificationsRefresh(string lastVersion, Callback<ApiChannel.NotificationsRefreshOutput> onSuccess, Callback<PlayerIOError> onError)
@@ -694,11 +688,10 @@ namespace PlayerIOClient.Internal
 		/// </summary>
 		public ApiChannel.NotificationsRegisterEndpointsOutput NotificationsRegisterEndpoints(string lastVersion, List<ApiChannel.NotificationsEndpoint> endpoints)
 		{
-			ApiChannel.NotificationsRegisterEndpointsOutput result = this.Call<ApiChannel.NotificationsRegisterEndpointsArgs, ApiChannel.NotificationsRegisterEndpointsOutput, PlayerIOError>(216, new ApiChannel.NotificationsRegisterEndpointsArgs
+			return this.Call<ApiChannel.NotificationsRegisterEndpointsArgs, ApiChannel.NotificationsRegisterEndpointsOutput, PlayerIOError>(216, new ApiChannel.NotificationsRegisterEndpointsArgs
 			{
 				LastVersion = lastVersion, Endpoints = endpoints
 			});
-			return result;
 		}
 	}
 	#pragma warning restore 1591
