@@ -53,20 +53,17 @@ namespace PlayerIOClient.Internal
 			{
 				// A null string is left off the wire, and the reader leaves that field null. An
 				// empty string is still written, as a tag and a zero length.
-				bool flag = this.GameId != null;
-				if (flag)
+				if (this.GameId != null)
 				{
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.GameId);
 				}
-				bool flag2 = this.UsernameOrEmail != null;
-				if (flag2)
+				if (this.UsernameOrEmail != null)
 				{
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.UsernameOrEmail);
 				}
-				bool flag3 = this.Password != null;
-				if (flag3)
+				if (this.Password != null)
 				{
 					writer.WriteTag(3, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.Password);
@@ -74,39 +71,34 @@ namespace PlayerIOClient.Internal
 				// Repeated field: each element gets its own tag 4 entry rather than one packed
 				// block. A null list and an empty list both write nothing, so the reader cannot
 				// tell them apart and leaves the list null.
-				bool flag4 = this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0;
-				if (flag4)
+				if (this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0)
 				{
-					foreach (string current in this.PlayerInsightSegments)
+					foreach (string element in this.PlayerInsightSegments)
 					{
 						// Null elements are dropped without notice. A list of three with one null
 						// arrives as two.
-						bool flag5 = current != null;
-						if (flag5)
+						if (element != null)
 						{
 							writer.WriteTag(4, ProtoWireType.LengthDelimited);
-							writer.WriteString(current);
+							writer.WriteString(element);
 						}
 					}
 				}
-				bool flag6 = this.ClientAPI != null;
-				if (flag6)
+				if (this.ClientAPI != null)
 				{
 					writer.WriteTag(5, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.ClientAPI);
 				}
-				bool flag7 = this.ClientInfo != null && this.ClientInfo.Count > 0;
-				if (flag7)
+				if (this.ClientInfo != null && this.ClientInfo.Count > 0)
 				{
-					foreach (ApiChannel.KeyValue current2 in this.ClientInfo)
+					foreach (ApiChannel.KeyValue element in this.ClientInfo)
 					{
-						bool flag8 = current2 != null;
-						if (flag8)
+						if (element != null)
 						{
 							writer.WriteTag(6, ProtoWireType.LengthDelimited);
 							// The same sizeCacheId is passed down so the nested message reuses the
 							// size it worked out in this pass.
-							writer.WriteMessage(current2, sizeCacheId);
+							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
@@ -196,68 +188,59 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public int CalculateSize(object sizeCacheId)
 			{
-				bool flag = this.cachedSizeId == sizeCacheId;
 				int result;
-				if (flag)
+				if (this.cachedSizeId == sizeCacheId)
 				{
 					result = this.cachedSize;
 				}
 				else
 				{
-					int num = 0;
-					bool flag2 = this.GameId != null;
-					if (flag2)
+					int size = 0;
+					if (this.GameId != null)
 					{
 						// Example: GameId "abc" adds one tag byte, one length byte and three data
 						// bytes, 5 in all. Any field number from 1 to 15 needs only one tag byte.
-						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.GameId);
+						size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.GameId);
 					}
-					bool flag3 = this.UsernameOrEmail != null;
-					if (flag3)
+					if (this.UsernameOrEmail != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UsernameOrEmail);
+						size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UsernameOrEmail);
 					}
-					bool flag4 = this.Password != null;
-					if (flag4)
+					if (this.Password != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.Password);
+						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.Password);
 					}
-					bool flag5 = this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0;
-					if (flag5)
+					if (this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0)
 					{
-						foreach (string current in this.PlayerInsightSegments)
+						foreach (string element in this.PlayerInsightSegments)
 						{
-							bool flag6 = current != null;
-							if (flag6)
+							if (element != null)
 							{
 								// Example: segments "a" and "bc" add (1+1+1) + (1+1+2) = 7 bytes,
 								// since each element repeats the tag.
-								num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(current);
+								size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(element);
 							}
 						}
 					}
-					bool flag7 = this.ClientAPI != null;
-					if (flag7)
+					if (this.ClientAPI != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.ClientAPI);
+						size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.ClientAPI);
 					}
-					bool flag8 = this.ClientInfo != null && this.ClientInfo.Count > 0;
-					if (flag8)
+					if (this.ClientInfo != null && this.ClientInfo.Count > 0)
 					{
-						foreach (ApiChannel.KeyValue current2 in this.ClientInfo)
+						foreach (ApiChannel.KeyValue element in this.ClientInfo)
 						{
-							bool flag9 = current2 != null;
-							if (flag9)
+							if (element != null)
 							{
-								num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(current2, sizeCacheId);
+								size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
 							}
 						}
 					}
 					// The cache is stored only after the full sum. If a nested size throws
 					// partway, no partial total is kept.
 					this.cachedSizeId = sizeCacheId;
-					this.cachedSize = num;
-					result = num;
+					this.cachedSize = size;
+					result = size;
 				}
 				return result;
 			}
@@ -352,14 +335,12 @@ namespace PlayerIOClient.Internal
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
-				bool flag = this.Token != null;
-				if (flag)
+				if (this.Token != null)
 				{
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.Token);
 				}
-				bool flag2 = this.UserId != null;
-				if (flag2)
+				if (this.UserId != null)
 				{
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.UserId);
@@ -367,26 +348,22 @@ namespace PlayerIOClient.Internal
 				// The flag is written only when true. False is the default and stays off the wire,
 				// and an absent field reads back as false. When set, it costs 2 bytes: one tag and
 				// one varint.
-				bool flag3 = this.ShowBranding;
-				if (flag3)
+				if (this.ShowBranding)
 				{
 					writer.WriteTag(3, ProtoWireType.Varint);
 					writer.WriteBool(this.ShowBranding);
 				}
-				bool flag4 = this.GameFSRedirectMap != null;
-				if (flag4)
+				if (this.GameFSRedirectMap != null)
 				{
 					writer.WriteTag(4, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.GameFSRedirectMap);
 				}
-				bool flag5 = this.PartnerId != null;
-				if (flag5)
+				if (this.PartnerId != null)
 				{
 					writer.WriteTag(5, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.PartnerId);
 				}
-				bool flag6 = this.PlayerInsightState != null;
-				if (flag6)
+				if (this.PlayerInsightState != null)
 				{
 					writer.WriteTag(6, ProtoWireType.LengthDelimited);
 					writer.WriteMessage(this.PlayerInsightState, sizeCacheId);
@@ -456,48 +433,41 @@ namespace PlayerIOClient.Internal
 
 			public int CalculateSize(object sizeCacheId)
 			{
-				bool flag = this.cachedSizeId == sizeCacheId;
 				int result;
-				if (flag)
+				if (this.cachedSizeId == sizeCacheId)
 				{
 					result = this.cachedSize;
 				}
 				else
 				{
-					int num = 0;
-					bool flag2 = this.Token != null;
-					if (flag2)
+					int size = 0;
+					if (this.Token != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.Token);
+						size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.Token);
 					}
-					bool flag3 = this.UserId != null;
-					if (flag3)
+					if (this.UserId != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UserId);
+						size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UserId);
 					}
-					bool flag4 = this.ShowBranding;
-					if (flag4)
+					if (this.ShowBranding)
 					{
-						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.ShowBranding);
+						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.ShowBranding);
 					}
-					bool flag5 = this.GameFSRedirectMap != null;
-					if (flag5)
+					if (this.GameFSRedirectMap != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.GameFSRedirectMap);
+						size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.GameFSRedirectMap);
 					}
-					bool flag6 = this.PartnerId != null;
-					if (flag6)
+					if (this.PartnerId != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
+						size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
 					}
-					bool flag7 = this.PlayerInsightState != null;
-					if (flag7)
+					if (this.PlayerInsightState != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.PlayerInsightState, sizeCacheId);
+						size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.PlayerInsightState, sizeCacheId);
 					}
 					this.cachedSizeId = sizeCacheId;
-					this.cachedSize = num;
-					result = num;
+					this.cachedSize = size;
+					result = size;
 				}
 				return result;
 			}
@@ -543,8 +513,7 @@ namespace PlayerIOClient.Internal
 			/// </summary>
 			public void CallAsync(Callback<T> onSuccess, Callback<PlayerIOError> onError)
 			{
-				bool flag = !this.inUse;
-				if (!flag)
+				if (this.inUse)
 				{
 					throw new System.Exception("Caller already in use");
 				}
@@ -572,8 +541,7 @@ namespace PlayerIOClient.Internal
 			private void success(ApiChannel.SimpleConnectOutput output)
 			{
 				T t = this.Convert(output);
-				bool flag = this.onSuccess != null;
-				if (flag)
+				if (this.onSuccess != null)
 				{
 					this.onSuccess(t);
 				}
@@ -734,26 +702,22 @@ namespace PlayerIOClient.Internal
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
-				bool flag = this.GameId != null;
-				if (flag)
+				if (this.GameId != null)
 				{
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.GameId);
 				}
-				bool flag2 = this.Username != null;
-				if (flag2)
+				if (this.Username != null)
 				{
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.Username);
 				}
-				bool flag3 = this.Password != null;
-				if (flag3)
+				if (this.Password != null)
 				{
 					writer.WriteTag(3, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.Password);
 				}
-				bool flag4 = this.Email != null;
-				if (flag4)
+				if (this.Email != null)
 				{
 					writer.WriteTag(4, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.Email);
@@ -761,66 +725,56 @@ namespace PlayerIOClient.Internal
 				// Fields 6 and 7 are written before 5. Readers match by field number, so wire
 				// order does not affect decoding. CalculateSize only adds, so its order need not
 				// match this one.
-				bool flag5 = this.CaptchaKey != null;
-				if (flag5)
+				if (this.CaptchaKey != null)
 				{
 					writer.WriteTag(6, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.CaptchaKey);
 				}
-				bool flag6 = this.CaptchaValue != null;
-				if (flag6)
+				if (this.CaptchaValue != null)
 				{
 					writer.WriteTag(7, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.CaptchaValue);
 				}
-				bool flag7 = this.ExtraData != null && this.ExtraData.Count > 0;
-				if (flag7)
+				if (this.ExtraData != null && this.ExtraData.Count > 0)
 				{
-					foreach (ApiChannel.KeyValue current in this.ExtraData)
+					foreach (ApiChannel.KeyValue element in this.ExtraData)
 					{
-						bool flag8 = current != null;
-						if (flag8)
+						if (element != null)
 						{
 							writer.WriteTag(5, ProtoWireType.LengthDelimited);
-							writer.WriteMessage(current, sizeCacheId);
+							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
-				bool flag9 = this.PartnerId != null;
-				if (flag9)
+				if (this.PartnerId != null)
 				{
 					writer.WriteTag(8, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.PartnerId);
 				}
-				bool flag10 = this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0;
-				if (flag10)
+				if (this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0)
 				{
-					foreach (string current2 in this.PlayerInsightSegments)
+					foreach (string element in this.PlayerInsightSegments)
 					{
-						bool flag11 = current2 != null;
-						if (flag11)
+						if (element != null)
 						{
 							writer.WriteTag(9, ProtoWireType.LengthDelimited);
-							writer.WriteString(current2);
+							writer.WriteString(element);
 						}
 					}
 				}
-				bool flag12 = this.ClientAPI != null;
-				if (flag12)
+				if (this.ClientAPI != null)
 				{
 					writer.WriteTag(10, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.ClientAPI);
 				}
-				bool flag13 = this.ClientInfo != null && this.ClientInfo.Count > 0;
-				if (flag13)
+				if (this.ClientInfo != null && this.ClientInfo.Count > 0)
 				{
-					foreach (ApiChannel.KeyValue current3 in this.ClientInfo)
+					foreach (ApiChannel.KeyValue element in this.ClientInfo)
 					{
-						bool flag14 = current3 != null;
-						if (flag14)
+						if (element != null)
 						{
 							writer.WriteTag(11, ProtoWireType.LengthDelimited);
-							writer.WriteMessage(current3, sizeCacheId);
+							writer.WriteMessage(element, sizeCacheId);
 						}
 					}
 				}
@@ -934,94 +888,79 @@ namespace PlayerIOClient.Internal
 
 			public int CalculateSize(object sizeCacheId)
 			{
-				bool flag = this.cachedSizeId == sizeCacheId;
 				int result;
-				if (flag)
+				if (this.cachedSizeId == sizeCacheId)
 				{
 					result = this.cachedSize;
 				}
 				else
 				{
-					int num = 0;
-					bool flag2 = this.GameId != null;
-					if (flag2)
+					int size = 0;
+					if (this.GameId != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.GameId);
+						size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.GameId);
 					}
-					bool flag3 = this.Username != null;
-					if (flag3)
+					if (this.Username != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.Username);
+						size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.Username);
 					}
-					bool flag4 = this.Password != null;
-					if (flag4)
+					if (this.Password != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.Password);
+						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetStringSize(this.Password);
 					}
-					bool flag5 = this.Email != null;
-					if (flag5)
+					if (this.Email != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.Email);
+						size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.Email);
 					}
-					bool flag6 = this.CaptchaKey != null;
-					if (flag6)
+					if (this.CaptchaKey != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(this.CaptchaKey);
+						size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetStringSize(this.CaptchaKey);
 					}
-					bool flag7 = this.CaptchaValue != null;
-					if (flag7)
+					if (this.CaptchaValue != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetStringSize(this.CaptchaValue);
+						size += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetStringSize(this.CaptchaValue);
 					}
-					bool flag8 = this.ExtraData != null && this.ExtraData.Count > 0;
-					if (flag8)
+					if (this.ExtraData != null && this.ExtraData.Count > 0)
 					{
-						foreach (ApiChannel.KeyValue current in this.ExtraData)
+						foreach (ApiChannel.KeyValue element in this.ExtraData)
 						{
-							bool flag9 = current != null;
-							if (flag9)
+							if (element != null)
 							{
-								num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetMessageSize(current, sizeCacheId);
+								size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
 							}
 						}
 					}
-					bool flag10 = this.PartnerId != null;
-					if (flag10)
+					if (this.PartnerId != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
+						size += ProtoSizeCalculator.GetTagSize(8) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
 					}
-					bool flag11 = this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0;
-					if (flag11)
+					if (this.PlayerInsightSegments != null && this.PlayerInsightSegments.Count > 0)
 					{
-						foreach (string current2 in this.PlayerInsightSegments)
+						foreach (string element in this.PlayerInsightSegments)
 						{
-							bool flag12 = current2 != null;
-							if (flag12)
+							if (element != null)
 							{
-								num += ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetStringSize(current2);
+								size += ProtoSizeCalculator.GetTagSize(9) + ProtoSizeCalculator.GetStringSize(element);
 							}
 						}
 					}
-					bool flag13 = this.ClientAPI != null;
-					if (flag13)
+					if (this.ClientAPI != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(10) + ProtoSizeCalculator.GetStringSize(this.ClientAPI);
+						size += ProtoSizeCalculator.GetTagSize(10) + ProtoSizeCalculator.GetStringSize(this.ClientAPI);
 					}
-					bool flag14 = this.ClientInfo != null && this.ClientInfo.Count > 0;
-					if (flag14)
+					if (this.ClientInfo != null && this.ClientInfo.Count > 0)
 					{
-						foreach (ApiChannel.KeyValue current3 in this.ClientInfo)
+						foreach (ApiChannel.KeyValue element in this.ClientInfo)
 						{
-							bool flag15 = current3 != null;
-							if (flag15)
+							if (element != null)
 							{
-								num += ProtoSizeCalculator.GetTagSize(11) + ProtoSizeCalculator.GetMessageSize(current3, sizeCacheId);
+								size += ProtoSizeCalculator.GetTagSize(11) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
 							}
 						}
 					}
 					this.cachedSizeId = sizeCacheId;
-					this.cachedSize = num;
-					result = num;
+					this.cachedSize = size;
+					result = size;
 				}
 				return result;
 			}
@@ -1116,38 +1055,32 @@ namespace PlayerIOClient.Internal
 
 			public void Serialize(ProtoStreamWriter writer, object sizeCacheId)
 			{
-				bool flag = this.Token != null;
-				if (flag)
+				if (this.Token != null)
 				{
 					writer.WriteTag(1, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.Token);
 				}
-				bool flag2 = this.UserId != null;
-				if (flag2)
+				if (this.UserId != null)
 				{
 					writer.WriteTag(2, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.UserId);
 				}
-				bool flag3 = this.ShowBranding;
-				if (flag3)
+				if (this.ShowBranding)
 				{
 					writer.WriteTag(3, ProtoWireType.Varint);
 					writer.WriteBool(this.ShowBranding);
 				}
-				bool flag4 = this.GameFSRedirectMap != null;
-				if (flag4)
+				if (this.GameFSRedirectMap != null)
 				{
 					writer.WriteTag(4, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.GameFSRedirectMap);
 				}
-				bool flag5 = this.PartnerId != null;
-				if (flag5)
+				if (this.PartnerId != null)
 				{
 					writer.WriteTag(5, ProtoWireType.LengthDelimited);
 					writer.WriteString(this.PartnerId);
 				}
-				bool flag6 = this.PlayerInsightState != null;
-				if (flag6)
+				if (this.PlayerInsightState != null)
 				{
 					writer.WriteTag(6, ProtoWireType.LengthDelimited);
 					writer.WriteMessage(this.PlayerInsightState, sizeCacheId);
@@ -1213,48 +1146,41 @@ namespace PlayerIOClient.Internal
 
 			public int CalculateSize(object sizeCacheId)
 			{
-				bool flag = this.cachedSizeId == sizeCacheId;
 				int result;
-				if (flag)
+				if (this.cachedSizeId == sizeCacheId)
 				{
 					result = this.cachedSize;
 				}
 				else
 				{
-					int num = 0;
-					bool flag2 = this.Token != null;
-					if (flag2)
+					int size = 0;
+					if (this.Token != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.Token);
+						size += ProtoSizeCalculator.GetTagSize(1) + ProtoSizeCalculator.GetStringSize(this.Token);
 					}
-					bool flag3 = this.UserId != null;
-					if (flag3)
+					if (this.UserId != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UserId);
+						size += ProtoSizeCalculator.GetTagSize(2) + ProtoSizeCalculator.GetStringSize(this.UserId);
 					}
-					bool flag4 = this.ShowBranding;
-					if (flag4)
+					if (this.ShowBranding)
 					{
-						num += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.ShowBranding);
+						size += ProtoSizeCalculator.GetTagSize(3) + ProtoSizeCalculator.GetBoolSize(this.ShowBranding);
 					}
-					bool flag5 = this.GameFSRedirectMap != null;
-					if (flag5)
+					if (this.GameFSRedirectMap != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.GameFSRedirectMap);
+						size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(this.GameFSRedirectMap);
 					}
-					bool flag6 = this.PartnerId != null;
-					if (flag6)
+					if (this.PartnerId != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
+						size += ProtoSizeCalculator.GetTagSize(5) + ProtoSizeCalculator.GetStringSize(this.PartnerId);
 					}
-					bool flag7 = this.PlayerInsightState != null;
-					if (flag7)
+					if (this.PlayerInsightState != null)
 					{
-						num += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.PlayerInsightState, sizeCacheId);
+						size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(this.PlayerInsightState, sizeCacheId);
 					}
 					this.cachedSizeId = sizeCacheId;
-					this.cachedSize = num;
-					result = num;
+					this.cachedSize = size;
+					result = size;
 				}
 				return result;
 			}
