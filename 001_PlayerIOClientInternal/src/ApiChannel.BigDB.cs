@@ -111,7 +111,7 @@ namespace PlayerIOClient.Internal
                 // -0.0f compares equal to 0, so negative zero is not written and reads back as
                 // positive zero. NaN compares unequal to 0 and is written. Fixed32 always takes
                 // four bytes.
-                if (Float != (float)0)
+                if (Float != 0)
                 {
                     writer.WriteTag(7, ProtoWireType.Fixed32);
                     writer.WriteFloat(Float);
@@ -390,7 +390,7 @@ namespace PlayerIOClient.Internal
                     size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetBoolSize(Bool);
                 }
 
-                if (Float != (float)0)
+                if (Float != 0)
                 {
                     size += ProtoSizeCalculator.GetTagSize(7) + ProtoSizeCalculator.GetFloatSize(Float);
                 }

@@ -84,7 +84,7 @@ namespace PlayerIOClient.Internal {
 		private string readline(byte[] buffer, ref int start, ref int count) {
 			// Finds CR LF and returns the line without it, moving start past it.
 			for (int i = start + count, j = start + 1; j < i; j++)
-				if (buffer[j - 1] == (byte)13 && buffer[j] == (byte)10) {
+				if (buffer[j - 1] == 13 && buffer[j] == 10) {
 					var s = Encoding.UTF8.GetString(buffer, start, j - start - 1);
 					start = j + 1;
 					count = i - start;
