@@ -757,8 +757,8 @@ namespace PlayerIOClient.Internal {
       }
       if (typeof(E) == typeof(PlayerIORegistrationError))
       {
-        PlayerIOClient.Internal.ApiChannel.RegistrationErrorOutput pb1 = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.ApiChannel.RegistrationErrorOutput>(errorStream);
-        return new PlayerIORegistrationError((ErrorCode)pb1.ErrorCode, pb1.Message, pb1.UsernameError, pb1.PasswordError, pb1.EmailError, pb1.CaptchaError) as E;
+        PlayerIOClient.Internal.ApiChannel.RegistrationErrorOutput pb = PlayerIOClient.Internal.ProtoSerializer.Deserialize<PlayerIOClient.Internal.ApiChannel.RegistrationErrorOutput>(errorStream);
+        return new PlayerIORegistrationError((ErrorCode)pb.ErrorCode, pb.Message, pb.UsernameError, pb.PasswordError, pb.EmailError, pb.CaptchaError) as E;
       }
       else {
         // The error stream is not read here. The "as E" cast yields this exception only when E is

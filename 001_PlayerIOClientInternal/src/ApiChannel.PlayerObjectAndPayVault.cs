@@ -29,10 +29,10 @@ namespace PlayerIOClient.Internal {
 					}
 				}
 				if (StopIndexValue != null && StopIndexValue.Count > 0) {
-					foreach (ValueObject item1 in StopIndexValue) {
-						if (item1 == null) continue;
+					foreach (ValueObject item in StopIndexValue) {
+						if (item == null) continue;
 						writer.WriteTag(4, ProtoWireType.LengthDelimited);
-						writer.WriteMessage(item1, sizeCacheId);
+						writer.WriteMessage(item, sizeCacheId);
 					}
 				}
 			}

@@ -526,10 +526,10 @@ namespace PlayerIOClient.Internal
                 // null elements are skipped, so fewer entries can be decoded than were in the
                 // list. Example: {"a", null, "b"} writes two entries.
                 if (PlayerInsightSegments != null && 0 < PlayerInsightSegments.Count) {
-                    foreach (string _iter606 in PlayerInsightSegments) {
-                        if ((object)_iter606 != null) {
+                    foreach (string element in PlayerInsightSegments) {
+                        if (element != null) {
                             writer.WriteTag(4, ProtoWireType.LengthDelimited);
-                            writer.WriteString(_iter606);
+                            writer.WriteString(element);
                         }
                     }
                 }
@@ -540,10 +540,10 @@ namespace PlayerIOClient.Internal
                 // Each entry is written as a nested message. sizeCacheId is passed on so a nested
                 // size cached under the same id in CalculateSize can be reused.
                 if (ClientInfo != null && 0 < ClientInfo.Count) {
-                    foreach (ApiChannel.KeyValue _iter607 in ClientInfo) {
-                        if ((object)_iter607 != null) {
+                    foreach (ApiChannel.KeyValue element in ClientInfo) {
+                        if (element != null) {
                             writer.WriteTag(6, ProtoWireType.LengthDelimited);
-                            writer.WriteMessage(_iter607, sizeCacheId);
+                            writer.WriteMessage(element, sizeCacheId);
                         }
                     }
                 }
@@ -592,9 +592,7 @@ namespace PlayerIOClient.Internal
                                 if (PlayerInsightSegments == null) {
                                     PlayerInsightSegments = new System.Collections.Generic.List<string>();
                                 }
-                                string _elem608;
-                                _elem608 = reader.ReadString();
-                                PlayerInsightSegments.Add(_elem608);
+                                PlayerInsightSegments.Add(reader.ReadString());
                             }
                             else
                             {
@@ -619,11 +617,9 @@ namespace PlayerIOClient.Internal
                                 if (ClientInfo == null) {
                                     ClientInfo = new System.Collections.Generic.List<ApiChannel.KeyValue>();
                                 }
-                                KeyValue _elem609;
                                 // A fresh KeyValue is handed to ReadMessage for each entry,
                                 // so entries never share an instance.
-                                _elem609 = reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue());
-                                ClientInfo.Add(_elem609);
+                                ClientInfo.Add(reader.ReadMessage<ApiChannel.KeyValue>(new ApiChannel.KeyValue()));
                             }
                             else
                             {
@@ -656,9 +652,9 @@ namespace PlayerIOClient.Internal
                 // Must skip null elements exactly as Serialize does. Example: two non-null
                 // segments add 2 × GetTagSize(4) plus both GetStringSize results.
                 if (PlayerInsightSegments != null && 0 < PlayerInsightSegments.Count) {
-                    foreach (string _iter610 in PlayerInsightSegments) {
-                        if ((object)_iter610 != null) {
-                            size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(_iter610);
+                    foreach (string element in PlayerInsightSegments) {
+                        if (element != null) {
+                            size += ProtoSizeCalculator.GetTagSize(4) + ProtoSizeCalculator.GetStringSize(element);
                         }
                     }
                 }
@@ -668,9 +664,9 @@ namespace PlayerIOClient.Internal
                 // GetMessageSize takes the same sizeCacheId, so the id given to Serialize must be
                 // the one used here.
                 if (ClientInfo != null && 0 < ClientInfo.Count) {
-                    foreach (ApiChannel.KeyValue _iter611 in ClientInfo) {
-                        if ((object)_iter611 != null) {
-                            size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(_iter611, sizeCacheId);
+                    foreach (ApiChannel.KeyValue element in ClientInfo) {
+                        if (element != null) {
+                            size += ProtoSizeCalculator.GetTagSize(6) + ProtoSizeCalculator.GetMessageSize(element, sizeCacheId);
                         }
                     }
                 }
