@@ -170,8 +170,7 @@ namespace PlayerIOClient.Internal
                 {
                     // ReadHeader returns the field number and the wire type separately, so the
                     // switch works on the field number directly.
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                         {
@@ -434,8 +433,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                             {
@@ -547,8 +545,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                             {
@@ -705,8 +702,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                             {
@@ -814,8 +810,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                             {
@@ -935,8 +930,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         default:
                             {
@@ -999,8 +993,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                             {
@@ -1114,8 +1107,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                             {
@@ -1196,8 +1188,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                             {

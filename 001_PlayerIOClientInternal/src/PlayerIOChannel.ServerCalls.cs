@@ -37,8 +37,7 @@ namespace PlayerIOClient.Internal
                 WireType wireType;
                 while (reader.ReadHeader(out tag, out wireType))
                 {
-                    int field = tag;
-                    switch (field)
+                    switch (tag)
                     {
                         case 1:
                         {

@@ -308,10 +308,10 @@ namespace PlayerIOClient.Internal {
 		
 		private Texture2D createTexture(string name, Color color) {
 		
-			int with = 10;
+			int width = 10;
 			int height = 10;
 		
-	        Texture2D texture = new Texture2D(with, height);
+	        Texture2D texture = new Texture2D(width, height);
 	        for (int y = 0; y != texture.width; ++y) {
 	            for (int x = 0; x != texture.height; ++x) {
 	                texture.SetPixel(y, x, color);
